@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to UBehaviorEx.
+/// </summary>
+public class CameraRotation : UBehaviorEx
+{
+}

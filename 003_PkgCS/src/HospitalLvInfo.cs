@@ -1,0 +1,54 @@
+using UnityEngine;
+using UI;
+
+public class BuildInfoEx : MonoBehaviour
+{
+    public virtual void SetBuildInfo(BuildInfo info)
+    {
+
+    }
+}
+
+public class HospitaLvInfo : BuildInfoEx
+{
+    int infoIndex = 0;
+    ushort bLevel;
+    /// <summary>
+    /// Each label shows the current level's value in white, plus the gain over the next level in
+    /// green only when the value rises; for example 3 to 5 shows "3+2".
+    /// </summary>
+    public override void SetBuildInfo(BuildInfo info)
+    {
+        bLevel = info.Level;
+        transform.FindChild("info/Level").GetComponent<UILabel>().text = "下一级 " + (info.Level + 1);
+        RESINFO.ClinicConfig preConfig;
+        RESINFO.ClinicConfig nextConfig = null;
+        // Both lookups assume the current and next levels exist in ClinicConfigList, since the
+        // configs are read without a null check.
+        SingleObj<ClinicMgr>.Inst.ClinicConfigList.TryGetValue(info.Level, out preConfig);
+        SingleObj<ClinicMgr>.Inst.ClinicConfigList.TryGetValue((ushort)(info.Level + 1), out nextConfig);
+     
+
+        string battleLimit = "[FFFFFF]" + preConfig.wArmyTeamNum + "[-]";
+        if (nextConfig.wArmyTeamNum > preConfig.wArmyTeamNum)
+        {
+            battleLimit = battleLimit + "[00FF00]+" + (nextConfig.wArmyTeamNum - preConfig.wArmyTeamNum) + "[-]";
+        }
+        transform.FindChild("info/battleLimit").GetComponent<UILabel>().text = battleLimit;
+
+        string trainLimit = "[FFFFFF]" + preConfig.wNum + "[-]";
+        if (nextConfig.wNum > preConfig.wNum)
+        {
+            trainLimit = trainLimit + "[00FF00]+" + (nextConfig.wNum - preConfig.wNum) + "[-]";
+        }
+        transform.FindChild("info/trainLimit").GetComponent<UILabel>().text = trainLimit;
+
+        string trainSpeed = "[FFFFFF]" + preConfig.wAcc + "[-]";
+        if (nextConfig.wAcc > preConfig.wAcc)
+        {
+            trainSpeed = trainSpeed + "[00FF00]+" + (nextConfig.wAcc - preConfig.wAcc) + "[-]";
+        }
+        transform.FindChild("info/trainSpeed").GetComponent<UILabel>().text = trainSpeed;
+
+    }
+}

@@ -1,0 +1,32 @@
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+namespace HutongGames.PlayMaker.Actions
+{
+    [ActionCategory("2D Toolkit/Sprite"), TooltipAttribute("")]
+    public class ClosePlaymakerCG : FsmStateAction
+    {
+        [TooltipAttribute("Finish")]
+        public FsmEvent FinishEvent;
+        public override void Reset()
+        {
+        }
+
+        public override void OnEnter()
+        {
+            DoIsPlaying();
+            Finish();
+        }
+
+        public override void OnUpdate()
+        {
+        }
+
+        private void DoIsPlaying()
+        {
+            SingleObj<ConversationManager>.Inst.OnPlayMakerComplete();
+            if (FinishEvent != null)
+                Fsm.Event(FinishEvent);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections;
+using Assets.Scripts.Framework.ResDataModule;
+using Assets.Scripts.Framework.ResDataModule.Pair;
+using Assets.Scripts.GameLogic;
+using UnityEngine;
+using System.Collections.Generic;
+using Util = Debugger.Util;
+
+/// <summary>
+/// Draws a straight beam between two objects for extype seconds, then hides its own object.
+/// </summary>
+public class LinkEffectBase : UBehaviorEx
+{
+    LineRenderer[] lineRenderers = null;
+    int maxPointNum = 50;
+
+    public void StartEffect(float extype, GameObject obj1, GameObject obj2)
+    {
+        StartCoroutine(
+            AysLink(
+            extype, obj1, obj2
+            ));
+    }
+
+    public override void DoAwake()
+    {
+        if (null == lineRenderers)
+        {
+            lineRenderers = GetComponentsInChildren<LineRenderer>();
+            if (null != lineRenderers)
+            {
+                foreach (LineRenderer lr in lineRenderers)
+                {
+                    lr.SetVertexCount(maxPointNum);
+                    lr.useWorldSpace = true;
+                }
+            }
+        }
+    }
+
+    public IEnumerator AysLink(float extype, GameObject obj1, GameObject obj2)
+    {
+        float startTime = 0;
+        while (startTime < extype)        
+        {            
+            startTime += Time.deltaTime;                
+
+            if (null != lineRenderers)
+            {
+                foreach (LineRenderer lr in lineRenderers)
+                {
+                    if (lr.enabled == false)
+                        lr.enabled = true;
+                    for (int i = 1; i <= maxPointNum; i++)
+                    {
+                        // Both ends are read every frame, so the beam follows the objects as they
+                        // move.
+                        Vector3 point = obj1.transform.position + (obj2.transform.position - obj1.transform.position) * ((float)i / (float)maxPointNum); ;
+                        lr.SetPosition(i-1, point);
+                    }
+                }
+            }  
+
+            yield return 0;
+        }
+
+        // Reached only after the duration runs out, turning the beam off.
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,15 @@
+using Assets.Scripts.Framework.ResDataModule;
+using Assets.Scripts.Framework.ResDataModule.Pair;
+using Assets.Scripts.GameLogic;
+using UnityEngine;
+
+/// <summary>
+/// Lands on a fixed target point instead of following a target actor.
+/// </summary>
+public class MissilePointEffect : MissileEffect
+{
+    public override Vector3 GetEndPos(EffectInfo effectInfo)
+    {
+        return effectInfo.targetPos;
+    }
+}

@@ -1,0 +1,170 @@
+namespace PkgCS {
+	
+	/// <summary>
+	/// Ready reply carrying only one reserved byte, laid out the same as the request so both encode
+	/// to a single byte.
+	/// </summary>
+	public class CSRTPvpReadyRes : tsf4g_csharp_interface
+	{
+		public static readonly uint BASEVERSION = 1;
+		public static readonly uint CURRVERSION = 1;
+		
+		public byte bReserve;
+		
+		
+		public CSRTPvpReadyRes() {
+		}
+		
+		
+		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+			return iRet;
+		}
+		/// <summary>
+		/// Rejects a null or empty buffer, or a size larger than the array. Only a successful pack
+		/// changes buffer and usedSize, which becomes 1 here.
+		/// </summary>
+		public tsf4g_tdr_csharp.TdrError.ErrorType pack( ref byte[] buffer, int size, ref int usedSize, uint cutVer ) {
+			if ((buffer == null) || (buffer.GetLength(0) == 0) || ( size > (buffer.GetLength(0)) )) {
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_NOT_ENOUGH_MEMORY_FOR_PACK;
+			}
+			
+			tsf4g_tdr_csharp.TdrWriteBuf tmpWriteBufObj = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size);
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref tmpWriteBufObj, cutVer);
+			if ( iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR )
+			{
+				buffer = tmpWriteBufObj.getBeginPtr();
+				usedSize = tmpWriteBufObj.getUsedSize();
+			}
+			
+			return iRet;
+		}
+		public tsf4g_tdr_csharp.TdrError.ErrorType pack( ref tsf4g_tdr_csharp.TdrWriteBuf destBuf, uint cutVer )
+		{
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+			// A cutVer of 0, or a value above CURRVERSION, means the current layout; e.g. cutVer 3
+			// becomes 1.
+			if (cutVer == 0 || CURRVERSION < cutVer) 
+				cutVer = CURRVERSION;
+			// check base version
+			if (BASEVERSION > cutVer) 
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_MISMATCH;
+			
+					
+			iRet = destBuf.writeUInt8((byte)(bReserve));
+			if( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet )
+			{
+				return iRet;
+			}
+			
+			return iRet;		
+		}
+		
+		
+		public tsf4g_tdr_csharp.TdrError.ErrorType unpack( ref byte[] buffer, int size, ref int usedSize, uint cutVer ) {
+			if ((buffer == null) || (buffer.GetLength(0) == 0) || ( size > (buffer.GetLength(0)) )) {
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_NOT_ENOUGH_MEMORY_FOR_UNPACK;
+			}
+			
+			tsf4g_tdr_csharp.TdrReadBuf tmpReadBufObj = new tsf4g_tdr_csharp.TdrReadBuf (ref buffer, size);
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref tmpReadBufObj, cutVer);
+			// usedSize is set even on a failed read, giving the bytes consumed before stopping.
+			usedSize = tmpReadBufObj.getUsedSize();
+			
+			return iRet;
+		}
+		public tsf4g_tdr_csharp.TdrError.ErrorType unpack( ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, uint cutVer )
+		{
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer) 
+				cutVer = CURRVERSION;
+			// check base version
+			if (BASEVERSION > cutVer) 
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_MISMATCH;
+			
+					
+			iRet = srcBuf.readUInt8(ref bReserve);
+			if( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet )
+			{
+				return iRet;
+			}
+			
+			return iRet;		
+		}
+		
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType load( ref byte[] buffer, int size, ref int usedSize, uint cutVer ) {
+			if ((buffer == null) || (buffer.GetLength(0) == 0) || ( size > (buffer.GetLength(0)) )) {
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_NOT_ENOUGH_MEMORY_FOR_UNPACK;
+			}
+			
+			tsf4g_tdr_csharp.TdrReadBuf tmpReadBufObj = new tsf4g_tdr_csharp.TdrReadBuf (ref buffer, size);
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref tmpReadBufObj, cutVer);
+			usedSize = tmpReadBufObj.getUsedSize();
+			
+			return iRet;
+		}
+		public tsf4g_tdr_csharp.TdrError.ErrorType load( ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, uint cutVer )
+		{
+			// load skips endian conversion, in contrast to unpack; this makes no difference for a
+			// one-byte field.
+			srcBuf.disableEndian();
+			
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer) 
+				cutVer = CURRVERSION;
+			// check base version
+			if (BASEVERSION > cutVer) 
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_MISMATCH;
+			
+					
+			iRet = srcBuf.readUInt8(ref bReserve);
+			if( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet )
+			{
+				return iRet;
+			}
+			
+			return iRet;		
+		}
+
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType visualize( ref string buffer, int indent, char separator ) {
+            tsf4g_tdr_csharp.TdrVisualBuf tmpVisualBufObj = new tsf4g_tdr_csharp.TdrVisualBuf ();
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = visualize(ref tmpVisualBufObj, indent, separator);
+            buffer = tmpVisualBufObj.getVisualBuf();
+            return iRet;
+        }
+		public tsf4g_tdr_csharp.TdrError.ErrorType visualize( ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator ) {
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+            // Printed as two hex digits, e.g. 255 shows as 0xff.
+            iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bReserve]", "0x{0:x2}", (bReserve));
+            if( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet ) {
+                return iRet;
+            }
+
+            return iRet;
+        }
+		
+		
+		/// <summary>
+		/// A null buffer is not checked and throws instead of returning an error code.
+		/// </summary>
+		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo ( byte[] buffer, int size, ref uint sizeInfo ) {
+			if ((buffer.GetLength(0) == 0) || ( size > (buffer.GetLength(0)) )) {
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_NOT_ENOUGH_MEMORY_FOR_UNPACK;
+			}
+			
+			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
+			
+			return ret;
+		}
+		/// <summary>
+		/// Always returns a meta mismatch, so no size is ever reported.
+		/// </summary>
+		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo ( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo ) {
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_PARAM_META_NOT_MATCH;
+		}
+	}
+
+}

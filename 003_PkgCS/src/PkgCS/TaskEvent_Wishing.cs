@@ -1,0 +1,125 @@
+namespace PkgCS {
+  /// <summary>
+  /// One wishing progress record; its whole wire form is one 16-bit count.
+  /// </summary>
+  public class TaskEvent_Wishing : tsf4g_csharp_interface{
+    public TaskEvent_Wishing() {
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType construct(){
+      tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+      return ret;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
+      if(buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_LIB_ARG_INVALID;
+      }
+      tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
+      if(iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
+        // On error the caller's buffer and usedSize stay unchanged.
+        buffer = destBuf.getBeginPtr();
+        usedSize = destBuf.getUsedSize();
+      }
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref tsf4g_tdr_csharp.TdrWriteBuf destBuf, uint cutVer) {
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+      // Passing 0, or a version newer than this type, selects CURRVERSION.
+      if(cutVer == 0 || CURRVERSION < cutVer) {
+         cutVer = CURRVERSION;
+      }
+      // Any version below 2 is refused before any byte is written.
+      if(BASEVERSION > cutVer) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+      }
+      iRet = destBuf.writeUInt16(wCount);
+      if(iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
+        return iRet;
+      }
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
+      if(buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_LIB_ARG_INVALID;
+      }
+      tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+      // usedSize is reported even after a failed read.
+      usedSize = srcBuf.getUsedSize();
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, uint cutVer) {
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+      if(cutVer == 0 || CURRVERSION < cutVer) {
+         cutVer = CURRVERSION;
+      }
+      if(BASEVERSION > cutVer) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+      }
+      iRet = srcBuf.readUInt16(ref wCount);
+      if(iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
+        return iRet;
+      }
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
+      if(buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_LIB_ARG_INVALID;
+      }
+      tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+      usedSize = srcBuf.getUsedSize();
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType load(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, uint cutVer) {
+      // Endian conversion is turned off before reading, so load and unpack disagree on multi-byte
+      // values unless the bytes came from a matching writer.
+      srcBuf.disableEndian();
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+      if(cutVer == 0 || CURRVERSION < cutVer) {
+         cutVer = CURRVERSION;
+      }
+      if(BASEVERSION > cutVer) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+      }
+      iRet = srcBuf.readUInt16(ref wCount);
+      if(iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
+        return iRet;
+      }
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator) {
+      tsf4g_tdr_csharp.TdrVisualBuf destBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = visualize(ref destBuf, indent, separator);
+      buffer = destBuf.getVisualBuf();
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) {
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+      iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wCount]", "{0:d}",wCount);
+      if(iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
+        return iRet;
+      }
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
+      // Null is not checked here, so a null buffer throws.
+      if(buffer.GetLength(0) == 0 || size > buffer.GetLength(0)) {
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_LIB_ARG_INVALID;
+      }
+      tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+      tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
+      return iRet;
+    }
+    public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
+      // Always fails with no metalib; no size info exists for this record.
+      return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SERIALIZATION_NO_METALIB;
+    }
+    public static readonly uint BASEVERSION = 2;
+    public static readonly uint CURRVERSION = 2;
+    /// <summary>
+    /// 0 to 65535, 2 bytes on the wire.
+    /// </summary>
+    public ushort wCount;
+  }
+}

@@ -1,0 +1,9 @@
+using PkgCS;
+
+/// <summary>
+/// List data for one OutTeamSlot row.
+/// </summary>
+public class TroopsData : UIItemData
+{
+    public TroopsInfo troopData;
+}

@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Common;
+using Assets.Scripts.Framework;
+using Assets.Scripts.Framework.ResDataModule;
+
+
+/// <summary>
+/// Plain copy of one ResTutorial row with byte strings decoded to UTF-8 text.
+/// </summary>
+public class TutorialData
+{
+    public uint id;
+    public uint nextId;
+    public string command;
+    public string desc;
+    public int offsetX;
+    public int offsetY;
+    public string hint;
+    public uint interupt;
+    public uint recoverId;
+    public uint free;
+    public uint delay;
+    public string excommand;
+    public uint frozen;
+    public uint sync;
+    public uint audioActive;
+    public string audioName;
+    public int showMask;
+
+    public void CopyFrom(RESINFO.ResTutorial config)
+    {
+        id = config.dwId;
+        nextId = config.dwNextId;
+        command = StringUtility.UTF8BytesToString(config.szCommand);
+        desc = StringUtility.UTF8BytesToString(config.szDesc);
+        offsetX = config.iOffsetX;
+        offsetY = config.iOffsetY;
+        hint = StringUtility.UTF8BytesToString(config.szHint);
+        interupt = config.dwInterupt;
+        recoverId = config.dwRecoverId;
+        free = config.dwFree;
+        delay = config.dwDelay;
+        excommand = StringUtility.UTF8BytesToString(config.szExcommand);
+        frozen = config.dwFrozen;
+        sync = config.dwSync;
+        audioActive = config.dwAudioActive;
+        audioName = StringUtility.UTF8BytesToString(config.szAudioName);
+        showMask = config.iShowMask;
+    }
+}
+
+/// <summary>
+/// Plain copy of one ResTutorialTrigger row with byte strings decoded to UTF-8 text.
+/// </summary>
+public class TutorialTriggerData
+{
+    public uint id;
+    public uint groupId;
+    public uint flagId;
+    public uint triggerType;
+    public int triggerValue;
+    public int condition;
+    public uint tutorialId;
+    public string command;
+    public uint delay;
+    public uint active;
+    public string description;
+
+    public void CopyFrom(RESINFO.ResTutorialTrigger config)
+    {
+        id = config.dwId;
+        groupId = config.dwGroupId;
+        flagId = config.dwFlagId;
+        triggerType = config.dwTriggerType;
+        triggerValue = config.iTriggerValue;
+        condition = config.iCondition;
+        tutorialId = config.dwTutorialId;
+        command = StringUtility.UTF8BytesToString(config.szCommand);
+        delay = config.dwDelay;
+        active = config.dwActive;
+        description = StringUtility.UTF8BytesToString(config.szDescription);
+    }
+}
+
+/// <summary>
+/// Tutorial steps and triggers come from two files, each with its own reload callback so one can
+/// update without the other.
+/// </summary>
+public class TutorialDataManager : ResDataSingleton<TutorialDataManager>
+{
+    private readonly Dictionary<uint, TutorialData> _mTutorialTable;
+    private readonly Dictionary<uint, TutorialTriggerData> _mTutorialTriggerTable = new Dictionary<uint, TutorialTriggerData>();
+
+    public TutorialDataManager()
+    {
+        _mTutorialTable = new Dictionary<uint, TutorialData>();
+
+        var resDataModule = Singleton<ResDataModule>.Instance();
+        var inData = resDataModule.GetTdrData<RESINFO.ResTutorial>("TutorialConfig.bin", OnDataUpdated);
+        ResetData(inData);
+
+        var triggerinData = resDataModule.GetTdrData<RESINFO.ResTutorialTrigger>("TutorialTriggerConfig.bin", OnTriggerUpdate);
+        ResetTriggerData(triggerinData);
+    }
+
+    public TutorialData GetTutorialData(uint id)
+    {
+        TutorialData value;
+        return _mTutorialTable.TryGetValue(id, out value) ? value : null;
+    }
+
+    public void ResetData(RESINFO.ResTutorial[] inData)
+    {
+        _mTutorialTable.Clear();
+        // A repeated dwId keeps the later row. A null array throws here after the table has
+        // already been cleared.
+        foreach (var data in inData)
+        {
+            var tutorialData = new TutorialData();
+            tutorialData.CopyFrom(data);
+            _mTutorialTable[data.dwId] = tutorialData;
+        }
+    }
+
+    public void OnDataUpdated(byte[] inData)
+    {
+        var resDataModule = Singleton<ResDataModule>.Instance();
+        var data = resDataModule.GetTdrData<RESINFO.ResTutorial>(inData);
+        ResetData(data);
+    }
+
+    public void OnTriggerUpdate(byte[] inData)
+    {
+        var resDataModule = Singleton<ResDataModule>.Instance();
+        var data = resDataModule.GetTdrData<RESINFO.ResTutorialTrigger>(inData);
+        ResetTriggerData(data);
+    }
+
+    public void ResetTriggerData(RESINFO.ResTutorialTrigger[] inData)
+    {
+        _mTutorialTriggerTable.Clear();
+        foreach (var data in inData)
+        {
+            var triggerData = new TutorialTriggerData();
+            triggerData.CopyFrom(data);
+            _mTutorialTriggerTable[data.dwId] = triggerData;
+        }
+    }
+
+    /// <summary>
+    /// Linear scan; when several triggers point at the same tutorial, which one is returned follows
+    /// Dictionary enumeration order, which is not guaranteed.
+    /// </summary>
+    public TutorialTriggerData GetTutorialTriggerDataByTutorialId(uint id)
+    {
+        return _mTutorialTriggerTable.Where(trigger => trigger.Value.tutorialId == id).Select(trigger => trigger.Value).FirstOrDefault();
+    }
+
+    public Dictionary<uint, TutorialTriggerData> GetAllTriggerData()
+    {
+        // Returns the live table; callers see later reloads and can modify it.
+        return _mTutorialTriggerTable;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Common base for data items shown in UI lists.
+/// </summary>
+public class UIItemData
+{
+}

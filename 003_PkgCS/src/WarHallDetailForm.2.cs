@@ -1,0 +1,79 @@
+using UnityEngine;
+using ActionSystem;
+using Assets.Scripts.Common;
+using ProtoTable;
+using PkgCS;
+
+public class WarHallUpData : UIItemData
+{
+    public ushort currentLevel;
+    public RESINFO.ResWarHallConfig config;
+}
+
+public class WarHallItemSlot : UIItemSlot
+{
+    public UILabel lbl_Level = null;
+    public UILabel lbl_HeroNum = null;
+    public UISprite spr_State = null;
+
+    /// <summary>
+    /// Mark the row whose table level equals the building's current level; the other rows hide the
+    /// marker.
+    /// </summary>
+    protected override void OnReset()
+    {
+        base.OnReset();
+        WarHallUpData data = GetItemData<WarHallUpData>();
+        if (data != null)
+        {
+            spr_State.gameObject.SetActive(data.currentLevel == data.config.wLevel);
+            lbl_Level.text = data.config.wLevel.ToString();
+            lbl_HeroNum.text = data.config.dwTeamNum.ToString(); 
+        }
+    }
+
+}
+
+
+public class WarMgr : SingleObj<WarMgr> {
+
+    /// <summary>
+    /// Reads the hospital level but looks it up in the school field table; a level with no entry
+    /// gives 0.
+    /// </summary>
+    public uint GetCanSendTowerNum()
+    {
+        ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel(PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_HOSPITAL);
+        RESINFO.ResSchoolFieldConfig config = ResDataSingleton<WarDataMgr>.Instance().GetResSchoolFieldConfigByLevel(level);
+        if (config != null)
+        {
+            return config.dwTeamNum;
+        }
+        return 0;
+    }
+
+    public uint GetTeamNumForDefend()
+    {
+        ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel(PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_EMBASSY);
+        RESINFO.ResEmbassyConfig config = ResDataSingleton<WarDataMgr>.Instance().GetResEmbassyConfigByLevel(level);
+        if (config != null)
+        {
+            return config.dwTeamNum;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Uses 0 when the war fortress level has no entry in the table.
+    /// </summary>
+    public uint GetTeamNumForAttack()
+    {
+        ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel(PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_WARFORTRESS);
+        RESINFO.ResWarHallConfig config = ResDataSingleton<WarDataMgr>.Instance().GetResWarHallConfigByLevel(level);
+        if (config != null)
+        {
+            return config.dwTeamNum;
+        }
+        return 0;
+    }
+}

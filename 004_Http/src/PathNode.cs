@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component; its OnDrawGizmos draws nothing.
+/// </summary>
+public class PathNode : MonoBehaviour {
+    void OnDrawGizmos()
+    {
+    }
+}
