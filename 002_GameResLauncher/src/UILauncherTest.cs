@@ -16,6 +16,7 @@ namespace GameRes.Launcher
             _goLancher = new GameObject("Launcher");
             _lancher = _goLancher.AddComponent<Launcher>();
             _lancher.OnStateChange = OnStateChange;
+            _lancher.DoStart();
         }
 
         private void OnDisable()

@@ -13,6 +13,7 @@ using LuaFramework;
 using Utility;
 using Assets.Scripts.Info;
 using Assets.Scripts.PvpState;
+using PkgCS;
 
 public class ActivelyForm : Form
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Info.Activity;
 using RESINFO;
+using AwardItem = RESINFO.AwardItem;
 
 /// <summary>
 /// Detail view for an event shown as a milestone track. The grid lists one slot per step; the

@@ -630,7 +630,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
         info.byIndex = index;
         // The troop id is derived from the city uid and the index, so reusing a pair replaces an
         // existing entry.
-        info.TroopId = PkgCS.BaseTroopInfo.MakeTroopId(info.wCityUID, info.byIndex);
+        info.TroopId = BaseTroopInfo.MakeTroopId(info.wCityUID, info.byIndex);
         info.extInfo = null;
 
         info.cityOwner = atkCity;
@@ -1225,5 +1225,5 @@ public class ArmyMeshInfo
 {
     public string MeshName;
     public int MeshNum;
-    public uint MeshSize;
+    public int MeshSize;
 }

@@ -1,15 +1,7 @@
 using UnityEngine;
-using Apollo.Tutorial;
-using Apollo.DataAccess;
 using Assets.Scripts.Geometry;
 using ResData;
-using Apollo.Component;
 using Assets.Scripts.Common;
-using Apollo.Data;
-using Apollo.UI;
-using Apollo.UI.Window;
-using Apollo.Enums;
-using Apollo.AutoMap;
 
 public class BuildingNtf : UBehaviorEx
 {

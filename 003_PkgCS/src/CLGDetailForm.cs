@@ -3,6 +3,7 @@ using GalaSports.Asset;
 using ProtoTable;
 using System;
 using Assets.Scripts.Common;
+using PkgCS;
 
 /// <summary>
 /// Detail form for the research institute. It lists every level with its speed and cost bonus and

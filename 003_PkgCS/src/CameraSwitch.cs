@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using GameRes;
-using PD.SDK;
 
 /// <summary>
 /// Colour-fade transition: waits 0.5 s, starts the tween, fires switchMiddle halfway and switchEnd

@@ -4,8 +4,6 @@ using Assets.Scripts.Common;
 using Assets.Scripts.Framework.Info;
 using GameRes;
 using GameRes.Common;
-using PD.Campaign;
-using PD.SDK;
 using PkgCS;
 using UnityEngine;
 

@@ -6,10 +6,8 @@ using Common.ExcelTable;
 using Common.ResData;
 using GameLogic;
 using PkgCS;
-using ProtoBuf;
 using UnityEngine;
 using Assets.Scripts.Common;
-using com.quareno.gateway;
 using Object = UnityEngine.Object;
 
 public class ChatForm : Form

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Common;
 using AppDmg;
-using ProtoBuf;
 using PkgCS;
 using System;
 using Assets.Scripts.Info.Activity;

@@ -1,4 +1,3 @@
-using com.GAME.Core;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using Assets.Scripts.Common;

@@ -330,8 +330,8 @@ public class GangDonateForm : Form
                     // the message shows at least 1. Example: 2.5 minutes left with ratio 2 gives
                     // ceil(5) = 5 diamonds.
                     MessageBoxManager.Instance.PopCurrencyMsgBox("注意", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您捐献的过于热情,请稍后再捐献!是否花费{0}钻石直接清除冷却时间?"),
-                        Mathf.Max(Mathf.CeilToInt((float) remainedTime.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.DIAMOND, 0, null,
-                        "清除", ITEM_TYPE.DIAMOND,
+                        Mathf.Max(Mathf.CeilToInt((float) remainedTime.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.ITEM_TYPE_DIAMOND, 0, null,
+                        "清除", ITEM_TYPE.ITEM_TYPE_DIAMOND,
                         Mathf.Max(Mathf.CeilToInt((float)remainedTime.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio)),
                         OnConfirmClearDonateCountDown);
                 }
@@ -791,7 +791,7 @@ public class GangDonateForm : Form
     {
         switch (costType)
         {
-            case (uint)ITEM_TYPE.WOOD:
+            case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                 if (costCount != 0)
                 {
                     if (Singleton<PlayerGameInfo>.Instance().Wood > costCount)
@@ -808,7 +808,7 @@ public class GangDonateForm : Form
                     costLabel.text = "???";
                 }
                 break;
-            case (uint)ITEM_TYPE.IRON:
+            case (uint)ITEM_TYPE.ITEM_TYPE_IRON:
                 if (costCount != 0)
                 {
                     if (Singleton<PlayerGameInfo>.Instance().Iron > costCount)
@@ -825,7 +825,7 @@ public class GangDonateForm : Form
                     costLabel.text = "???";
                 }
                 break;
-            case (uint)ITEM_TYPE.CRYSTAL:
+            case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                 if (costCount != 0)
                 {
                     if (Singleton<PlayerGameInfo>.Instance().Crystal > costCount)
@@ -842,7 +842,7 @@ public class GangDonateForm : Form
                     costLabel.text = "???";
                 }
                 break;
-            case (uint)ITEM_TYPE.FOOD:
+            case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                 if (costCount != 0)
                 {
                     if (Singleton<PlayerGameInfo>.Instance().Food > costCount)
@@ -887,18 +887,18 @@ public class GangDonateForm : Form
             {
                 switch (costType)
                 {
-                    case (uint)ITEM_TYPE.WOOD:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                         targetSprite.spriteName = "interface_302";
                         break;
-                    case (uint)ITEM_TYPE.IRON:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_IRON:
                         targetSprite.spriteName = "interface_299";
 
                         break;
-                    case (uint)ITEM_TYPE.CRYSTAL:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                         targetSprite.spriteName = "interface_301";
 
                         break;
-                    case (uint)ITEM_TYPE.FOOD:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                         targetSprite.spriteName = "interface_560";
                         break;
                 }
@@ -923,16 +923,16 @@ public class GangDonateForm : Form
             {
                 switch (costType)
                 {
-                    case (uint)ITEM_TYPE.WOOD:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                         targetSprite.spriteName = "interface_302";
                         break;
-                    case (uint)ITEM_TYPE.IRON:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_IRON:
                         targetSprite.spriteName = "interface_299";
                         break;
-                    case (uint)ITEM_TYPE.CRYSTAL:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                         targetSprite.spriteName = "interface_301";
                         break;
-                    case (uint)ITEM_TYPE.FOOD:
+                    case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                         targetSprite.spriteName = "interface_560";
                         break;
                 }
@@ -1053,28 +1053,28 @@ public class GangDonateForm : Form
                 case (byte) GangDonateType.TYPE_BY_NORMAL:
                     switch (costType)
                     {
-                        case (uint)ITEM_TYPE.WOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                             if (Singleton<PlayerGameInfo>.Instance().Wood < _donateCost[0])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("木材不足"));
                                 return false;
                             }
                             break;
-                        case (uint) ITEM_TYPE.IRON:
+                        case (uint) ITEM_TYPE.ITEM_TYPE_IRON:
                             if (Singleton<PlayerGameInfo>.Instance().Iron < _donateCost[0])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("铁不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.CRYSTAL:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                             if (Singleton<PlayerGameInfo>.Instance().Crystal < _donateCost[0])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("水晶不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.FOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                             if (Singleton<PlayerGameInfo>.Instance().Food < _donateCost[0])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("粮食不足"));
@@ -1086,28 +1086,28 @@ public class GangDonateForm : Form
                 case (byte)GangDonateType.TYPE_BY_MEDIUM:
                     switch (costType)
                     {
-                        case (uint)ITEM_TYPE.WOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                             if (Singleton<PlayerGameInfo>.Instance().Wood < _donateCost[1])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("木材不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.IRON:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_IRON:
                             if (Singleton<PlayerGameInfo>.Instance().Iron < _donateCost[1])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("铁不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.CRYSTAL:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                             if (Singleton<PlayerGameInfo>.Instance().Crystal < _donateCost[1])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("水晶不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.FOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                             if (Singleton<PlayerGameInfo>.Instance().Food < _donateCost[1])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("粮食不足"));
@@ -1119,28 +1119,28 @@ public class GangDonateForm : Form
                 case (byte) GangDonateType.TYPE_BY_HIGH:
                     switch (costType)
                     {
-                        case (uint)ITEM_TYPE.WOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_WOOD:
                             if (Singleton<PlayerGameInfo>.Instance().Wood < _donateCost[2])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("木材不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.IRON:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_IRON:
                             if (Singleton<PlayerGameInfo>.Instance().Iron < _donateCost[2])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("铁不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.CRYSTAL:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                             if (Singleton<PlayerGameInfo>.Instance().Crystal < _donateCost[2])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("水晶不足"));
                                 return false;
                             }
                             break;
-                        case (uint)ITEM_TYPE.FOOD:
+                        case (uint)ITEM_TYPE.ITEM_TYPE_GRAIN:
                             if (Singleton<PlayerGameInfo>.Instance().Food < _donateCost[2])
                             {
                                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("粮食不足"));
@@ -1184,8 +1184,8 @@ public class GangDonateForm : Form
         if (countdown.Hours >= 4 || GangInfo.GangDonateStatus == 1)
         {
             MessageBoxManager.Instance.PopCurrencyMsgBox("注意", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您捐献的过于热情,请稍后再捐献!是否花费{0}钻石直接清除冷却时间?"),
-                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.DIAMOND, 0, null,
-                      "清除", ITEM_TYPE.DIAMOND,
+                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.ITEM_TYPE_DIAMOND, 0, null,
+                      "清除", ITEM_TYPE.ITEM_TYPE_DIAMOND,
                       Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio)),
                       OnConfirmClearDonateCountDown);
 
@@ -1207,8 +1207,8 @@ public class GangDonateForm : Form
         if (countdown.Hours >= 4 || GangInfo.GangDonateStatus == 1)
         {
             MessageBoxManager.Instance.PopCurrencyMsgBox("注意", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您捐献的过于热情,请稍后再捐献!是否花费{0}钻石直接清除冷却时间?"),
-                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.DIAMOND, 0, null,
-                      "清除", ITEM_TYPE.DIAMOND,
+                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.ITEM_TYPE_DIAMOND, 0, null,
+                      "清除", ITEM_TYPE.ITEM_TYPE_DIAMOND,
                       Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio)),
                       OnConfirmClearDonateCountDown);
 
@@ -1231,8 +1231,8 @@ public class GangDonateForm : Form
         if (countdown.Hours >= 4 || GangInfo.GangDonateStatus == 1)
         {
             MessageBoxManager.Instance.PopCurrencyMsgBox("注意", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您捐献的过于热情,请稍后再捐献!是否花费{0}钻石直接清除冷却时间?"),
-                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.DIAMOND, 0, null,
-                      "清除", ITEM_TYPE.DIAMOND,
+                        Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio), 1)), "取消", ITEM_TYPE.ITEM_TYPE_DIAMOND, 0, null,
+                      "清除", ITEM_TYPE.ITEM_TYPE_DIAMOND,
                       Mathf.Max(Mathf.CeilToInt((float)countdown.TotalMinutes * ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().DonateResetTimeCostDiamondRatio)),
                       OnConfirmClearDonateCountDown);
 

@@ -579,7 +579,7 @@ public class GangDungeonTowerSelectForm : Form
         for (int i = 0; i < chellengeres.stDropInfo.bCnt; i++)
         {
             uint tid = chellengeres.stDropInfo.astDropItems[i].dwItemID;
-            if (chellengeres.stDropInfo.astDropItems[i].bItemType == (byte)ITEM_TYPE.ITEM_TYPE_TOWER)
+            if (chellengeres.stDropInfo.astDropItems[i].bItemType == (byte)ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
             {
                 ResDataSingleton<LevelDataManager>.Instance().DropTowers.Add(tid);
             }

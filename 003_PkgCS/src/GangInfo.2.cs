@@ -1659,7 +1659,7 @@ public static class GangInfo
                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("操作成功"));
                 // The title is set to leader locally right away. It does not wait for
                 // PlayerGangInfoNtf.
-                GangTitle = (uint)PkgCS.GANG_TITLE.GT_LEADER;
+                GangTitle = (uint)PkgCS.GANGTITLE.GANGTITLE_LEADER;
                 Form.SafeClose(FormType.FORM_TYPE_GANGMEMBERDETAIL);
                 break;
             case -4:
@@ -3377,8 +3377,8 @@ public static class GangInfo
             }
 
             // When the dark-knight activity finishes, both its cached scores are reset to 0.
-            if (rsp.astActivityList[i].wType == (int)PkgCS.GANG_ACTIVITY.GA_DARK_KNIGHT
-                && rsp.astActivityList[i].bState == (int)PkgCS.GangActivityState.ACTIVITY_STATE_FINISH)
+            if (rsp.astActivityList[i].wType == (int)PkgCS.GANG_ACTIVITY_TYPE.GAT_DarkKnight
+                && rsp.astActivityList[i].bState == (int)PkgCS.GANG_ACTIVITY_STATE.GAS_Closed)
             {
                 DarkKnightPersonalScore = 0;
                 DarkKnightGangScore = 0;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Common;
 using DG.Tweening;
-using PD.SDK;
 using PkgCS;
 using System;
 using System.Collections;
@@ -362,16 +361,16 @@ public class GangMainForm : Form
             switch (btn.gameObject.name)
             {
                 case "011":
-                    NGUITools.SetActive(btn, GangInfo.GangTitle == (uint)GANG_TITLE.GANG_TITLE_LEADER);
+                    NGUITools.SetActive(btn, GangInfo.GangTitle == (uint)GANGTITLE.GANGTITLE_LEADER);
                     break;
                 case "012":
-                    NGUITools.SetActive(btn, GangInfo.GangTitle >= (uint)GANG_TITLE.GANG_TITLE_MEMBER);
+                    NGUITools.SetActive(btn, GangInfo.GangTitle >= (uint)GANGTITLE.GANGTITLE_MEMBER);
                     break;
                 case "013":
-                    NGUITools.SetActive(btn, GangInfo.GangTitle >= (uint)GANG_TITLE.GANG_TITLE_MEMBER);
+                    NGUITools.SetActive(btn, GangInfo.GangTitle >= (uint)GANGTITLE.GANGTITLE_MEMBER);
                     break;
                 case "016":
-                    NGUITools.SetActive(btn, GangInfo.GangTitle == (uint)GANG_TITLE.GANG_TITLE_LEADER);
+                    NGUITools.SetActive(btn, GangInfo.GangTitle == (uint)GANGTITLE.GANGTITLE_LEADER);
                     break;
                 default:
                     NGUITools.SetActive(btn, true);
@@ -429,7 +428,7 @@ public class GangMainForm : Form
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
         // The leader is stopped on the client before any request is sent. The server reports the
         // same case as -16 in OnQuitGangDelegate.
-        if (GangInfo.GangTitle == (uint)GANG_TITLE.GANG_TITLE_LEADER)
+        if (GangInfo.GangTitle == (uint)GANGTITLE.GANGTITLE_LEADER)
         {
             MessageBoxManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("注意"), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("盟主不能退出联盟，请转让盟主以后再退出联盟。"), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), null);
             return;

@@ -245,12 +245,12 @@ public class GangMallForm : Form
         NGUITools.SetActive(spr_buyItemPieceMark.gameObject, false);
         switch (SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye)
         {
-            case (int)(ITEM_TYPE.ITEM_TYPE_HERO_CARD):
+            case (int)(ITEM_TYPE.ITEM_TYPE_CARD_HERO):
                  NGUITools.SetActive(spr_buyItemScrollBg.gameObject, true);
                 spr_buyItemScrollBg.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eEquipment);
                 spr_buyItemScrollBg.spriteName = "equipment_icon_04";
                 break;
-            case (int)(ITEM_TYPE.ITEM_TYPE_HERO_CARD_PIECE)://英雄碎片
+            case (int)(ITEM_TYPE.ITEM_TYPE_CHIP_HERO)://英雄碎片
                  NGUITools.SetActive(spr_buyItemScrollBg.gameObject, true);
                 spr_buyItemScrollBg.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eEquipment);
                 spr_buyItemScrollBg.spriteName = "equipment_icon_04";
@@ -261,7 +261,7 @@ public class GangMallForm : Form
                  NGUITools.SetActive(spr_buyItemPieceMark.gameObject, true);
                 spr_buyItemPieceMark.spriteName = "interface_176";
                 break;
-            case (int)(ITEM_TYPE.ITEM_TYPE_EQUIP_PIECE):
+            case (int)(ITEM_TYPE.ITEM_TYPE_CHIP_EQUIPMENT):
                  NGUITools.SetActive(spr_buyItemPieceMark.gameObject, true);
                 spr_buyItemPieceMark.spriteName = "interface_175";
                 break;
@@ -302,12 +302,12 @@ public class GangMallForm : Form
         NGUITools.SetActive(spr_stockItemPieceMark.gameObject, false);
         switch (SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye)
         {
-            case (int)(ITEM_TYPE.ITEM_TYPE_HERO_CARD):
+            case (int)(ITEM_TYPE.ITEM_TYPE_CARD_HERO):
                 NGUITools.SetActive(spr_stockItemScrollBg.gameObject, true);
                 spr_stockItemScrollBg.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eEquipment);
                 spr_stockItemScrollBg.spriteName = "equipment_icon_04";
                 break;
-            case (int)(ITEM_TYPE.ITEM_TYPE_HERO_CARD_PIECE)://英雄碎片
+            case (int)(ITEM_TYPE.ITEM_TYPE_CHIP_HERO)://英雄碎片
                 NGUITools.SetActive(spr_stockItemScrollBg.gameObject, true);
                 spr_stockItemScrollBg.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eEquipment);
                 spr_stockItemScrollBg.spriteName = "equipment_icon_04";
@@ -318,7 +318,7 @@ public class GangMallForm : Form
                 NGUITools.SetActive(spr_stockItemPieceMark.gameObject, true);
                 spr_stockItemPieceMark.spriteName = "interface_176";
                 break;
-            case (int)(ITEM_TYPE.ITEM_TYPE_EQUIP_PIECE):
+            case (int)(ITEM_TYPE.ITEM_TYPE_CHIP_EQUIPMENT):
                 NGUITools.SetActive(spr_stockItemPieceMark.gameObject, true);
                 spr_stockItemPieceMark.spriteName = "interface_175";
                 break;

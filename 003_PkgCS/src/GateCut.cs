@@ -7,7 +7,6 @@ using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using Assets.Scripts.Sound;
 using Assets.Scripts.Script.GuideSystem.Core;
-using com.game.Public.Message;
 using LuaFramework;
 using PkgCS;
 

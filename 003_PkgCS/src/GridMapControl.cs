@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using ProtoBuf;
 using apprentice;
 
 /// <summary>

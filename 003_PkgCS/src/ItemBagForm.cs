@@ -205,11 +205,11 @@ public class ItemBagForm : Form
                     // item before any confirmation is shown.
                     foreach (var army in SingleObj<ArmyMgr>.Inst.GetMyTroopsInfo())
                     {
-                        if (army.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_GOATTACK ||
-                            army.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_INVESTIGATION ||
-                            army.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_ASSEMBLE ||
-                            army.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_GOATTACK ||
-                            army.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_RETREAT)
+                        if (army.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_GOATTACK ||
+                            army.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_INVESTIGATION ||
+                            army.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_ASSEMBLE ||
+                            army.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_GOATTACK ||
+                            army.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_RETREAT)
                         {
                             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("领主大人,当前有队伍进行行军(进攻，侦查，集结),不能使用保护道具"));
                             return;

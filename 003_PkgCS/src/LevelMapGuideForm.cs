@@ -2,7 +2,6 @@ using UnityEngine;
 using Assets.Scripts.Framework.ResDataModule;
 using PkgCS;
 using Kernel.GlobalValue;
-using ProtoBuf;
 using Protocol;
 
 // 关卡选择界面类

@@ -81,7 +81,7 @@ public class NetworkMsgHandler
         MonoSingleton<SSNetwork>.Instance().RegisterServerNotification(PkgCS.CSCMDID.CS_GET_CHAT_NTF, SingleObj<ChatManager>.Inst.AddChannelChatDatas);
 
         // Server error pushes are shown through the shared Util instance.
-        MonoSingleton<SSNetwork>.Instance().RegisterServerNotification(PkgCS.CSCMDID.CS_ERROR_NTF, SingleObj<Util>.Inst.ShowErrMsg);
+        MonoSingleton<SSNetwork>.Instance().RegisterServerNotification(PkgCS.CSCMDID.CS_ERROR_NTF, SingleObj<AssemblyCSharp.Util>.Inst.ShowErrMsg);
         MonoSingleton<SSNetwork>.Instance().RegisterServerNotification(PkgCS.CSCMDID.CS_MAIL_ADD_NTF, SingleObj<MailMgr>.Inst.HandleRecvMail);
 
         MonoSingleton<SSNetwork>.Instance().RegisterServerNotification(PkgCS.CSCMDID.CS_DEFAULT_NAME_NTF, Singleton<PlayerGameInfo>.Instance().DefaultNicknameNtf);
@@ -128,7 +128,7 @@ public class NetworkMsgHandler
     {
         // The error handler is released first, so error pushes stop before the subsystem handlers
         // below are removed.
-        MonoSingleton<SSNetwork>.Instance().UnRegisterServerNotification(PkgCS.CSCMDID.CS_ERROR_NTF, SingleObj<Util>.Inst.ShowErrMsg);
+        MonoSingleton<SSNetwork>.Instance().UnRegisterServerNotification(PkgCS.CSCMDID.CS_ERROR_NTF, SingleObj<AssemblyCSharp.Util>.Inst.ShowErrMsg);
         MonoSingleton<SSNetwork>.Instance().UnRegisterServerNotification(PkgCS.CSCMDID.CS_BAGITEM_NTF, BagItemNft);
         MonoSingleton<SSNetwork>.Instance().UnRegisterServerNotification(PkgCS.CSCMDID.CS_BAGITEM_CHG_NTF, BagItemChangeNft);        //背包物品改变通知
         MonoSingleton<SSNetwork>.Instance().UnRegisterServerNotification(PkgCS.CSCMDID.CS_CITY_DATA_NTF, CityDataNft);

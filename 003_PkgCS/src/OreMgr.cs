@@ -237,7 +237,7 @@ public class OreMgr : ResDataSingleton<OreMgr>
                 if (rspMsg != null)
                 {
                     CSBuildingOperationRes harvestRes = rspMsg.stBody.stCSBuildingOperationRes;
-                    if (harvestRes.iRet == (int)ErrorCode.ERR_SUCCESS)
+                    if (harvestRes.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
                     {
                         // Successful harvests are queued per type in GetResPostionList; this
                         // method only adds and never removes entries.
@@ -253,7 +253,7 @@ public class OreMgr : ResDataSingleton<OreMgr>
                     else
                         FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("收取失败!"), null);
                     if (callback != null)
-                        callback.Invoke(harvestRes.iRet == (int)ErrorCode.ERR_SUCCESS);
+                        callback.Invoke(harvestRes.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL);
                 }
             }, false);
         }
@@ -272,7 +272,7 @@ public class OreMgr : ResDataSingleton<OreMgr>
         if (msg != null)
         {
             CSBuildingOperationRes harvestRes = msg.stBody.stCSBuildingOperationRes;
-            if (harvestRes.iRet == (int)ErrorCode.ERR_SUCCESS)
+            if (harvestRes.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("收取成功!"), null);
             else
                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("收取失败!"), null);
@@ -861,7 +861,7 @@ public class OreMgr : ResDataSingleton<OreMgr>
                                 if (rspMsg != null)
                                 {
                                     CSBagItemUseRes magRsp = rspMsg.stBody.stCSBagItemUseRes;
-                                    if (magRsp.iRet == (int)ErrorCode.ERR_SUCCESS)
+                                    if (magRsp.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
                                         FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("提速成功"), null);
                                     else
                                         FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("提速失败"), null);
@@ -913,7 +913,7 @@ public class OreMgr : ResDataSingleton<OreMgr>
                     if (rspMsg != null)
                     {
                         CSBuildingOperationRes magRsp = rspMsg.stBody.stCSBuildingOperationRes;
-                        if (magRsp.iRet == (int)ErrorCode.ERR_SUCCESS)
+                        if (magRsp.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
                             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("提速成功"), null);
                         else
                             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("提速失败"), null);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Assets.Scripts.Common;
-using com.game.Public.Message;
 using LuaFramework;
 
 /// <summary>

@@ -259,7 +259,7 @@ public class PlayerVipInfo
     {
         if (result == CSMsgResult.Success && msg != null)
         {
-            if (msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_NTF_VIPPRIVILEGE)
+            if (msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_NTF_VIP_PRIVILEGE)
             {
                 PkgCS.CSNtfVipPrivilege vipPrivilege = msg.stBody.stCSNtfVipPrivilege;
                 Update(vipPrivilege.iVIPLevel, vipPrivilege.stVIPData);

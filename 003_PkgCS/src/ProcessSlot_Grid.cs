@@ -2,6 +2,7 @@ using Assets.Scripts.Common;
 using Assets.Scripts.Info.Activity;
 using PkgCS;
 using RESINFO;
+using AwardItem = RESINFO.AwardItem;
 using UnityEngine;
 
 /// <summary>

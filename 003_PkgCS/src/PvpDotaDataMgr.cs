@@ -5,6 +5,7 @@ using UnityEngine;
 using PkgCS;
 using Assets.Scripts.Common;
 using RESINFO;
+using eRankType = PkgCS.eRankType;
 using Assets.Scripts.Info;
 
 public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
@@ -70,7 +71,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
     Dictionary<ushort, List<ResMonsterRefreshInfo>> _monsterRefreshInfos = new Dictionary<ushort, List<ResMonsterRefreshInfo>>();
     ResMonsterDropInfo _monsterDropInfo = null;
     Dictionary<uint, ResMonsterDropConfig> _monsterDropConfigs = new Dictionary<uint, ResMonsterDropConfig>();
-    Dictionary<ushort,ResMonsterBackInfo> _monsterBackInfos = new Dictionary<ushort,ResMonsterBackInfo>();
+    Dictionary<ushort,ResMonsterParamInfo> _monsterBackInfos = new Dictionary<ushort,ResMonsterParamInfo>();
     Dictionary<uint, ResDotaPvpDailyAward> _ResDotaPvpDailyAwards = new Dictionary<uint, ResDotaPvpDailyAward>();
     Dictionary<uint, ResDotaPvpCDReset> _ResDotaPvpCDResets = new Dictionary<uint, ResDotaPvpCDReset>();
     Dictionary<uint, ResDotaPvpBuyNum> _ResDotaPvpBuyNums = new Dictionary<uint, ResDotaPvpBuyNum>();
@@ -170,7 +171,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         ResMonsterRefreshInfo[] monsteRrefreshInfos =  tdrDataModule.GetTdrData<ResMonsterRefreshInfo>("ResMonsterRefreshInfo.bin", OnResMonsterRefreshInfoUpdated);
         ResMonsterDropInfo[] monsterDropInfos =  tdrDataModule.GetTdrData<ResMonsterDropInfo>("ResMonsterDropInfo.bin", OnResMonsterDropInfoUpdated);
         ResMonsterDropConfig[] monsterDropConfigs =  tdrDataModule.GetTdrData<ResMonsterDropConfig>("ResMonsterDropConfig.bin", OnResMonsterDropConfigUpdated);
-        ResMonsterBackInfo[] monsterBackInfos = tdrDataModule.GetTdrData<ResMonsterBackInfo>("ResMonsterBackInfo.bin", OnResMonsterBackInfoUpdated);
+        ResMonsterParamInfo[] monsterBackInfos = tdrDataModule.GetTdrData<ResMonsterParamInfo>("ResMonsterBackInfo.bin", OnResMonsterBackInfoUpdated);
         ResDotaPvPMapConfig[] pvpDotaMapInfos = tdrDataModule.GetTdrData<ResDotaPvPMapConfig>("ResDotaPvPMapConfig.bin", OnResPvpDotaMapUpdated);
         ResRobitHeroTemp[] pvpRobitTempinfos = tdrDataModule.GetTdrData<ResRobitHeroTemp>("ResRobitHeroTemp.bin", OnResPvpRobitTempUpdated);
         ResetResMonsterLevelInfo(resMonsterInfos);
@@ -298,7 +299,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
     private void OnResMonsterBackInfoUpdated(System.Object inData)
     {
         ResDataModule tdrDataModule = Singleton<ResDataModule>.Instance();
-        var arr = tdrDataModule.GetTdrData<ResMonsterBackInfo>((byte[])inData);
+        var arr = tdrDataModule.GetTdrData<ResMonsterParamInfo>((byte[])inData);
         ResetResMonsterBackInfo(arr);
     }
     // ResDotaPvPMapConfig
@@ -615,10 +616,10 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         }
     }
 
-    private void ResetResMonsterBackInfo(ResMonsterBackInfo[] inData)
+    private void ResetResMonsterBackInfo(ResMonsterParamInfo[] inData)
     {
         _monsterBackInfos.Clear();
-        foreach (ResMonsterBackInfo info in inData)
+        foreach (ResMonsterParamInfo info in inData)
         {
             _monsterBackInfos[info.wIndex] = info;
         }
@@ -932,7 +933,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         {
             if (_monsterBackInfos.ContainsKey(resMonsterInfo.wMonsterParamIndex))
             {
-                ResMonsterBackInfo ri = _monsterBackInfos[resMonsterInfo.wMonsterParamIndex];
+                ResMonsterParamInfo ri = _monsterBackInfos[resMonsterInfo.wMonsterParamIndex];
                 int[] arr = ri.HpIncParam;
                 for (int i = 0; i < arr.Length; ++i)
                 {

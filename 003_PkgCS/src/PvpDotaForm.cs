@@ -331,7 +331,7 @@ public class PvpDotaForm : Form
             {
                 if (result == CSMsgResult.kSuccess && rspMsg != null)
                 {
-                    PkgCS.BuyChallengeCntRes resMsg = rspMsg.stBody.stDotaPVPBuyCntRes;
+                    PkgCS.BuyCntRes resMsg = rspMsg.stBody.stDotaPVPBuyCntRes;
                     if (resMsg.bResult == 0)
                     {
                         // A successful reset restores every free challenge and also clears the

@@ -3,6 +3,7 @@ using Assets.Scripts.Common;
 using Logic;
 using PkgCS;
 using RESINFO;
+using AwardItem = RESINFO.AwardItem;
 using UnityEngine;
 
 

@@ -467,7 +467,7 @@ public class PvpManager : ResDataSingleton<PvpManager> {
     
     public void PVPCancelSignupResponse(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.OK && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_CANCEL_SIGNUP_RSP)
+        if (result == CSMsgResult.OK && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_CANCEL_SIGNUP_RES)
         {
 
             CSRTPvpCancelSignupRes rsp = msg.stBody.stCSRTPvpCancelSignupRes;

@@ -104,7 +104,7 @@ public class PvpPrepareForm : Form
 
     private void RequestGetPvpInfoResponse(CSMsgResult result, PkgCS.CSPKG msg)
     {
-        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.SC_RTPVP_PVPINFO_RES)
+        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_RTPVP_PVPINFO_RES)
         {
             CSRTPvpInfoRes respone = msg.stBody.stCSRTPvpInfoRes;
             // The response is stored before the null check, so a null body clears the cached info
@@ -207,7 +207,7 @@ public class PvpPrepareForm : Form
 
     public void PVPSignupResponse(CSMsgResult result, PkgCS.CSPKG msg)
     {
-        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.SC_RTPVP_SIGNUP_RES)
+        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_RTPVP_SIGNUP_RES)
         {
             CSRTPvpSignupRes retPvpSignupRes = msg.stBody.stCSRTPvpSignupRes;
 
@@ -250,7 +250,7 @@ public class PvpPrepareForm : Form
     /// </summary>
     public static void PVPCancelSignupResponse(CSMsgResult result, PkgCS.CSPKG msg)
     {
-        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.SC_RTPVP_CANCEL_SIGNUP_RES)
+        if (result == CSMsgResult.Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_RTPVP_CANCEL_SIGNUP_RES)
         {
             CSRTPvpCancelSignupRes retPvpSignupRes = msg.stBody.stCSRTPvpCancelSignupRes;
             if (retPvpSignupRes.chResult == (sbyte)PkgCS.PVP_Cancel_SignUp_Ret.GDIP_CANCELSIGNUP_RET_SUCCESS)

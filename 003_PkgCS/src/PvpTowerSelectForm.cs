@@ -480,7 +480,7 @@ public class PvpTowerSelectForm : Form
     /// </summary>
     public void OnTowerSelecte(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.Normal && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELECT_NTF)
+        if (result == CSMsgResult.Normal && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELET_NTF)
         {
             CSRTPvpTowerSelectNtf ntf = msg.stBody.stCSRTPvpTowerSelectNtf;
 			if (StringUtility.UTF8BytesToString(ntf.szOpenid).Equals(MonoSingleton<SSNetwork>.Instance().LoginOpenID))
@@ -574,7 +574,7 @@ public class PvpTowerSelectForm : Form
         if (result == CSMsgResult.Normal &&
             null != msg)
         {
-            if (msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELECT_NTF)
+            if (msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELET_NTF)
             {
             }
         }
@@ -607,7 +607,7 @@ public class PvpTowerSelectForm : Form
         if (result == CSMsgResult.Normal &&
             null != msg)
         {
-            if (msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELECT_CONFIRM_NTF)
+            if (msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_TOWERSELECT_CONFIRM_RES)
             {
             }
         }

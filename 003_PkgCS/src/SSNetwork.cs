@@ -17,6 +17,7 @@ public enum ENetWorkType
 {
     ENetWorkType_Tcp,
     ENetWorkType_Egret,
+    eLogin, eGetCharList, eReg,
     ENetWorkType_Max
 
 }
@@ -847,7 +848,7 @@ public class SSNetwork : MonoSingleton<SSNetwork>
         Reset(0);
     }
 
-    public void DefaultErrorHandler(bool showDefaultErrMsg)
+    public void DefaultErrorHandler(bool showDefaultErrMsg = true)
     {
         if (showDefaultErrMsg)
         {

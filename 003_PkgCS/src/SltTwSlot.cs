@@ -5,7 +5,6 @@ using Assets.Scripts.Common;
 using LuaFramework;
 using GameResource;
 using Common.Utils;
-using Apollo.Net;
 using UserData;
 
 public class SltTwSlot : UIItemSlot 

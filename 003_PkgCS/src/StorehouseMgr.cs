@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using RESINFO;
 using PkgCS;
-using Nettention.Proud;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Common;
 

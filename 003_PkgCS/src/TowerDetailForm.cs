@@ -6,6 +6,7 @@ using DG.Tweening;
 using LuaFramework;
 using PkgCS;
 using RESINFO;
+using AwardItem = RESINFO.AwardItem;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

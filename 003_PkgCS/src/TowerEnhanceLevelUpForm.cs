@@ -1,5 +1,4 @@
 using UnityEngine;
-using PD.SDK;
 using Assets.Scripts.Common;
 using Assets.Scripts.Game;
 using LuaFramework;

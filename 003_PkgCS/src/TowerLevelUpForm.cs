@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PD.SDK;
-using PDSDK;
 using System.Linq;
 using Assets.Scripts.Common;
 /// <summary>

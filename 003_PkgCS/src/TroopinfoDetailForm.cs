@@ -1,4 +1,3 @@
-using Apollo.DataAccess;
 using Assets.Scripts.Common;
 using Assets.Scripts.Geometry;
 using Assets.Scripts.Network;

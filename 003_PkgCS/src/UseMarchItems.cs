@@ -3,14 +3,9 @@ using PkgCS;
 using UnityEngine;
 using Assets.Scripts.Network;
 using ResData;
-using Apollo.DataAccess;
-using Apollo.UI;
 using Assets.Scripts.Common;
 using Assets.Scripts.Geometry;
-using Apollo.DataFilter;
 using Assets.Scripts.Sound;
-using Apollo.Component;
-using Apollo.AutoMap;
 
 //行军加速道具列表
 public class UseMarchItems : Form

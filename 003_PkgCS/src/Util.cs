@@ -13,7 +13,7 @@ using Protocol;
 using UI;
 
 
-public class Util : MonoBehaviour
+public static class Util
 {
     public static int towerLayerId = 10;
     public static int groundLayerId = 11;
@@ -68,7 +68,7 @@ public class Util : MonoBehaviour
     /// <summary>
     /// gameObject获取组件
     /// </summary>
-    public static T Get<T>(GameObject go, string subnode) where T : Component
+    public static T Get<T>(this GameObject go, string subnode) where T : Component
     {
         if (go != null)
         {
@@ -94,7 +94,7 @@ public class Util : MonoBehaviour
     /// <summary>
     /// Component查找子对象组件
     /// </summary>
-    public static T Get<T>(Component go, string subnode) where T : Component
+    public static T Get<T>(this Component go, string subnode) where T : Component
     {
         // Unlike the other overloads, this one has no null checks: a missing node throws.
         return  go.transform.FindChild(subnode).GetComponent<T>();
@@ -126,7 +126,7 @@ public class Util : MonoBehaviour
     /// <summary>
     /// 获取子对象组件
     /// </summary>
-    public static T[] GetRecursive<T>(Transform go) where T : Component
+    public static T[] GetRecursive<T>(this Transform go) where T : Component
     {
         if (null != go)
         {
@@ -137,7 +137,7 @@ public class Util : MonoBehaviour
         return null;
     }
 
-    public static T Add<T>(GameObject go) where T : Component
+    public static T Add<T>(this GameObject go) where T : Component
     {
         if (go != null)
         {
@@ -193,7 +193,7 @@ public class Util : MonoBehaviour
     }
 
     //给在场景被直接使用的对象添加组件
-    public static T Add<T>(Transform go) where T : Behaviour
+    public static T Add<T>(this Transform go) where T : Behaviour
     {
         T com = go.GetComponent<T>();
         // Only adds a component when none exists, so unlike Add<T>(GameObject) it keeps an
@@ -629,7 +629,7 @@ public class Util : MonoBehaviour
         {
             // The object is destroyed immediately, not at the end of the frame, so it must not run
             // during physics or iteration callbacks.
-            DestroyImmediate(((UBehaviorEx)obj).cashGameobject);
+            UnityEngine.Object.DestroyImmediate(((UBehaviorEx)obj).cashGameobject);
         }
     }
 
@@ -680,9 +680,9 @@ public class Util : MonoBehaviour
         {
             T t = ts[i];
             if (immediately)
-                DestroyImmediate(t);
+                UnityEngine.Object.DestroyImmediate(t);
             else
-                Destroy(t);
+                UnityEngine.Object.Destroy(t);
         }
     }
 

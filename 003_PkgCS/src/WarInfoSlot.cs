@@ -2,7 +2,6 @@ using UnityEngine;
 using GameResource;
 using UserData;
 using Common;
-using Apollo.Net;
 using Assets.Scripts.GameSystem;
 
 public class WarInfoSlot : UIItemSlot {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Assets.Scripts.Common;
 using GameResource;
 using UserData;
-using Apollo.Net;
 using Assets.Scripts.GameSystem;
 
 public class WarSearchForm : Form {

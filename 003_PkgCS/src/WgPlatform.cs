@@ -53,6 +53,7 @@ public class WgPlatform : MonoBehaviour
         eFlag_WX_UserDeny = 2003,
         eFlag_WX_LoginFail = 2004,
         eFlag_WX_RefreshTokenSucc = 2005,
+        eFlag_SwitchAccountSucc = 2005,
         eFlag_WX_RefreshTokenFail = 2006,
         eFlag_WX_AccessTokenExpired = 2007,
         eFlag_WX_RefreshTokenExpired = 2008,

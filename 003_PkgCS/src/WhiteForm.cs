@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module.core;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using Assets.Scripts.Sound;

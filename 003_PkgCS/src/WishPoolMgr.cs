@@ -4,7 +4,6 @@ using RESINFO;
 using UnityEngine;
 using Assets.Scripts.GameLogic;
 using PkgCS;
-using Nettention.Proud;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Apollo.DataAccess;
 using Assets.Scripts.Common;
 using Assets.Scripts.Geometry;
 using Assets.Scripts.Network;

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Randy = UnityEngine.Random;
-using PathologicalGames;
 using PkgCS;
 
 namespace AssemblyCSharp

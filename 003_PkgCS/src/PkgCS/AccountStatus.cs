@@ -3,7 +3,7 @@ namespace PkgCS
   /// <summary>
   /// Wire record holding a single signed 32-bit account status.
   /// </summary>
-  public class AccountStatus : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class AccountStatus : tsf4g_csharp_interface
     {
 		/// <summary>
 		/// A requested cutVer of 0 or above CURRVERSION is packed as CURRVERSION; below BASEVERSION

@@ -4,7 +4,7 @@ namespace PkgCS
 	/// Wire message for one battle reward. Packed layout is one byte for bType, then three 32-bit
 	/// values: dwId, dwNum and dwStarlevel, 13 bytes in all.
 	/// </summary>
-	public class BattleDropAward : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class BattleDropAward : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;

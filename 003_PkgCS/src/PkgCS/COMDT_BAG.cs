@@ -4,7 +4,7 @@ namespace PkgCS
     /// A player's bags: a count and a fixed array of three COMDT_BAG_INFO slots, of which only the
     /// first bCnt are sent over the network.
     /// </summary>
-    public class COMDT_BAG : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class COMDT_BAG : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = ((uint)1);
         public static readonly uint CURRVERSION = ((uint)1);

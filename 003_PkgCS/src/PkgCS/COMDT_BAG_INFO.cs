@@ -4,7 +4,7 @@ namespace PkgCS
     /// One bag: a type byte, an item count and a fixed array of 512 item slots, of which only the
     /// first dwCnt are sent over the network.
     /// </summary>
-    public class COMDT_BAG_INFO : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class COMDT_BAG_INFO : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = ((uint)1);
         public static readonly uint CURRVERSION = ((uint)1);

@@ -1,5 +1,3 @@
-using TdrMacros;
-using tsf4g_csharp;
 using tsf4g_tdr_csharp;
 
 

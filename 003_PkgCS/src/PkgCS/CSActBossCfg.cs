@@ -4,7 +4,7 @@ namespace PkgCS
     /// Wire message for a boss event setup: iCount says how many of the eight slots in each array
     /// are in use, and both arrays share that one count.
     /// </summary>
-    public class CSActBossCfg : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSActBossCfg : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;

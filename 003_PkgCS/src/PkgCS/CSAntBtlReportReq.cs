@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace PkgCS
 {
-	public class CSAntBtlReportReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSAntBtlReportReq : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION=1;
 		/// <summary>

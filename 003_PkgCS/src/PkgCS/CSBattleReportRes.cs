@@ -8,7 +8,7 @@ namespace PkgCS
 	/// rather than throwing and stops at the first failure, leaving fields read so far already
 	/// changed.
 	/// </summary>
-	public class CSBattleReportRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSBattleReportRes : tsf4g_csharp_interface
 	{
 		public int iRank;
 		public int iResult;

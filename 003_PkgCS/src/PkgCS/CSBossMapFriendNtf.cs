@@ -2,7 +2,7 @@ namespace PkgCS{
 	/// <summary>
 	/// CSBossMapFriendNtf stub class.
 	/// </summary>
-	public class CSBossMapFriendNtf: tsf4g_tdr_csharp.tsf4g_csharp_interface 
+	public class CSBossMapFriendNtf: tsf4g_csharp_interface 
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 209;

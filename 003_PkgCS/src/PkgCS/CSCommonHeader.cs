@@ -57,6 +57,8 @@ namespace PkgCS
       ITEM_TYPE_VIPEXP = 33,
       ITEM_TYPE_PERSON_EXPLOIT = 34,
       ITEM_TYPE_GANG_EXPLOIT = 35,
+      ITEM_TYPE_STAR = 36,
+      ITEM_TYPE_RENTCARD = 37,
   }
 
   /// <summary>
@@ -503,6 +505,7 @@ namespace PkgCS
       GWT_FREE = 0, // 无消耗
       GWT_MONEY = 1, // 金币消耗
       GWT_DIAMOND = 2, // 钻石消耗
+      GWT_FATE = 3,
   }
 
   public enum GANG_ACTIVITY_TYPE
@@ -592,6 +595,13 @@ namespace PkgCS
       GAME_MODE_LOGIN = 15,
       GAME_MODE_GANGPVPMAP = 16, //公会pvp
       GAME_MODE_SETPVPDEFEND = 17, //设置pvp防守部队
+      GAME_MODE_TEST = 18,
+      ANT_ATTACK = 19,
+      ENDLESS = 20,
+      PVP_EQUAL = 21,
+      PVP_FREE = 22,
+      STORY_PHASETEST = 23,
+      TOPSPEED = 24,
   }
 
   /// <summary>
@@ -806,6 +816,10 @@ namespace PkgCS
       DETECT_LOSE = 2, // 侦查失败
       DETECT_BY_ENEMY_S = 3, // 被敌人侦查小
       DETECT_BY_ENEMY_L = 4, // 被敌人侦查大
+      DETECT_SEND_DETAIL = 5,
+      DETECT_SEND_FAIL = 6,
+      DETECT_DETECTED = 7,
+      DETECT_DETECTED_FAIL = 8,
   }
 
   public enum FIGHT_TYPE

@@ -5,7 +5,7 @@ namespace PkgCS
 	/// Rank listing with the player's own standing: count, own rank, own value, then up to 50
 	/// Prosper entries.
 	/// </summary>
-	public class CSCommonRankGetNtf : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSCommonRankGetNtf : tsf4g_csharp_interface
 	{
 		public CSCommonRankGetNtf()
 		{

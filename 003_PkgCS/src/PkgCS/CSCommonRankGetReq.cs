@@ -3,7 +3,7 @@ namespace PkgCS {
   /// Request for one page of a ranking. Both pack and unpack use the layout 1 byte bRankType then a
   /// 4-byte signed iPageId, 5 bytes in all.
   /// </summary>
-  public class CSCommonRankGetReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSCommonRankGetReq : tsf4g_csharp_interface
   {
     public byte bRankType;
     public int iPageId;

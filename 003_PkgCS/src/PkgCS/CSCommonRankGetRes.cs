@@ -5,7 +5,7 @@ namespace PkgCS
 	/// Response to a common rank query: a 4-byte signed result code followed by a 1-byte rank type,
 	/// 5 bytes in all on the wire.
 	/// </summary>
-	public class CSCommonRankGetRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSCommonRankGetRes : tsf4g_csharp_interface
 	{
 		public CSCommonRankGetRes()
 		{

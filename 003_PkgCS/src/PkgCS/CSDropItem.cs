@@ -1,4 +1,3 @@
-using ManagedTSF4GTypes;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS

@@ -3,7 +3,7 @@ namespace PkgCS
   /// <summary>
   /// Wire record holding one unsigned 32-bit sequence number.
   /// </summary>
-  public class CSDuplicateSequence : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSDuplicateSequence : tsf4g_csharp_interface
     {
 		/// <summary>
 		/// A requested cutVer of 0 or above CURRVERSION is packed as CURRVERSION; below BASEVERSION

@@ -1,5 +1,4 @@
 using System;
-using PackageHead;
 
 namespace PkgCS
 {

@@ -3,7 +3,7 @@ namespace PkgCS
   /// <summary>
   /// Wire record holding the server time as an unsigned 64-bit value.
   /// </summary>
-  public class CSHeartBeat : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSHeartBeat : tsf4g_csharp_interface
     {
 		/// <summary>
 		/// A requested cutVer of 0 or above CURRVERSION is packed as CURRVERSION; below BASEVERSION

@@ -386,15 +386,15 @@ namespace PkgCS
 		public static readonly uint CURRVERSION = 1;
 
 		public int		iCount;
-		public attrdata[]		astValue;
+		public CSAttrdata[]		astValue;
 
 		public fattribute()
 		{
 			// Slot count 10 is the maximum iCount accepted by pack, unpack and visualize, and the
 			// number of slots load always reads.
-			this.astValue = new attrdata[10];
+			this.astValue = new CSAttrdata[10];
 			for (int i=0; i<10; i++) {
-			 	this.astValue[i] = new attrdata();
+			 	this.astValue[i] = new CSAttrdata();
 			}
 		} // constructor
 

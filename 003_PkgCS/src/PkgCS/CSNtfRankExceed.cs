@@ -5,7 +5,7 @@ namespace PkgCS
     /// Notice that the player has passed friends in the ranking. It holds the player's own
     /// detailinfo, a one-byte count (0 to 3), then that many friend records.
     /// </summary>
-    public class CSNtfRankExceed : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSNtfRankExceed : tsf4g_csharp_interface
     {
         //定义与元数据描述一致的struct成员
         public detailinfo stSelf = new detailinfo();//自身信息

@@ -5,7 +5,7 @@ namespace PkgCS
     /// The client fills only the field for the message it is building. None of the fields has an
     /// initializer, so every slot that is not filled keeps its type's default value.
     /// </summary>
-    public class CSPKGBody
+    public partial class CSPKGBody
     {
         /// <summary>
         /// Heartbeat and server-kick slots sit beside the login slots. Like every other slot, they

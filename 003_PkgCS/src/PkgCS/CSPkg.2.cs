@@ -5,7 +5,7 @@ namespace PkgCS {
   /// max, key cur, level count, that many level scores, keys bought, then one unlock byte, in this
   /// order on both pack and unpack.
   /// </summary>
-  public class CSPureModeInfoRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSPureModeInfoRes : tsf4g_csharp_interface
   {
     public ushort wPureAreaNum;
     public CSPureAreaInfo[] astCSPureAreaList;
@@ -442,7 +442,7 @@ namespace PkgCS {
   /// Notification holding only the key limit; its wire and stored forms are both a single 16-bit
   /// value.
   /// </summary>
-  public class CSPureModeKeyNtf : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSPureModeKeyNtf : tsf4g_csharp_interface
   {
     public ushort wKeyMax;
     /// <summary>
@@ -589,7 +589,7 @@ namespace PkgCS {
   /// Notification holding only the current key count, laid out as a single 16-bit value like
   /// CSPureModeKeyNtf.
   /// </summary>
-  public class CSPureModeKeyCurNtf : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class CSPureModeKeyCurNtf : tsf4g_csharp_interface
   {
     public ushort wKeyCur;
     public static readonly uint BASEVERSION = 1;

@@ -6,7 +6,7 @@ namespace PkgCS
     /// One page of ranked players, held as three parallel arrays; entry i of astRankList,
     /// VIPLevList and astSignatureList describes the same player.
     /// </summary>
-    public class CSPureRankPageRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSPureRankPageRes : tsf4g_csharp_interface
     {
         /// <summary>
         /// Fixed capacity of every array and upper bound for iPageSize; changing it changes the

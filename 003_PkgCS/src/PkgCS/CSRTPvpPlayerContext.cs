@@ -5,7 +5,7 @@ namespace PkgCS
 	/// Player state in a real-time battle: a length-prefixed C string of at most 63 characters, a
 	/// card count, then up to 5 cards.
 	/// </summary>
-	public class CSRTPvpPlayerContext : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSRTPvpPlayerContext : tsf4g_csharp_interface
 	{
 		public CSRTPvpPlayerContext()
 		{

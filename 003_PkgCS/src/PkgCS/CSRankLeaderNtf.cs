@@ -5,7 +5,7 @@ namespace PkgCS
     /// Top-ranked list notice: a UInt16 count, that many detail records (0 to 10), then a one-byte
     /// bEnd marker.
     /// </summary>
-    public class CSRankLeaderNtf : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSRankLeaderNtf : tsf4g_csharp_interface
     {
         //定义与元数据描述一致的struct成员
         public UInt16 wLevelCount;

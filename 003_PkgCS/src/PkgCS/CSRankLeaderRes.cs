@@ -5,7 +5,7 @@ namespace PkgCS
     /// Reply body for a leaderboard request. It carries one reserved Int32, so every packed form is
     /// exactly four bytes.
     /// </summary>
-    public class CSRankLeaderRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSRankLeaderRes : tsf4g_csharp_interface
     {
         //定义与元数据描述一致的struct成员
         public Int32 iReserve;//保留

@@ -4,7 +4,7 @@ namespace PkgCS
 	/// Level-attempt end record: level, client end time, then a nested round record that encodes
 	/// itself.
 	/// </summary>
-	public class CSSecEndData : tsf4g_tdr_csharp.tsf4g_csharp_interface 
+	public class CSSecEndData : tsf4g_csharp_interface 
 	{
 		public static readonly uint BASEVERSION = 1;
 		/// <summary>

@@ -5,7 +5,7 @@ namespace PkgCS
 	/// load reads the same order without the string length prefix, so a change to one path needs
 	/// the matching change in the others.
 	/// </summary>
-	public class CSSecStartData : tsf4g_tdr_csharp.tsf4g_csharp_interface 
+	public class CSSecStartData : tsf4g_csharp_interface 
 	{
 		public static readonly uint BASEVERSION = 1;
 		/// <summary>

@@ -6,7 +6,7 @@ namespace PkgCS
 	/// Request message asking to station heroes on a land block. Wire order is the land block, then
 	/// bHeroNum, then that many hero ids.
 	/// </summary>
-	public class CSSetCityHeroStationReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSSetCityHeroStationReq : tsf4g_csharp_interface
 	{
 		public CSLandBlock stCSLandBlock;
 		public byte bHeroNum;

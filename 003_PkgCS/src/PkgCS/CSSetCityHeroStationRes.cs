@@ -6,7 +6,7 @@ namespace PkgCS
 	/// Response to the station request. It echoes the land block and carries a signed 16-bit result
 	/// code after it.
 	/// </summary>
-	public class CSSetCityHeroStationRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSSetCityHeroStationRes : tsf4g_csharp_interface
 	{
 		public CSLandBlock stCSLandBlock;
 		public Int16 nResult;

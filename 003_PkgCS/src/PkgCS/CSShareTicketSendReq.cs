@@ -8,7 +8,7 @@ namespace PkgCS
 /// openid string, friend nickname string, share action int32; pack, unpack and load must all keep
 /// this order.
 /// </summary>
-public class CSShareTicketSendReq: tsf4g_tdr_csharp.TdrBufUtil.tsf4g_csharp_interface {
+public class CSShareTicketSendReq: tsf4g_csharp_interface {
 	public static readonly uint BASEVERSION = 1;
 	public static readonly uint CURRVERSION = 1;
 	public byte bLanguage;

@@ -7,7 +7,7 @@ namespace PkgCS
 /// Server reply to the share-ticket send request. It carries a single int32 result, written as four
 /// bytes by pack and read back by unpack and load.
 /// </summary>
-public class CSShareTicketSendRes: tsf4g_tdr_csharp.TdrBufUtil.tsf4g_csharp_interface {
+public class CSShareTicketSendRes: tsf4g_csharp_interface {
 	public static readonly uint BASEVERSION = 1;
 	public static readonly uint CURRVERSION = 1;
 	public int iResult;

@@ -6,7 +6,7 @@ namespace PkgCS
     /// Request for the player's own world rank; the only field on the wire is iReserve, a single
     /// 32-bit integer.
     /// </summary>
-    public class CSWorldRankSelfReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CSWorldRankSelfReq : tsf4g_csharp_interface
     {
         public int iReserve;
 

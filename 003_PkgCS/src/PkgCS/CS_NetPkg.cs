@@ -2,7 +2,6 @@ using PkgCS;
 namespace PkgCS{
 	using System;
 	
-	using tsf4g_csharp_interface = tsf4g_tdr_csharp.tsf4g_csharp_interface;
 	using TdrReadBuf = tsf4g_tdr_csharp.TdrReadBuf;
 	using TdrWriteBuf = tsf4g_tdr_csharp.TdrWriteBuf;
 	using TdrVisualBuf = tsf4g_tdr_csharp.TdrVisualBuf;

@@ -4,7 +4,7 @@ namespace PkgCS
   /// Wire record for a player's score, games played and a zero-terminated probability text in a
   /// fixed 128-byte array.
   /// </summary>
-  public class ClientGenerateData : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class ClientGenerateData : tsf4g_csharp_interface
     {
 		/// <summary>
 		/// Version bounds used by pack, unpack and load; a requested cutVer of 0 or above

@@ -4,7 +4,7 @@ namespace PkgCS
     /// A single camp entry: index, level and time, each packed at a fixed width with no counts or
     /// arrays.
     /// </summary>
-    public class ComDtCampsite : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class ComDtCampsite : tsf4g_csharp_interface
     {
         /// <summary>
         /// Versions start at 3, so a cutVer of 1 or 2 is rejected instead of being raised.

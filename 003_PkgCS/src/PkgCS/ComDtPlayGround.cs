@@ -3,7 +3,7 @@ namespace PkgCS
     /// <summary>
     /// Holds up to 10 campsites; wCnt says how many leading entries are meaningful.
     /// </summary>
-    public class ComDtPlayGround : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class ComDtPlayGround : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 3;
         public static readonly uint CURRVERSION = 3;

@@ -4,7 +4,7 @@ namespace PkgCS
     /// Fixed-capacity record: a time, a count and up to 100 broken-equipment slots, of which only
     /// the first bCnt are meaningful for pack, unpack and visualize.
     /// </summary>
-    public class ComDtWorkshop : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class ComDtWorkshop : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;

@@ -6,7 +6,7 @@ namespace PkgCS
 /// One reward tier of five Int32 fields, always 20 bytes on the wire, written and read in
 /// declaration order.
 /// </summary>
-public class InviteRewardData :tsf4g_tdr_csharp.tsf4g_csharp_interface  
+public class InviteRewardData :tsf4g_csharp_interface  
 {  
   public static readonly UInt32 BASEVERSION = (UInt32)1;  
   public static readonly UInt32 CURRVERSION = (UInt32)1;  
@@ -276,7 +276,7 @@ public class InviteRewardData :tsf4g_tdr_csharp.tsf4g_csharp_interface
 /// <summary>
 /// A count followed by up to 20 reward tiers; pack and unpack move only the first iCount tiers.
 /// </summary>
-public class CSInviteRewardNtf :tsf4g_tdr_csharp.tsf4g_csharp_interface  
+public class CSInviteRewardNtf :tsf4g_csharp_interface  
 {  
   public static readonly UInt32 BASEVERSION = (UInt32)1;  
   public static readonly UInt32 CURRVERSION = (UInt32)1;  
@@ -544,7 +544,7 @@ public class CSInviteRewardNtf :tsf4g_tdr_csharp.tsf4g_csharp_interface
 /// <summary>
 /// A count followed by up to 10 item ids, each a UInt32.
 /// </summary>
-public class CSItemUseReq :tsf4g_tdr_csharp.tsf4g_csharp_interface  
+public class CSItemUseReq :tsf4g_csharp_interface  
 {  
   public static readonly UInt32 BASEVERSION = (UInt32)1;  
   public static readonly UInt32 CURRVERSION = (UInt32)1;  

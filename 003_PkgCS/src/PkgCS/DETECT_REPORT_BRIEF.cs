@@ -1,4 +1,3 @@
-using tsf4g_csharp_interface;
 using tsf4g_tdr_csharp;
 
 
@@ -8,7 +7,7 @@ namespace PkgCS
 	/// Short scouting report: guild name, player name, map id and position. Fields are public and
 	/// are packed in declaration order.
 	/// </summary>
-	public class DETECT_REPORT_BRIEF: tsf4g_csharp_interface.tsf4g_csharp_interface
+	public class DETECT_REPORT_BRIEF: tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;

@@ -1,4 +1,3 @@
-using tsf4g_csharp_interface;
 using tsf4g_tdr_csharp;
 
 

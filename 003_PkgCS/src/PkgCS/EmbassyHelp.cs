@@ -175,8 +175,8 @@ namespace PkgCS
     	    }
     	   
     	
-    	uint dwEntryPackLen3;
-    	iRet = srcBuf.readUInt32(out dwEntryPackLen3);
+    	uint dwEntryPackLen3 = 0;
+    	iRet = srcBuf.readUInt32(ref dwEntryPackLen3);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -198,7 +198,7 @@ namespace PkgCS
     	    return TdrError.ErrorType.TDR_ERR_READ_STRING_TOO_LONG;
     	}
     	
-    	iRet = srcBuf.readCString(out this.szPlayerId, (int)dwEntryPackLen3);
+    	iRet = srcBuf.readCString(ref this.szPlayerId, (int)dwEntryPackLen3);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -219,13 +219,13 @@ namespace PkgCS
     	}
     	    
     	
-    	    iRet = srcBuf.readUInt8(out this.bHelpType);
+    	    iRet = srcBuf.readUInt8(ref this.bHelpType);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
     	    }
     	
-    	    iRet = srcBuf.readUInt32(out this.dwSkillID);
+    	    iRet = srcBuf.readUInt32(ref this.dwSkillID);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
@@ -281,7 +281,7 @@ namespace PkgCS
     	// so load and unpack formats are not interchangeable.
     	iEntryPackLen59 = 64;
     	
-    	iRet = srcBuf.readCString(out this.szPlayerId, iEntryPackLen59);
+    	iRet = srcBuf.readCString(ref this.szPlayerId, iEntryPackLen59);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -289,13 +289,13 @@ namespace PkgCS
     	
     	
     	
-    	    iRet = srcBuf.readUInt8(out this.bHelpType);
+    	    iRet = srcBuf.readUInt8(ref this.bHelpType);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
     	    }
     	
-    	    iRet = srcBuf.readUInt32(out this.dwSkillID);
+    	    iRet = srcBuf.readUInt32(ref this.dwSkillID);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;

@@ -167,8 +167,8 @@ namespace PkgCS
     	    }
     	   
     	
-    	uint dwEntryPackLen3;
-    	iRet = srcBuf.readUInt32(out dwEntryPackLen3);
+    	uint dwEntryPackLen3 = 0;
+    	iRet = srcBuf.readUInt32(ref dwEntryPackLen3);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -190,7 +190,7 @@ namespace PkgCS
     	    return TdrError.ErrorType.TDR_ERR_READ_STRING_TOO_LONG;
     	}
     	
-    	iRet = srcBuf.readCString(out this.szPlayerId, (int)dwEntryPackLen3);
+    	iRet = srcBuf.readCString(ref this.szPlayerId, (int)dwEntryPackLen3);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -211,13 +211,13 @@ namespace PkgCS
     	}
     	    
     	
-    	    iRet = srcBuf.readUInt8(out this.bHelpType);
+    	    iRet = srcBuf.readUInt8(ref this.bHelpType);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
     	    }
     	
-    	    iRet = srcBuf.readUInt32(out this.dwTime);
+    	    iRet = srcBuf.readUInt32(ref this.dwTime);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
@@ -273,7 +273,7 @@ namespace PkgCS
     	// Always reads exactly 64 bytes for the id, whatever its text length.
     	iEntryPackLen70 = 64;
     	
-    	iRet = srcBuf.readCString(out this.szPlayerId, iEntryPackLen70);
+    	iRet = srcBuf.readCString(ref this.szPlayerId, iEntryPackLen70);
     	if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	{
     	    return iRet;
@@ -281,13 +281,13 @@ namespace PkgCS
     	
     	
     	
-    	    iRet = srcBuf.readUInt8(out this.bHelpType);
+    	    iRet = srcBuf.readUInt8(ref this.bHelpType);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;
     	    }
     	
-    	    iRet = srcBuf.readUInt32(out this.dwTime);
+    	    iRet = srcBuf.readUInt32(ref this.dwTime);
     	    if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
     	    {
     	 	    return iRet;

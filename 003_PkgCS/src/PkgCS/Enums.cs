@@ -77,6 +77,8 @@ namespace PkgCS
         LOTTERY_TYPE_TEN = 2, // 十连抽
         LOTTERY_TYPE_HUNDRED = 3, // 百连抽
         LOTTERY_TYPE_SOULBOX = 4, // 灵魂匣
+        LOTTERY_TYPE_CONTINUE = 5,
+        LOTTERY_TYPE_SOULMANY = 6,
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace PkgCS
 	/// order stFightReport, stAttDetail, stDefDetail; reordering the fields or the calls breaks
 	/// compatibility with existing packets.
 	/// </summary>
-	public class FIGHT_REPORT_DETAIL_COMBAT : tsf4g_tdr_csharp.tsf4g_csharp_interface 	
+	public class FIGHT_REPORT_DETAIL_COMBAT : tsf4g_csharp_interface 	
 	{
         public FIGHT_REPORT stFightReport;
         public FIGHT_DETAIL stAttDetail;

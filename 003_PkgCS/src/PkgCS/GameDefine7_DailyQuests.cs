@@ -6,7 +6,7 @@ namespace PkgCS
 	/// Wire struct for one daily quest: quest ID, reset time, completion info and static data,
 	/// packed in that order.
 	/// </summary>
-	public class CSDailyQuestData : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSDailyQuestData : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;
@@ -368,7 +368,7 @@ namespace PkgCS
 	/// Notice carrying two quest records: the completed quest first, then the current one. Both are
 	/// laid out as CSDailyQuestData.
 	/// </summary>
-	public class CSDailyQuestNtf : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSDailyQuestNtf : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;
@@ -639,7 +639,7 @@ namespace PkgCS
 	/// <summary>
 	/// Result of a quest change: a single Int32 on the wire.
 	/// </summary>
-	public class CSDailyQuestChangeRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSDailyQuestChangeRes : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;

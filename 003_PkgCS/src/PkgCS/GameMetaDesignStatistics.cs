@@ -1,8 +1,6 @@
 namespace PkgCS
 {
 	using tsf4g_tdr_csharp;
-	using COMMON=PKGMETA;
-	using DESIGN=DESIGN_META;
 
 	/// <summary>
 	/// Per-tower limits. Packed layout is wID then wAtkMinTimeGap, each 16 bits, 4 bytes in all;

@@ -302,7 +302,7 @@ namespace PkgCS
     public class DotaPvpBtlRecordNode : tsf4g_csharp_interface
     {
         public DotaPVPMatchNode stMyMatchNode = new DotaPVPMatchNode();
-        public DotaPVPRankNode stEnemyRankNode = new DotaPVPRankNode();
+        public CSDotaPVPRankNode stEnemyRankNode = new CSDotaPVPRankNode();
         public byte bIsWin;
         /// <summary>
         /// Rank before and after are separate signed fields. Their difference is the rank change,

@@ -1,7 +1,6 @@
 using System;
 
 using tsf4g_tdr_csharp;
-using tsf4g_tdr_csharp.Collections;
 
 // Tag: Struct
 namespace PkgCS 

@@ -2,7 +2,7 @@ using System;
 
 namespace PkgCS
 {
-    public class CSUnlockReq : tsf4g_tdr_csharp.TdrSocket.tsf4g_csharp_interface
+    public class CSUnlockReq : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 0x00000001; //BASE版本号 
         public static readonly uint CURRVERSION = 0x00000001; //当前最新版本版本号 
@@ -276,7 +276,7 @@ namespace PkgCS
     /// fields first, then iResult; packing and unpacking must keep that order or the two sides will
     /// misread each other.
     /// </summary>
-    public class CSUnlockRes : tsf4g_tdr_csharp.TdrSocket.tsf4g_csharp_interface
+    public class CSUnlockRes : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 0x00000001; //BASE版本号 
         public static readonly uint CURRVERSION = 0x00000001; //当前最新版本版本号 
@@ -544,7 +544,7 @@ namespace PkgCS
     /// A notification with a single Int32, iCmd; its wire form is exactly 4 bytes at the current
     /// version.
     /// </summary>
-    public class CSClientNtfRes : tsf4g_tdr_csharp.TdrSocket.tsf4g_csharp_interface
+    public class CSClientNtfRes : tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 0x00000001; //BASE版本号 
         public static readonly uint CURRVERSION = 0x00000001; //当前最新版本版本号 

@@ -1,5 +1,4 @@
 namespace PkgCS {
-    using tsf4g_csharp_interface = tsf4g_tdr_csharp.tsf4g_csharp_interface;
 
     /// <summary>
     /// Fixed-capacity list of up to ten unsigned counters, serialised as a signed count followed by
@@ -262,7 +261,6 @@ namespace PkgCS {
 
 namespace PkgCS {
 
-    using tsf4g_csharp_interface = tsf4g_tdr_csharp.tsf4g_csharp_interface;
 
     /// <summary>
     /// Mail send state; packed and loaded as 8 + 8 + 4 + 4 + 8 = 32 bytes in field order, with no
@@ -514,7 +512,6 @@ namespace PkgCS {
 
 namespace PkgCS {
 
-    using tsf4g_csharp_interface = tsf4g_tdr_csharp.tsf4g_csharp_interface;
 
     /// <summary>
     /// Wrapper that holds a single mail record and delegates every operation to it with the same

@@ -6,7 +6,7 @@ namespace PkgCS
 	/// cutVer straight to that struct, so the struct's own version rules decide which of its fields
 	/// go on the wire.
 	/// </summary>
-	public class CSBattleHideStageInfoRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSBattleHideStageInfoRes : tsf4g_csharp_interface
 	{
 		public CSBattleHideStageInfoRes ()
 		{
@@ -206,7 +206,7 @@ namespace PkgCS
 	/// dwBuyNum (UInt32), 4 + 1 + 4 = 9 bytes with no padding. pack, unpack and load must keep this
 	/// exact order.
 	/// </summary>
-	public class CSBtlInnerBuyReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSBtlInnerBuyReq : tsf4g_csharp_interface
 	{
 		public CSBtlInnerBuyReq ()
 		{
@@ -416,7 +416,7 @@ namespace PkgCS
 	/// Reply to the in-battle buy. The wire layout is iResult (Int32) then dwBuyNum (UInt32), 8
 	/// bytes in all. pack, unpack and load must all use this order.
 	/// </summary>
-	public class CSBtlInnerBuyRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSBtlInnerBuyRes : tsf4g_csharp_interface
 	{
 		public CSBtlInnerBuyRes ()
 		{
@@ -600,7 +600,7 @@ namespace PkgCS
 	/// Request carrying a DBTutorialCompleteInfo. All the serialization work is delegated to that
 	/// struct using the adjusted cutVer.
 	/// </summary>
-	public class CSSaveTutorialCompReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSSaveTutorialCompReq : tsf4g_csharp_interface
 	{
 		public CSSaveTutorialCompReq ()
 		{

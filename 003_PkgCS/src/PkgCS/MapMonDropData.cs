@@ -4,7 +4,7 @@ namespace PkgCS
     /// One drop entry: a 32-bit dwId followed by a 16-bit wNum, 6 bytes in total, with no padding
     /// and no version-dependent fields.
     /// </summary>
-    public class MapMonDropData : tsf4g_tdr_csharp.tsf4g_csharp_interface 	
+    public class MapMonDropData : tsf4g_csharp_interface 	
     {
         public uint dwId;
         public ushort wNum;

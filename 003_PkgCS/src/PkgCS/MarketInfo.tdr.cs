@@ -17,7 +17,7 @@ namespace PkgCS {
 			stBaseInfo = new ItemBaseInfo();
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			return iRet;
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(	ref byte[] buffer,
@@ -29,14 +29,14 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrWriteBuf srcBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
 				tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref srcBuf, cutVer);
 				// buffer and usedSize are only updated on success; on failure the caller's
 				// usedSize keeps its old value even though bytes may have been written.
-				if (tdr_error.TDR_NO_ERROR == iRet) {
+				if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet) {
 					buffer = srcBuf.getBeginPtr();
 					usedSize = srcBuf.getUsedSize();
 				}
@@ -45,7 +45,7 @@ namespace PkgCS {
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(	ref TdrWriteBuf destBuf,
 															uint cutVer) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			// A cutVer of 0 or one newer than this type knows means "current"; with both versions
 			// at 1, any value packs as version 1, and the too-low check below can only fire if
 			// BASEVERSION is raised.
@@ -54,7 +54,7 @@ namespace PkgCS {
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = stBaseInfo.pack(ref destBuf, cutVer);
@@ -78,7 +78,7 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -91,13 +91,13 @@ namespace PkgCS {
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(	ref TdrReadBuf srcBuf,
 															uint cutVer) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			if (0 == cutVer || cutVer > CURRVERSION) {
 				cutVer = CURRVERSION;
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = stBaseInfo.unpack(ref srcBuf, cutVer);
@@ -121,7 +121,7 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -135,13 +135,13 @@ namespace PkgCS {
 			// load reads with endian conversion off, so it only matches data stored in the host
 			// byte order, unlike unpack, which leaves the buffer's endian setting as it is.
 			srcBuf.disableEndian();
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			if (0 == cutVer || cutVer > CURRVERSION) {
 				cutVer = CURRVERSION;
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = stBaseInfo.load(ref srcBuf, cutVer);
@@ -170,7 +170,7 @@ namespace PkgCS {
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(	ref TdrVisualBuf destBuf,
 																int indent,
 																char separator) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stBaseInfo]", true);
 			if( 0 != iRet ){
 				return iRet;
@@ -197,7 +197,7 @@ namespace PkgCS {
 			// Unlike pack and unpack, this has no null check, so a null buffer throws instead of
 			// returning an error code.
 			if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -209,7 +209,7 @@ namespace PkgCS {
 		{
 			// Size lookup is not supported for this type; the buffer overload only checks its
 			// arguments before reaching this.
-			return tdr_error.TDR_ERR_UNSUPPORT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_UNSUPPORT;
 		}
 	};
 	/// <summary>
@@ -247,7 +247,7 @@ namespace PkgCS {
 			}
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			return iRet;
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(	ref byte[] buffer,
@@ -257,12 +257,12 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrWriteBuf srcBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
 				tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref srcBuf, cutVer);
-				if (tdr_error.TDR_NO_ERROR == iRet) {
+				if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet) {
 					buffer = srcBuf.getBeginPtr();
 					usedSize = srcBuf.getUsedSize();
 				}
@@ -271,13 +271,13 @@ namespace PkgCS {
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(	ref TdrWriteBuf destBuf,
 															uint cutVer) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			if (0 == cutVer || cutVer > CURRVERSION) {
 				cutVer = CURRVERSION;
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = destBuf.writeUInt32(dwMarketID);
@@ -336,7 +336,7 @@ namespace PkgCS {
 			// The count is written to the buffer before this bound check, so on failure the buffer
 			// already holds the header and a count it cannot honour; callers must discard it.
 			if(dwItemCount > 20) {
-				return tdr_error.TDR_ERR_ARR_GREAT_HIGH_BOUND;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARR_GREAT_HIGH_BOUND;
 			}
 
 			for ( int i = 0; i < (long)dwItemCount; i++ ) {
@@ -368,7 +368,7 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -379,13 +379,13 @@ namespace PkgCS {
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(	ref TdrReadBuf srcBuf,
 															uint cutVer) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			if (0 == cutVer || cutVer > CURRVERSION) {
 				cutVer = CURRVERSION;
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = srcBuf.readUInt32(ref dwMarketID);
@@ -445,7 +445,7 @@ namespace PkgCS {
 			// never index past the fixed 20-slot array. Fields read up to here are already
 			// overwritten when this error returns.
 			if(dwItemCount > 20) {
-				return tdr_error.TDR_ERR_ARR_GREAT_HIGH_BOUND;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARR_GREAT_HIGH_BOUND;
 			}
 
 			for ( int i = 0; i < (long)dwItemCount; i++ ) {
@@ -477,7 +477,7 @@ namespace PkgCS {
 			if (null == buffer || 
 				0 == buffer.GetLength(0) ||
 				size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -491,13 +491,13 @@ namespace PkgCS {
 			// Endian conversion is turned off on the caller's buffer and not restored, so later
 			// reads from the same TdrReadBuf also skip conversion.
 			srcBuf.disableEndian();
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			if (0 == cutVer || cutVer > CURRVERSION) {
 				cutVer = CURRVERSION;
 			}
 
 			if (cutVer < BASEVERSION) {
-				return tdr_error.TDR_ERR_CUT_VER_TOO_LOW;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUT_VER_TOO_LOW;
 			}
 
 			iRet = srcBuf.readUInt32(ref dwMarketID);
@@ -591,7 +591,7 @@ namespace PkgCS {
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(	ref TdrVisualBuf destBuf,
 																int indent,
 																char separator) {
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tdr_error.TDR_ERR_SUCCESS;
+			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_SUCCESS;
 			iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwMarketID]", "{0:d}", dwMarketID);
 			if( 0 != iRet ){
 				return iRet;
@@ -631,7 +631,7 @@ namespace PkgCS {
 			// A count above 20 stops the dump here, after the header fields are printed but before
 			// any entry or the trailing fields.
 			if(dwItemCount > 20) {
-				return tdr_error.TDR_ERR_ARR_GREAT_HIGH_BOUND;
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARR_GREAT_HIGH_BOUND;
 			}
 			for (int i = 0 ; (long)i <  dwItemCount; i++) {
 				// Slots are filled by the constructor, so this skip only matters if a caller has
@@ -667,7 +667,7 @@ namespace PkgCS {
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(	byte[] buffer, int size, ref uint sizeInfo)
 		{
 			if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) {
-			   return tdr_error.TDR_ERR_INVALID_BUF;
+			   return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUF;
 			}
 			else {
 				tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -677,7 +677,7 @@ namespace PkgCS {
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(	tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 		{
-			return tdr_error.TDR_ERR_UNSUPPORT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_UNSUPPORT;
 		}
 	};
 };

@@ -6,7 +6,7 @@ namespace PkgCS
 /// One player's progress on a level, kept as three-slot arrays plus a single score. The field order
 /// in pack, unpack and load is the wire layout, so all three must change together.
 /// </summary>
-public class OneLevelStage : tsf4g_tdr_csharp.tsf4g_csharp_interface
+public class OneLevelStage : tsf4g_csharp_interface
 {
 public static readonly uint BASEVERSION = 1 ;
 /// <summary>

@@ -4,7 +4,7 @@ namespace PkgCS {
 	/// zero-terminated szOpenid, then wHp. load reads a different layout: a fixed 64-byte szOpenid,
 	/// then wHp, with no prefix.
 	/// </summary>
-	public class CSRTPvpHurtRes : tsf4g_tdr_csharp.tsf4g_csharp_interface {
+	public class CSRTPvpHurtRes : tsf4g_csharp_interface {
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;
 		public byte[] szOpenid;
@@ -260,7 +260,7 @@ namespace PkgCS {
 	/// Special-skill request, a fixed 16-byte record: two ushorts (2 + 2), then three floats (4 ×
 	/// 3). It has no length prefix. pack, unpack and load must keep this exact field order.
 	/// </summary>
-	public class CSRTPvpBigSkillReq : tsf4g_tdr_csharp.tsf4g_csharp_interface {
+	public class CSRTPvpBigSkillReq : tsf4g_csharp_interface {
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;
 		public ushort wTowerindex;

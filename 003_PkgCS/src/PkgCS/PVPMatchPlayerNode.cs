@@ -1,5 +1,4 @@
 using tsf4g_tdr_csharp;
-using com.tencent.pandora;
 
 
 namespace PkgCS{

@@ -160,7 +160,7 @@ namespace PkgCS
 			    {
 			        continue;
 			    }
-				ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+				ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 					"[astPlayerGemData]", i, true);
 			    if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			    {

@@ -237,25 +237,25 @@ namespace PkgCS
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator)
 		{
 			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+			ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 				"[bPVPLevel]", "0x{0:x2}", bPVPLevel);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			{
 				return ret;
 			}
-			ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+			ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 				"[bPVPStar]", "0x{0:x2}", bPVPStar);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			{
 				return ret;
 			}
-			ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+			ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 				"[wStageLevel]", "{0:d}", wStageLevel);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			{
 				return ret;
 			}
-			ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+			ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 				"[wPlayerCnt]", "{0:d}", wPlayerCnt);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			{
@@ -273,7 +273,7 @@ namespace PkgCS
 			    {
 			        continue;
 			    }
-				ret = PkgCS.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
+				ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator,
 					"[astPlayerData]", i, true);
 			    if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 			    {

@@ -22,7 +22,7 @@ namespace PkgCS {
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
              // -19 marks a bad buffer: null, empty, or size larger than the array. Size may be
              // smaller than the array, which limits how much gets written.
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
              tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
              // buffer and usedSize are only updated on success. On failure the caller's usedSize
@@ -39,13 +39,13 @@ namespace PkgCS {
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
             // Requests older than the earliest version this layout supports fail with -9 before
             // anything is written.
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = destBuf.writeInt32(iCount);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             // The count is written before it is range-checked, so on a -6 or -7 return the buffer
             // already holds these 4 bytes and the write stops there.
-            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(6)); }
-            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(7)); }
+            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(6))); }
+            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(7))); }
             // Only the first iCount entries go on the wire. With iCount = 3 the body is 4 + 3*4 =
             // 16 bytes, and slots 3..63 are neither sent nor cleared.
             for (int i=0; i<iCount; ++i) {
@@ -55,7 +55,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
              // Unlike pack, usedSize is set even on failure, so after an error it shows how far
@@ -67,13 +67,13 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readInt32(ref iCount);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             // Range checks must come before the loop: ActID has exactly 64 slots, and a count
             // above 64 would index past the array.
-            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(6)); }
-            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(7)); }
+            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(6))); }
+            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(7))); }
             // Slots at index iCount and above keep whatever they held before, so a reused object
             // can hold stale IDs past the count.
             for (int i=0; i<iCount; ++i) {
@@ -83,7 +83,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -96,7 +96,7 @@ namespace PkgCS {
             srcBuf.disableEndian();
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readInt32(ref iCount);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             // load reads all 64 ActID slots whatever iCount says, so the file form is a fixed 4 +
@@ -122,8 +122,8 @@ namespace PkgCS {
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             // Visualize repeats the range checks, so an out-of-range count prints only the
             // [iCount] line and then fails with -6 or -7.
-            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(6)); }
-            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(7)); }
+            if (0 > iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(6))); }
+            if (64 < iCount) {return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(7))); }
         // printArray writes the header for iCount elements, and the loop then appends each value
         // in decimal. A trailing separator ends the list.
         iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[ActID]", iCount);
@@ -139,7 +139,7 @@ namespace PkgCS {
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
             // This check has no null test, so a null buffer throws instead of returning -19.
-            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
@@ -148,7 +148,7 @@ namespace PkgCS {
         {
             // Size information is not supported for this type. It always returns -25 without
             // touching sizeInfo.
-            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(25));
+            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(25)));
         }
         /// <summary>
         /// Both versions are 1. Raising CURRVERSION without adding version checks around new fields
@@ -173,7 +173,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
              tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
              if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
@@ -185,13 +185,13 @@ namespace PkgCS {
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
             // This check is made again inside the nested call with the same cutVer, so both types
             // must agree on supported versions.
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = stCSActivityMarkInfo.pack(ref destBuf, cutVer);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -201,13 +201,13 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = stCSActivityMarkInfo.unpack(ref srcBuf, cutVer);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -220,7 +220,7 @@ namespace PkgCS {
             srcBuf.disableEndian();
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = stCSActivityMarkInfo.load(ref srcBuf, cutVer);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
@@ -253,14 +253,14 @@ namespace PkgCS {
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
         {
-            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(25));
+            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(25)));
         }
         public static readonly uint BASEVERSION =  1;
         public static readonly uint CURRVERSION =  1;
@@ -278,7 +278,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
              tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
              if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
@@ -288,13 +288,13 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = destBuf.writeInt32(iAwardDays);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -304,13 +304,13 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readInt32(ref iAwardDays);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -321,7 +321,7 @@ namespace PkgCS {
             srcBuf.disableEndian();
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readInt32(ref iAwardDays);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             return iRet;
@@ -342,14 +342,14 @@ namespace PkgCS {
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
         {
-            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(25));
+            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(25)));
         }
         public static readonly uint BASEVERSION =  1;
         public static readonly uint CURRVERSION =  1;
@@ -368,7 +368,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
              tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
              if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
@@ -378,7 +378,7 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = destBuf.writeUInt32(dwYearMonth);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             // bAccuNum is a byte, so its range is 0..255 and wraps if increased past that before
@@ -388,7 +388,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -398,7 +398,7 @@ namespace PkgCS {
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readUInt32(ref dwYearMonth);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             iRet = srcBuf.readUInt8(ref bAccuNum);
@@ -406,7 +406,7 @@ namespace PkgCS {
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+             if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
              tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
              usedSize = srcBuf.getUsedSize();
@@ -417,7 +417,7 @@ namespace PkgCS {
             srcBuf.disableEndian();
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) { cutVer = CURRVERSION; }
-            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(9)); }
+            if (BASEVERSION > cutVer) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(9))); }
             iRet = srcBuf.readUInt32(ref dwYearMonth);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             iRet = srcBuf.readUInt8(ref bAccuNum);
@@ -444,14 +444,14 @@ namespace PkgCS {
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(19)); }
+            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0)) { return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(19))); }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
         {
-            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)-(int)(25));
+            return unchecked ((tsf4g_tdr_csharp.TdrError.ErrorType)(-(int)(25)));
         }
         public static readonly uint BASEVERSION =  1;
         public static readonly uint CURRVERSION =  1;

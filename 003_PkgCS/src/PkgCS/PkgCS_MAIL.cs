@@ -5,7 +5,7 @@ namespace PkgCS
 	/// the first bCnt / bShowCnt of them are packed. Fields tagged with version 6 exist only when
 	/// the negotiated cutVer is 6 or higher.
 	/// </summary>
-	public class MAIL_ATTACHMENT : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class MAIL_ATTACHMENT : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = ((uint)(1));
 		public static readonly uint CURRVERSION = ((uint)(23));
@@ -508,7 +508,7 @@ namespace PkgCS
 	/// <summary>
 	/// System notice text. It has a single version, so cutVer always ends up as 1 after clamping.
 	/// </summary>
-	public class MAIL_SYS_NOTICE : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class MAIL_SYS_NOTICE : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION = ((uint)(1));
 		public static readonly uint CURRVERSION = ((uint)(1));

@@ -4,7 +4,7 @@ namespace PkgCS {
   /// zero-terminated head icon, bVIPLv, bLv, dwProsper, then length-prefixed gang name, then
   /// length-prefixed nickname. load reads a different, fixed layout with no length prefixes.
   /// </summary>
-  public class Prosper : tsf4g_tdr_csharp.tsf4g_csharp_interface
+  public class Prosper : tsf4g_csharp_interface
   {
     public uint dwRankNum;
     public byte[] szHeadIcon;

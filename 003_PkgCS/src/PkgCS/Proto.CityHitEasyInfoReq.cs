@@ -8,7 +8,7 @@ namespace PkgCS
     /// <summary>
     /// Request carrying only the news id of the attack to describe. It is 8 bytes on the wire.
     /// </summary>
-    public class CityHitEasyInfoReq : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CityHitEasyInfoReq : tsf4g_csharp_interface
     {
         /// <summary>
         /// Both versions are 1, so any accepted cutVer produces the same 8-byte layout.

@@ -8,7 +8,7 @@ namespace PkgCS
     /// <summary>
     /// Server reply holding a signed 16-bit result code. It is 2 bytes on the wire.
     /// </summary>
-    public class CityHitEasyInfoRes : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class CityHitEasyInfoRes : tsf4g_csharp_interface
     {
         /// <summary>
         /// Both versions are 1, so any accepted cutVer gives the same 2-byte layout.

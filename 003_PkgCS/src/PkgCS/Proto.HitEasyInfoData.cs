@@ -10,7 +10,7 @@ namespace PkgCS
     /// (news id, type, level, name, mass player count, lead soldier count, gather time, walk time),
     /// or a peer reads every later field at the wrong offset.
     /// </summary>
-    public class HitEasyInfoData : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class HitEasyInfoData : tsf4g_csharp_interface
     {
         /// <summary>
         /// BASEVERSION and CURRVERSION bound the cutVer the serializers accept. Both are 1, so

@@ -1,5 +1,4 @@
 #region Designer generated code
-using Process;
 
 namespace PkgCS {
 /// <summary>

@@ -1,4 +1,3 @@
-using tsf4g_csharp_interface;
 
 namespace PkgCS
 {
@@ -11,7 +10,7 @@ namespace PkgCS
     ///	    <entry name="bPrefab" type="uint8" version="148"/>
     ///   </struct>
 	/// </summary>
-    public class SceneTowerInfo: tsf4g_csharp_interface.tsf4g_csharp_interface
+    public class SceneTowerInfo: tsf4g_csharp_interface
 	{
         public ushort wTowerID;
         public byte bUpgradeLevel;

@@ -1,4 +1,3 @@
-using ComTool;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
@@ -67,10 +66,11 @@ namespace PkgCS
 		TASKTARGET_TYPE_KILL_MONSTER_BY_MAP = 51,
 		TASKTARGET_TYPE_GANG_HELP = 52,
 		TASKTARGET_TYPE_STATION = 53,
+		TASKTARGET_TYPE_ACTIVITY_BEGIN_END_TIME = 54,
 		/// <summary>
 		/// Always one past the highest kind, so a value v is a real kind only when MIN &lt; v &lt;
 		/// MAX.
 		/// </summary>
-		TASKTARGET_TYPE_MAX = 54
+		TASKTARGET_TYPE_MAX = 55
 	};
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Linq;
 using tsf4g_tdr_csharp;
-using Com.Proto;
 using LitJson;
 
 

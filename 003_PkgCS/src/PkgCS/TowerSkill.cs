@@ -6,7 +6,7 @@ namespace PkgCS
 /// A skill's type and level, stored as two 16-bit values. The record is 4 bytes on the wire, and
 /// there are no versioned fields.
 /// </summary>
-public class TowerSkill : tsf4g_tdr_csharp.tsf4g_csharp_interface
+public class TowerSkill : tsf4g_csharp_interface
 {
 public static readonly uint BASEVERSION = 1 ;
 /// <summary>

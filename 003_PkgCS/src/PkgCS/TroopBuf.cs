@@ -1,4 +1,3 @@
-using Tsf4g;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS

@@ -1,4 +1,3 @@
-using tsf4g_csharp_interface;
 
 namespace PkgCS
 {
@@ -14,7 +13,7 @@ namespace PkgCS
 	///     <entry name="dwEquipmentCombat" type="uint32" desc="技师装备战斗力" version="71" />
 	///     </struct>
 	/// </summary>
-    public class WearTowerCardInfo: tsf4g_csharp_interface.tsf4g_csharp_interface
+    public class WearTowerCardInfo: tsf4g_csharp_interface
 	{
         public ushort wCardID;
         public ushort wCardLevel;

@@ -1,7 +1,7 @@
 using tsf4g_tdr_csharp;
 
 namespace PkgCS {
-    public class WorldAwardRule:tsf4g_tdr_csharp.tsf4g_csharp_interface {
+    public class WorldAwardRule:tsf4g_csharp_interface {
 
         public uint dwStartRank;
         public uint dwEndRank;
@@ -196,7 +196,7 @@ namespace PkgCS {
         }
     }
 
-    public class CSWorldAwardRuleRes:tsf4g_tdr_csharp.tsf4g_csharp_interface {
+    public class CSWorldAwardRuleRes:tsf4g_csharp_interface {
 
         public int iWorldAwardRuleCount;
         public WorldAwardRule[] astWorldAwardRule;

@@ -7,7 +7,7 @@ namespace PkgCS
     /// Resource entry: a one-byte type and a four-byte amount, 5 bytes per entry on the wire, with
     /// no count or padding of its own.
     /// </summary>
-    public  class ResData : tsf4g_tdr_csharp.tsf4g_csharp_interface 
+    public  class ResData : tsf4g_csharp_interface 
     {
         public ResData ()
         {
@@ -210,7 +210,7 @@ namespace PkgCS
     /// Gathering event: a count followed by up to four ResData entries. Both versions are fixed at
     /// 2, so every cutVer that survives clamping is 2.
     /// </summary>
-    public  class TaskEvent_Gather : tsf4g_tdr_csharp.tsf4g_csharp_interface 
+    public  class TaskEvent_Gather : tsf4g_csharp_interface 
     {
         public TaskEvent_Gather ()
         {
@@ -476,7 +476,7 @@ namespace PkgCS
     /// Region-opening event: a single two-byte count. There is no array, so no bound applies to
     /// wCount here.
     /// </summary>
-    public  class TaskEvent_OpenRegion : tsf4g_tdr_csharp.tsf4g_csharp_interface 
+    public  class TaskEvent_OpenRegion : tsf4g_csharp_interface 
     {
         public TaskEvent_OpenRegion ()
         {

@@ -19,7 +19,7 @@ namespace PkgCS
 	public heartdata stHeartdata;
 	public moneydata stMoneydata;
 	public leveldata stLeveldata;
-	public diamonddata stDiamonddata;
+	public CSDiamonddata stDiamonddata;
 	public dailylogin stDailylogin;
 	public pvpmoneydata stPvpmoneydata;
 	public dotapvpmoneydata stDotapvpmoneydata;
@@ -114,7 +114,7 @@ namespace PkgCS
 			{
 				if (null == stDiamonddata)
 				{
-					stDiamonddata = new diamonddata();
+					stDiamonddata = new CSDiamonddata();
 				}
 
 				ret = stDiamonddata.construct();
@@ -609,7 +609,7 @@ namespace PkgCS
 			{
 				if (null == stDiamonddata)
         		{
-            		stDiamonddata = new diamonddata(); 
+            		stDiamonddata = new CSDiamonddata(); 
         		}
 
         		ret = stDiamonddata.unpack(ref srcBuf, cutVer);
@@ -849,7 +849,7 @@ namespace PkgCS
 			{
 				if (null == stDiamonddata)
         		{
-            		stDiamonddata = new diamonddata(); 
+            		stDiamonddata = new CSDiamonddata(); 
         		}
 
         		ret = stDiamonddata.load(ref srcBuf, cutVer);

@@ -1,4 +1,3 @@
-using ComTool;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
@@ -14,6 +13,7 @@ namespace PkgCS
 		eMapTypeCombat = 2,
 		eMapTypeOpera = 3,
 		eMapTypeExit = 4,
+		eMapTypeWorld = 5,
 		eMapTypeAuto = 255
 	};
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace PkgCS
 {
-	public class CSOpenRegion : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSOpenRegion : tsf4g_csharp_interface
 	{
 		public byte		bResionID;	// 开关类型
 		
@@ -213,7 +213,7 @@ namespace PkgCS
 	}
 	// CSOpenRegion
 	
-	public class CSRepairElement : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSRepairElement : tsf4g_csharp_interface
 	{
 		public UInt32		dwResId;	// 资源ID
 		public byte		bType;	// 采集类型 1-粮食, 2-牛肉, 3-木材
@@ -417,7 +417,7 @@ namespace PkgCS
 	}
 	// CSRepairElement
 	
-	public class CSRepairData : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSRepairData : tsf4g_csharp_interface
 	{
 		public CSLandBlock		stLandBlock;	// 主块Id
 		public byte		bCnt;	// 处理的数量
@@ -733,7 +733,7 @@ namespace PkgCS
 	}
 	// CSRepairData
 	
-	public class CSMainCity : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class CSMainCity : tsf4g_csharp_interface
 	{
 		/// <summary>
 		/// Sent as one byte on the wire; values outside those listed in the comment are still

@@ -4,7 +4,7 @@ namespace RESINFO
 {
 
 	//  战场资源配置
-	public class BattleResConfig : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public class BattleResConfig : tsf4g_csharp_interface
 	{
 		public ushort wID;//  战场资源配置ID
 		public byte bResType;//  战场资源类型

@@ -1,7 +1,5 @@
-using tsf4g_csharp;
 using tsf4g_tdr_csharp;
 
-using ResInn;
 
 namespace RESINFO
 {

@@ -7,7 +7,7 @@ namespace RESINFO
     /// A fixed four-byte record: nID then nRemainTime, each a 16-bit signed value, with no length
     /// prefix or version field in the stream.
     /// </summary>
-    public class PatternEntry: tsf4g_tdr_csharp.TdrMetalib.tsf4g_csharp_interface
+    public class PatternEntry: tsf4g_csharp_interface
     {
         /// <summary>类型ID</summary>
         public short nID;

@@ -11,16 +11,16 @@ namespace RESINFO
         public UInt16 wBoxID;
         public UInt16 wStarNum;
         public byte bAwardNum;
-        public ItemBaseInfo[] astAward;
+        public PkgCS.ItemBaseInfo[] astAward;
 
         public PureModeBoxConfig()
         {
             // The array always holds exactly six entries, each created here, because pack, unpack
             // and load walk all six slots without null checks.
-            astAward = new ItemBaseInfo[6];
+            astAward = new PkgCS.ItemBaseInfo[6];
             for( int i = 0; i < 6; i++ )
             {
-                astAward[i] = new ItemBaseInfo();
+                astAward[i] = new PkgCS.ItemBaseInfo();
             }
         }
 

@@ -7,7 +7,7 @@ namespace RESINFO
 /// iConvertNum, iCityBuildLevelLimit, then szName, szIcon and szColor. pack, unpack and load must
 /// all keep this same order.
 /// </summary>
-public class ConversionCfg : tsf4g_tdr_csharp.tsf4g_csharp_interface
+public class ConversionCfg : tsf4g_csharp_interface
 {
     public int iID;
     public ushort wCostType;
@@ -699,7 +699,7 @@ public class ConversionCfg : tsf4g_tdr_csharp.tsf4g_csharp_interface
 /// <summary>
 /// Player-versus-player level list. nLevelNum is followed by exactly 10 LevelID slots.
 /// </summary>
-public class ResDotaPvPLevelConfig : tsf4g_tdr_csharp.tsf4g_csharp_interface
+public class ResDotaPvPLevelConfig : tsf4g_csharp_interface
 {
     public short nLevelNum;
     public short[] LevelID;

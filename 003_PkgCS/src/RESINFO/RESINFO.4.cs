@@ -1,4 +1,3 @@
-using SGDefine;
 using tsf4g_tdr_csharp;
 
 namespace RESINFO

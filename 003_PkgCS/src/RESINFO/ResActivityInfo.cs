@@ -2,7 +2,6 @@
 namespace RESINFO
 {
 	using System;
-	using tsf4g_csharp_interface;
 	using tsf4g_tdr_csharp;
 
 	/// <summary>
@@ -11,7 +10,7 @@ namespace RESINFO
 	/// unpack must stay in step field for field. Any field added, removed or reordered must be
 	/// changed in every method, or every later field is read at the wrong offset.
 	/// </summary>
-	public class ResActivityInfo : tsf4g_csharp_interface.tsf4g_csharp_interface
+	public class ResActivityInfo : tsf4g_csharp_interface
 	{
 		public static readonly uint BASEVERSION=1;
 		public static readonly uint CURRVERSION=1;

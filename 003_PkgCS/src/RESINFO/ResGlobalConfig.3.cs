@@ -1,9 +1,8 @@
-using tsf4g_csharp_interface;
 using tsf4g_tdr_csharp;
 
 namespace RESINFO
 {
-    public partial class ResGlobalConfig : tsf4g_csharp_interface.tsf4g_csharp_interface
+    public partial class ResGlobalConfig : tsf4g_csharp_interface
     {
         /// <summary>
         /// Reads every field of this record from srcBuf in wire order and returns the first error

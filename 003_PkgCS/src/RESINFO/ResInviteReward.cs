@@ -4,7 +4,7 @@ namespace RESINFO {
 	/// keep the same field order, because nothing in the stream tells the reader which field comes
 	/// next.
 	/// </summary>
-	public class ResInviteReward : tsf4g_tdr_csharp.tsf4g_csharp_interface {
+	public class ResInviteReward : tsf4g_csharp_interface {
 	
 		public uint		dwId;
 		public uint		dwInviteNum;

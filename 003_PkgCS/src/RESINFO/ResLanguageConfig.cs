@@ -3,7 +3,7 @@ namespace RESINFO {
 	/// Record of three NUL-terminated byte strings. The constructor's array sizes set the
 	/// capacities that unpack and load depend on: 256, 256 and 1 bytes.
 	/// </summary>
-	public class ResLanguageConfig : tsf4g_tdr_csharp.tsf4g_csharp_interface {
+	public class ResLanguageConfig : tsf4g_csharp_interface {
 	
 		public byte[]	szKey;
 		public byte[]	szChineseTraditionalText;

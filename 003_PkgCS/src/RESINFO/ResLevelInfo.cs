@@ -1,7 +1,4 @@
 using tsf4g_tdr_csharp;
-using RESVERSION;
-using RESMETALIB;
-using RESDPARSER;
 
 namespace RESINFO
 {

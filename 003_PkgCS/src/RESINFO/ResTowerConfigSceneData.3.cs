@@ -1,4 +1,3 @@
-using sg4;
 using tsf4g_tdr_csharp;
 
 namespace RESINFO

@@ -1,6 +1,6 @@
 namespace RESINFO
 {
-	public partial class ResTowerConfigSceneData : tsf4g_tdr_csharp.tsf4g_csharp_interface
+	public partial class ResTowerConfigSceneData : tsf4g_csharp_interface
 	{
 		/// <summary>
 		/// 打印数据到string

@@ -4,7 +4,7 @@ namespace RESINFO
     /// Tower tuning record, keyed by wTowerId and wTowerLevelInGame, with a fixed binary layout
     /// shared by pack, unpack and load and a matching text form in visualize.
     /// </summary>
-    public class ResTowerIdipConfig : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public class ResTowerIdipConfig : tsf4g_csharp_interface
     {
         public ushort wTowerId;
         public ushort wTowerLevelInGame;

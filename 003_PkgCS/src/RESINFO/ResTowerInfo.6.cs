@@ -1,11 +1,9 @@
 namespace RESINFO
 {
     using System;
-    using tsf4g_csharp_interface = global::tsf4g_tdr_csharp.tsf4g_csharp_interface;
     using TdrVisualBuf = global::tsf4g_tdr_csharp.TdrVisualBuf;
     using TdrReadBuf = global::tsf4g_tdr_csharp.TdrReadBuf;
     using TdrWriteBuf = global::tsf4g_tdr_csharp.TdrWriteBuf;
-    using TdrTypeInfo = global::tsf4g_tdr_csharp.TdrTypeInfo;
     using TdrError = global::tsf4g_tdr_csharp.TdrError;
 
     public partial class ResTowerInfo : tsf4g_csharp_interface
@@ -16,7 +14,7 @@ namespace RESINFO
         {
             // buffer is not checked for null here, unlike in pack, unpack and load.
             if ((buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
@@ -27,7 +25,7 @@ namespace RESINFO
         {
             // Always returns an error: this record reports its size as variable, so no size prefix
             // can be read from the buffer.
-            return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_IS_VARIABLE_NOT_FIXED_SIZE);
+            return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_IS_VARIABLE_NOT_FIXED_SIZE);
         }
     }
 
@@ -59,7 +57,7 @@ namespace RESINFO
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
         {
             if ((buffer == null) || (buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
 
             TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
             TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
@@ -90,7 +88,7 @@ namespace RESINFO
             // are later changed apart; every nonzero cutVer is otherwise clamped to 1.
             if (BASEVERSION > cutVer)
             {
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
             }
 
             // Field order here is the wire format: wLevel (2 bytes) then dwExp1..dwExp5 (4 bytes
@@ -132,7 +130,7 @@ namespace RESINFO
             // A null buffer, an empty buffer or a size larger than the array is rejected before
             // any read.
             if ((buffer == null) || (buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
@@ -153,7 +151,7 @@ namespace RESINFO
 
             if (BASEVERSION > cutVer)
             {
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
             }
 
             // Fields are assigned as they are read, so a short buffer leaves this object partly
@@ -193,7 +191,7 @@ namespace RESINFO
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
         {
             if ((buffer == null) || (buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
@@ -217,7 +215,7 @@ namespace RESINFO
 
             if (BASEVERSION > cutVer)
             {
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_BELOW_MIN_VERSION);
             }
 
             iRet = srcBuf.readUInt16(ref wLevel);
@@ -300,7 +298,7 @@ namespace RESINFO
         public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref UInt32 sizeInfo)
         {
             if ((buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
-                return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
+                return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_SRCBUF_NOT_ENOUGH_FOR_READ);
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
@@ -313,7 +311,7 @@ namespace RESINFO
         /// </summary>
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {
-            return (TdrError.ErrorType)(-TdrError.ErrorType.TDR_ERR_IS_VARIABLE_NOT_FIXED_SIZE);
+            return (TdrError.ErrorType)(-(int)TdrError.ErrorType.TDR_ERR_IS_VARIABLE_NOT_FIXED_SIZE);
         }
     }
 }

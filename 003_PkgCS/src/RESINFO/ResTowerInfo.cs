@@ -1,7 +1,7 @@
 namespace RESINFO
 {
     // POJO : Res塔配置信息
-    public partial class ResTowerInfo : tsf4g_tdr_csharp.tsf4g_csharp_interface
+    public partial class ResTowerInfo : tsf4g_csharp_interface
     {
         public ushort wId;
         public byte[] szName; // Name

@@ -8,7 +8,7 @@ namespace RESINFO
     /// records, nRefreshCostType, nRefreshPriceNum and six prices. pack and unpack write the name
     /// as a 4-byte length followed by NUL-terminated bytes, while load reads a fixed 64-byte name.
     /// </summary>
-    public class StoreBaseInfo: tsf4g_tdr_csharp.TdrMetalib.tsf4g_csharp_interface
+    public class StoreBaseInfo: tsf4g_csharp_interface
     {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;

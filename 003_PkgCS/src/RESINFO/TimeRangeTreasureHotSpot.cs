@@ -1,9 +1,7 @@
 using System;
 
-using tsf4g_csharp;
 using tsf4g_tdr_csharp;
 
-using ResInn;
 
 namespace RESINFO
 {

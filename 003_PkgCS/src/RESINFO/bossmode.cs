@@ -1,4 +1,3 @@
-using ProtoBuff;
 using tsf4g_tdr_csharp;
 
 namespace RESINFO

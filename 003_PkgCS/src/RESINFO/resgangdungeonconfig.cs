@@ -1,7 +1,6 @@
 namespace RESINFO
 {
     using System.Runtime.CompilerServices;
-    using tsf4g_csharp_interface;
     using tsf4g_tdr_csharp;
 
     /// <summary>
@@ -9,7 +8,7 @@ namespace RESINFO
     /// previous chapter, first dungeon, icon, shutdown cooldown, then ten drop item ids, all in
     /// this fixed order. Reordering fields in any one method breaks compatibility with the others.
     /// </summary>
-    public class ResGangDungeonConfig : tsf4g_csharp_interface.tsf4g_csharp_interface
+    public class ResGangDungeonConfig : tsf4g_csharp_interface
     {
         /// <summary>
         /// The three byte arrays are fixed-capacity C-string buffers. Their lengths (64, 128, 64)

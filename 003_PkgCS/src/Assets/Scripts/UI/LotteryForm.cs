@@ -2,7 +2,6 @@ namespace Assets.Scripts.UI
 {
     using Assets.Scripts.Common;
     using DataCenter;
-    using PD.SDK;
     using PkgCS;
     using System;
     using System.Collections;

@@ -250,7 +250,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 				{
 					mMaxNormalLevelID = tmplevel;
 				}
-                if (cfg.wGameMode == (int)GAME_MODE.GAME_MODE_ENDLESS)
+                if (cfg.wGameMode == (int)GAME_MODE.ENDLESS)
                 {
                     // Only difficulty slot 0 is read, so the endless heart cost comes from the
                     // first difficulty entry.

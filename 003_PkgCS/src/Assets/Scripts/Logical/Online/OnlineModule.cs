@@ -1,17 +1,13 @@
 using System;
 using System.Text;
 using UnityEngine;
-using ProtoTable;
 using System.Diagnostics;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using PkgCS;
-using ocelot.utils;
 using Http;
-using DynamicMonoHotfix.Global;
 using LitJson;
-using Module;
 
 namespace Assets.Scripts.Logical.Online
 {
@@ -711,7 +707,7 @@ namespace Assets.Scripts.Logical.Online
 
                 string tokenStr = "";
 
-                if (AuthorRet.PlatformId == (int)WgPlatform.Platform.Qqplatid)
+                if (AuthorRet.PlatformId == (int)WgPlatform.Platform.QqPlatid)
                 {
                     tokenStr = AuthorRet.GetAccessToken();
                     StringUtility.StringToUTF8Bytes(tokenStr, ref req.stOpenAuth.stAtk.szBuff);

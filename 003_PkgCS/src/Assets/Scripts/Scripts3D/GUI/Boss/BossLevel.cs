@@ -2,7 +2,6 @@ using UnityEngine;
 
 using GameRes.Common;
 using System.Collections.Generic;
-using PD.SDK;
 using RESINFO;
 using Assets.Scripts.Info;
 using Assets.Scripts.Common;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of service that WgPayManager.LaunchOpenServiceView opens.
+/// </summary>
+public enum OpenService_Type
+{
+}

@@ -1,0 +1,136 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace PkgCS
+{
+    public class CSCardSkillLvUpRes : tsf4g_csharp_interface
+    {
+        public int iResult;
+        public ulong ullUniqID;
+        public ushort wSkillPoint;
+        public uint dwFreshTime;
+        public CSCardSkillLevelInfo[] astContext;
+
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
+
+        public CSCardSkillLvUpRes()
+        {
+            this.astContext = new CSCardSkillLevelInfo[4];
+            for (int i = 0; i < 4; i++) this.astContext[i] = new CSCardSkillLevelInfo();
+        }
+
+        public TdrError.ErrorType construct()
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            for (int i = 0; i < 4; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astContext[i].construct())) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+            TdrError.ErrorType ret = pack(ref destBuf, cutVer);
+            if (TdrError.ErrorType.TDR_NO_ERROR == ret) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeInt32(this.iResult))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt64(this.ullUniqID))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt16(this.wSkillPoint))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32(this.dwFreshTime))) return ret;
+            for (int i = 0; i < 4; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astContext[i].pack(ref destBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt32(ref this.iResult))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt64(ref this.ullUniqID))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wSkillPoint))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwFreshTime))) return ret;
+            for (int i = 0; i < 4; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astContext[i].unpack(ref srcBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            srcBuf.disableEndian();
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt32(ref this.iResult))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt64(ref this.ullUniqID))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wSkillPoint))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwFreshTime))) return ret;
+            for (int i = 0; i < 4; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astContext[i].load(ref srcBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf();
+            TdrError.ErrorType ret = visualize(ref destBuf, indent, separator);
+            buffer = destBuf.getVisualBuf();
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iResult]", "{0:d}", this.iResult))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[ullUniqID]", "{0:d}", this.ullUniqID))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wSkillPoint]", "{0:d}", this.wSkillPoint))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFreshTime]", "{0:d}", this.dwFreshTime))) return ret;
+            for (int i = 0; i < 4; i++)
+            {
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astContext]", i, true))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astContext[i].visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator))) return ret;
+            }
+            return ret;
+        }
+
+        public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            return getSizeInfo(srcBuf, ref sizeInfo);
+        }
+
+        public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+        {
+            return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace PkgCS
+{
+    public class FIGHT_DETAIL : tsf4g_csharp_interface
+    {
+        public ushort wMonCfgId;
+        public byte bNameCnt;
+        public FIGHT_NAME_SET[] astNameInfo;
+        public byte bTroopsCnt;
+        public FIGHT_TROOPS_INFO[] astTroopsInfo;
+
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
+
+        public FIGHT_DETAIL()
+        {
+            this.astNameInfo = new FIGHT_NAME_SET[10];
+            for (int i = 0; i < 10; i++) this.astNameInfo[i] = new FIGHT_NAME_SET();
+            this.astTroopsInfo = new FIGHT_TROOPS_INFO[10];
+            for (int i = 0; i < 10; i++) this.astTroopsInfo[i] = new FIGHT_TROOPS_INFO();
+        }
+
+        public TdrError.ErrorType construct()
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            for (int i = 0; i < 10; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astNameInfo[i].construct())) return ret;
+            for (int i = 0; i < 10; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astTroopsInfo[i].construct())) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+            TdrError.ErrorType ret = pack(ref destBuf, cutVer);
+            if (TdrError.ErrorType.TDR_NO_ERROR == ret) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt16(this.wMonCfgId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bNameCnt))) return ret;
+            if (10 < this.bNameCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bNameCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astNameInfo[i].pack(ref destBuf, cutVer))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bTroopsCnt))) return ret;
+            if (10 < this.bTroopsCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bTroopsCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astTroopsInfo[i].pack(ref destBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wMonCfgId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bNameCnt))) return ret;
+            if (10 < this.bNameCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bNameCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astNameInfo[i].unpack(ref srcBuf, cutVer))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bTroopsCnt))) return ret;
+            if (10 < this.bTroopsCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bTroopsCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astTroopsInfo[i].unpack(ref srcBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            srcBuf.disableEndian();
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wMonCfgId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bNameCnt))) return ret;
+            for (int i = 0; i < 10; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astNameInfo[i].load(ref srcBuf, cutVer))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bTroopsCnt))) return ret;
+            for (int i = 0; i < 10; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astTroopsInfo[i].load(ref srcBuf, cutVer))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf();
+            TdrError.ErrorType ret = visualize(ref destBuf, indent, separator);
+            buffer = destBuf.getVisualBuf();
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wMonCfgId]", "{0:d}", this.wMonCfgId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bNameCnt]", "0x{0:x2}", this.bNameCnt))) return ret;
+            if (10 < this.bNameCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bNameCnt; i++)
+            {
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astNameInfo]", i, true))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astNameInfo[i].visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator))) return ret;
+            }
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bTroopsCnt]", "0x{0:x2}", this.bTroopsCnt))) return ret;
+            if (10 < this.bTroopsCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bTroopsCnt; i++)
+            {
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astTroopsInfo]", i, true))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astTroopsInfo[i].visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator))) return ret;
+            }
+            return ret;
+        }
+
+        public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            return getSizeInfo(srcBuf, ref sizeInfo);
+        }
+
+        public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+        {
+            return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+        }
+    }
+}

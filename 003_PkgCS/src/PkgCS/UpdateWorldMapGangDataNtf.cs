@@ -1,0 +1,154 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace PkgCS
+{
+    public class UpdateWorldMapGangDataNtf : tsf4g_csharp_interface
+    {
+        public uint dwGangId;
+        public byte[] szGangName;
+        public byte[] szShortName;
+        public ushort wGangIconIndex;
+
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
+
+        public UpdateWorldMapGangDataNtf()
+        {
+            this.szGangName = new byte[64];
+            this.szShortName = new byte[16];
+        }
+
+        public TdrError.ErrorType construct()
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+            TdrError.ErrorType ret = pack(ref destBuf, cutVer);
+            if (TdrError.ErrorType.TDR_NO_ERROR == ret) { buffer = destBuf.getBeginPtr(); usedSize = destBuf.getUsedSize(); }
+            return ret;
+        }
+
+        public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32(this.dwGangId))) return ret;
+            {
+                int lenPos = destBuf.getUsedSize();
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.reserve(4))) return ret;
+                int strLen = TdrTypeUtil.cstrlen(this.szGangName);
+                if (strLen >= 64) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeCString(this.szGangName, strLen))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(0))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32((uint)(destBuf.getUsedSize() - lenPos - 4), lenPos))) return ret;
+            }
+            {
+                int lenPos = destBuf.getUsedSize();
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.reserve(4))) return ret;
+                int strLen = TdrTypeUtil.cstrlen(this.szShortName);
+                if (strLen >= 16) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeCString(this.szShortName, strLen))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(0))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32((uint)(destBuf.getUsedSize() - lenPos - 4), lenPos))) return ret;
+            }
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt16(this.wGangIconIndex))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwGangId))) return ret;
+            {
+                uint strSize = 0;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref strSize))) return ret;
+                if ((int)strSize > srcBuf.getLeftSize()) return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
+                if ((int)strSize > this.szGangName.GetLength(0)) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (1 > strSize) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szGangName, (int)strSize))) return ret;
+                if (0 != this.szGangName[strSize - 1] || strSize != (uint)(TdrTypeUtil.cstrlen(this.szGangName) + 1)) return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
+            }
+            {
+                uint strSize = 0;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref strSize))) return ret;
+                if ((int)strSize > srcBuf.getLeftSize()) return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
+                if ((int)strSize > this.szShortName.GetLength(0)) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (1 > strSize) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szShortName, (int)strSize))) return ret;
+                if (0 != this.szShortName[strSize - 1] || strSize != (uint)(TdrTypeUtil.cstrlen(this.szShortName) + 1)) return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
+            }
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wGangIconIndex))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType ret = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return ret;
+        }
+
+        public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            srcBuf.disableEndian();
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwGangId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szGangName, 64))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szShortName, 16))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt16(ref this.wGangIconIndex))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf();
+            TdrError.ErrorType ret = visualize(ref destBuf, indent, separator);
+            buffer = destBuf.getVisualBuf();
+            return ret;
+        }
+
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwGangId]", "{0:d}", this.dwGangId))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szGangName]", this.szGangName))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szShortName]", this.szShortName))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wGangIconIndex]", "{0:d}", this.wGangIconIndex))) return ret;
+            return ret;
+        }
+
+        public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            return getSizeInfo(srcBuf, ref sizeInfo);
+        }
+
+        public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+        {
+            return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+        }
+    }
+}

@@ -1,0 +1,317 @@
+using tsf4g_tdr_csharp;
+
+namespace RESINFO
+{
+    public partial class ResItemConfig : tsf4g_csharp_interface
+    {
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return iRet;
+        }
+
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return iRet;
+        }
+
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwItemid]", "{0:d}", dwItemid);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szName]", szName);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwItemtpye]", "{0:d}", dwItemtpye);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEffectTpye]", "{0:d}", dwEffectTpye);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szFuncDesc]", szFuncDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szInfoDesc]", szInfoDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwWorth]", "{0:d}", dwWorth);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPropstack]", "{0:d}", dwPropstack);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPrice]", "{0:d}", dwPrice);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwCoinType]", "{0:d}", dwCoinType);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwBuyPrice]", "{0:d}", dwBuyPrice);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwUseLevel]", "{0:d}", dwUseLevel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwColor]", "{0:d}", dwColor);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwExp]", "{0:d}", dwExp);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwUpGold]", "{0:d}", dwUpGold);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwUpDiamonds]", "{0:d}", dwUpDiamonds);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwSkillLevel]", "{0:d}", dwSkillLevel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szIcon]", szIcon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szRewardicon]", szRewardicon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwAbility]", "{0:d}", dwAbility);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wForgeTypeCount]", "{0:d}", wForgeTypeCount);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            for (int i = 0; i < 4; i++)
+            {
+                iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astItemList]", i, true);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+                iRet = astItemList[i].visualize(ref destBuf, (0 > indent) ? indent : indent + 1, separator);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwComposePrice]", "{0:d}", dwComposePrice);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPeckgift]", "{0:d}", dwPeckgift);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFrom]", "{0:d}", dwFrom);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwSpecification]", "{0:d}", dwSpecification);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwAssistspecification]", "{0:d}", dwAssistspecification);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwLog]", "{0:d}", dwLog);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bColorType]", "0x{0:x2}", bColorType);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bLevel]", "0x{0:x2}", bLevel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwNextID]", "{0:d}", dwNextID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPreID]", "{0:d}", dwPreID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFromType]", "{0:d}", dwFromType);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwStrength]", "{0:d}", dwStrength);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwIntellect]", "{0:d}", dwIntellect);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwAgility]", "{0:d}", dwAgility);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iHp]", "{0:d}", iHp);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCure]", "{0:d}", iCure);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwChaosAttackPoint]", "{0:d}", dwChaosAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPhysicalAttackPoint]", "{0:d}", dwPhysicalAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwMagicAttackPoint]", "{0:d}", dwMagicAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFlameAttackPoint]", "{0:d}", dwFlameAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwIceAttackPoint]", "{0:d}", dwIceAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwStormAttackPoint]", "{0:d}", dwStormAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFlashAttackPoint]", "{0:d}", dwFlashAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPureAttackPoint]", "{0:d}", dwPureAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPoisonAttackPoint]", "{0:d}", dwPoisonAttackPoint);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPhysicalPenetration]", "{0:d}", dwPhysicalPenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwMagicPenetration]", "{0:d}", dwMagicPenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFlamePenetration]", "{0:d}", dwFlamePenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwIcePenetration]", "{0:d}", dwIcePenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwStormPenetration]", "{0:d}", dwStormPenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwFlashPenetration]", "{0:d}", dwFlashPenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPurePenetration]", "{0:d}", dwPurePenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPoisonPenetration]", "{0:d}", dwPoisonPenetration);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPhysicalDefence]", "{0:d}", iPhysicalDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iMagicDefence]", "{0:d}", iMagicDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iFlameDefence]", "{0:d}", iFlameDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iIceDefence]", "{0:d}", iIceDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iStormDefence]", "{0:d}", iStormDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iFlashDefence]", "{0:d}", iFlashDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPureDefence]", "{0:d}", iPureDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPoisonDefence]", "{0:d}", iPoisonDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwPhysicalCrit]", "{0:d}", dwPhysicalCrit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwMagicCrit]", "{0:d}", dwMagicCrit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToHuman]", "{0:d}", dwDamageToHuman);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToAngel]", "{0:d}", dwDamageToAngel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToDemon]", "{0:d}", dwDamageToDemon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToElf]", "{0:d}", dwDamageToElf);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToDragon]", "{0:d}", dwDamageToDragon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToUndead]", "{0:d}", dwDamageToUndead);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToBird]", "{0:d}", dwDamageToBird);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToGround]", "{0:d}", dwDamageToGround);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwDamageToElement]", "{0:d}", dwDamageToElement);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwBuffHit]", "{0:d}", dwBuffHit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iStunDefense]", "{0:d}", iStunDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iSlowDefense]", "{0:d}", iSlowDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iSilenceDefense]", "{0:d}", iSilenceDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iConfusionDefense]", "{0:d}", iConfusionDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBanishDefense]", "{0:d}", iBanishDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctSkillLevel]", "{0:d}", dwEctSkillLevel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctStrength]", "{0:d}", dwEctStrength);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctIntellect]", "{0:d}", dwEctIntellect);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctAgile]", "{0:d}", dwEctAgile);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctHp]", "{0:d}", dwEctHp);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctCure]", "{0:d}", dwEctCure);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctChaosAtk]", "{0:d}", dwEctChaosAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPhysicalAtk]", "{0:d}", dwEctPhysicalAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctMagicAtk]", "{0:d}", dwEctMagicAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctFireAtk]", "{0:d}", dwEctFireAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctIceAtk]", "{0:d}", dwEctIceAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctStormAtk]", "{0:d}", dwEctStormAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctLightningAtk]", "{0:d}", dwEctLightningAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctSacredAtk]", "{0:d}", dwEctSacredAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctVenomAtk]", "{0:d}", dwEctVenomAtk);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPhysicalPet]", "{0:d}", dwEctPhysicalPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctMagicPet]", "{0:d}", dwEctMagicPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctFirePet]", "{0:d}", dwEctFirePet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctIcePet]", "{0:d}", dwEctIcePet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctStormPet]", "{0:d}", dwEctStormPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctLightningPet]", "{0:d}", dwEctLightningPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctSacredPet]", "{0:d}", dwEctSacredPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctVenomPet]", "{0:d}", dwEctVenomPet);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPhysicalDefence]", "{0:d}", dwEctPhysicalDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctMagicDefence]", "{0:d}", dwEctMagicDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctFlameDefence]", "{0:d}", dwEctFlameDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctIceDefence]", "{0:d}", dwEctIceDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctStormDefence]", "{0:d}", dwEctStormDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctFlashDefence]", "{0:d}", dwEctFlashDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPureDefence]", "{0:d}", dwEctPureDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPoisonDefence]", "{0:d}", dwEctPoisonDefence);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPhysicalCrit]", "{0:d}", dwEctPhysicalCrit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctMagicCrit]", "{0:d}", dwEctMagicCrit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkPerson]", "{0:d}", dwEctPsAtkPerson);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkAngel]", "{0:d}", dwEctPsAtkAngel);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkDevil]", "{0:d}", dwEctPsAtkDevil);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkSpirit]", "{0:d}", dwEctPsAtkSpirit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkDragon]", "{0:d}", dwEctPsAtkDragon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkUndead]", "{0:d}", dwEctPsAtkUndead);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtlFlying]", "{0:d}", dwEctPsAtlFlying);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkGround]", "{0:d}", dwEctPsAtkGround);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctPsAtkElement]", "{0:d}", dwEctPsAtkElement);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctAbnormalHit]", "{0:d}", dwEctAbnormalHit);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEctStunDefense]", "{0:d}", iEctStunDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEctSlowDefense]", "{0:d}", iEctSlowDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctSilenceDefense]", "{0:d}", dwEctSilenceDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctConfusionDefense]", "{0:d}", dwEctConfusionDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwEctBanishDefense]", "{0:d}", dwEctBanishDefense);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[fWear]", "{0:g}", fWear);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[fForgeTime]", "{0:g}", fForgeTime);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wResTypeNum]", "{0:d}", wResTypeNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            for (int i = 0; i < 4; i++)
+            {
+                iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astForgingResCostList]", i, true);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+                iRet = astForgingResCostList[i].visualize(ref destBuf, (0 > indent) ? indent : indent + 1, separator);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szTypeIconName]", szTypeIconName);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szBgIconName]", szBgIconName);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bIsBgSetColor]", "0x{0:x2}", bIsBgSetColor);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            return iRet;
+        }
+    }
+}

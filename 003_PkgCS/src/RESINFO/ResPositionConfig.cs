@@ -1,0 +1,136 @@
+using tsf4g_tdr_csharp;
+
+namespace RESINFO
+{
+    /// <summary>
+    /// A map position.
+    /// </summary>
+    public class ResPositionConfig : tsf4g_csharp_interface
+    {
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
+        public int iPosX;
+        public int iPosY;
+
+        public ResPositionConfig()
+        {
+        }
+
+        public TdrError.ErrorType construct()
+        {
+            return TdrError.ErrorType.TDR_NO_ERROR;
+        }
+
+        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+            TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
+            if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
+            {
+                buffer = destBuf.getBeginPtr();
+                usedSize = destBuf.getUsedSize();
+            }
+            return iRet;
+        }
+
+        public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+        {
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = destBuf.writeInt32(iPosX);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = destBuf.writeInt32(iPosY);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            return iRet;
+        }
+
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return iRet;
+        }
+
+        public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = srcBuf.readInt32(ref iPosX);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = srcBuf.readInt32(ref iPosY);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            return iRet;
+        }
+
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+            return iRet;
+        }
+
+        public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            // Table files keep the stored byte order.
+            srcBuf.disableEndian();
+            if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
+            if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = srcBuf.readInt32(ref iPosX);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = srcBuf.readInt32(ref iPosY);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            return iRet;
+        }
+
+        public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf();
+            TdrError.ErrorType iRet = visualize(ref destBuf, indent, separator);
+            buffer = destBuf.getVisualBuf();
+            return iRet;
+        }
+
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPosX]", "{0:d}", iPosX);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPosY]", "{0:d}", iPosY);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            return iRet;
+        }
+
+        public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+        {
+            if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+            return getSizeInfo(srcBuf, ref sizeInfo);
+        }
+
+        // The row carries no size prefix.
+        public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+        {
+            return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using GameRes.Launcher;
+using UnityEngine;
+
+/// <summary>
+/// Does the engine player's part: sets the settings, makes the first scene's root objects, puts the
+/// launcher on them and runs the frame loop until Application.Quit() or the frame count given as
+/// the first argument.
+/// </summary>
+public static class Program
+{
+    private static int _exitCode = 1;
+
+    public static int Main(string[] args)
+    {
+        LoadSettings(Path.Combine(AppContext.BaseDirectory, "player.settings"));
+        int maxFrames = args.Length > 0 ? int.Parse(args[0]) : 0;
+
+        GameObject uiRoot = new GameObject("UI Root");
+        new GameObject("UICamera").transform.parent = uiRoot.transform;
+        new GameObject("FormRoot").transform.parent = uiRoot.transform;
+        UILauncherTest launcherUI = uiRoot.AddComponent<UILauncherTest>();
+        launcherUI.OnCompleted = StartGame;
+        UnityEngine.Object.FindObjectOfType<Launcher>().OnStateChange += OnLauncherState;
+
+        int frames = EngineLoop.Run(maxFrames);
+        Console.WriteLine("[Player] stopped after {0} frames", frames);
+        return _exitCode;
+    }
+
+    // Hands on to the game once the update is done.
+    private static void StartGame()
+    {
+        Console.WriteLine("[Player] update complete; the game's start (VD) is not in the build yet, quitting");
+        _exitCode = 0;
+        Application.Quit();
+    }
+
+    // States after which the launcher does nothing more.
+    private static void OnLauncherState(EUpdateState state)
+    {
+        if (state == EUpdateState.ENetWorkErro || state == EUpdateState.ENeedUpdateApk)
+        {
+            Console.WriteLine("[Player] launcher stopped: {0}, quitting", state);
+            Application.Quit();
+        }
+    }
+
+    private static void LoadSettings(string path)
+    {
+        if (!File.Exists(path))
+        {
+            return;
+        }
+
+        foreach (string line in File.ReadAllLines(path))
+        {
+            int eq = line.IndexOf('=');
+            if (line.StartsWith("#") || eq < 1)
+            {
+                continue;
+            }
+
+            string name = line.Substring(0, eq).Trim();
+            string value = line.Substring(eq + 1).Trim();
+            if (Environment.GetEnvironmentVariable(name) == null)
+            {
+                Environment.SetEnvironmentVariable(name, name.EndsWith("_PATH") ? Path.GetFullPath(value, AppContext.BaseDirectory) : value);
+            }
+        }
+    }
+}

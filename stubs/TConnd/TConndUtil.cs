@@ -1,0 +1,45 @@
+// Stand-in for the TConnd client: the symmetric transport cipher (AES-128-CBC, PKCS7 padding, a random IV sent first).
+using System;
+using System.Security.Cryptography;
+
+namespace WGTdpClientBase
+{
+    public static class TConndUtil
+    {
+        const int IvSize = 16;
+
+        // output gets IV + ciphertext: 16 + (inputLength / 16 + 1) * 16 bytes. The key is 16 bytes.
+        public static void oi_symmetry_encrypt2(byte[] input, int inputLength, byte[] key, byte[] output, ref int outputLength)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = key;
+                Span<byte> iv = output.AsSpan(0, IvSize);
+                RandomNumberGenerator.Fill(iv);
+                outputLength = IvSize + aes.EncryptCbc(input.AsSpan(0, inputLength), iv, output.AsSpan(IvSize), PaddingMode.PKCS7);
+            }
+        }
+
+        // Reverses oi_symmetry_encrypt2; false when the data is not a whole message under this key.
+        public static bool oi_symmetry_decrypt2(byte[] input, int inputLength, byte[] key, byte[] output, ref int outputLength)
+        {
+            outputLength = 0;
+            if (inputLength < 2 * IvSize || (inputLength - IvSize) % IvSize != 0) return false;
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = key;
+                try
+                {
+                    bool ok = aes.TryDecryptCbc(input.AsSpan(IvSize, inputLength - IvSize), input.AsSpan(0, IvSize), output,
+                        out int written, PaddingMode.PKCS7);
+                    outputLength = written;
+                    return ok;
+                }
+                catch (CryptographicException)
+                {
+                    return false;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for the Unity engine (UnityEngine): Collider and its shapes, held values and world bounds for Physics.
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+
+        // Local box of the shape; the world bounds enclose it after the transform.
+        internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
+
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds local = LocalBounds;
+                Vector3 lo = local.min, hi = local.max;
+                Bounds world = new Bounds(transform.TransformPoint(lo), Vector3.zero);
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z)));
+                return world;
+            }
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+        internal override Bounds LocalBounds => new Bounds(center, size);
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+        public int direction { get; set; } = 1;
+        internal override Bounds LocalBounds
+        {
+            get
+            {
+                Vector3 s = Vector3.one * (radius * 2f);
+                s[direction] = Mathf.Max(height, radius * 2f);
+                return new Bounds(center, s);
+            }
+        }
+    }
+
+    public class MeshCollider : Collider
+    {
+        public Mesh sharedMesh { get; set; }
+        internal override Bounds LocalBounds => sharedMesh != null ? sharedMesh.bounds : base.LocalBounds;
+    }
+}
