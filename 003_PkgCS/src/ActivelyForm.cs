@@ -10,7 +10,6 @@ using Assets.Scripts.Logic;
 using Assets.Scripts.UI;
 using Assets.Scripts.Framework.ResDataModule;
 using LuaFramework;
-using Utility;
 using Assets.Scripts.Info;
 using Assets.Scripts.PvpState;
 using PkgCS;

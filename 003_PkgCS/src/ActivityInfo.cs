@@ -142,7 +142,7 @@ public static class ActivityInfo
 
             List<ActivityResInfo> configs = ResDataSingleton<ActivityDataManager>.Instance().ActivityResList;
 
-            UInt16 svrId = ssProtocolUtility.SvrAreaId;
+            UInt16 svrId = (UInt16)ssProtocolUtility.SvrAreaId;
             DateTime curTime = HeartBeat.Instance.CurrentServerDateTime;
             foreach (ActivityResInfo res in configs)
             {

@@ -4,7 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 	
-using Kernel;
+using FSM;
+using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Common;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using Assets.Scripts.Scripts3D.GUI.Boss;

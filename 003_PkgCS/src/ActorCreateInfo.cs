@@ -1,6 +1,4 @@
-using Assets.Scripts.Framework.TableTools;
 using Assets.Scripts.Framework.ResDataModule;
-using ProtoTable;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -100,3 +100,16 @@ public enum ATK_TargetFilter
     ATK_NULL = 0,
     ATK_NOBUFF
 }
+
+//!< 寻路层掩码（BaseActor.SetWalkable 直接作为 walkableMask）
+public enum EPathLayer
+{
+}
+
+//!< 动作表 chIsLoop：0 不循环，1 循环，2 引导循环（在动作长度内重复开始）
+public enum loopType
+{
+    NoLoop = 0,
+    Loop = 1,
+    GuideLoop = 2
+}

@@ -1,6 +1,5 @@
 using UnityEngine; 
 using System.Collections.Generic;
-using Hit5pk;
 
 /// <summary>
 /// Base for per-actor combat data; concrete subclasses supply the configured values through the

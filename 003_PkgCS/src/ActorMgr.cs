@@ -2,10 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using PkgCS;
 using UnityEngine;
-using Scripts.Common;
 using System;
-using RedNet;
-using CoClass;
 using Assets.Scripts.Framework.ResDataModule;
 
 /// <summary>

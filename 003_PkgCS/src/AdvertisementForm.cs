@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.Model;
 using Assets.Scripts.Protocol;
 using PkgCS;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Assets.Scripts.Common.Utils;
 using PkgCS;
 using RESINFO;
 using UnityEngine;

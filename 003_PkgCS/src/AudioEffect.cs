@@ -1,4 +1,3 @@
-using Gameobject_Common;
 using UnityEngine;
 
 /// <summary>

@@ -4,15 +4,8 @@ using System;
 using Assets.Scripts.Info;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
-using ResData;
-using gcwar.UI;
-using Assets.Scripts.UI.Config;
 using LuaInterface;
 using LuaFramework;
-using Assets.Scripts.Event;
-using Assets.Scripts.Event.Manager;
-using Assets.Scripts.Util.TimerSys;
-using Assets.Scripts.SceneElement;
 
 public class BaseLevel : FSM.FSMHandle
 {
@@ -20,6 +13,10 @@ public class BaseLevel : FSM.FSMHandle
     /// 关卡类型
     /// </summary>
     public LevelType lvTp;
+
+    // CurrentLevelInfo.GameMode 中塔防 PVP 与远征的取值
+    public const int GameMode_Pvp_Dota = (int)GameMode.GAME_MODE_PVPDOTA;
+    public const int GameMode_Anabasis = (int)GameMode.GAME_MODE_ESPEDITION;
 
     public int[] GetTowerBuildIndex
     {

@@ -3,7 +3,6 @@ using DataTable;
 using UnityEngine;
 using Assets.Scripts.Game;
 using Assets.Scripts.Framework;
-using Assets.Scripts.Utility;
 using System.Runtime.InteropServices;
 
 public class Card

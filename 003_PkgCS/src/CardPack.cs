@@ -204,7 +204,7 @@ public static class CardPack
 
 		List<TowerCard> pairedTowerCard = pairedTowerData.Select(tower => GetOwnedTowerCard(tower.BaseInfo.wId)).Where(towerCard => towerCard != null).ToList();
 		pairedTowerCard.Sort((a, b) => GetCompFuncBySortType(SortType.ByLevelStarLevelEnhanceLevelDesc)(a, b));
-		IEnumerable<CardBase> pairedCards = pairedTowerCard.SelectMany(tower => mCardDict.Values, (tower, cardbase) => new ap<TowerCard, CardBase>(tower, cardbase)).Where(a => (a.cardbase.ResID == a.tower.ResID)).Select(a => (a.cardbase));
+		IEnumerable<CardBase> pairedCards = pairedTowerCard.SelectMany(tower => mCardDict.Values, (tower, cardbase) => (tower, cardbase)).Where(a => (a.cardbase.ResID == a.tower.ResID)).Select(a => (a.cardbase));
 		return pairedCards.ToList();
 	}
 

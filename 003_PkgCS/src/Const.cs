@@ -129,6 +129,17 @@ public class Const
 
     public readonly static string SceneRootName = "sceneroot_";
 
+    /// <summary>
+    /// Scene object names that SAConst holds; NormalLevel reads them here.
+    /// </summary>
+    public readonly static string AllSceneRootName = SAConst.AllSceneRootName;
+    public readonly static string NodesRootName = SAConst.NodesRootName;
+
+    /// <summary>
+    /// Folder of the packaged resource files under the streaming assets (and of their updates).
+    /// </summary>
+    public readonly static string AssetResFolderName = "assetres";
+
     public readonly static string DragBoxName = "dragbox";
 
     public readonly static string ChatFileName = "chatfile";

@@ -306,7 +306,7 @@ public class ConversationManager : SingleObj<ConversationManager>
         }
     }
 
-    public void CreatePlaymakerObj(string conversation, System.Action complete)
+    public void CreatePlaymakerObj(string conversation, System.Action complete = null)
     {
         // An empty name completes at once; complete must not be null here.
         if (string.IsNullOrEmpty(conversation))

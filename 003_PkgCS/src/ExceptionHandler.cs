@@ -14,10 +14,12 @@ public class ExceptionHandler : MonoBehaviour
 
     void Awake()
     {
+        Application.RegisterLogCallback(ExceptionLogCallback);
     }
 
     void OnDestroy()
     {
+        Application.RegisterLogCallback(null);
     }
 
     private void InitExceptionFile()

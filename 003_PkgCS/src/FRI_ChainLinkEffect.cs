@@ -1,9 +1,6 @@
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System.Collections.Generic;
-using Util = Debugger.Util;
 
 /// <summary>
 /// Draws a beam from the caster to the first chosen target, then a beam between each consecutive

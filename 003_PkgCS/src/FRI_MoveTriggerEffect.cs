@@ -1,10 +1,7 @@
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Util = Debugger.Util;
 
 /// <summary>
 /// Moves the effect along the map path whose segment lies closest to the cast location, node by

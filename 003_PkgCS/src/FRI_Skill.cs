@@ -64,7 +64,7 @@ public class FRI_Skill:FrameRefreshItem<EffectComment>
 
                 foreach (uint it in skillIds)
                 {
-                    Assets.Scripts.Framework.ResDataModule.ResSkillCryptoInfo resSkill = ResDataSingleton<SkillDataManager>.Instance().GetSkillDataById(it);
+                    ResSkillCryptoInfo resSkill = ResDataSingleton<SkillDataManager>.Instance().GetSkillDataById(it);
                     SkillInfo skillinfo = new SkillInfo(resSkill);
                     skills.Add(skillinfo);
                     skillinfo.valid = false;
@@ -149,7 +149,7 @@ public class FRI_Skill:FrameRefreshItem<EffectComment>
         }
         if (info.IsPassiveDerive() && null != actor.childs)
         {
-            List<Assets.Scripts.Framework.ResDataModule.ResEffectCryptoInfo> effectsInfos =
+            List<ResEffectCryptoInfo> effectsInfos =
             ResDataSingleton<SkillDataManager>.Instance().GetEffectDataBySkillIdAndMeshName(info.skillData.dwSkillId, actor.actorInfo.GetMeshName());
             foreach (var item in actor.childs)
 	        {

@@ -454,7 +454,7 @@ public class FightInfo : Form
         obj_items.SetActive(ResDataSingleton<LevelDataManager>.Instance().DropItems.Count > 0);
 
         // 如果是pvp就将道具区域清空
-        bool bPvp = CurrentLevelInfo.GameMode == Assets.Scripts.Info.BaseLevel.GameMode_Pvp_Dota;
+        bool bPvp = CurrentLevelInfo.GameMode == BaseLevel.GameMode_Pvp_Dota;
         // This second call overrides the drop-count check above, so item-area visibility ends up
         // depending only on PvP mode.
         obj_items.SetActive(!bPvp);
@@ -619,7 +619,7 @@ public class FightInfo : Form
     private void EnableVictory(bool bEnable)
     {
         //pvp特殊处理
-        bool bPvp = CurrentLevelInfo.GameMode == Assets.Scripts.Info.BaseLevel.GameMode_Pvp_Dota;
+        bool bPvp = CurrentLevelInfo.GameMode == BaseLevel.GameMode_Pvp_Dota;
 
         if (bEnable)
         {

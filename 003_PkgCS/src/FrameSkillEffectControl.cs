@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Debugger;
+using Assets.Scripts.Framework.ResDataModule;
 using UnityEngine;
 
 /// <summary>

@@ -49,7 +49,7 @@ public class GMSlot : UIItemSlot
         if (!string.IsNullOrEmpty(inputValue))
             orderMsg += " " + inputValue;
 
-        Util.Inst.SendGM(orderMsg);
+        AssemblyCSharp.Util.Inst.SendGM(orderMsg);
     }
     #endregion
 }

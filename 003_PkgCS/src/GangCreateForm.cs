@@ -7,7 +7,6 @@ using Assets.Scripts.Logical.Online;
 using Assets.Scripts.Model;
 using Assets.Scripts.Model.Config;
 using Debugger;
-using Utility;
 
 public class GangCreateForm : Form
 {

@@ -8,7 +8,6 @@ using GameRes;
 using System.Collections.Generic;
 using Assets.Scripts.UI;
 using DG.Tweening;
-using Assets.Scripts.Framework.Utils;
 using Assets.Scripts.Info;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Scripts3D.Core.FSM;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Event;
 using Assets.Scripts.GameSystem;
 using PkgCS;
 using System.Collections.Generic;

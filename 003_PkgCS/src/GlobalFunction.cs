@@ -38,7 +38,7 @@ using Assets.Scripts.Common;
     public static UIAtlas GetCoinIconUIAtlas()
     {
       // Unlike GetResUIAtlas, this does not check for a null load result before reading the atlas.
-      ResAtlas obj = Assets.Scripts.Common.Util.LoadAtlasImmediate("fight");
+      ResAtlas obj = Util.LoadAtlasImmediate("fight");
       return obj.atlas;
     }
 
@@ -48,7 +48,7 @@ using Assets.Scripts.Common;
     /// </summary>
     public static bool GetWishPoolResIconByItemType(ITEM_TYPE itemType, out UIAtlas atlas, out string spName)
     {
-      var obj = Assets.Scripts.Common.Util.LoadAtlasImmediate("fight");
+      var obj = Util.LoadAtlasImmediate("fight");
       atlas = null;
       if (obj != null)
       {
@@ -93,7 +93,7 @@ using Assets.Scripts.Common;
     public static UIAtlas GetResUIAtlas()
     {
       UIAtlas ret = null;
-      ResAtlas obj = Assets.Scripts.Common.Util.LoadAtlasImmediate("fight");
+      ResAtlas obj = Util.LoadAtlasImmediate("fight");
       if (obj != null)
       {
         ret = obj.atlas;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Assets.Scripts.Common;
-using Assets.Scripts.Sound;
 using Assets.Scripts.UI;
 
 public class GridMap : UBehaviorEx
@@ -137,7 +136,7 @@ public class GridMap : UBehaviorEx
                     city.uiFlagObj.Reset(flagnode.position);
                     city.uiInfoObj.Reset(infonode.position);
                 }
-				Level.Instance.LevelLogicControl.DoEffect ("castle_eff_com", "castle_eff_com", cell.gridData.GetPosition () + Vector3.up * 0.3f);
+				SingletonObj<LevelMgr>.Get().DoEffect ("castle_eff_com", "castle_eff_com", cell.gridData.GetPosition () + Vector3.up * 0.3f);
         }
         else
         {

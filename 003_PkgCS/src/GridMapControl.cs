@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using apprentice;
 
 /// <summary>
 /// 格子地图管理
@@ -745,7 +744,7 @@ public class GridMapControl : UFrameInterface<GridMap>
             return;
 		
 		data.RelatedData( this );
-		if ( data.byTroopProgress == (byte)TroopProgress.TroopProgress_GoBack || data.byTroopProgress == (byte)TroopProgress.TroopProgress_Going )
+		if ( data.byTroopProgress == (byte)PkgCS.TROOP_PROGRESS.TP_FROM_SELF_BACK || data.byTroopProgress == (byte)PkgCS.TROOP_PROGRESS.TP_FROM_SELF_GOON )
 		{
 			float allTime = data.dwOverTime - data.dwStartTime;
 
@@ -794,7 +793,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 
                     // Portal-state troops take their meshes from the activity model index, and
                     // every other troop takes them from its troop data.
-                    if((TroopStates)data.byTroopState == TroopStates.TroopStates_Portal)
+                    if((PkgCS.TROOP_STATE)data.byTroopState == PkgCS.TROOP_STATE.TROOP_STATE_PORTAL)
                     {
                         var modelIndex = ResDataSingleton<ActivityDataManager>.Instance().GetDarkKnightResInfo(data.wTroopModel).DarkKnightModelIndex;
                         armyMeshInfo = SingleObj<ArmyMgr>.Inst.GetPortalArmyMeshInfoByModelIndex(modelIndex);

@@ -34,9 +34,9 @@ public class Gridtextslot : UIItemSlot
     }
     private void DoRegisterItem()
     {
-        _lbltext = Assets.Scripts.Common.Utils.Util.Get<UILabel>(gameObject, "out_lbltext");
-        _lblpronum = Assets.Scripts.Common.Utils.Util.Get<UILabel>(gameObject, "out_lblpronum");
-        _goback = Assets.Scripts.Common.Utils.Util.Get<UISprite>(gameObject, "out_goback");
+        _lbltext = Util.Get<UILabel>(gameObject, "out_lbltext");
+        _lblpronum = Util.Get<UILabel>(gameObject, "out_lblpronum");
+        _goback = Util.Get<UISprite>(gameObject, "out_goback");
     }
     private void Awake()
     {

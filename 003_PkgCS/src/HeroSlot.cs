@@ -27,8 +27,8 @@ public class HeroSlot : UIItemSlot
     }
     private void DoRegisterItem()
     {
-        _sprHead = Assets.Scripts.Common.Utils.Util.Get<UISprite>(gameObject, "out_sprHead");
-        _sprHead_sprframe = Assets.Scripts.Common.Utils.Util.Get<UISprite>(gameObject, "out_sprHead/out_sprframe");
+        _sprHead = Util.Get<UISprite>(gameObject, "out_sprHead");
+        _sprHead_sprframe = Util.Get<UISprite>(gameObject, "out_sprHead/out_sprframe");
     }
     private void Awake()
     {

@@ -10,7 +10,6 @@ using Assets.Scripts.UI;
 using Assets.Scripts.Framework.ResDataModule;
 
 using Assets.Scripts.Common;
-using Assets.Scripts.Utils;
 using Assets.Scripts.Framework.ResDataModule.LevelData;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using Assets.Scripts.Info;

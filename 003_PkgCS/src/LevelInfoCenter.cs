@@ -2,7 +2,6 @@ using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using UnityEngine;
 using Assets.Scripts.Common;
-using ResData;
 using Assets.Scripts.Scripts3D.GUI.Boss;
 using Assets.Scripts.Framework;
 

@@ -1,10 +1,6 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.Utils;
-using Assets.Scripts.Framework.ActorModuleInterface;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Info;
-using Common.ExportTable;
 
 /// <summary>
 /// Spawns one monster group of a batch: the first monster at once, then one per eachMonsterDelay

@@ -1,8 +1,6 @@
 using System.Linq;
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.ActorModuleInterface;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Info;
 using FSM;

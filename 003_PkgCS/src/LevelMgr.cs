@@ -1,21 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Super;
-using CSProtocol;
-using NetProto;
-using GameLogic;
-using ProtoTable;
-using Assets.Scripts.Common.Player;
-using Assets.Scripts.Framework.CryptoLoad;
 using Assets.Scripts.Framework.ResDataModule;
-using tutorialmgr;
-using Assets.Scripts.Framework.Graphics;
 using LuaFramework;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Info;
 using WellFired;
-using Assets.Scripts.Object.Common;
 
 public class LevelMgr : SingletonObj<LevelMgr>
 {

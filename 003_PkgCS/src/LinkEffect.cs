@@ -1,11 +1,8 @@
 using System.Collections;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Util = Debugger.Util;
 
 /// <summary>
 /// Draws a straight beam from a bone or start point to the target's hurt mount point for fLastTime

@@ -4,7 +4,6 @@ using Assets.Scripts.Framework.ResDataModule.Pair;
 using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System.Collections.Generic;
-using Util = Debugger.Util;
 
 /// <summary>
 /// Draws a straight beam between two objects for extype seconds, then hides its own object.

@@ -4,7 +4,6 @@ using RESINFO;
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.Model;
 using Assets.Scripts.Protocol;
 

@@ -1,3 +1,4 @@
+using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using PkgCS;
 using RESINFO;

@@ -6,7 +6,7 @@ using PkgCS;
 /// Pop-up form holding a title, a description and one or two generated buttons; every button or
 /// background click closes it.
 /// </summary>
-public class MessageBox: Form
+public partial class MessageBox: Form
 {
     void Awake()
     {

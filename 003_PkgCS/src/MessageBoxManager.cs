@@ -54,6 +54,11 @@ public class MessageBoxManager
         return MsgBoxForm;
     }
 
+    public MessageBox PopMsgBox(eMessageBoxType type, MessageBox.ShowMessageBoxOptions options)
+    {
+        return PopMsgBox("", options.text, options.button1Info.text, options.didFinishCallback, options.button2Info.text, null);
+    }
+
     public MessageBox PopCurrencyMsgBox(string title, string des, string button1Str, ITEM_TYPE item1Type, int item1Cost, Response button1Listener, string button2Str, ITEM_TYPE item2Type, int item2Cost, Response button2Listener)
     {
         Form form = Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().GetForm("MessageBox");

@@ -1,9 +1,6 @@
 using System.Collections;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
-using Util = Debugger.Util;
 
 /// <summary>
 /// Flies from the start position to the end position over fLastTime seconds, then spawns an "_end"

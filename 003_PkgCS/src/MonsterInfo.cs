@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using Assets.Scripts.Framework.ResDataModule;
 
-using RESData;
 using RESINFO;
 using UnityEngine;
 

@@ -1,8 +1,5 @@
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
-using Util = Debugger.Util;
  
  
 

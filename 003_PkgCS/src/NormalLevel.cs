@@ -4,8 +4,6 @@ using UnityEngine;
 using Assets.Scripts.Info;
 using Assets.Scripts.Framework.ResDataModule;
 using Object = UnityEngine.Object;
-using Const = SAConst;
-using Util = SAUtil;
 
 /// <summary>
 /// 有兵基本(Normal)关卡类

@@ -262,7 +262,7 @@ public class PVPDotaLevel : NormalLevel
     public override SpawnBatchInfo GetNowBatchInfo()
     {
         // Once the loaded batches run out, the next monster id list from the manager is appended
-        // to both acq and acs. The counts acq.Count and acs.Count are passed so the new entries
+        // to both m_levelMonsterInfo and m_ParamsForThisLevel. The counts m_levelMonsterInfo.Count and m_ParamsForThisLevel.Count are passed so the new entries
         // continue the existing numbering. Regular waves therefore never end; they keep extending.
         // The appended monster params use level 1, not the tower-level rule applied in
         // InitLevelMonster.
@@ -270,15 +270,15 @@ public class PVPDotaLevel : NormalLevel
         {
             PvpDotaManager tempMgr = dotaMgr;
             List<ushort> allmonster = tempMgr.GetMonsterIds(genaralIndex++);
-            acq.AddRange(ResDataSingleton<PvpDotaDataMgr>.Instance().GetBatchInfo(allmonster, acq.Count, acs.Count));
+            m_levelMonsterInfo.AddRange(ResDataSingleton<PvpDotaDataMgr>.Instance().GetBatchInfo(allmonster, m_levelMonsterInfo.Count, m_ParamsForThisLevel.Count));
 
             int myfightscore = dotaMgr.GetFightScore(PvpDotaCamp.Camp_Myself);
             int rivalfightscore = dotaMgr.GetFightScore(PvpDotaCamp.Camp_Rival);
-            acs.AddRange(ResDataSingleton<PvpDotaDataMgr>.Instance().GetMonsterParamTable(allmonster, 1, myfightscore, rivalfightscore));
+            m_ParamsForThisLevel.AddRange(ResDataSingleton<PvpDotaDataMgr>.Instance().GetMonsterParamTable(allmonster, 1, myfightscore, rivalfightscore));
         }
-        // Returning acq[nowBatchIndex] assumes one refill is enough to cover nowBatchIndex. If a
+        // Returning m_levelMonsterInfo[nowBatchIndex] assumes one refill is enough to cover nowBatchIndex. If a
         // refill adds no batches, this indexing throws.
-        return acq[nowBatchIndex];
+        return m_levelMonsterInfo[nowBatchIndex];
     }
     private void OnBackMonsterDie(GameEventBase evt)
     {
@@ -320,7 +320,7 @@ public class PVPDotaLevel : NormalLevel
 
     protected override void InitBornPoints()
     {
-        mStartPointInfoList.Clear();
+        m_BornPointList.Clear();
         for (int i = 0; i < Const.MaxBornNum; ++i)
         {
             // Born point 1 (i == 0) is skipped for the Rival camp.
@@ -351,32 +351,32 @@ public class PVPDotaLevel : NormalLevel
             meshtoUIinfo.rotation = t.rotation;
             meshtoUIinfo.scale = Vector3.one;
             meshtoUIinfo.index = i + BaseOffset;
-            mStartPointInfoList.Add(point.index, meshtoUIinfo);
+            m_BornPointList.Add(point.index, meshtoUIinfo);
             Util.LoadMesh(meshtoUIinfo, LoadMeshRespond);
         }
     }
 
     public void HideStartObjs()
     {
-        if (null != mStartPointInfoList)
+        if (null != m_BornPointList)
         {
-            for (int i = 0; i < mStartPointInfoList.Count; i++)
+            for (int i = 0; i < m_BornPointList.Count; i++)
             {
                 // This assumes keys run contiguously from BaseOffset up to BaseOffset + Count - 1.
                 // A skipped born point, such as i == 1 or the Rival's i == 0, breaks that
                 // assumption, and a missing key throws.
-                mStartPointInfoList[i + BaseOffset].SetActive(false);
-                mStartPointInfoList[i + BaseOffset].SetPostion(mStartPointInfoList[i + BaseOffset].postion + Vector3.right * 0.5f);
+                m_BornPointList[i + BaseOffset].SetActive(false);
+                m_BornPointList[i + BaseOffset].SetPostion(m_BornPointList[i + BaseOffset].postion + Vector3.right * 0.5f);
             }
         }
     }
     
     public void ShowStartObjs()
     {
-        if (null != mStartPointInfoList)
+        if (null != m_BornPointList)
         {
-            for (int i = 0; i < mStartPointInfoList.Count; i++)
-                mStartPointInfoList[i + BaseOffset].SetActive(true);
+            for (int i = 0; i < m_BornPointList.Count; i++)
+                m_BornPointList[i + BaseOffset].SetActive(true);
         }
     }
 
@@ -693,14 +693,14 @@ public class PVPDotaLevel : NormalLevel
     protected override void InitLevelMonster()
     {
         List<ushort> allmonster = dotaMgr.GetMonsterIds(genaralIndex++);
-        acq = ResDataSingleton<PvpDotaDataMgr>.Instance().GetBatchInfo(allmonster, 0, 0);
+        m_levelMonsterInfo = ResDataSingleton<PvpDotaDataMgr>.Instance().GetBatchInfo(allmonster, 0, 0);
 
         int myfightscore = dotaMgr.GetFightScore(PvpDotaCamp.Camp_Myself);
         int rivalfightscore = dotaMgr.GetFightScore(PvpDotaCamp.Camp_Rival);
         // Regular monsters are scaled by the higher of the two sides' max tower levels, so both
         // sides face the same strength. For example, levels 5 and 7 give 7. Elite monsters instead
         // use the opposing player's level; see InitLevelEliteMonster.
-        acs = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMonsterParamTable(allmonster, (ushort)(this.TowerMaxLv > this.EnemyMaxTowerLv ? this.TowerMaxLv : this.EnemyMaxTowerLv), myfightscore, rivalfightscore);
+        m_ParamsForThisLevel = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMonsterParamTable(allmonster, (ushort)(this.TowerMaxLv > this.EnemyMaxTowerLv ? this.TowerMaxLv : this.EnemyMaxTowerLv), myfightscore, rivalfightscore);
 
         this.NowCoinNum = CurrentLevelInfo.Config.dwStartCoin;
         // Elite setup runs last because it reads EnemyMapID, EnemyPlayerLv and other data through

@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoTable;
 using Assets.Scripts.Common;
-using Assets.Scripts.Sound;
-using Assets.Scripts.Framework.FSM;
-using Assets.Scripts.Level.CommonProject.Talk;
-using Assets.Scripts.Jump;
 using Assets.Scripts.UI;
 using Assets.Scripts.Info;
-using Assets.Scripts.Effect;
-using CSProtocol;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.NetWork;
 
 ///展示战的的基类
 public abstract class PVPLevel: NormalLevel
@@ -104,17 +96,17 @@ public abstract class PVPLevel: NormalLevel
     {
         // A config id of zero means no heart, and null is returned; a non-empty group is assumed,
         // as element 0 is read unchecked.
-        if (Info.CurrentLevelInfo.Config.HeartMonsterId != 0)
+        if (Assets.Scripts.Info.CurrentLevelInfo.Config.HeartMonsterId != 0)
         {
             MonsterParam monstertable;
-            List<RESINFO.ResCallMonsterInfo> callmonsterinfo = ResDataSingleton<MonsterDataManager>.Instance().GetCallMonsterInfoByGroupId(Info.CurrentLevelInfo.Config.HeartMonsterId);
+            List<RESINFO.ResCallMonsterInfo> callmonsterinfo = ResDataSingleton<MonsterDataManager>.Instance().GetCallMonsterInfoByGroupId(Assets.Scripts.Info.CurrentLevelInfo.Config.HeartMonsterId);
             monstertable = ResDataSingleton<MonsterDataManager>.Instance().BuildMonsterParam(callmonsterinfo[0], 1);
 
             // The heart never moves; its starting HP is kept as the reference for damage batching.
             monstertable.Speed = 0;
 
             //放一个萝卜怪
-            Info.CurrentLevelInfo.StartLuoHp = monstertable.Hp;
+            Assets.Scripts.Info.CurrentLevelInfo.StartLuoHp = monstertable.Hp;
 
             MonsterCreateInfo monsterinfo = new MonsterCreateInfo(monstertable, EActorCamp.ePlayerSummonCamp, vpos, 0.0f, "");
 
@@ -137,7 +129,7 @@ public abstract class PVPLevel: NormalLevel
     {
         damage += changeValue;
         //伤害大于血量1/10，或者不小于当前的血量
-        if (damage > Info.CurrentLevelInfo.StartLuoHp / 10 || damage >= luobo.Hp)
+        if (damage > Assets.Scripts.Info.CurrentLevelInfo.StartLuoHp / 10 || damage >= luobo.Hp)
         {
             LuoboHurtEvent evt = new LuoboHurtEvent();
             evt.damage = (int)damage;
@@ -148,10 +140,10 @@ public abstract class PVPLevel: NormalLevel
 
     public void CreateWallMonster(Vector3 vpos)
     {
-        if (Info.CurrentLevelInfo.Config.WallMonsterId != 0)
+        if (Assets.Scripts.Info.CurrentLevelInfo.Config.WallMonsterId != 0)
         {
             MonsterParam monstertable;
-            List<RESINFO.ResCallMonsterInfo> callmonsterinfo = ResDataSingleton<MonsterDataManager>.Instance().GetCallMonsterInfoByGroupId(Info.CurrentLevelInfo.Config.WallMonsterId);
+            List<RESINFO.ResCallMonsterInfo> callmonsterinfo = ResDataSingleton<MonsterDataManager>.Instance().GetCallMonsterInfoByGroupId(Assets.Scripts.Info.CurrentLevelInfo.Config.WallMonsterId);
             monstertable = ResDataSingleton<MonsterDataManager>.Instance().BuildMonsterParam(callmonsterinfo[0], 1);
 
             //城墙怪是不动的

@@ -1,19 +1,10 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoTable;
 using Assets.Scripts.Common;
-using Assets.Scripts.Sound;
-using Assets.Scripts.Framework.FSM;
-using Assets.Scripts.Level.CommonProject.Talk;
-using Assets.Scripts.Jump;
 using Assets.Scripts.UI;
 using Assets.Scripts.Info;
-using Assets.Scripts.Effect;
 using Assets.Scripts.GameSystem;
-using Assets.Scripts.Level.CommonProject.Guide;
-using Assets.Scripts.Level.CommonProject.Shiny;
-using Assets.Scripts.Level.BattleWorld;
 using Assets.Scripts.Framework.ResDataModule;
 
 ///展示战的敌方
@@ -122,9 +113,9 @@ public class PVPLevelEnemy : PVPLevel
 
         TowerCard cardInfo = null;
         // The build is skipped silently when the tower id is not in the card set.
-        if (Info.CurrentLevelInfo.PVPTowerCardsMy.ContainsKey(action.buttonType))
+        if (Assets.Scripts.Info.CurrentLevelInfo.PVPTowerCardsMy.ContainsKey(action.buttonType))
         {
-            cardInfo = Info.CurrentLevelInfo.GetPVPTowerCard(action.buttonType);
+            cardInfo = Assets.Scripts.Info.CurrentLevelInfo.GetPVPTowerCard(action.buttonType);
             towerGrid.m_Tower = CreateTower(cardInfo, towerGrid.cashTransform.position, towerGrid.cashTransform.rotation, Vector3.right);
         }
     }

@@ -1,13 +1,7 @@
 using UnityEngine;
 using Assets.Scripts.Common;
-using Assets.Scripts.Sound;
-using Assets.Scripts.Level;
-using Assets.Scripts.Framework.FSM;
-using Assets.Scripts.Framework.ModularFSM;
 
-using CSProtocol;
 using Assets.Scripts.UI;
-using Assets.Scripts.Jump;
 
 
 /// <summary>

@@ -1,10 +1,7 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Mobile.GeometricOptimization;
 using PkgCS;
-using SLGOClient.Gameplay.Data;
-using SLGOClient.Gameplay.Manager;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,10 +1,7 @@
 using System.Collections;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System.Collections.Generic;
-using Util = Debugger.Util;
  
  
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using RESINFO;
+using ETowerSkillType = PkgCS.ResETowerSkillType;
 
 //被动技能数据类
 [System.Serializable]

@@ -3,7 +3,6 @@ using Assets.Scripts.ResDataModule;
 using UnityEngine;
 using Assets.Scripts.Framework.ResDataModule;
 using PkgCS;
-using PkgCSAttr;
 
 /// <summary>
 /// Being a struct, copies hold their own value and delegate, so listeners must be attached to the

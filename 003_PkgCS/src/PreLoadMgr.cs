@@ -580,7 +580,7 @@ public class PreLoadMgr : SingleObj<PreLoadMgr>
             // Elapsed real time in milliseconds, e.g. 1.25 s to 1.30 s logs 50ms; with no matching
             // begin nothing is logged.
             float timed = (Time.realtimeSinceStartup - fBegin) * 1000f;
-            Debugger.LogError(string.Format("{0}==>usedTime={1}ms", strInfo, (int)timed));
+            Debugger.ssLogger.LogError(string.Format("{0}==>usedTime={1}ms", strInfo, (int)timed));
         }
     }
 }

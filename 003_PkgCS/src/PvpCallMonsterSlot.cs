@@ -154,7 +154,7 @@ public class PvpCallMonsterSlot : DirtyNode
     {
         base.OnReset();
         // A slot whose index is past the level's tower list is hidden.
-        List<uint> sellwhich = Info.CurrentLevelInfo.TowersForBattle;
+        List<uint> sellwhich = Assets.Scripts.Info.CurrentLevelInfo.TowersForBattle;
         if (index < sellwhich.Count)
         {
             towerinfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)sellwhich[index]);
@@ -285,6 +285,6 @@ public class PvpCallMonsterSlot : DirtyNode
     public void ShowSkillRange(Vector3 pos)
     {
 		if(null != skilldata)
-        	SingletonObj<LevelMgr>.Get ().ShowRange(pos, skilldata.fAoeDistance,LevelMgr.LevelType.LT_Monster);
+        	SingletonObj<LevelMgr>.Get ().ShowRange(pos, skilldata.fAoeDistance,(int)FormStyle.CardRange);
     }    
 }

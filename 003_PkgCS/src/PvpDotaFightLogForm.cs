@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using DG.Tweening;
-using Elements;
 using LitJson;
 using PkgCS;
 using UnityEngine;

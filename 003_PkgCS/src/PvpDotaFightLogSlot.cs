@@ -1,5 +1,3 @@
-using Elements;
-using Framework.GameLogic.Util;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 using GameRes;
 using System;
 using Assets.Scripts.Common;

@@ -1,19 +1,9 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Sound;
-using Logic;
 using PkgCS;
-using ResInfo;
-using ResInfo.ActivityRes;
-using UniLobby;
 using UnityEngine;
 using LuaFramework;
-using PvpDotaInterface;
-using PvpDotaTower;
-using ResInfo.ActivityRes.DrawingActivityRes;
 using RESINFO;
-using SmartGames.Activity;
-using UINodeConflict;
 
 /// <summary>
 /// Card for one opponent on the arena list. Holds the ranking node and defence heroes given by

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Logic;
-using ResInfo;
-using ResInfo.ActivityRes;
-using ResInfo.ActivityRes.DrawingActivityRes;
 using RESINFO;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Logic;
 using PkgCS;
 using RESINFO;
 using AwardItem = RESINFO.AwardItem;

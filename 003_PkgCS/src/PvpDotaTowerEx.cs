@@ -1,6 +1,4 @@
 using System.Collections;
-using Assets.Scripts.GameSystem.EventLogic;
-using GameSystem;
 using Assets.Scripts.Framework.ResDataModule;
 using RESINFO;
 using UnityEngine;

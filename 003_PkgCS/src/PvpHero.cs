@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using DG.Tweening;

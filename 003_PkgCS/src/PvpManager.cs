@@ -5,7 +5,6 @@ using UnityEngine;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using PkgCS;
-using PkgCommon;
 using RESINFO;
 using System.Globalization;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Scripts3D.Core.Animation;
 using Assets.Scripts.UI;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using DG.Tweening;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.SupportModule;
 using Assets.Scripts.Info;
 
 using PkgCS;

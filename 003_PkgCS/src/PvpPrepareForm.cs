@@ -444,7 +444,7 @@ public class PvpPrepareForm : Form
         }
         else
         {
-            Assets.Scripts.Info.CurrentLevelInfo.GameMode = (uint)GameMode.PVP;
+            Assets.Scripts.Info.CurrentLevelInfo.GameMode = (int)GameMode.PVP;
             SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
         }
     }

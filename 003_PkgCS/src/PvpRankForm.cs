@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.SupportModule;
 using Assets.Scripts.GameSystem;
 
 using PkgCS;

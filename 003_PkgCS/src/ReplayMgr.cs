@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.Sound;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
 using PkgCS;
@@ -216,7 +215,7 @@ public class ReplayMgr : Assets.Scripts.Common.MonoSingleton<ReplayMgr>
             // for example 1200 - 1150 = 50.
             levelEndEvent.changeScore = score - PvpManager.Instance().pvpScore;
 
-            MonoSingleton<Main>.Instance().Processor.gameEventManager.DispatchDelayAction(levelEndEvent, nowReplayData.fightEndInfo.endFrame);
+            MonoSingleton<VD>.Instance().Processor.gameEventManager.DispatchDelayAction(levelEndEvent, nowReplayData.fightEndInfo.endFrame);
         }
     }
 

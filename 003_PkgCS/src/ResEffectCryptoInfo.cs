@@ -1,4 +1,5 @@
 using GameRes;
+using Assets.Scripts.Framework.ResDataModule;
 
 /// <summary>
 /// Runtime copy of one visual-effect row. Only the effect id and effect type are wrapped. Frame

@@ -120,7 +120,7 @@ public class SSNetwork : MonoSingleton<SSNetwork>
         CryptBuf = new byte[MAX_BUFSIZE];
     }
 
-    public void SendCSMsgWaitting(ref PkgCS.CSPKG msg, CSMsgDelegate callback)
+    public void SendCSMsgWaitting(ref PkgCS.CSPKG msg, CSMsgDelegate callback = null)
     {
         SendCSMsg(ref msg, callback, true);
     }

@@ -4,7 +4,6 @@ using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using Assets.Scripts.UI;
 using LuaFramework;
-using RESCRYPT;
 using RESINFO;
 using UnityEngine;
 

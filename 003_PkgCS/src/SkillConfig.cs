@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ETowerSkillType = PkgCS.ResETowerSkillType;
 
 /// <summary>
 /// [生命期狗之塔] 灵犬膨胀系统 技能1 节拍触发，可以提升灵犬伤害。

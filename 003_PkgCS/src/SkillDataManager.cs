@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;
-using RES;
 using RESINFO;
 using UnityEngine;
 

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using RESINFO;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.Scripts3D;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Common;
-using Assets.Scripts.GameLogic.GameEvents;
-using Assets.Scripts.Scripts3D.RenderEffect;
 using Assets.Scripts.Scripts3D.Actor.FRI_Actor;
 
 /// <summary>
@@ -573,7 +570,7 @@ public class SkillInfo
     /// Order matters: states and effects first, then damage, then summons. When flag is set, only
     /// context.targetActor is hit.
     /// </summary>
-    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata, bool flag = false)
+    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata = null, bool flag = false)
     {
         try
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoTable;
-using Utility;
 
 /// <summary>
 /// Slot for one army group of a monster tower; nIndex selects which entry of

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.GameSystem.CondtionJudge;
 using Assets.Scripts.Model;
 using Assets.Scripts.Common;
 using LuaFramework;

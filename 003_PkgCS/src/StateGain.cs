@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Scripts3D.Skill.Hit;
 using Assets.Scripts.Scripts3D.Actor.FRI_Actor;
 
 /// <summary>

@@ -141,7 +141,7 @@ public class StatesGroup
         dirty = false;
         if (data != null && data.PrefabName != "")
         {
-            Assets.Scripts.Framework.ResDataModule.ResEffectCryptoInfo data1 = new Assets.Scripts.Framework.ResDataModule.ResEffectCryptoInfo(
+            ResEffectCryptoInfo data1 = new ResEffectCryptoInfo(
                        "", data.boneName, data.PrefabName, data.PrefabName, Assets.Scripts.Framework.ResDataModule.EEffectType.eOwner);
             _resEffect = comment.DoEffect(data1, Util.InvalidVector3, data.TimeOverTime / 1000f, Vector3.one, true);
         }

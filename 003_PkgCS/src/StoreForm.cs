@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ProtoTable;
 using UnityEngine;
 using PkgCS;
-using Assets.Scripts.Event;
 using Assets.Scripts.Framework.ResDataModule;
 
 /// <summary>

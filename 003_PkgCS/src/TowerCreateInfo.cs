@@ -2,7 +2,6 @@
 /// 防御塔Info，信息配置
 /// </summary>
 using System;
-using RESData;
 using UnityEngine;
 
 /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;
+using ETowerSkillType = PkgCS.ResETowerSkillType;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Scripts.Sys;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using LuaFramework;

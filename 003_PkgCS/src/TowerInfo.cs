@@ -4,11 +4,7 @@ using UnityEngine;
 using Assets.Scripts.Game;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.UI;
-using DataTable;
-using ResData;
-using Assets.Scripts.Effect;
 
 /// <summary>
 /// Adapts a TowerCard to the ActorInfo interface so combat code can treat a tower like any other
@@ -130,7 +126,7 @@ public class TowerInfo : ActorInfo
         {
             // The skill level lookup dereferences skillData before the null check below, so a null
             // skillData throws here rather than returning 0.
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 // Any type other than the three attributes keeps this one-element array, and
@@ -169,7 +165,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.szPhysicalCrit).Split(new char[] { '|' });
@@ -188,7 +184,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.szMagicCrit).Split(new char[] { '|' });
@@ -210,7 +206,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.szHaste).Split(new char[] { '|' });
@@ -228,7 +224,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.szFasterCastRate).Split(new char[] { '|' });
@@ -246,7 +242,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.mAttackExts[(int)type]).Split(new char[] { '|' });
@@ -265,7 +261,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 // This reads mAttackExts, the same source GetSkillAttackExt uses, so both return
@@ -286,7 +282,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.mPenetrationExts[(int)type]).Split(new char[] { '|' });
@@ -304,7 +300,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.mResistanceExts[(int)type]).Split(new char[] { '|' });
@@ -322,7 +318,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if (tData != null)
         {
-            ushort tSkillLevel = tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
                 string[] strSpan = StringUtility.UTF8BytesToString(skillData.mSpecialAttack[(int)type]).Split(new char[] { '|' });
@@ -602,7 +598,7 @@ public class TowerInfo : ActorInfo
         CardBase tData = towerData;
         if(tData != null)
         {
-            return tData.Level;
+            return (int)tData.Level;
         }
         // With no card, the level defaults to 1.
         return 1;
@@ -651,7 +647,7 @@ public class TowerInfo : ActorInfo
         {
             // The returned level is the one stored at the skill's index in the card's skill list,
             // found by its group id.
-            return tData.SkillLevels[towerData.GetSkillIndex(skillData.dwGroupId)];
+            return tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
         }
         return 1;
     }

@@ -6,7 +6,6 @@ using Assets.Scripts.Common;
 using System.Collections;
 using Assets.Scripts.Framework.ResDataModule;
 using DG.Tweening;
-using Assets.Scripts.Event;
 using Assets.Scripts.GameSystem;
 using PkgCS;
 using Debugger;

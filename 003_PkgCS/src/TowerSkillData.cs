@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using ETowerSkillType = PkgCS.ResETowerSkillType;
 
 /// <summary>
 /// Common shape of a tower skill: one type tag plus one detail entry per level, in level order.

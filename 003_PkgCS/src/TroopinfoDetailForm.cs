@@ -1,7 +1,6 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Geometry;
 using Assets.Scripts.Network;
-using Assets.Scripts.Sound;
 using NewResourceSolution;
 using PkgCS;
 using System;

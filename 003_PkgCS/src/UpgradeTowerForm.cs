@@ -396,7 +396,7 @@ public class UpgradeTowerForm : Form
         // Passes false so the tower's range display stays visible while the rally point is being
         // set.
         HideHudPanel(false);
-        var levelHandle = Newbie.LevelInfoCenter.Instance().levelHandle as NormalLevel;
+        var levelHandle = LevelInfoCenter.Instance().levelHandle as NormalLevel;
         if (levelHandle != null)
         {
             if (selectedActor != null && selectedActor.childs != null)
@@ -415,7 +415,7 @@ public class UpgradeTowerForm : Form
                 MonoSingleton<LuaManager>.Instance().EndTutorial();
             }
         }
-        var levelHandleg = Newbie.LevelInfoCenter.Instance().levelHandle as GangLevel;
+        var levelHandleg = LevelInfoCenter.Instance().levelHandle as GangLevel;
         if (levelHandleg == null) return;
         if (selectedActor == null || selectedActor.childs == null) return;
         var childs = selectedActor.childs.Where(actor => actor.IsActive());
@@ -529,7 +529,7 @@ public class UpgradeTowerForm : Form
         if (NGUITools.GetActive(go_selloperationdesc))
         {
             var objId = selectedActor.actorInfo.GetID();
-            var levelHandle = Newbie.LevelInfoCenter.Instance().levelHandle;
+            var levelHandle = LevelInfoCenter.Instance().levelHandle;
             // The build marker is cleared before the sell event is sent.
             if (levelHandle != null)
                 levelHandle.fightForm.SetBuildTower(objId, false);

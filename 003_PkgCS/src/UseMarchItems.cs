@@ -5,7 +5,6 @@ using Assets.Scripts.Network;
 using ResData;
 using Assets.Scripts.Common;
 using Assets.Scripts.Geometry;
-using Assets.Scripts.Sound;
 
 //行军加速道具列表
 public class UseMarchItems : Form

@@ -7,10 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
-using ResData = Assets.Scripts.Common.ResourceSystem.ResourceData;
 using Assets.Scripts.Common;
-using Protocol;
-using UI;
 
 
 public static class Util

@@ -5,6 +5,7 @@ using Assets.Scripts.Logical.Online;
 using Http;
 using LuaFramework;
 using UnityEngine;
+using WebCore;
 
 /// <summary>
 /// Startup object kept across scene loads; it initializes managers, opens the login form and drives

@@ -213,7 +213,7 @@ public class WarSituationForm:Form
 
         // Every state other than Monster uses DetatilData; Monster uses MonsterDetailData, which
         // must then be non-null.
-        if(troopState != (byte)eTroopState.Monster)
+        if(troopState != (byte)PkgCS.TROOP_STATE.TROOP_STATE_MONSTER)
         {
             tbTeam.gameObject.SetActive(true);
 

@@ -209,7 +209,7 @@ public class WarSituationSlot : UIItemSlot
         // VIP is always passed as 0 here, so the VIP badge stays hidden whatever VipLevel holds.
         RefreshDetectVip(0);
 
-        if (_itemData.TroopState == (byte)eTroopState.Monster)
+        if (_itemData.TroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_MONSTER)
         {
             sprIcon.spriteName =
                 ResDataSingleton<ActivityDataManager>.Instance().GetDarkKnightResInfo(_itemData.Level).DarkKnightHead;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
-using Assets.Scripts.Sound;
 using LuaFramework;
 
 using Assets.Scripts.Script.GuideSystem.Core;

@@ -1,10 +1,10 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSGangJoinReq : tsf4g_csharp_interface
     {
+        public uint dwUniqueId;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
@@ -33,6 +33,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32(this.dwUniqueId))) return ret;
             return ret;
         }
 
@@ -50,6 +51,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwUniqueId))) return ret;
             return ret;
         }
 
@@ -68,6 +70,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.dwUniqueId))) return ret;
             return ret;
         }
 
@@ -82,6 +85,7 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[dwUniqueId]", "{0:d}", this.dwUniqueId))) return ret;
             return ret;
         }
 

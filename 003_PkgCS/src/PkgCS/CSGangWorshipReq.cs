@@ -1,16 +1,18 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSGangWorshipReq : tsf4g_csharp_interface
     {
+        public sbyte chType;
+        public byte[] szOpenId;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
 
         public CSGangWorshipReq()
         {
+            this.szOpenId = new byte[64];
         }
 
         public TdrError.ErrorType construct()
@@ -33,6 +35,16 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeInt8(this.chType))) return ret;
+            {
+                int lenPos = destBuf.getUsedSize();
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.reserve(4))) return ret;
+                int strLen = TdrTypeUtil.cstrlen(this.szOpenId);
+                if (strLen >= 64) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeCString(this.szOpenId, strLen))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(0))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32((uint)(destBuf.getUsedSize() - lenPos - 4), lenPos))) return ret;
+            }
             return ret;
         }
 
@@ -50,6 +62,16 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt8(ref this.chType))) return ret;
+            {
+                uint strSize = 0;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref strSize))) return ret;
+                if ((int)strSize > srcBuf.getLeftSize()) return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
+                if ((int)strSize > this.szOpenId.GetLength(0)) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+                if (1 > strSize) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szOpenId, (int)strSize))) return ret;
+                if (0 != this.szOpenId[strSize - 1] || strSize != (uint)(TdrTypeUtil.cstrlen(this.szOpenId) + 1)) return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
+            }
             return ret;
         }
 
@@ -68,6 +90,8 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt8(ref this.chType))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readCString(ref this.szOpenId, 64))) return ret;
             return ret;
         }
 
@@ -82,6 +106,8 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chType]", "0x{0:x2}", this.chType))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szOpenId]", this.szOpenId))) return ret;
             return ret;
         }
 

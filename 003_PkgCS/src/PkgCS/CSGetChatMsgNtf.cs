@@ -1,21 +1,26 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSGetChatMsgNtf : tsf4g_csharp_interface
     {
+        public byte bCnt;
+        public ChatData[] astChatData;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
 
         public CSGetChatMsgNtf()
         {
+            this.astChatData = new ChatData[50];
+            for (int i = 0; i < 50; i++) this.astChatData[i] = new ChatData();
         }
 
         public TdrError.ErrorType construct()
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            for (int i = 0; i < 50; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astChatData[i].construct())) return ret;
             return ret;
         }
 
@@ -33,6 +38,10 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astChatData[i].pack(ref destBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -50,6 +59,10 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astChatData[i].unpack(ref srcBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -68,6 +81,9 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bCnt))) return ret;
+            for (int i = 0; i < 50; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astChatData[i].load(ref srcBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -82,6 +98,13 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bCnt]", "0x{0:x2}", this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bCnt; i++)
+            {
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astChatData]", i, true))) return ret;
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.astChatData[i].visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator))) return ret;
+            }
             return ret;
         }
 

@@ -1,21 +1,23 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSMailAddNtf : tsf4g_csharp_interface
     {
+        public COMDT_MAIL_CONTENT stMail;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
 
         public CSMailAddNtf()
         {
+            this.stMail = new COMDT_MAIL_CONTENT();
         }
 
         public TdrError.ErrorType construct()
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.stMail.construct())) return ret;
             return ret;
         }
 
@@ -33,6 +35,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.stMail.pack(ref destBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -50,6 +53,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.stMail.unpack(ref srcBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -68,6 +72,7 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.stMail.load(ref srcBuf, cutVer))) return ret;
             return ret;
         }
 
@@ -82,6 +87,8 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stMail]", true))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = this.stMail.visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator))) return ret;
             return ret;
         }
 

@@ -1,16 +1,20 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSMailOperationReq : tsf4g_csharp_interface
     {
+        public byte bTable;
+        public byte bOperation;
+        public byte bCnt;
+        public uint[] adwSeq;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
 
         public CSMailOperationReq()
         {
+            this.adwSeq = new uint[50];
         }
 
         public TdrError.ErrorType construct()
@@ -33,6 +37,12 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bTable))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bOperation))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt8(this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeUInt32(this.adwSeq[i]))) return ret;
             return ret;
         }
 
@@ -50,6 +60,12 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bTable))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bOperation))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < this.bCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.adwSeq[i]))) return ret;
             return ret;
         }
 
@@ -68,6 +84,11 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bTable))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bOperation))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt8(ref this.bCnt))) return ret;
+            for (int i = 0; i < 50; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readUInt32(ref this.adwSeq[i]))) return ret;
             return ret;
         }
 
@@ -82,6 +103,14 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bTable]", "0x{0:x2}", this.bTable))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bOperation]", "0x{0:x2}", this.bOperation))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bCnt]", "0x{0:x2}", this.bCnt))) return ret;
+            if (50 < this.bCnt) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printArray(ref destBuf, indent, separator, "[adwSeq]", this.bCnt))) return ret;
+            for (int i = 0; i < this.bCnt; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf(" {0:d}", this.adwSeq[i]))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf("{0}", separator))) return ret;
             return ret;
         }
 

@@ -1,16 +1,17 @@
-using System;
 using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
     public class CSMailUnReadCntNtf : tsf4g_csharp_interface
     {
+        public short[] MailTableCnt;
 
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
 
         public CSMailUnReadCntNtf()
         {
+            this.MailTableCnt = new short[6];
         }
 
         public TdrError.ErrorType construct()
@@ -33,6 +34,8 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            for (int i = 0; i < 6; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.writeInt16(this.MailTableCnt[i]))) return ret;
             return ret;
         }
 
@@ -50,6 +53,8 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            for (int i = 0; i < 6; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt16(ref this.MailTableCnt[i]))) return ret;
             return ret;
         }
 
@@ -68,6 +73,8 @@ namespace PkgCS
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if (0 == cutVer || CURRVERSION < cutVer) cutVer = CURRVERSION;
             if (BASEVERSION > cutVer) return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+            for (int i = 0; i < 6; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = srcBuf.readInt16(ref this.MailTableCnt[i]))) return ret;
             return ret;
         }
 
@@ -82,6 +89,10 @@ namespace PkgCS
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
         {
             TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = TdrBufUtil.printArray(ref destBuf, indent, separator, "[MailTableCnt]", 6))) return ret;
+            for (int i = 0; i < 6; i++)
+                if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf(" {0:d}", this.MailTableCnt[i]))) return ret;
+            if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf("{0}", separator))) return ret;
             return ret;
         }
 

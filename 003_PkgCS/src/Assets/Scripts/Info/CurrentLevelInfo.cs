@@ -379,7 +379,7 @@ namespace Assets.Scripts.Info
         /// assigned before the early return, and the scene, hero and reward data are loaded only
         /// when the level or the effective difficulty has changed.
         /// </summary>
-        public static void SetCurrentLevel(ushort level, List<uint> towerCanBuild)
+        public static void SetCurrentLevel(ushort level, List<uint> towerCanBuild = null)
         {
             ResLevelCryptoConfig resLevelConfig = ResDataSingleton<LevelDataManager>.Instance().GetLevelConfig(level);
             if (resLevelConfig == null)

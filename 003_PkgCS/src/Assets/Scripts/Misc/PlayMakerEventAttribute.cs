@@ -6,8 +6,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using HutongGames.PlayMaker;
-using Debugger = Assets.Scripts.Debug.Debugger;
-using Logger = Assets.Scripts.Debug.Debugger;
 
 namespace Assets.Scripts.Misc
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.Framework.PVP;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Scripts3D.Core.Data;
 
 namespace Assets.Scripts.Scripts3D.Core.FSM
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Scripts3D.Core.Data;
 using UnityEngine;
 
 namespace Assets.Scripts.Scripts3D.Core.FSM

@@ -1,9 +1,9 @@
 using System;
-using Assets.Scripts.Common.Util;
 using Debugger;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using UnityEngine;
 using BehaviorLibrary;
+using FSM;
 namespace Assets.Scripts.Scripts3D.Core.FSM
 {
     public class BigCallCondition : FSMConditionBase

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Common.Util;
 using Assets.Scripts.Scripts3D;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using UnityEngine;

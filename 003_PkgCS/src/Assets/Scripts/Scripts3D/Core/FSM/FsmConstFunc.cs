@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Util = ClientDLL.Util;
 
 namespace Assets.Scripts.Scripts3D.Core.FSM
 {

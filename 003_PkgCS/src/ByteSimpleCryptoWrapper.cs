@@ -1,0 +1,6 @@
+/// <summary>
+/// Anti-cheat holder of one byte (see CryptoWrapper).
+/// </summary>
+public class ByteSimpleCryptoWrapper : CryptoWrapper<byte>
+{
+}

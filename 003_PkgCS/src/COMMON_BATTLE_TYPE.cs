@@ -1,0 +1,11 @@
+using PkgCS;
+
+/// <summary>
+/// Battle kinds LevelMgr compares with CurrentLevelInfo.GameMode, under the values of GAME_MODE.
+/// </summary>
+public enum COMMON_BATTLE_TYPE
+{
+    COMBAT_TYPE_ARENA = (int)GAME_MODE.GAME_MODE_PVP,
+    COMBAT_TYPE_ACTIVE = (int)GAME_MODE.GAME_MODE_PVPDOTA,
+    COMBAT_TYPE_GUIDE = (int)GAME_MODE.GAME_MODE_GUIDE,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What the card pack sorts cards by.
+/// </summary>
+public interface ICardPackItem
+{
+    uint Level { get; }
+    uint StarLevel { get; }
+    uint EnhanceLevel { get; }
+}

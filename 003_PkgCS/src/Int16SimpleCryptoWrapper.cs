@@ -1,0 +1,6 @@
+/// <summary>
+/// Anti-cheat holder of one short (see CryptoWrapper).
+/// </summary>
+public class Int16SimpleCryptoWrapper : CryptoWrapper<short>
+{
+}

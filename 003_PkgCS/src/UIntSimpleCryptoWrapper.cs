@@ -1,0 +1,6 @@
+/// <summary>
+/// Anti-cheat holder of one uint (see CryptoWrapper).
+/// </summary>
+public class UIntSimpleCryptoWrapper : CryptoWrapper<uint>
+{
+}
