@@ -1,0 +1,28 @@
+// Stand-in for NGUI: UIEventListener, per-object delegates fed by the events UICamera sends.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
+
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+    public VectorDelegate onDrag;
+    public VoidDelegate onDragOver;
+    public VoidDelegate onDragOut;
+
+    void OnClick() { if (onClick != null) onClick(gameObject); }
+    void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+    void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
+    void OnDragOver(GameObject draggedObject) { if (onDragOver != null) onDragOver(gameObject); }
+    void OnDragOut(GameObject draggedObject) { if (onDragOut != null) onDragOut(gameObject); }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null) listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+}

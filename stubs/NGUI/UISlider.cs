@@ -1,0 +1,4 @@
+// Stand-in for NGUI: UISlider, a progress bar the player can drag.
+public class UISlider : UIProgressBar
+{
+}
