@@ -4,14 +4,11 @@ using System.Linq;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Common;
 using UnityEngine;
-using ProtoTable;
 using RESINFO;
-using Assets.Scripts.Logic;
 using Assets.Scripts.UI;
 using Assets.Scripts.Framework.ResDataModule;
 using LuaFramework;
 using Assets.Scripts.Info;
-using Assets.Scripts.PvpState;
 using PkgCS;
 
 public class ActivelyForm : Form

@@ -113,3 +113,9 @@ public enum loopType
     Loop = 1,
     GuideLoop = 2
 }
+
+//!< 塔的语音槽（塔表 szRoleVoice1..5 的下标）；上阵确认用第 4 条，与其它选塔界面相同
+public enum TowerVoiceEnum
+{
+    PvpCardConfirm = 3
+}

@@ -1,8 +1,5 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Model;
-using Assets.Scripts.Protocol;
 using PkgCS;
-using ProtoHelper;
 using UnityEngine;
 
 /// <summary>

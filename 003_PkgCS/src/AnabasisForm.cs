@@ -1,7 +1,6 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Assets.Scripts.Manager;
 using LuaFramework;
 using PkgCS;
 using System;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using PkgCS;
 using System.Collections;
 using System;
-using Network;
 using Assets.Scripts.Info;
 using UnityEngine;
 

@@ -5,8 +5,6 @@ using System.Linq;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info.Activity;
-using Assets.Scripts.Info.ResInfo;
-using Assets.Scripts.Info.ActionInfo;
 
 public class ArmyMgr : SingleObj<ArmyMgr>
 {
@@ -283,7 +281,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
                                beHelpData.PlayerName = datas.WaveDarkKnightName;
                                //这里是调用军队
                                long monsterArmyNum = 0;
-                               foreach (ArmyGroup monsterArmyGroup in datas.ArmyGroup)
+                               foreach (RESINFO.ArmyGroup monsterArmyGroup in datas.ArmyGroup)
                                {
                                    monsterArmyNum += monsterArmyGroup.dwSoldierNum;
                                }

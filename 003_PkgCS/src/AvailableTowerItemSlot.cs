@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using RESDATA;
 using UnityEngine;
 
 public class AvailableTowerItemSlot : UIItemSlot

@@ -3,15 +3,12 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.Entity;
 using Assets.Scripts.Framework;
-using PData;
 
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
 using PkgCS;
-using Assets.Scripts.Framework.ResCtrl;
 using LuaFramework;
 
 public class BaseFightForm : Form

@@ -9,6 +9,8 @@ public abstract class BaseItemData : UIItemData
     public ushort Id;
     public PkgCS.ITEM_TYPE ItemType;
     public uint Count;
+    /// <summary>Shown before the count in reward lists (e.g. "x ").</summary>
+    public string Symbol = "";
 
     public virtual void SetId(ushort id)
     {

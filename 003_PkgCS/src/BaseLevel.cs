@@ -103,7 +103,7 @@ public class BaseLevel : FSM.FSMHandle
                 e.costCoin = 0;
                 MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(e);
                 BaseLevel level = LevelInfoCenter.Instance().levelHandle;
-                level.fightForm.SetBuildTower(e.buttonType);
+                level.fightForm.SetBuildTower(e.buttonType, true);
             }
         }
     }

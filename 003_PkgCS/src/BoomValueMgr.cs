@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ProtoTable;
-using RES;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Generated;
 
 /// <summary>
 /// Keeps the total prosperity score from the four providers, and the rank list most recently

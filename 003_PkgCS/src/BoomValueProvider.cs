@@ -1,4 +1,3 @@
-using ProtoTable;
 
 /// <summary>
 /// Base class for one source of prosperity score. Subclasses override CalculationBoomValue, and

@@ -124,7 +124,7 @@ public class BuildHudUiButton : MonoBehaviour
             }
 
             List<CardBase> unlock_list;
-            if (CurrentLevelInfo.GameMode == (ushort)CurrentLevelInfo.eLevelGameMode.PVP)
+            if (CurrentLevelInfo.GameMode == (ushort)GameMode.PVP)
             {
                 unlock_list = new List<CardBase>();
                 foreach(TowerCard data in CurrentLevelInfo.PVPTowerCardsMy.Values)
@@ -180,7 +180,7 @@ public class BuildHudUiButton : MonoBehaviour
                 grid_star.repositionNow = true;
                 lbl_level.text = tower_card.Level.ToString();
                 spr_enhance_quality.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(tower_card.EnhanceLevel);
-                if (ui_xietiao != null && CurrentLevelInfo.GameMode == (ushort)CurrentLevelInfo.eLevelGameMode.ANABASIS)
+                if (ui_xietiao != null && CurrentLevelInfo.GameMode == (ushort)GameMode.Anabasis)
                 {
                     NGUITools.SetActive(ui_xietiao.gameObject, true);
                     if(SingleObj<AnabasisMgr>.Inst.TowerHpList.ContainsKey(tower_card.InstanceID))

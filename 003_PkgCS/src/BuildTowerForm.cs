@@ -1,14 +1,11 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using Debugger;
-using DataResource;
 using LuaFramework;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using SDK.Lib;
-using Semu;
 /// <summary>
 /// Menu that opens over a tapped tile; a short release builds the tower, and a hold longer than 15
 /// fixed steps shows details and a preview.

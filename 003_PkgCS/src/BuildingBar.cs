@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ProtoTable;
 using PkgCS;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;

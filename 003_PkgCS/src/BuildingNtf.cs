@@ -1,6 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Geometry;
-using ResData;
 using Assets.Scripts.Common;
 
 public class BuildingNtf : UBehaviorEx

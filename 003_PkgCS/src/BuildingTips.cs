@@ -1,4 +1,3 @@
-using ProtoTable;
 using PkgCS;
 using UnityEngine;
 using Assets.Scripts.Common;

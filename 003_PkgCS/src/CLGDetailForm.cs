@@ -1,6 +1,4 @@
 using UnityEngine;
-using GalaSports.Asset;
-using ProtoTable;
 using System;
 using Assets.Scripts.Common;
 using PkgCS;

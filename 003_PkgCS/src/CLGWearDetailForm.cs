@@ -1,6 +1,4 @@
 using UnityEngine;
-using ProtoTable;
-using ActionSystem;
 using Assets.Scripts.Common;
 using PkgCS;
 

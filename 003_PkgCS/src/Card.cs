@@ -1,5 +1,4 @@
 using System;
-using DataTable;
 using UnityEngine;
 using Assets.Scripts.Game;
 using Assets.Scripts.Framework;

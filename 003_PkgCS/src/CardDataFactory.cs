@@ -1,10 +1,5 @@
 using UnityEngine;
 using LuaInterface;
-using DOTestMGR;
-using JPW;
-using JPlatform;
-using JPlatform.Client;
-using JPlatform.Client.CardDrama;
 
 
 #region 数据类型

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Common;
-using GameLogic;
 using Assets.Scripts.GameSystem;
-using Apprentice;
 using Assets.Scripts.UI;
 using PkgCS;
 

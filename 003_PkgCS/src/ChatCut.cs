@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.Info;
 using GameRes;
 using GameRes.Common;
 using PkgCS;

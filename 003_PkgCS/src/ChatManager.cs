@@ -4,7 +4,6 @@ using System.IO;
 using Assets.Scripts.Common;
 using LitJson;
 using PkgCS;
-using UnityEngine;
 
 /// <summary>
 /// Holds the chat messages of the world, guild and whisper channels, the whisper contacts and
@@ -316,7 +315,7 @@ public class ChatManager
 
     private static string SavePath
     {
-        get { return Path.Combine(Application.persistentDataPath, "chat_" + MyId + ".dat"); }
+        get { return SingleObj<FileHelper>.Inst.GetChatFilePath(); }
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using PkgCS;
-using ResData;
 using UnityEngine;
 
 /// <summary>

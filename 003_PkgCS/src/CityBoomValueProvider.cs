@@ -1,4 +1,3 @@
-using ProtoTable;
 
 public class CityBoomValueProvider : BoomValueProvider
 {

@@ -1680,7 +1680,7 @@ public class CityForm : Form
                 {
                     FormManager fMgr = MonoSingleton<FormManager>.Instance();
                     fMgr.PushForm("LotteryForm", true);
-					LotteryForm.Instance.ShowLotteryInfo();
+					Assets.Scripts.UI.LotteryForm.Instance.ShowLotteryInfo();
                 }
                 break;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info.Activity;
-using Assets.Scripts.UICommon.UIWidget;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Common;
-using AppDmg;
 using PkgCS;
 using System;
 using Assets.Scripts.Info.Activity;

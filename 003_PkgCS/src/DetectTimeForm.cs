@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using PtoCommon;
-using Assets.Scripts.GUI;
 using Assets.Scripts.Common;
 
 public class DetectTimeForm : Form

@@ -14,7 +14,7 @@ public class DirtyNode : UBehaviorEx
     /// With isRightNow, the reset runs at once and the flag is cleared, so the next Update does not
     /// reset again.
     /// </summary>
-    public virtual void Dirty(bool isRightNow)
+    public virtual void Dirty(bool isRightNow = false)
     {
         mDirty = true;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Common;
 using PkgCS;
-using Protocol;
 
 /// <summary>
 /// Slot that shows one dungeon reward item; OnReset rebuilds every sprite from the ItemCell bound

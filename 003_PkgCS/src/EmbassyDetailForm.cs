@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
-using ProtoTable;
 
 /// <summary>
 /// Detail screen for the embassy: shows its level table and, while an upgrade runs, lets the player

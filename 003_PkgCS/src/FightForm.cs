@@ -1,33 +1,15 @@
 using System.Collections.Generic;
 
-using Assets.Scripts.Actor;
 using Assets.Scripts.Common;
-using Assets.Scripts.Effect;
-using Assets.Scripts.Effect.EffectImpl;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.GUI;
-using Assets.Scripts.GUI.BattlePVE;
-using Assets.Scripts.GUI.Frontiers;
-using Assets.Scripts.GUI.MainProcess;
-using Assets.Scripts.GUI.MessageBox;
-using Assets.Scripts.GUI.RolandTowerDefence;
-using Assets.Scripts.GUI.Team;
 using Assets.Scripts.Info;
-using Assets.Scripts.Model;
-using Assets.Scripts.Network;
 using Assets.Scripts.Scripts3D.Core.FSM;
-using Assets.Scripts.Scripts3D.EffectsScript;
 using Assets.Scripts.Scripts3D.GUI.Boss;
-using Assets.Scripts.Scripts3D.GUI.Story;
-using GM.GameData.GameDataForServer;
 
 using LuaFramework;
 
-using Sample;
 
 using UnityEngine;
-using Assets.Scripts.GUI.UIHelper;
-using Assets.Scripts.Action;
 
 
 /// <summary>

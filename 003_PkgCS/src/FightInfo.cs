@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Assets.Scripts.UI.UILogic;
 using LuaFramework;
 using RESINFO;
 using UnityEngine;
@@ -911,7 +910,7 @@ public class FightInfo : Form
     {
         SoundManager.Instance().PlayAudioEffect("common_button");
         MonoSingleton<FormManager>.Instance().PushForm("LotteryForm", true);
-        LotteryForm.Instance.ShowLotteryInfo();
+        Assets.Scripts.UI.LotteryForm.Instance.ShowLotteryInfo();
     }
 
     private void OnClickChange(GameObject btn)

@@ -1,5 +1,3 @@
-using Assets.Scripts.GameLogic;
-using Assets.Scripts.Model.TowerModel;
 using UnityEngine;
 
 /// <summary>

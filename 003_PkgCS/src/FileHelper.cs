@@ -1,3 +1,4 @@
+using Assets.Scripts.Common;
 using System;
 
 public class FileHelper : SingleObj<FileHelper> {

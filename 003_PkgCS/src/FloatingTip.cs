@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
-using PLAYERPROTOCOL;
 
 /// <summary>
 /// A single tip line that fades over 2.5 s and is then removed from the queue.

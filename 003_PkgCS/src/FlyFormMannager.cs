@@ -26,7 +26,7 @@ public class FlyFormMannager : SingleObj<FlyFormMannager>
         }
         if (null == flyFormPanel)
         {
-            flyFormPanel = Instantiate(flyFormPanelPrefab) as GameObject;
+            flyFormPanel = UnityEngine.Object.Instantiate(flyFormPanelPrefab) as GameObject;
             if (null == FormRoot)
                 FormRoot = FindFormRoot();
             // In this case the new clone stays unparented and uncached, so the next call

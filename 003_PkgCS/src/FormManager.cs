@@ -737,7 +737,7 @@ public class FormManager : MonoSingleton<FormManager>
         }
     }
 
-    public GameObject PushShortcut(GameObject obj, RetrunCallBack call,bool bShow = false,bool bRight = true)
+    public GameObject PushShortcut(GameObject obj, RetrunCallBack call = null,bool bShow = false,bool bRight = true)
     {
         if (obj.transform.FindChild("Shortcut"))
         {
@@ -791,7 +791,7 @@ public class FormManager : MonoSingleton<FormManager>
 
     }
 
-    public GameObject PushCutByName(string cutName, GameObject obj, RetrunCallBack call)
+    public GameObject PushCutByName(string cutName, GameObject obj, RetrunCallBack call = null)
     {
         // Requires a UIPanel on obj; without one, the depth loop below throws.
         UIPanel pFater = obj.GetComponent<UIPanel>();

@@ -130,7 +130,7 @@ public class FunctionBtnCut : Form
             if (SingleObj<LotteryMgr>.Inst.IsFunctionOpen())
             {
                 MonoSingleton<FormManager>.Instance().PushForm("LotteryForm", true);
-                LotteryForm.Instance.ShowLotteryInfo();
+                Assets.Scripts.UI.LotteryForm.Instance.ShowLotteryInfo();
             }
             else
             {

@@ -4,7 +4,6 @@ using Assets.Scripts.Common;
 using GameRes.Common;
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.PlayInfo;
 
 public class GamePlayState : MonoSingleton<GamePlayState>
 {

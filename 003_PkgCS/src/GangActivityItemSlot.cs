@@ -2,7 +2,6 @@ using System;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info.Activity;
 using PkgCS;
-using Protocol;
 using UnityEngine;
 
 /// <summary>

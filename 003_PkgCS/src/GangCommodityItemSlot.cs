@@ -1,5 +1,4 @@
 using PkgCS;
-using Protocol;
 using UnityEngine;
 
 /// <summary>

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.UI;
 using UnityEngine;
 using Assets.Scripts.Logical.Online;
-using Assets.Scripts.Model;
-using Assets.Scripts.Model.Config;
 using Debugger;
 
 public class GangCreateForm : Form

@@ -1,13 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Callback;
-using Assets.Scripts.Data.DataHandle;
 using Assets.Scripts.Info;
-using Assets.Scripts.Interface;
-using Assets.Scripts.LevelScene;
 using Assets.Scripts.Scripts3D.Core.FSM;
-using Assets.Scripts.Scripts3D.Logic;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.SingleObjs;
-using Assets.Scripts.Common.ResourceProcess;
 using Assets.Scripts.Framework.ResDataModule;
 using System;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.SingleObjs;
-using Assets.Scripts.Common.ResourceProcess;
 using PkgCS;
 using RESINFO;
 using UnityEngine;

@@ -68,7 +68,7 @@ public class GangDungeonResultForm : Form
         NGUITools.SetActive(go_clean, isCleanLevel);
         if (isCleanLevel)
         {
-            var dropConfig = Assets.Scripts.Framework.ResDataModule.ResDataSingleton<Assets.Scripts.Framework.ResDataModule.GangDataManager>.Instance().GetGangDungeonDropConfigByDungeonId(CurrentLevelInfo.CurrentLevel);
+            var dropConfig = ResDataSingleton<GangDataManager>.Instance().GetGangDungeonDropConfigByDungeonId(CurrentLevelInfo.CurrentLevel);
             if (dropConfig != null)
                 lbl_LastHitCoin.text = dropConfig.LastHitGetMoney.ToString();
         }

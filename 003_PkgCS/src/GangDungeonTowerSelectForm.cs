@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using Assets.Scripts.Common;
-using ProtoTable;
 using GameRes;
 using System.Collections.Generic;
 using Assets.Scripts.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PkgCS;
-using Assets.Scripts.GUI;
 using Assets.Scripts.Common;
 
 public class GangFightListForm : Form

@@ -1,5 +1,4 @@
 using System;
-using ProtoTable;
 using UnityEngine;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;

@@ -1,4 +1,3 @@
-using ProtoTable;
 using UnityEngine;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;

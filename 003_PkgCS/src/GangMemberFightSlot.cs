@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using PkgCS;
-using PtoCommon;
 using Assets.Scripts.Common;
 
 public class GangMemberFightSlot : UIItemSlot

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Assets.Scripts.Common;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameSystem;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PlayerPrefsDefs;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
 

@@ -5,7 +5,6 @@ using Assets.Scripts.Common;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Assets.Scripts.Script.GuideSystem.Core;
 using LuaFramework;
 using PkgCS;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using Assets.Scripts.Common;
-using Data.UI;
 using UnityEngine;
 
 public class GlobalDynamicConfig : MonoSingleton<GlobalDynamicConfig>

@@ -1,4 +1,3 @@
-using Assets.Scripts.Protocol;
 using PkgCS;
 using RESINFO;
 using UnityEngine;

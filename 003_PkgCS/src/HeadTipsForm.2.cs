@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq;
 using Assets.Scripts.Common;
-using Assets.Scripts.Game.UI.Main;
 
 public partial class HeadTipsForm : Form
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameRes;
-using GameDefine;
 
 /// <summary>
 /// Keeps a reusable pool of health bar clones under this form; a bar counts as free while its game

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Protocol;
 using PkgCS;
 using RESINFO;
 using UnityEngine;

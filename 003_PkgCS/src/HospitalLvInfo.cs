@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI;
 
 public class BuildInfoEx : MonoBehaviour
 {

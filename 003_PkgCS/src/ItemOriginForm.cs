@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ProtoTable;
 using Assets.Scripts.Framework.ResDataModule;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Assets.Scripts.Framework.ResDataModule.DropData;
 using Assets.Scripts.Framework.ResDataModule;
 
 /// <summary>

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Assets.Scripts.GameLogic;
-using Assets.Scripts.Framework.Core;
-using Assets.Scripts.Framework.Network;
 using Assets.Scripts.UI;
 
 using Assets.Scripts.Framework.ResDataModule;
 
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.ResDataModule.LevelData;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using Assets.Scripts.Info;
 

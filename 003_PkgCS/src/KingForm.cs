@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Common;
 using Assets.Scripts.UI;
-using Assets.Scripts.Framework.Core;
 
-using Assets.Scripts.Framework.Network;
 using System.Collections;
 /// <summary>
 /// Container form that switches between the main, choose-level and time child panels.

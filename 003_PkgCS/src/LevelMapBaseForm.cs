@@ -1,14 +1,10 @@
 using System;
 using UnityEngine;
-using Protocol;
-using GameDefine;
-using ProtoTable;
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Common.AssetFilter;
 
 public class LevelMapBaseForm : Form
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Framework.ResDataModule;
 using PkgCS;
-using Kernel.GlobalValue;
-using Protocol;
 
 // 关卡选择界面类
 public class LevelMapGuideForm : LevelMapBaseForm

@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using RESINFO;
 using PkgCS;
 using System;
-using RES;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;
-using Assets.Scripts.Framework.LevelLoader;
 using Assets.Scripts.Scripts3D.Core.FSM;
 
 public class LevelPrepareForm : Form

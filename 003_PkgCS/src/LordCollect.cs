@@ -1,11 +1,8 @@
 using PkgCS;
-using ProtoHelper;
 using RESINFO;
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Model;
-using Assets.Scripts.Protocol;
 
 /// <summary>
 /// Player profile card with level, VIP digits, name, stat rows and guild, chat and mail buttons.

@@ -1,11 +1,9 @@
 using Assets.Scripts.Common;
-using ResData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using RESINFO = ResData.RESINFO;
 
 public class MailForm : Form
 {

@@ -351,7 +351,7 @@ public class MainCity : BaseLevel
                 if (tempgObj.name == "maoxianzhimen_box")
                 {
                     FormManager.Instance().PushForm("LevelMapForm", true);
-                    LevelMapForm.Instance.ShowLevelMap(EMapLevelType.EMLT_Normal,false);
+                    LevelMapForm.Instance.ShowLevelMap((ushort)EMapLevelType.EMLT_Normal,false);
                 }
 
                 if (tempgObj.name == "Click3")
@@ -368,7 +368,7 @@ public class MainCity : BaseLevel
                 {
 					SoundManager.Instance().PlayAudioEffect("common_button");
                     FormManager.Instance().PushForm("LotteryForm", true);
-                    LotteryForm.Instance.ShowLotteryInfo();
+                    Assets.Scripts.UI.LotteryForm.Instance.ShowLotteryInfo();
 
                 }
                 if (tempgObj.name == "jingjichang_box")

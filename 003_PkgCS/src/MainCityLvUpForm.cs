@@ -1,10 +1,4 @@
-using ArithIntTest;
 using Assets.Scripts.Common;
-using Assets.Scripts.Pattens;
-using DBDataType;
-using PMNetCmd;
-using PMNetCmdStruct;
-using RES;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.Model;
-using Assets.Scripts.Asset;
 
 public enum MAP_TYPE
 {

@@ -1,4 +1,3 @@
-using ResData;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ResData;
 
 /// <summary>
 /// Portrait cell showing a monster head icon, quality frame, level label and a row of stars filled

@@ -1,6 +1,5 @@
 using Assets.Scripts.Common;
 using UnityEngine;
-using Stg.Components;
 
 /// <summary>
 /// Points an arrow at a world position that has gone off screen. Call Tick every frame; GUIObjTran

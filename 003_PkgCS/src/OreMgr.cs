@@ -6,10 +6,8 @@ using RESINFO;
 using Assets.Scripts.Framework.ResDataModule;
 using tsf4g_tdr_csharp;
 using System;
-using ProtoCS;
 using UnityEngine;
 using Assets.Scripts;
-using XmlConfig;
 
 public class OreMgr : ResDataSingleton<OreMgr>
 {

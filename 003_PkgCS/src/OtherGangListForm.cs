@@ -1,11 +1,8 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Logical.Online;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.BagSystem;
-using Assets.Scripts.UI.MagicSecretSystem;
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoTable;
 
 /// <summary>
 /// Lists other players' guilds from GangInfo.GangBriefInfos, loading more in pages of 20 as the

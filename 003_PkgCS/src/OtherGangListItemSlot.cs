@@ -1,8 +1,5 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.UI.BagSystem;
-using Assets.Scripts.UI.MagicSecretSystem;
 using UnityEngine;
-using ProtoTable;
 
 /// <summary>
 /// One row of the guild list, filled from the GangInformation bound to the slot.

@@ -1,9 +1,6 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.BagSystem;
-using Assets.Scripts.UI.MagicSecretSystem;
 using UnityEngine;
-using ProtoTable;
 
 /// <summary>
 /// Shows GangInfo.TargetGang, the guild whose details were requested.

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.BagSystem;
-using Assets.Scripts.UI.MagicSecretSystem;
 using UnityEngine;
-using ProtoTable;
 
 /// <summary>
 /// Searches guilds by name and pages the results 20 at a time, as in OtherGangListForm.

@@ -1,10 +1,7 @@
-using ResData;
 using PkgCS;
 using UnityEngine;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info.Activity;
-using Assets.Scripts.Info.Activity.MysticalShop;
-using Assets.Scripts.UI.RechargeExchange;
 
 /// <summary>
 /// One speed-up item row on the march item screen: uses the owned item, or buys and uses it with

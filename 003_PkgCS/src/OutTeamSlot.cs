@@ -1,13 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ResData;
 using PkgCS;
 using Assets.Scripts.Common;
-using UI.SLG;
 using Assets.Scripts.Info.Activity;
-using Assets.Scripts.Info.Activity.MysticalShop;
-using Assets.Scripts.UI.RechargeExchange;
 using Assets.Scripts.UI;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ResData;
-using Assets.Scripts.UI.Controls;
 using PkgCS;
 using Assets.Scripts.Info.Activity;
 

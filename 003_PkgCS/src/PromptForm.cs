@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UMNetwork.Protocol;
 using LuaInterface;
 using Common = Assets.Scripts.Common;
 

@@ -505,7 +505,7 @@ public class PvpDotaFightForm : BaseFightForm
         MonoSingleton<FormManager>.Instance().PushForm("PvpDfdHero", true);
         // The team is rebuilt from the chooser's current tower ids and filled up to the required
         // count before it is handed to the hero form.
-        List<uint> myTeam = PvpDfdChooseForm.GetMyTeam(PvpDfdChooseForm.Instance.GetCurrentTowerIds());
+        List<UIItemData> myTeam = PvpDfdChooseForm.GetMyTeam(PvpDfdChooseForm.Instance.GetCurrentTowerIds());
         PvpDfdHeroForm.Instance.SetSelectData(PvpDfdChooseForm.AddEnoughCnt(myTeam));
     }
 

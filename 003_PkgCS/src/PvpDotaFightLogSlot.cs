@@ -1,4 +1,5 @@
 using UnityEngine;
+using Assets.Scripts.Common;
 
 /// <summary>
 /// One fight-log row, showing the result, the rank change, the level digits and the time since the

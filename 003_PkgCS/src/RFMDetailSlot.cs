@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using ResData;
 using UnityEngine;
 
 /// <summary>

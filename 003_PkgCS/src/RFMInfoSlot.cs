@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using ResData;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PkgCS;
-using PtoCommon;
 using Assets.Scripts.Common;
 
 /// <summary>

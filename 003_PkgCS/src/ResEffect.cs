@@ -243,7 +243,7 @@ public class ResEffect : ResObj
         return false;
     }
 
-    public virtual void Tick(bool ignoretime)
+    public virtual void Tick(bool ignoretime = false)
     {
         // Trails are turned on only after the first tick, avoiding a streak from the previous
         // pooled position.

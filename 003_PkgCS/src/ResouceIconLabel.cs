@@ -1,5 +1,3 @@
-using Assets.Scripts.Protocol;
-using Assets.Scripts.Protocol.PveResult;
 using PkgCS;
 using RESINFO;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.App.Cover;
 using GameRes;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ResData;
-using ResCSData;
 
 using GameRes;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.GameSystem;
-using Assets.Scripts.Model.Gang;
 using PkgCS;
 using UnityEngine;
 

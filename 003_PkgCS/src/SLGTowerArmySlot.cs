@@ -1,7 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Model;
-using Assets.Scripts.Model.Tower;
-using Assets.Scripts.Model.Tower.Tip;
 using Assets.Scripts.UI;
 using RESINFO;
 using UnityEngine;

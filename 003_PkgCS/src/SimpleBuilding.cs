@@ -269,7 +269,7 @@ public class LotteryBuildingState : BuildingState
     public override void OpenForm()
     {
         FormManager.Instance().PushForm("LotteryForm", true);
-        LotteryForm.Instance.ShowLotteryInfo();
+        Assets.Scripts.UI.LotteryForm.Instance.ShowLotteryInfo();
        
     }
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using Assets.Scripts.Common;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.Tooltip;
 using PkgCS;
 using UnityEngine;
 

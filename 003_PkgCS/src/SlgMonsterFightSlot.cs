@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Model.Gang;
 using PkgCS;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Model.Gang;
 
 /// <summary>
 /// One troop record in a monster entry, with its display config.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoTable;
 
 /// <summary>
 /// Slot for one army group of a monster tower; nIndex selects which entry of

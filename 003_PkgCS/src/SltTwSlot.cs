@@ -1,10 +1,6 @@
 using UnityEngine;
-using Assets.Scripts.Model;
 using Assets.Scripts.Common;
 using LuaFramework;
-using GameResource;
-using Common.Utils;
-using UserData;
 
 public class SltTwSlot : UIItemSlot 
 {

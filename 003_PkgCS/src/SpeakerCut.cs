@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using PkgCS;
-using gprotobuf;
 
 /// <summary>
 /// Scrolling broadcast banner that fades in when speaker data arrives and fades out again, retrying

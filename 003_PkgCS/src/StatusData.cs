@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using Assets.Scripts.Model;
-using Assets.Scripts.Common.SkillSystem;
 
 using Assets.Scripts.Scripts3D.Actor.FRI_Actor;
 /// <summary>

@@ -1,7 +1,6 @@
 using Assets.Scripts.Common;
 using System;
 using System.Collections.Generic;
-using ProtoTable;
 using UnityEngine;
 using PkgCS;
 using Assets.Scripts.Framework.ResDataModule;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoTable;
-using TelneTro.Data.TowerConfig;
 using Assets.Scripts.Common;
 using Assets.Scripts.UI;
 

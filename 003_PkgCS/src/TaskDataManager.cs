@@ -7,7 +7,6 @@ using PkgCS;
 using RESINFO;
 using Assets.Scripts.UI;
 using Debugger;
-using Assets.Scripts.Framework.ResModule;
 using UnityEngine;
 
 /// <summary>

@@ -5,7 +5,6 @@ using UnityEngine;
 using System.Linq;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.DynamicResourceModule;
 using RESINFO;
 using Assets.Scripts.UI;
 using Assets.Scripts.Info;
@@ -71,7 +70,7 @@ public static class TaskInfo
                 count++;
             }
             count += PlayerGameInfo.Instance().AwardSubscribes.Count;
-            count += Assets.Scripts.Info.ActivityInfo.UndisplayedActivityAwardCnt;
+            count += ActivityInfo.UndisplayedActivityAwardCnt;
             return count;
         }
     }
@@ -105,7 +104,7 @@ public static class TaskInfo
             // award is pending.
             if (FinishedTaskCountIgnoreActivity > 0 
                 || PlayerGameInfo.Instance().AwardSubscribes.Count > 0
-                || Assets.Scripts.Info.ActivityInfo.UndisplayedActivityAwardCnt > 0)
+                || ActivityInfo.UndisplayedActivityAwardCnt > 0)
                 return true;
             else
                 return false;
@@ -407,7 +406,7 @@ public static class TaskInfo
         if (type == TASK_TYPE.TASK_TYPE_DALIY)
         {
             count += PlayerGameInfo.Instance().AwardSubscribes.Count;
-            count += Assets.Scripts.Info.ActivityInfo.UndisplayedActivityAwardCnt;
+            count += ActivityInfo.UndisplayedActivityAwardCnt;
         }
 
         return count;

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Scripts.Model;
-using Assets.Scripts.UILogic;
-using Assets.Scripts.Plugin.DotWeak.Excption;
 
 public class TaskItemSlot : UIItemSlot
 {

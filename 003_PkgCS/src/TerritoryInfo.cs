@@ -1,4 +1,3 @@
-using Assets.Scripts.Common.Conf;
 
 /// <summary>
 /// One row of the territory search list. A row with members is shown as a guild; any other row is

@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.Network;
 using PkgCS;
 using System.Collections.Generic;
 

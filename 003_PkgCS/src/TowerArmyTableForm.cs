@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TelneTro.Data.GameMode;
-using TelneTro.Data.TowerDefenseLevel;
-using TelneTro.Data.Tower;
-using TelneTro.Data.TovObtainLevel;
 using Assets.Scripts.Common;
 using Assets.Scripts.GameSystem;
 using UnityEngine;

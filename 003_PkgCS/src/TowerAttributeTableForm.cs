@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Kopio.JsonContracts;
 
 using System;
 using System.Collections.Generic;

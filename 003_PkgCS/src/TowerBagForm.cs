@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Kopio.JsonContracts;
 using LuaFramework;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using DataCommon;
 using LuaFramework;
 using PkgCS;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using RESDATA;
 
 public class TowerForBattleItemSlot : UIItemSlot
 {

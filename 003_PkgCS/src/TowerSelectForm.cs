@@ -9,7 +9,6 @@ using DG.Tweening;
 using Assets.Scripts.GameSystem;
 using PkgCS;
 using Debugger;
-using Com.Functionary.Logic.Card;
 using Assets.Scripts.Info;
 using Assets.Scripts.Scripts3D;
 using Assets.Scripts.Scripts3D.Core.FSM;

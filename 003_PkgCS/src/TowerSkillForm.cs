@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Common;
-using GameLogic.server.src.AI;
 using Assets.Scripts.Info;
-using GameLogic;
-using GameLogic.View;
 using LuaFramework;
 using System;
 using System.Linq;

@@ -1,6 +1,4 @@
 using LuaInterface;
-using LevelConditionInfo = Assets.Scripts.Info.LevelConditionInfo;
-using Skill = GameLogic.Skill;
 using UnityEngine;
 
 /// <summary>

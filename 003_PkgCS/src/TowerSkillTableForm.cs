@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Common;
-using Assets.Scripts.GameLogic;
 using PkgCS;
-using RESDATA;
-using RESDATA.DataStruct;
 using RESINFO;
 using UnityEngine;
 

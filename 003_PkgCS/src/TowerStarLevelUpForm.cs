@@ -1,8 +1,5 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.GameLogic;
 using DG.Tweening;
-using RESDATA;
-using RESDATA.DataStruct;
 using RESINFO;
 using UnityEngine;
 

@@ -1,7 +1,4 @@
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Generated;
-using ProtoTable;
-using RES;
 
 public class TowersBoomValueProvider : BoomValueProvider
 {

@@ -1,7 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Geometry;
-using Assets.Scripts.Network;
-using NewResourceSolution;
 using PkgCS;
 using System;
 using System.Collections;

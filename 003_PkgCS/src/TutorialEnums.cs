@@ -70,3 +70,21 @@ public enum ePlayerAnimationNames
 {
     idle,
 }
+
+/// <summary>Tutorial events of the fight result form.</summary>
+public enum EventType
+{
+    EventType_TowerUpgrad = 181,
+    EventType_ShowButton,
+}
+
+/// <summary>Tutorial tasks of the level map.</summary>
+public static class NewTutorialAssist
+{
+    public enum NewTutorialTask
+    {
+        ClickFunctionIcon = 191,
+        SelectPveLevelID,
+        EnterSpecificForm,
+    }
+}

@@ -2,7 +2,6 @@ using Assets.Scripts.Framework;
 using Assets.Scripts.Common;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.UI;
-using KTabel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using LuaFramework;
 using PkgCS;
 using RESINFO;
 using System.Collections.Generic;
-using Telnefen.Code.Logic;
 using UnityEngine;
 public class UIForgingForm : Form
 {

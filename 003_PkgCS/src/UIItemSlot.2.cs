@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using System;
-using DataCenter;
 using DG.Tweening;
 using PkgCS;
 using UnityEngine;

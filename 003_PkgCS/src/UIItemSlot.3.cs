@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DataTable;
 using UnityEngine;
 
 ///ItemCell 物品详细信息

@@ -1,6 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Common.UI.TowerTrain;
-using DataCenter;
 using PkgCS;
 using UnityEngine;
 using UnityEngine.Assertions;

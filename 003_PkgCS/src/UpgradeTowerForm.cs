@@ -1,22 +1,9 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using Assets.Scripts.UI;
-using GameLogic;
-using Newbie;
 using UnityEngine;
-using PLAYERPROTOCOL;
 using LuaFramework;
-using Assets.Scripts.Level;
-using Assets.Scripts.Actor;
 using System.Linq;
-using UI;
-using VelreFen.Base;
-using PririRel;
-using PririRel.Extensions;
-using PririRel.Log;
-using PririRel.PublicData;
-using PririRel.Res.Item;
-using PririRel.Res.Tower;
 
 /// <summary>
 /// Pop-up menu for one placed tower. Instance is set in Awake and cleared in OnDestroy, so it is

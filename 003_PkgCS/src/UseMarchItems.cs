@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using PkgCS;
 using UnityEngine;
-using Assets.Scripts.Network;
-using ResData;
 using Assets.Scripts.Common;
-using Assets.Scripts.Geometry;
 
 //行军加速道具列表
 public class UseMarchItems : Form

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.ResDataModule.ResDataStruct;
 
 public class VipForm : Form
 {

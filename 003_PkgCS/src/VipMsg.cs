@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.ResDataModule.ResDataStruct;
 using PkgCS;
 //买vip礼包
 public class VipMsg

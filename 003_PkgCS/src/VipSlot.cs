@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.ResDataModule.ResDataStruct;
 
 public class VipSlot : UIItemSlot
 {

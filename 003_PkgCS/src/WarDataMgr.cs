@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework.ResDataModule;
 using RESINFO;
-using Ss;
 using PkgCS;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
-using ActionSystem;
 using Assets.Scripts.Common;
-using ProtoTable;
 using PkgCS;
 
 public class WarHallUpData : UIItemData

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using PkgCS;
-using ProtoTable;
 /// <summary>
 /// Detail screen for the war hall: shows the team-capacity table for every level and one action
 /// button whose role depends on the building's state.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameResource;
 using Assets.Scripts.GameSystem;
-using UserData;
 using Assets.Scripts.Common;
 
 public class WarInfoForm : Form {

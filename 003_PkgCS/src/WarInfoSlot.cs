@@ -1,7 +1,4 @@
 using UnityEngine;
-using GameResource;
-using UserData;
-using Common;
 using Assets.Scripts.GameSystem;
 
 public class WarInfoSlot : UIItemSlot {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Common;
-using GameResource;
-using UserData;
 using Assets.Scripts.GameSystem;
 
 public class WarSearchForm : Form {

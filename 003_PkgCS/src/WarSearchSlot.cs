@@ -1,8 +1,4 @@
 using UnityEngine;
-using GameResource;
-using UserData;
-using Characters;
-using Common;
 
 
 public class WarSearchSlot : UIItemSlot {

@@ -1,6 +1,5 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Info.Activity;
-using GameData;
 using UnityEngine;
 
 public class WarSituationMonsterTowerInfo : UIItemData

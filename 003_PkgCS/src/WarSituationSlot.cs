@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.Common;
 using Assets.Scripts.Info;
-using GameData;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Engine.UnityExtension;
 using System;
 using System.Linq;
 using UnityEngine;

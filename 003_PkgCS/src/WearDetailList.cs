@@ -1,4 +1,3 @@
-using Engine.UnityExtension;
 using PkgCS;
 using System;
 using UnityEngine;

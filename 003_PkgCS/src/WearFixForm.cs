@@ -1,6 +1,5 @@
 using Assets.Scripts.Common;
 using PkgCS;
-using SDK;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,7 +5,6 @@ using Assets.Scripts.Common;
 using Assets.Scripts.Info;
 using LuaFramework;
 
-using Assets.Scripts.Script.GuideSystem.Core;
 
 /// <summary>
 /// Intro screen before town: stops events and actor updates, fires tutorial trigger 8, waits 3

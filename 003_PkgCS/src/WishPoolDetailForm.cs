@@ -1,3 +1,4 @@
+using Assets.Scripts.Common;
 using System.Collections.Generic;
 using Assets.Scripts.GameSystem;
 using UnityEngine;

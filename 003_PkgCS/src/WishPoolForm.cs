@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PkgResName;
 using PkgCS;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Common;

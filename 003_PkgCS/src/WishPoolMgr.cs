@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RESINFO;
 using UnityEngine;
-using Assets.Scripts.GameLogic;
 using PkgCS;
 using Assets.Scripts.Common;
 using Assets.Scripts.Framework;

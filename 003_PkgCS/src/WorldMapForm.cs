@@ -187,7 +187,7 @@ public class WorldMapForm : Form
         COMDT_LEVEL_INFO levelInfo = null;
 
         Vector3 pos1, pos2;
-        Bezier bezier = new Bezier();
+        BBezier bezier = new BBezier();
         // countL, nowW and pdW are not read below; allW adds up the path length between
         // consecutive level points.
         int countL = points.transform.childCount * 5;

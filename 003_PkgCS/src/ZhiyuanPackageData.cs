@@ -1,7 +1,5 @@
 using System;
-using Property;
 using UnityEngine;
-using ASGame;
 using PkgCS;
 
 public class ZhiYuanData : UIItemData

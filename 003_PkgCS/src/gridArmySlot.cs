@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using Assets.Scripts.Common;
-using Assets.Scripts.Geometry;
-using Assets.Scripts.Network;
-using ResData;
 using UnityEngine;
 
 //队伍编辑里面 用于出征的英雄

@@ -33,7 +33,7 @@ namespace Assets.Scripts.Info
 
             // Passes itself as a reload callback, so the null-argument overload can run again once
             // the data loads; the Coin and Heart lists are rebuilt each time.
-            RESINFO.ResProductData[] dataArray = Singleton<ResDataModule>.Instance().GetTdrData<RESINFO.ResProductData>("ProductData.bin", LoadProductData);
+            RESINFO.ResProductData[] dataArray = Singleton<Assets.Scripts.Framework.ResDataModule.ResDataModule>.Instance().GetTdrData<RESINFO.ResProductData>("ProductData.bin", LoadProductData);
             for (int i = 0; i < dataArray.Length; ++i)
             {
                 RESINFO.ResProductData pd = dataArray[i];

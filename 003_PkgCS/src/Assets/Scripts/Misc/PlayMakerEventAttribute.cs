@@ -1,6 +1,4 @@
 using System;
-using Assets.Scripts.Rooms;
-using Assets.Scripts.GameStates;
 using DG.Tweening;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ResData;
 using Assets.Scripts.Framework.ResDataModule;
 using System.Collections.Generic;
 using System.Linq;

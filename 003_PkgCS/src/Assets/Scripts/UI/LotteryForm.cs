@@ -1,7 +1,6 @@
 namespace Assets.Scripts.UI
 {
     using Assets.Scripts.Common;
-    using DataCenter;
     using PkgCS;
     using System;
     using System.Collections;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.ResourcesManager;
 
 namespace Assets.Scripts.Framework.ResDataModule
 {

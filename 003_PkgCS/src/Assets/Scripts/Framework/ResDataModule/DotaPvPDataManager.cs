@@ -1,5 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.ResourcesManager;
 
 namespace Assets.Scripts.Framework.ResDataModule
 {

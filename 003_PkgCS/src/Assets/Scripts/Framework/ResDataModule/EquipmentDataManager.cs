@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Common;
-using Assets.Scripts.Framework.ResourcesManager;
 using ResData = RESINFO;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Globalization;
 using Assets.Scripts.Common;
-using ResData;
 using PkgCS;
 using System.Linq;
 using UnityEngine;

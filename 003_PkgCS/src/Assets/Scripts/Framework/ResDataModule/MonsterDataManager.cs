@@ -1,6 +1,5 @@
 using Assets.Scripts.Common;
 using Assets.Scripts.Scripts3D.Core.FSM;
-using Assets.Scripts.Scripts3D.ObjectRole;
 using System.Collections.Generic;
 using UnityEngine;
 

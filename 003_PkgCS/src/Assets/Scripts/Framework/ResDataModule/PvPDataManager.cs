@@ -4,11 +4,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using Assets.Scripts.Common;
-using ResData;
-using ProtoTable;
 using RESINFO;
-using PVPTABLE;
-using PvPMonkeyMode.Monster;
 
 namespace Assets.Scripts.Framework.ResDataModule
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ProtoTable;
-using RES;
 using Assets.Scripts.Common;
 
 namespace Assets.Scripts.Framework.ResDataModule

@@ -2,7 +2,6 @@ using PkgCS;
 using RESINFO;
 using Assets.Scripts.Common;
 using Assets.Scripts.Logical;
-using Assets.Scripts.Logical.Bag;
 namespace Assets.Scripts.Info.Activity
 {
     public class DiamondSumChargeActivity : ActivityBase

@@ -3,7 +3,6 @@ using System;
 using RESINFO;
 using Assets.Scripts.Common;
 using Assets.Scripts.Logical;
-using Assets.Scripts.Logical.Bag;
 
 namespace Assets.Scripts.Info.Activity
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using POGameUtil.Graphics2D;
 using System;
 using Assets.Scripts.Framework.ResDataModule;
 using Assets.Scripts.Info;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Assets.Scripts.Scripts3D.Core.FSM;
 using System.Collections.Generic;
-using GS;
 using Assets.Scripts.Info;
 using Assets.Scripts.Common;
 

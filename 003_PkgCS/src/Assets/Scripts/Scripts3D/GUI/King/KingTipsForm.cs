@@ -1,7 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Common;
-using Assets.Scripts.Scripts3D.GUI.Common;
-using Assets.Scripts.Scripts3D.Model;
 
 
 
