@@ -1547,7 +1547,7 @@ public class AnabasisForm : Form
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceFive;
         else if (tempDelta == 6)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceSix;
-        ItemCell cell = new ItemCell(diceId, 1);
+        ItemCell cell = new ItemCell(diceId, 1, 0);
         // The item is used only if it exists in the item table and is owned. Otherwise the buy
         // form opens and refreshes the counts on close.
         if (!string.IsNullOrEmpty(cell.ItemObj.Name) && SingleObj<ItemMgr>.Inst.GetItemCount(diceId) != 0)

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using Assets.Scripts.Common;
-using material_resource;
 using Debugger;
 
 /// <summary>

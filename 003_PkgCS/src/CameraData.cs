@@ -1,12 +1,7 @@
 using UnityEngine;
 using Assets.Scripts.UI;
 using Assets.Scripts.Common;
-using Assets.Scripts.Character.Monster;
-using Assets.Scripts.Character.Boss;
-using Assets.Scripts.Physic2DExt;
-using Assets.Scripts.Character.Pathfinder;
 using Debugger;
-using Assets.Scripts.Timeline;
 
 /// <summary>
 /// A snapshot of a camera's placement and projection that can be applied to a camera later.

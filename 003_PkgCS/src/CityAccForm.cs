@@ -269,7 +269,7 @@ public class CityAccForm : Form
         if (SingleObj<CityMgr>.Inst.BuildInfoList.TryGetValue(pos, out buildInfo))
         {
             //该升级需要的时间
-            needTime = buildInfo.EndTime - HeartBeat.Instance.CurrentServerSec;
+            needTime = buildInfo.EndTime - (long)HeartBeat.Instance.CurrentServerSec;
             // Elapsed share of the upgrade, e.g. MaxTime 600 and 150 seconds left fill the bar to
             // 0.75.
             long time = buildInfo.MaxTime - needTime;

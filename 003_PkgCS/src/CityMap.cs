@@ -248,7 +248,7 @@ public class CityMap : BaseLevel// MonoBehaviour
         if (null != UnityEngine.Camera.main)
         {
             if (CityForm.Instance != null)
-                CityForm.Instance.OnClickClose();
+                CityForm.Instance.OnClickClose(null);
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(clickpos);
             UnityEngine.RaycastHit hitInfo;
             int num = 1 << UnityEngine.LayerMask.NameToLayer("Actor");

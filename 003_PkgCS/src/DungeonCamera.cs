@@ -68,7 +68,7 @@ public class DungeonCamera : BaseCameraControl {
 	private Vector3 vCameraMaxHLPOs = Vector3.zero;
 	protected Plane[] coneOfView = null;
 	private float minCameraLength = 0;
-	public RectRotInfo ScreenRect{ get{ return dragBoxInfo; } }
+	public RectRotInfo ScreenRect{ get{ return mScreenRect; } }
 
 	private float fHAngle = 30.0f;
     public bool DragEnable { get => mDragEnable; set => mDragEnable = value; }
@@ -132,16 +132,16 @@ public class DungeonCamera : BaseCameraControl {
 	/// </summary>
 	private void ResetCamera()
 	{
-		bInitCamera = InitDragBoxRect();
-		if ( bInitCamera )
+		mbInitDragBox = InitDragBoxRect();
+		if ( mbInitDragBox )
 		{
-			minCameraY = GetBoxColliderPoint( dragBoxCollider, EBoxColliderPoint.EULeftTop ).y;
+			minCameraY = GetBoxColliderPoint( mGroundBoxCollider, EBoxColliderPoint.EULeftTop ).y;
 			dragBoxAngle = cashTransform.rotation.eulerAngles.y;
 			qCameraDir = Camera.main.transform.rotation;
 			qHLPCameraDir = Quaternion.Euler( fHAngle, dragBoxAngle, 0.0f );
 			vCameraMaxPos = CalMaxCameraPos();
 			vCameraMaxHLPOs = CalHorizontalPos();
-			minCameraLength = CalMinCameraLength( vCameraMaxPos, dragBoxTrans.center, minCameraY );
+			minCameraLength = CalMinCameraLength( vCameraMaxPos, mGourndRect.center, minCameraY );
 			coneOfView = new Plane[4];
 			coneOfView[0] = new Plane( CameraMaxPos, dragboxRectResize.leftTop, dragboxRectResize.leftBottom );
 			coneOfView[1] = new Plane( CameraMaxPos, dragboxRectResize.rightBottm, dragboxRectResize.rightTop );
@@ -168,24 +168,24 @@ public class DungeonCamera : BaseCameraControl {
 	private Vector3 CalMaxCameraPos()
 	{
 		RefreshScreenCoord();
-		Plane p = new Plane( Vector3.up, dragBoxTrans.leftBottom );
+		Plane p = new Plane( Vector3.up, mGourndRect.leftBottom );
 		Quaternion qt = Camera.main.transform.rotation;
 		qTopCameraDir = Camera.main.transform.rotation = GetRotationByAngle( maxAngel, dragBoxAngle, 0.0f );
-		Ray ray = Camera.main.ScreenPointToRay( dragBoxInfo.leftBottom );
-		ray.origin = dragBoxTrans.leftBottom;
+		Ray ray = Camera.main.ScreenPointToRay( mScreenRect.leftBottom );
+		ray.origin = mGourndRect.leftBottom;
 		ray.direction *= -1.0f;
-		Ray rt = Camera.main.ScreenPointToRay( dragBoxInfo.rightBottm );
-		rt.origin = dragBoxTrans.rightBottm;
+		Ray rt = Camera.main.ScreenPointToRay( mScreenRect.rightBottm );
+		rt.origin = mGourndRect.rightBottm;
 		rt.direction *= -1.0f;
 
 
 		Vector3 pr = GetRayIntersection( ray, rt );
 
-		ray = Camera.main.ScreenPointToRay( dragBoxInfo.leftTop );
-		ray.origin = dragBoxTrans.leftBottom;
+		ray = Camera.main.ScreenPointToRay( mScreenRect.leftTop );
+		ray.origin = mGourndRect.leftBottom;
 		ray.direction *= -1.0f;
-		rt = Camera.main.ScreenPointToRay( dragBoxInfo.leftBottom );
-		rt.origin = dragBoxTrans.rightBottm;
+		rt = Camera.main.ScreenPointToRay( mScreenRect.leftBottom );
+		rt.origin = mGourndRect.rightBottm;
 		rt.direction *= -1.0f;
 		Vector3 pt = GetRayIntersection( ray, rt );
 
@@ -212,19 +212,19 @@ public class DungeonCamera : BaseCameraControl {
 	{
 		if( null != ground )
 		{
-			Plane p = new Plane( Vector3.up, dragBoxTrans.leftBottom );
+			Plane p = new Plane( Vector3.up, mGourndRect.leftBottom );
 			float dist;
-			Ray ray =  Camera.main.ScreenPointToRay( dragBoxInfo.center );
+			Ray ray =  Camera.main.ScreenPointToRay( mScreenRect.center );
 			if( p.Raycast( ray, out dist ) )
 				ground.transform.position = ray.GetPoint( dist );
 
 			p = new Plane( Camera.main.transform.forward, ground.transform.position );
-			ray = Camera.main.ScreenPointToRay( dragBoxInfo.leftBottom );
+			ray = Camera.main.ScreenPointToRay( mScreenRect.leftBottom );
 				Vector3 vl = Vector3.zero;
 			if( p.Raycast( ray, out dist ) )
 				vl = ray.GetPoint( dist );
 
-			ray = Camera.main.ScreenPointToRay( dragBoxInfo.rightBottm );
+			ray = Camera.main.ScreenPointToRay( mScreenRect.rightBottm );
 			Vector3 vr = Vector3.zero;
 			if( p.Raycast( ray, out dist ) )
 				vr = ray.GetPoint( dist );
@@ -239,7 +239,7 @@ public class DungeonCamera : BaseCameraControl {
 	/// </summary>
 	private Vector3 CalHorizontalPos()
 	{
-		Vector3 vCenter = dragBoxTrans.center;
+		Vector3 vCenter = mGourndRect.center;
 		Vector3 vCamera2Center = vCameraMaxPos - vCenter;
 		Vector3 vasLookDir = ( Quaternion.Euler( new Vector3( fHAngle, dragBoxAngle, 0.0f ) ) ) * Vector3.back;
 		vCameraMaxHLPOs = vCenter + vasLookDir * vCamera2Center.magnitude;
@@ -256,7 +256,7 @@ public class DungeonCamera : BaseCameraControl {
 	/// 获取缩放后的镜头状态
 	public void GetScaleParam( Vector2 center, float scale, out Vector3 destpos, out float destangely )
 	{
-		Plane p = new Plane( Vector3.up, dragBoxTrans.leftBottom );
+		Plane p = new Plane( Vector3.up, mGourndRect.leftBottom );
 		float dist;
 
 		Ray ray = Camera.main.ScreenPointToRay( center );
@@ -273,7 +273,7 @@ public class DungeonCamera : BaseCameraControl {
 	{
 		Ray ray = new Ray( center, Camera.main.transform.position - center );
 
-		Vector3 vn = dragBoxTrans.leftTop;
+		Vector3 vn = mGourndRect.leftTop;
 		vn.y = minCameraY;
 		Plane p = new Plane( Vector3.up, vn );
 		destpos = Camera.main.transform.position;
@@ -317,7 +317,7 @@ public class DungeonCamera : BaseCameraControl {
 	protected Vector3 GetFixPoint( Vector3 pos )
 	{
 		Vector3 maxPos = CameraMaxPos;
-		Vector3 dragMiddle = dragBoxTrans.center;
+		Vector3 dragMiddle = mGourndRect.center;
 		
 		if( pos.y > CameraMaxPos.y )
 			return CameraMaxPos;
@@ -338,14 +338,14 @@ public class DungeonCamera : BaseCameraControl {
 
 #if UNITY_EDITOR
 		dragboxRectResize.ShowDebugInfo(Color.white);
-		Debug.DrawLine( vCameraMaxHLPOs, dragBoxTrans.center, Color.yellow );
-		Debug.DrawLine( vCameraMaxPos, dragBoxTrans.center, Color.red );
+		Debug.DrawLine( vCameraMaxHLPOs, mGourndRect.center, Color.yellow );
+		Debug.DrawLine( vCameraMaxPos, mGourndRect.center, Color.red );
 
 		Debug.DrawLine(CameraMaxPos, dragboxRectResize.leftTop, Color.red);
 		Debug.DrawLine(CameraMaxPos, dragboxRectResize.leftBottom, Color.red);
 		Debug.DrawLine(CameraMaxPos, dragboxRectResize.rightTop, Color.red);
 		Debug.DrawLine(CameraMaxPos, dragboxRectResize.rightBottm, Color.red);
-		Debug.DrawLine( Camera.main.transform.position, dragBoxTrans.center, Color.green );
+		Debug.DrawLine( Camera.main.transform.position, mGourndRect.center, Color.green );
 #endif
 	}
 

@@ -66,7 +66,7 @@ public class DungeonCameraOrthGrid : BaseCameraControl
     public override void InitCamera()
     {
         base.InitCamera();
-        if (abt)
+        if (mbInitDragBox)
         {
             // 正交摄像机参数初始化
             Camera.main.orthographic = true;
@@ -75,8 +75,8 @@ public class DungeonCameraOrthGrid : BaseCameraControl
             // orthographic size.
             _maxAngel = 30f;
             _minAngle = 30f;
-            abx = -45f;
-            Camera.main.transform.rotation = Quaternion.Euler(this._minAngle, abx, 0);
+            mGroundRotation = -45f;
+            Camera.main.transform.rotation = Quaternion.Euler(this._minAngle, mGroundRotation, 0);
             SetMoveScale(1);
         }   
     }
@@ -101,9 +101,9 @@ public class DungeonCameraOrthGrid : BaseCameraControl
     /// </summary>
     IEnumerator AsynCameraScale(float destorthscale, float time)
     {
-        // abs stays true for the whole ease so other code can see a scale tween is running;
+        // mbBeginDrag stays true for the whole ease so other code can see a scale tween is running;
         // StopAllCoroutines in Doscroll can end it before it is cleared.
-        abs = true;
+        mbBeginDrag = true;
         float deltatime = 0;
         var horthscale = Camera.main.orthographicSize;
         while (deltatime < time)
@@ -115,7 +115,7 @@ public class DungeonCameraOrthGrid : BaseCameraControl
             Camera.main.orthographicSize = Mathf.Lerp(horthscale, destorthscale, t);
             yield return null;
         }
-        abs = false;
+        mbBeginDrag = false;
     }
 
 
@@ -131,18 +131,18 @@ public class DungeonCameraOrthGrid : BaseCameraControl
         var fwd = Camera.main.transform.rotation * Vector3.forward;
         Vector3 pos = Vector3.zero;
         /// 1.计算世界平面
-        var plane = new Plane(Vector3.up, this.abv.leftBottom);
+        var plane = new Plane(Vector3.up, this.mGourndRect.leftBottom);
         /// 2.计算平面坐标
         Ray ray;
         Vector3 v1 = Vector3.zero;
         Vector3 v2 = Vector3.zero;
-        ray = Camera.main.ScreenPointToRay(abr);
+        ray = Camera.main.ScreenPointToRay(mPreCoord);
         // If either ray misses the plane (for example it points above the horizon), this frame's
         // drag is ignored but the edge check below still runs.
         if (plane.Raycast(ray, out dist))
         {
             v1 = ray.GetPoint(dist);
-            ray = Camera.main.ScreenPointToRay(abr + delta);
+            ray = Camera.main.ScreenPointToRay(mPreCoord + delta);
             if (plane.Raycast(ray, out dist))
             {
                 v2 = ray.GetPoint(dist);
@@ -153,7 +153,7 @@ public class DungeonCameraOrthGrid : BaseCameraControl
 
         //避免离开地图  
 
-        var ray1 = Camera.main.ScreenPointToRay(abu.center);
+        var ray1 = Camera.main.ScreenPointToRay(mScreenRect.center);
         var pos1 = Vector3.zero;
         if (plane.Raycast(ray1, out dist))
         {
@@ -163,20 +163,20 @@ public class DungeonCameraOrthGrid : BaseCameraControl
             // found.
             var planes = new Plane[4];
             var maxlens = new float[4];
-            abv.RefreshCenter();
-            planes[0] = new Plane((abv.rightBottm - abv.rightTop).normalized, abv.rightTop);
-            planes[1] = new Plane((abv.rightTop - abv.rightBottm).normalized, abv.rightBottm);
-            planes[2] = new Plane((abv.rightTop - abv.leftTop).normalized, abv.leftTop);
-            planes[3] = new Plane((abv.leftTop - abv.rightTop).normalized, abv.rightTop);
+            mGourndRect.RefreshCenter();
+            planes[0] = new Plane((mGourndRect.rightBottm - mGourndRect.rightTop).normalized, mGourndRect.rightTop);
+            planes[1] = new Plane((mGourndRect.rightTop - mGourndRect.rightBottm).normalized, mGourndRect.rightBottm);
+            planes[2] = new Plane((mGourndRect.rightTop - mGourndRect.leftTop).normalized, mGourndRect.leftTop);
+            planes[3] = new Plane((mGourndRect.leftTop - mGourndRect.rightTop).normalized, mGourndRect.rightTop);
             // Each side's limit is a center-to-corner distance, so a crossing farther than that is
             // treated as outside that side.
-            maxlens[0] = (abv.rightTop - abv.center).magnitude;
-            maxlens[1] = (abv.rightBottm - abv.center).magnitude;
-            maxlens[2] = (abv.rightTop - abv.center).magnitude;
-            maxlens[3] = (abv.rightBottm - abv.center).magnitude;
+            maxlens[0] = (mGourndRect.rightTop - mGourndRect.center).magnitude;
+            maxlens[1] = (mGourndRect.rightBottm - mGourndRect.center).magnitude;
+            maxlens[2] = (mGourndRect.rightTop - mGourndRect.center).magnitude;
+            maxlens[3] = (mGourndRect.rightBottm - mGourndRect.center).magnitude;
             Vector3 intersect = Vector3.zero;
             int i = 0;
-            while (i < 4 && !GetPointOnPlane(abv.center, pos1, planes[i], maxlens[i], out intersect)) i++;
+            while (i < 4 && !GetPointOnPlane(mGourndRect.center, pos1, planes[i], maxlens[i], out intersect)) i++;
             if (i < 4)
             {
                 Camera.main.transform.position = GetCameraPos(intersect);
@@ -269,7 +269,7 @@ public class DungeonCameraOrthGrid : BaseCameraControl
     /// <returns></returns>
     public Vector3 GetCenterPoint()
     {
-        return GetPosByScreenPos(abu.center);
+        return GetPosByScreenPos(mScreenRect.center);
     }
 
     /// <summary>

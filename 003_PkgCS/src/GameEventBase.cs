@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.Scripts3D.Core.MoveControl;
 
 /// <summary>
 /// 游戏事件基类。

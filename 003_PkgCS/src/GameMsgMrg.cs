@@ -60,7 +60,7 @@ public class GameMsgMrg : SingleObj<GameMsgMrg>
     /// </summary>
     /// <param name="e"></param>
     /// <param name="parm"></param>
-    public void SendMsg(string e, object parm)
+    public void SendMsg(string e, object parm = null)
     {
         Action<object> v;
 

@@ -49,17 +49,17 @@ public class GamePlayState : MonoSingleton<GamePlayState>
 
         // Each card is added to the dictionary and appended to the tower list, so the list keeps
         // this order: 103, 100, 102, 101, 105.
-        CurrentLevelInfo.NewGuideCards.Add(103, CardCreator.CreateCard(CardCreator.BuildCardData(1, 103, 1)));
+        CurrentLevelInfo.NewGuideCards.Add(103, CardCreator.CreateCard(CardCreator.BuildCardData(1, 103, 1)) as TowerCard);
         tower.Add(103);
 
-        CurrentLevelInfo.NewGuideCards.Add(100, CardCreator.CreateCard(CardCreator.BuildCardData(1, 100, 1)));
+        CurrentLevelInfo.NewGuideCards.Add(100, CardCreator.CreateCard(CardCreator.BuildCardData(1, 100, 1)) as TowerCard);
         tower.Add(100);
 
-        CurrentLevelInfo.NewGuideCards.Add(102, CardCreator.CreateCard(CardCreator.BuildCardData(1, 102, 1)));
+        CurrentLevelInfo.NewGuideCards.Add(102, CardCreator.CreateCard(CardCreator.BuildCardData(1, 102, 1)) as TowerCard);
         tower.Add(102);
-        CurrentLevelInfo.NewGuideCards.Add(101, CardCreator.CreateCard(CardCreator.BuildCardData(1, 101, 1)));
+        CurrentLevelInfo.NewGuideCards.Add(101, CardCreator.CreateCard(CardCreator.BuildCardData(1, 101, 1)) as TowerCard);
         tower.Add(101);
-        CurrentLevelInfo.NewGuideCards.Add(105, CardCreator.CreateCard(CardCreator.BuildCardData(1, 105, 1)));
+        CurrentLevelInfo.NewGuideCards.Add(105, CardCreator.CreateCard(CardCreator.BuildCardData(1, 105, 1)) as TowerCard);
         tower.Add(105);
         // The battle tower list is replaced with a new list on every entry, not merged with the
         // previous one.

@@ -93,7 +93,7 @@ public class GangActivityForm : Form {
             if (string.IsNullOrEmpty(darkknight.ItemList[i]))
                 return;
             itemid = Convert.ToUInt16(darkknight.ItemList[i]);
-            item = new ItemCell(itemid, 1);
+            item = new ItemCell(itemid, 1, 0);
             if (item != null)
             {
                 // Slots are laid out left to right 95 units apart starting at x = 15, e.g. the

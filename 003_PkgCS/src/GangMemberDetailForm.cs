@@ -121,7 +121,7 @@ public class GangMemberDetailForm : Form
             if (GangInfo.CardShowInfo[i].wID != 0)
             {
                 // Each slot is drawn into the shared heroModel texture by index at scale 2.5.
-                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((uint)GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
+                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
                 this.ShowTowerInfo(GangInfo.CardShowInfo[i], i);
             }
             else
@@ -366,7 +366,7 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower1Level.text = "Lv " + info.wLevel;
-                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((uint)info.wID).BaseInfo.aszName));
+                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars1.Length; j++)
                 {
                     // Star j is shown only when bStar is greater than j; for example, bStar 3
@@ -392,7 +392,7 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower2Level.text = "Lv " + info.wLevel;
-                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((uint)info.wID).BaseInfo.aszName));
+                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars2.Length; j++)
                 {
                     NGUITools.SetActive(this.spr_stars2[j].gameObject, (int)info.bStar > j);
@@ -414,7 +414,7 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower3Level.text = "Lv " + info.wLevel;
-                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((uint)info.wID).BaseInfo.aszName));
+                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars3.Length; j++)
                 {
                     NGUITools.SetActive(this.spr_stars3[j].gameObject, (int)info.bStar > j);

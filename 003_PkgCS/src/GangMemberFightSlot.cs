@@ -54,7 +54,7 @@ public class GangMemberFightSlot : UIItemSlot
         var mapId = _fightData.GetMapId();
         // The add button is offered only to the attacking side of a gathered attack.
         _leftMemberInfo.SetPlayerData(_fightData.MyTeamInfo, mapId, (_fightData.AtkOrDef && _fightData.IsGatherAttack) ? OnClickAdd : (Action)null);
-        _rightMemberInfo.SetPlayerData(_fightData.OtherTeamInfo, mapId);
+        _rightMemberInfo.SetPlayerData(_fightData.OtherTeamInfo, mapId, null);
         SetCountDownLbl();
     }
 

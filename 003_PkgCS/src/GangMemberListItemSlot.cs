@@ -59,7 +59,7 @@ public class GangMemberListItemSlot : UIItemSlot
 
             // Convert.ToUInt32 throws if server time is behind the logout time and the difference
             // is negative.
-            uint leftSecond = Convert.ToUInt32(HeartBeat.Instance.CurrentServerSec - _member.LastLogoutTime);
+            uint leftSecond = Convert.ToUInt32((int)HeartBeat.Instance.CurrentServerSec - _member.LastLogoutTime);
             // Seconds to ticks: 1 s is 10,000,000 ticks; 90061 s gives 1 day 1 h 1 m 1 s.
             TimeSpan timeSpan = new TimeSpan(leftSecond * 10000000L);
             // Picks the largest unit that exceeds 1, using 365-day years and 30-day months,

@@ -328,7 +328,7 @@ public class GateCut : Form
 				return;
 			}
 		}
-		SLGMapLevel.GetWorldMapData(eMapType.eMapTypePerson);
+		SLGMapLevel.GetWorldMapData(eMapType.eMapTypePerson, 0);
 	}
 
 	void grid_challengeClick(GameObject button)
@@ -358,7 +358,7 @@ public class GateCut : Form
 
 	void grid_returnClick(UnityEngine.GameObject button)
 	{
-		SLGMapLevel.GetWorldMapData(eMapType.eMapTypePerson);
+		SLGMapLevel.GetWorldMapData(eMapType.eMapTypePerson, 0);
 	}
 	
 	void grid_moveingangmapClick(UnityEngine.GameObject button)
@@ -366,7 +366,7 @@ public class GateCut : Form
 		// Move and exit act only while the map level exists; otherwise the click does nothing.
 		if (null != SLGMapLevel.Instance)
 		{
-			SLGMapLevel.Instance.MoveCityReqNew();
+			SLGMapLevel.Instance.MoveCityReqNew(null);
 		}
 	}
 

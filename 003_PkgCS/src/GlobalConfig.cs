@@ -131,7 +131,7 @@ public class GlobalConfig : Singleton<GlobalConfig>
         {
             string curAppSvrUrl = null;
             string curAppWxSvrUrl = null;
-            if (WgPlatform.CurrentDeviceType == DeviceType.Android && mCdnCfg.AppCheckVersionCode == VersionCode)
+            if (WgPlatform.CurrentDeviceType == WgPlatform.DeviceType.Android && mCdnCfg.AppCheckVersionCode == VersionCode)
             {
                 curAppSvrUrl = mCdnCfg.AppCheckQQSvrUrl;
                 curAppWxSvrUrl = mCdnCfg.AppCheckWxSvrUrl;

@@ -750,7 +750,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 
 			// When less than one second remains, the march is treated as arrived. The reach effect
 			// is shown and the march entry is removed instead of drawing a line.
-			if(((long)data.dwOverTime - HeartBeat.Instance.CurrentServerSec) < 1.0f)
+			if(((long)data.dwOverTime - (long)HeartBeat.Instance.CurrentServerSec) < 1.0f)
 			{
 				SLGMapLevel.Instance.gridMap.ShowReachEffect(data);
                 SLGMapLevel.slgMapData.RemoveMarch(data.TroopId);

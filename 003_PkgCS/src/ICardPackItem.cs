@@ -3,6 +3,7 @@
 /// </summary>
 public interface ICardPackItem
 {
+    uint ResID { get; }
     uint Level { get; }
     uint StarLevel { get; }
     uint EnhanceLevel { get; }

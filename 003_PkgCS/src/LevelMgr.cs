@@ -559,7 +559,7 @@ public class LevelMgr : SingletonObj<LevelMgr>
     /// empty, no loading scene or form is shown. The callback is only invoked on success, after the
     /// scene, its extra prefab and LoadEnd are all done.
     /// </summary>
-    public void LoadLevel(string bundleName, string scene, System.Action<bool> callback, bool add = false, string formName = "LoadingForm")
+    public void LoadLevel(string bundleName, string scene, System.Action<bool> callback = null, bool add = false, string formName = "LoadingForm")
     {
         float btime = Time.realtimeSinceStartup;
         // The previous level's per-frame callback is dropped first, so it cannot run against the

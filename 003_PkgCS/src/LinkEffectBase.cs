@@ -1,7 +1,5 @@
 using System.Collections;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1168,14 +1168,14 @@ public class MailForm : Form
         gridMail.m_template = tempMail.gameObject;
         gridMail._OnSelect = OnSelectMail;
         var coinSlot = tempCoin.GetComponent<UIRewardSlot>();
-        coinSlot.ItemIcon = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(coinSlot.gameObject, Vector3.zero, 0.3f, bName: true, bBack: false, bCount: false);
+        coinSlot.ItemIcon = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(coinSlot.gameObject, Vector3.zero, 0.3f, true, false, false);
         gridCoin.m_template = tempCoin.gameObject;
 
         var fightCoinSlot = tempFightCoin.GetComponent<UIRewardSlot>();
-        fightCoinSlot.ItemIcon = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(fightCoinSlot.gameObject, Vector3.zero, 0.3f, bName: true, bBack: false, bCount: false);
+        fightCoinSlot.ItemIcon = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(fightCoinSlot.gameObject, Vector3.zero, 0.3f, true, false, false);
         gridFightCoin.m_template = tempFightCoin.gameObject;
 
-        UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(gridItem.gameObject, Vector3.zero, 1f, bName: false, bBack: true, bCount: true);
+        UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(gridItem.gameObject, Vector3.zero, 1f, false, true, true);
         gridItem.m_template = itemSlot.gameObject;
 
         _leftMemberInfo = Util.Add<MailFightPlayerInfo>(n_MailFightPlayerInfo);
@@ -1423,7 +1423,7 @@ public class MailForm : Form
             ItemCell item = new ItemCell(itemID, 1, 0, 0, PkgCS.ITEM_TYPE.ITEM_TYPE_NONE);
             // Slots are laid out horizontally 85 units apart, starting at -90. Example: the third
             // item (i = 2) sits at x = 80.
-            UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(loot_drag_panel.gameObject, new Vector3(-90 + i * 85, -0.3f, 0), 0.77f, bName: true, bBack: true, bCount: true);
+            UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(loot_drag_panel.gameObject, new Vector3(-90 + i * 85, -0.3f, 0), 0.77f, true, true, true);
             itemSlot.name = i.ToString();
             itemSlot.SetInfo(item);
 
@@ -1489,7 +1489,7 @@ public class MailForm : Form
             {
                 ushort itemID = (ushort)_mSelectMail.stDetail.stMonFight.astItemData[i].dwId;
                 ItemCell item = new ItemCell(itemID, 1, 0, 0, PkgCS.ITEM_TYPE.ITEM_TYPE_NONE);
-                UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(drag_panel.gameObject, new Vector3(-90 + i * 85, -0.3f, 0), 0.77f, bName: true, bBack: true, bCount: true);
+                UIEquipmentSlot itemSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(drag_panel.gameObject, new Vector3(-90 + i * 85, -0.3f, 0), 0.77f, true, true, true);
                 itemSlot.name = i.ToString();
                 itemSlot.SetInfo(item);
 

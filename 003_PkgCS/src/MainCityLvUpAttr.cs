@@ -14,5 +14,6 @@ public class MainCityLvUpAttr
     public string attrIconAtlasName;
     public int iconWidth;
     public bool isShowBackground;
+    public Vector3 localPosition;
     public GameObject selfGameobject;
 }

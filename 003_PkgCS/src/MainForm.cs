@@ -217,7 +217,7 @@ public class MainForm : Form
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
         if (GangInfo.GangId == 0)
         {
-            GangInfo.RequestGangList();
+            GangInfo.RequestGangList("");
         }
         else
         {
@@ -312,7 +312,7 @@ public class MainForm : Form
                 // Remaining seconds of the current job, from server time so local clock changes
                 // cannot shift it; it goes negative once the job has ended, which still counts as
                 // inside the free window.
-                long remain = _workerInfo.WorkEnd - HeartBeat.Instance.CurrentServerSec;
+                long remain = (long)(_workerInfo.WorkEnd - HeartBeat.Instance.CurrentServerSec);
                 int freeTime = (int)SingleObj<CityMgr>.Inst.CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;
                 // The free window comes from the VIP table indexed by the current VIP level, so
                 // that level must be a valid index. Example: with 300 free seconds and 120
@@ -366,7 +366,7 @@ public class MainForm : Form
         {
             if (!worker.Idle)
             {
-                long remain = worker.WorkEnd - HeartBeat.Instance.CurrentServerSec;
+                long remain = (long)(worker.WorkEnd - HeartBeat.Instance.CurrentServerSec);
                 int freeTime = (int)SingleObj<CityMgr>.Inst.CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;
                 if (remain < freeTime)
                 {
@@ -537,7 +537,7 @@ public class MainForm : Form
         {
             if (worker.WorkEnd != 0)
             {
-                long remain = worker.WorkEnd - HeartBeat.Instance.CurrentServerSec;
+                long remain = (long)(worker.WorkEnd - HeartBeat.Instance.CurrentServerSec);
                 // Elapsed work time; the bar fraction hadTime/WorkTime assumes WorkTime is not
                 // zero. Example: WorkTime 600 with 150 remaining gives 450/600 = 0.75.
                 long hadTime = worker.WorkTime - remain;

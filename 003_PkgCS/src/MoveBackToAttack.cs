@@ -1,6 +1,4 @@
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.Framework.ResDataModule.Pair;
-using Assets.Scripts.GameLogic;
 using UnityEngine;
  
  

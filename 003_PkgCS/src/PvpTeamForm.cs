@@ -200,7 +200,7 @@ public class PvpTeamForm : Form
         list_availabletowers.Clear();
 
         List<CardBase> cards = CardPack.GetAllOwnedCards();
-        cards.SortCard();
+        FsmConstFunc.SortCard(cards);
         for (int i = 0; i < cards.Count; i++)
         {
             if (cType == CardPropertyType.Invalid)

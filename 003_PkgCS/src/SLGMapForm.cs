@@ -2128,7 +2128,7 @@ public class SLGMapForm : Form
             return false;
         }
 
-        return SingleObj<ArmyMgr>.Inst.CanSendMoreTroop();
+        return SingleObj<ArmyMgr>.Inst.CanSendMoreTroop(true);
     }
 
     private void SendTroopDetect(SLGGOInfo gridInfo, string targetName, System.Action<bool> callBack, SLGGOInfo targetInfo = null)
@@ -2760,7 +2760,7 @@ public class SLGMapForm : Form
         MonoSingleton<LuaManager>.Instance().EndTutorial();
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
 
-        if (!SingleObj<ArmyMgr>.Inst.CanSendMoreTroop())
+        if (!SingleObj<ArmyMgr>.Inst.CanSendMoreTroop(true))
             return;
 
         SlgMonsterInfo monsterInfo = _preCell.gridData as SlgMonsterInfo;

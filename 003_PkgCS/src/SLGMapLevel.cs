@@ -563,7 +563,7 @@ public class SLGMapLevel : BaseLevel
         // The exit map request goes out before the troop scan below, even when a confirmation box
         // is then shown.
         GetWorldMapData(eMapType.eMapTypeExit, 0);
-        foreach (var c in slgMapData.myTroopsInfo)
+        foreach (var c in SingleObj<ArmyMgr>.Inst.GetMyTroopsInfo())
         {
             // Only the first troop in state 8, 3 or 5 raises a prompt. State 8 asks for the
             // diamond exit type 2, and states 3 and 5 ask for the free exit type 1.

@@ -183,7 +183,7 @@ public class SSNetwork : MonoSingleton<SSNetwork>
     int mMsgCallbackCount = 0;
     HashSet<PkgCS.CSCMDID> mIgnoreRecvMsgID = new HashSet<PkgCS.CSCMDID>();
 
-    public void SendCSMsg(ref PkgCS.CSPKG msg, CSMsgDelegate callback, bool enableWaitting = false )
+    public void SendCSMsg(ref PkgCS.CSPKG msg, CSMsgDelegate callback, bool display = false )
     {
         if (callback == null)
         {
@@ -196,10 +196,10 @@ public class SSNetwork : MonoSingleton<SSNetwork>
             tsf4g_tdr_csharp.TdrError.ErrorType ret = msg.visualize(ref visual, 0, '\n');
             ssLogger.Log(">> >> >> PushMsg:    " + (PkgCS.CSCMDID)msg.stHead.dwCmd + "\n" + visual.getVisualBuf());
         }
-        if(enableWaitting)
+        if(display)
           MenuPopUpWatting.Show(true);
 
-        mCSMsgQueue.Enqueue(new MsgSendInfo(msg, callback, enableWaitting));
+        mCSMsgQueue.Enqueue(new MsgSendInfo(msg, callback, display));
     }
 
     public void SendCSMsg(ref PkgCS.CSPKG msg, PkgCS.CSCMDID ignoreRecvMsgID)

@@ -73,7 +73,7 @@ public class ShowRewardsForm : Form
         if (callback != null) callback();
         if (sureCall != null) sureCall();
     }
-    public void ShowDropItem(string title, PkgCS.CSDropItem[] items, SureCallBack call)
+    public void ShowDropItem(string title, PkgCS.CSDropItem[] items, SureCallBack call = null)
     {
         // Fixed length of 10; ShowRewards skips null slots, so drops with a zero count leave gaps
         // rather than shifting later items down. More than 10 drops would throw at itemList[i].

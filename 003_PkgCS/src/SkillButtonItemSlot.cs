@@ -605,6 +605,13 @@ public class SkillButtonItemSlot : DirtyNode
 		}
 	}
 
+	public void DebugSkillInfo()
+	{
+		Debug.Log(string.Format("skill button {0}: tower={1} skill={2} level={3} canUse={4} moneyOk={5} cd={6}", index,
+			towerinfo != null ? (int)towerinfo.BaseInfo.wId : 0, skilldata != null ? skilldata.dwSkillId : 0,
+			skilldata != null ? skilldata.iSkillLevel : 0, _isCanUse, _moneyOk, bNeedDrawCd));
+	}
+
 	public void BossUI()
 	{
 		if (this.SkillUse != null)

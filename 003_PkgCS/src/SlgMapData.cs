@@ -535,7 +535,7 @@ public class SLGMapData
             // position is still recorded in NowMapPos.
             if (null != Camera.main && SLGMapLevel.Instance != null  && null != SLGMapLevel.Instance.dungeonCamera)
             {
-                SLGMapLevel.Instance.MoveToGrid(new GridCoord(posdata.bPosX, posdata.bPosY));
+                SLGMapLevel.Instance.MoveToGrid(new GridCoord(posdata.bPosX, posdata.bPosY), false);
             }
         }
 

@@ -8,7 +8,7 @@ public static class StringUtility
     /// Decodes up to the first zero byte, so fixed-size C string buffers read as their text. A null
     /// array gives an empty string.
     /// </summary>
-    public static string UTF8BytesToString(byte[] bytes)
+    public static string UTF8BytesToString(this byte[] bytes)
     {
         if (bytes == null)
         {
@@ -22,7 +22,7 @@ public static class StringUtility
     /// <summary>
     /// A null string gives null, which callers read as "no data".
     /// </summary>
-    public static byte[] StringToUTF8Bytes(string str)
+    public static byte[] StringToUTF8Bytes(this string str)
     {
         return str == null ? null : Encoding.UTF8.GetBytes(str);
     }

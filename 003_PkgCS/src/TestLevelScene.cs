@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Test;
 using Assets.Scripts.Framework.ResDataModule;
-using Assets.Scripts.UILogic;
 
 public class TestLevelScene : Form
 {

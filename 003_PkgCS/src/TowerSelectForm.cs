@@ -317,7 +317,7 @@ public class TowerSelectForm : Form
     protected override void Update()
     {
         base.Update();
-        if (FormManager.Instance.ShouldResponseEscapeKey(GetFormType()))
+        if (FormManager.Instance().ShouldResponseEscapeKey(GetFormType()))
         {
             OnClickGoBack(null);
         }
@@ -374,12 +374,12 @@ public class TowerSelectForm : Form
         // so it is popped instead.
         if (!_isPvpSeletModle)
         {
-            FormManager.Instance.SwitchForm(this.lastPrefab);
+            FormManager.Instance().SwitchForm(this.lastPrefab);
             LevelPrepareForm.Instance.ShowLevelForm(0);
         }                
         else
         {
-            FormManager.Instance.PopForm();
+            FormManager.Instance().PopForm();
         }
     }
     /// <summary>
@@ -440,7 +440,7 @@ public class TowerSelectForm : Form
         }
 
         
-        cardList.SortCard();
+        FsmConstFunc.SortCard(cardList);
 
         // Assist heroes the player does not own get a temporary card built from the level's stated
         // level, star and enhance values, so they can appear and be selected.
@@ -926,14 +926,14 @@ public class TowerSelectForm : Form
                 }
                 ++TowerIndex;
             }
-            MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, this.PVPHeroSelectResponse);
+            MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, PVPHeroSelectResponse);
         }
         else
         {
             // With no login open id, the level loads locally without a server request.
             if(string.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID))
             {
-                GamePlayState.Instance.Enter3DLevel(false, "LoadingForm");
+                GamePlayState.Instance().Enter3DLevel(false, "LoadingForm");
                 MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_begin");
             }
             else
@@ -1035,7 +1035,7 @@ public class TowerSelectForm : Form
         Util.SetButtonEnable(this.btn_startlevel, false, true);
 
 
-        GamePlayState.Instance.Enter3DLevel(false, "LoadingForm");
+        GamePlayState.Instance().Enter3DLevel(false, "LoadingForm");
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_begin");
     }
 

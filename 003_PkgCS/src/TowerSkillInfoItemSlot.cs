@@ -188,9 +188,9 @@ public class TowerSkillInfoItemSlot : UIItemSlot
             return 0;
         }
         var startPos = 0;
-        int temp1 = Util.GetIntByte(ref effectString, out startPos, startPos, '|');
-        int temp2 = Util.GetIntByte(ref effectString, out startPos, startPos, '|');
-        int temp3 = Util.GetIntByte(ref effectString, out startPos, startPos, '|');
+        int temp1 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
+        int temp2 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
+        int temp3 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
 
         // The factor bytes hold three '|'-separated ints a|b|c, and the value is a*L^2 + b*L + c.
         // For example, "2|3|1" at level 4 gives 32+12+1 = 45.

@@ -112,10 +112,10 @@ public class TowerSkillTableForm : TableForm
             item.SkillIndex = tower.GetSkillIndex(id);
             // A skill counts as unlocked if the tower says so or it already has a level of 1 or
             // more.
-            item.IsUnlocked = tower.IsSkillUnlocked(id) || !(cardbase.SkillLevels[tower.GetSkillIndex(id)] < 1);
+            item.IsUnlocked = tower.IsSkillUnlocked(id) || !(cardbase.SkillLevels[(int)tower.GetSkillIndex(id)] < 1);
             item.GroupId = id;
             item.Iconname = StringUtility.UTF8BytesToString(config.szIconName);
-            item.Skilllevel = cardbase.SkillLevels[tower.GetSkillIndex(id)];
+            item.Skilllevel = cardbase.SkillLevels[(int)tower.GetSkillIndex(id)];
             item.Skillname =
                 StringUtility.UTF8BytesToString(
                     ResDataSingleton<SkillDataManager>.Instance().GetSkillDataById(config.dwMainSkillId)
@@ -128,11 +128,11 @@ public class TowerSkillTableForm : TableForm
             // the maximum level.
             if (
                 ResDataSingleton<SkillDataManager>.Instance().GetSkillUpgradeCostDataById(
-                    cardbase.SkillLevels[tower.GetSkillIndex(id)]) != null)
+                    cardbase.SkillLevels[(int)tower.GetSkillIndex(id)]) != null)
             {
                 item.Upgradecost =
                     ResDataSingleton<SkillDataManager>.Instance()
-                        .GetSkillUpgradeCostDataById(cardbase.SkillLevels[tower.GetSkillIndex(id)])
+                        .GetSkillUpgradeCostDataById(cardbase.SkillLevels[(int)tower.GetSkillIndex(id)])
                         .GetSkillUpgradeCostValue(tower.GetSkillIndex(id));
             }
             item.OwnedTower = _isOwned;

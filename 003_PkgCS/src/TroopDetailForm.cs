@@ -156,7 +156,7 @@ public class TroopDetailForm : Form
         // Without extra info the grid is empty and the "no army" label shows.
         if (_troopInfo.extInfo != null)
         {
-            for (int i = 0; i < _troopInfo.extInfo.TowerIds.Length; i++)
+            for (int i = 0; i < _troopInfo.extInfo.TowerIds.Count; i++)
             {
                 var towerInfo = CardPack.GetOwnedTowerCard(_troopInfo.extInfo.TowerIds[i]);
 

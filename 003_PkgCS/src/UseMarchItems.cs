@@ -98,7 +98,7 @@ public class UseMarchItems : Form
         TroopsInfo troopData = SingleObj<ArmyMgr>.Inst.GetMyTroopsDataByTroopsId(currentUseItemTroopId);
         if (null != troopData)
         {
-            long tempRemainSec = troopData.dwOverTime - HeartBeat.Instance.CurrentServerSec;
+            long tempRemainSec = (long)(troopData.dwOverTime - HeartBeat.Instance.CurrentServerSec);
             // The bar is shown full with zeroed time when the march has ended, or when the
             // progress is neither return nor reinforce.
             if ((tempRemainSec <= 0) || (troopData.byTroopProgress != (byte)PkgCS.TROOPSINFO_PROGRESS.TROOPSINFO_PROGRESS_RETURN && troopData.byTroopProgress != (byte)PkgCS.TROOPSINFO_PROGRESS.TROOPSINFO_PROGRESS_REINFORCE))

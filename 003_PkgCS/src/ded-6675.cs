@@ -74,7 +74,7 @@ public class GatherPlayerData : UIItemData
         PlayerLevel = (ushort)Singleton<PlayerGameInfo>.Instance().Level.Value;
         ArmyNum = 0;
         // The gathering ends walkTime seconds after the current server time.
-        GatherEndTime = (uint)(HeartBeat.Instance.CurrentServerSec + walkTime);
+        GatherEndTime = (uint)((long)HeartBeat.Instance.CurrentServerSec + walkTime);
         NewsId = 0;
 
         Dictionary<int, ArmyInfoByTowersInfo> dicArmy = new Dictionary<int, ArmyInfoByTowersInfo>();

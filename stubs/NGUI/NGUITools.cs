@@ -37,20 +37,21 @@ public static class NGUITools
     }
 
     // Turning on an object whose children are all off turns the children on as well (older scenes keep
-    // children off and expect the parent switch to bring them up).
-    public static void SetActive(GameObject go, bool state)
+    // children off and expect the parent switch to bring them up); compatibilityMode false turns on the object alone.
+    public static void SetActive(GameObject go, bool state, bool compatibilityMode = true)
     {
         if (go == null) return;
-        if (state) Activate(go.transform);
+        if (state) Activate(go.transform, compatibilityMode);
         else go.SetActive(false);
     }
 
-    static void Activate(Transform t)
+    static void Activate(Transform t, bool compatibilityMode)
     {
         t.gameObject.SetActive(true);
+        if (!compatibilityMode) return;
         int n = t.childCount;
         for (int i = 0; i < n; i++) if (t.GetChild(i).gameObject.activeSelf) return;
-        for (int i = 0; i < n; i++) Activate(t.GetChild(i));
+        for (int i = 0; i < n; i++) Activate(t.GetChild(i), true);
     }
 
     public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }

@@ -62,9 +62,11 @@ public class UIScrollView : MonoBehaviour
         SetDragAmount(pv.x, 1f - pv.y, false);
     }
 
-    // Shows the part of the content at x (0 left .. 1 right) and y (0 top .. 1 bottom).
-    public virtual void SetDragAmount(float x, float y, bool updateScrollbars)
+    // Shows the part of the content at x (0 left .. 1 right) and y (0 top .. 1 bottom); recalculateBounds
+    // measures the content again first (after rows were added or laid out).
+    public virtual void SetDragAmount(float x, float y, bool updateScrollbars, bool recalculateBounds = false)
     {
+        if (recalculateBounds) InvalidateBounds();
         UIPanel p = panel;
         if (p == null) return;
         SpringPanel sp = GetComponent<SpringPanel>();

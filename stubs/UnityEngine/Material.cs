@@ -40,7 +40,14 @@ namespace UnityEngine
         public float GetFloat(string name) => m_Floats.TryGetValue(name, out float f) ? f : 0f;
         public void SetInt(string name, int value) => m_Floats[name] = value;
         public int GetInt(string name) => (int)GetFloat(name);
-        public void SetTexture(string name, Texture value) => m_Textures[name] = value;
+        public void SetTexture(string name, Texture value)
+        {
+            if (!s_PropertyIds.Contains(name)) s_PropertyIds.Add(name);
+            m_Textures[name] = value;
+        }
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out Texture t) ? t : null;
+        // A property id numbers the texture property names in the order they are first set on any material.
+        public Texture GetTexture(int nameID) => nameID >= 0 && nameID < s_PropertyIds.Count ? GetTexture(s_PropertyIds[nameID]) : null;
+        static readonly List<string> s_PropertyIds = new List<string>();
     }
 }

@@ -12,6 +12,8 @@ namespace WellFired
         bool playing;
         float runningTime;
 
+        public bool IsPlaying => playing;
+
         public void Play() => playing = true;
 
         public void SetPlaybackTime(float time) => runningTime = Mathf.Clamp(time, 0f, Duration);

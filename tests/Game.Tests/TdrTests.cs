@@ -15,6 +15,9 @@ public class TdrTests
         w.Write((ushort)0x0102);
         var name = new byte[32]; Encoding.UTF8.GetBytes("Camp").CopyTo(name, 0); w.Write(name);
         var icon = new byte[32]; Encoding.UTF8.GetBytes("icon_camp").CopyTo(icon, 0); w.Write(icon);
+        w.Write(new byte[128]);
+        w.Write((byte)2);
+        for (int i = 0; i < RESINFOMacros.MAX_ARMY_COUNT; i++) w.Write((ushort)(i < 2 ? 0x0301 + i : 0));
         return ms.ToArray();
     }
 
@@ -25,7 +28,7 @@ public class TdrTests
         int used = 0;
         var row = new MilitaryCampConfig();
         Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, row.load(ref bytes, bytes.Length, ref used, 0));
-        Assert.Equal(66, used);
+        Assert.Equal(66 + 128 + 1 + 2 * RESINFOMacros.MAX_ARMY_COUNT, used);
         Assert.Equal(0x0102, row.wID);
         Assert.Equal("Camp", Encoding.UTF8.GetString(row.szName, 0, TdrTypeUtil.cstrlen(row.szName)));
         Assert.Equal("icon_camp", Encoding.UTF8.GetString(row.szIcon, 0, TdrTypeUtil.cstrlen(row.szIcon)));
@@ -38,6 +41,7 @@ public class TdrTests
         Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, back.unpack(ref buf, used, ref used, 0));
         Assert.Equal(row.wID, back.wID);
         Assert.Equal(row.szIcon, back.szIcon);
+        Assert.Equal(new ushort[] { 0x0301, 0x0302 }, back.ArmyIds[..back.bArmyNum]);
     }
 
     [Fact]

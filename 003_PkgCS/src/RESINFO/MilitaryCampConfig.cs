@@ -3,7 +3,7 @@ using tsf4g_tdr_csharp;
 namespace RESINFO
 {
     /// <summary>
-    /// Military camp row: id, name and icon sprite.
+    /// Military camp row: id, name, icon sprite, description and the armies the camp trains.
     /// </summary>
     public class MilitaryCampConfig : tsf4g_csharp_interface
     {
@@ -12,6 +12,9 @@ namespace RESINFO
         public ushort wID;
         public byte[] szName = new byte[32];
         public byte[] szIcon = new byte[32];
+        public byte[] szDesc = new byte[128];
+        public byte bArmyNum;
+        public ushort[] ArmyIds = new ushort[RESINFOMacros.MAX_ARMY_COUNT];
 
         public MilitaryCampConfig()
         {
@@ -63,6 +66,22 @@ namespace RESINFO
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
             iRet = destBuf.writeUInt8(0);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            int len_szDesc = TdrTypeUtil.cstrlen(szDesc);
+            if (len_szDesc >= 128) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+            iRet = destBuf.writeUInt32((uint)(len_szDesc + 1));
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = destBuf.writeCString(szDesc, len_szDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = destBuf.writeUInt8(0);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = destBuf.writeUInt8(bArmyNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            if (bArmyNum > RESINFOMacros.MAX_ARMY_COUNT) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < bArmyNum; i++)
+            {
+                iRet = destBuf.writeUInt16(ArmyIds[i]);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
             return iRet;
         }
 
@@ -103,6 +122,23 @@ namespace RESINFO
             iRet = srcBuf.readCString(ref szIcon, (int)len_szIcon);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
             if (0 != szIcon[len_szIcon - 1] || len_szIcon != TdrTypeUtil.cstrlen(szIcon) + 1) return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
+            uint len_szDesc = 0;
+            iRet = srcBuf.readUInt32(ref len_szDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            if ((int)len_szDesc > srcBuf.getLeftSize()) return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
+            if ((int)len_szDesc > szDesc.GetLength(0)) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+            if (1 > len_szDesc) return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
+            iRet = srcBuf.readCString(ref szDesc, (int)len_szDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            if (0 != szDesc[len_szDesc - 1] || len_szDesc != TdrTypeUtil.cstrlen(szDesc) + 1) return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
+            iRet = srcBuf.readUInt8(ref bArmyNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            if (bArmyNum > RESINFOMacros.MAX_ARMY_COUNT) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            for (int i = 0; i < bArmyNum; i++)
+            {
+                iRet = srcBuf.readUInt16(ref ArmyIds[i]);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
             return iRet;
         }
 
@@ -133,6 +169,16 @@ namespace RESINFO
             // Table rows hold the string in a fixed-width field.
             iRet = srcBuf.readCString(ref szIcon, 32);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = srcBuf.readCString(ref szDesc, 128);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = srcBuf.readUInt8(ref bArmyNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            // The fixed layout always stores every slot, so the reader stays in step with the next row.
+            for (int i = 0; i < RESINFOMacros.MAX_ARMY_COUNT; i++)
+            {
+                iRet = srcBuf.readUInt16(ref ArmyIds[i]);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
             return iRet;
         }
 
@@ -152,6 +198,20 @@ namespace RESINFO
             iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szName]", szName);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
             iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szIcon]", szIcon);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printString(ref destBuf, indent, separator, "[szDesc]", szDesc);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[bArmyNum]", "0x{0:x2}", bArmyNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            if (bArmyNum > RESINFOMacros.MAX_ARMY_COUNT) return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+            iRet = TdrBufUtil.printArray(ref destBuf, indent, separator, "[ArmyIds]", bArmyNum);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            for (int i = 0; i < bArmyNum; i++)
+            {
+                iRet = destBuf.sprintf(" {0:d}", ArmyIds[i]);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
+            }
+            iRet = destBuf.sprintf("{0}", separator);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet) return iRet;
             return iRet;
         }

@@ -158,7 +158,7 @@ namespace Assets.Scripts.Framework.ResDataModule
         /// Only the first callback registered for a file is kept; later ones are ignored. No
         /// callback is registered when the file cannot be read.
         /// </summary>
-        public T[] GetTdrData<T>(string file,DataUpdatedDelegate dataUpdatedDelegate) where T : new()
+        public T[] GetTdrData<T>(string file,DataUpdatedDelegate dataUpdatedDelegate = null) where T : new()
         {
             byte[] bytes = GetBytes(file);
             if (null == bytes) return null;

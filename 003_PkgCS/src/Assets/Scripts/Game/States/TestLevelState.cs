@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Common;
 using Assets.Scripts.Game;
-using Assets.Scripts.Game.Logic;
 
 namespace Assets.Scripts.Game.States
 {
