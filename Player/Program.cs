@@ -18,7 +18,7 @@ public static class Program
         int maxFrames = args.Length > 0 ? int.Parse(args[0]) : 0;
 
         GameObject uiRoot = new GameObject("UI Root");
-        new GameObject("UICamera").transform.parent = uiRoot.transform;
+        new GameObject("UICamera", typeof(Camera), typeof(AudioListener)).transform.parent = uiRoot.transform;
         new GameObject("FormRoot").transform.parent = uiRoot.transform;
         UILauncherTest launcherUI = uiRoot.AddComponent<UILauncherTest>();
         launcherUI.OnCompleted = StartGame;
@@ -32,9 +32,9 @@ public static class Program
     // Hands on to the game once the update is done.
     private static void StartGame()
     {
-        Console.WriteLine("[Player] update complete; the game's start (VD) is not in the build yet, quitting");
+        Console.WriteLine("[Player] update complete; starting the game (VD)");
         _exitCode = 0;
-        Application.Quit();
+        new GameObject("VD").AddComponent<VD>();
     }
 
     // States after which the launcher does nothing more.
