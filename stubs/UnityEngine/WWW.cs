@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): WWW, an asynchronous HTTP GET/POST or file:// read.
+// Stand-in for the Unity engine (UnityEngine): WWW, an asynchronous HTTP GET/POST or local file read (file:// or a rooted path).
 using System;
 using System.IO;
 using System.Net.Http;
@@ -44,9 +44,10 @@ namespace UnityEngine
         {
             try
             {
-                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+                // A rooted path is a local file, as Application.streamingAssetsPath gives on every platform here.
+                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) || Path.IsPathRooted(url))
                 {
-                    string path = Uri.UnescapeDataString(url.Substring(7));
+                    string path = Path.IsPathRooted(url) ? url : Uri.UnescapeDataString(url.Substring(7));
                     if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
                     data = await File.ReadAllBytesAsync(path, cancel.Token);
                     received = total = data.Length;

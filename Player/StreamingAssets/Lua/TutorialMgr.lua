@@ -1,0 +1,1 @@
+-- The game's tutorial scripts are not part of this repository: this module is left empty.
