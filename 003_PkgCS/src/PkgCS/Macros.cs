@@ -358,15 +358,17 @@ namespace PkgCS
         BATTLE_BAN_NORMAL = 1,
     }
 
+    /// <summary>COMDT_MAIL_CONTENT.bStatus, the values of MAIL_STATUS.</summary>
     public enum CSMail_STATE
     {
-        CS_MAIL_NOT_READ = 1,
-        CS_MAIL_READED = 2,
+        CS_MAIL_NOT_READ = (int)MAIL_STATUS.MAIL_STATUS_NEW,
+        CS_MAIL_READED = (int)MAIL_STATUS.MAIL_STATUS_READ,
     }
 
+    /// <summary>Mail types the client sends; each is its CSMailType (the selector of the mail unions).</summary>
     public enum eMailType
     {
-        eMailLeagueType = 1,
+        eMailLeagueType = (int)CSMailType.CS_MAIL_TYPE_LEAGUE,
     }
 
     public enum CHAT_TYPE
