@@ -6,7 +6,7 @@ using PkgCS;
 /// <summary>
 /// Holds the mails of each mail table page by page, their unread counts and the mail draft;
 /// sends the list and operation requests and takes the mail notifications.
-/// Mail status: 0 unread, 1 read, 2 handled (rewards taken, invite answered).
+/// Mail status (MAIL_STATUS): new, read, picked (rewards taken, invite answered).
 /// </summary>
 public class MailMgr
 {
@@ -83,12 +83,12 @@ public class MailMgr
 
     public bool IsMailNotRead(COMDT_MAIL_CONTENT mail)
     {
-        return mail.bStatus == 0;
+        return mail.bStatus == (byte)MAIL_STATUS.MAIL_STATUS_NEW;
     }
 
     public bool IsMailHaveRewardNotGet(COMDT_MAIL_CONTENT mail)
     {
-        return mail.stDetail != null && mail.stDetail.stAttachment != null && mail.stDetail.stAttachment.bCnt > 0 && mail.bStatus < 2;
+        return mail.stDetail != null && mail.stDetail.stAttachment != null && mail.stDetail.stAttachment.bCnt > 0 && mail.bStatus < (byte)MAIL_STATUS.MAIL_STATUS_PICK;
     }
 
     public void EditMail()
@@ -178,9 +178,9 @@ public class MailMgr
                     if (list != null) list.Remove(mail);
                 }
                 else if (op == MAIL_OPERATION.MAIL_OPERATION_CONFIRM)
-                    mail.bStatus = Math.Max(mail.bStatus, (byte)1);
+                    mail.bStatus = Math.Max(mail.bStatus, (byte)MAIL_STATUS.MAIL_STATUS_READ);
                 else
-                    mail.bStatus = 2;
+                    mail.bStatus = (byte)MAIL_STATUS.MAIL_STATUS_PICK;
             }
             StateChanged(table);
             if (callBack != null)

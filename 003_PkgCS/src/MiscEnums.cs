@@ -72,12 +72,6 @@ public enum ShakeType
     ShakeType_Scale,
 }
 
-/// <summary>Common result of a building operation.</summary>
-public enum ERRORCODE_COMMON_DEF
-{
-    ERROR_SUCCESS = 0,
-}
-
 /// <summary>Result of a gather info request.</summary>
 public enum RESULT
 {

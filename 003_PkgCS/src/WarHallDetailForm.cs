@@ -132,7 +132,7 @@ public class WarHallDetailForm : Form {
         if (result == CSMsgResult.Success && msg != null)
         {
             PkgCS.CSBuildingOperationRes res = msg.stBody.stCSBuildingOperationRes;
-            if (res.iRet == (int)ERRORCODE_COMMON_DEF.ERROR_SUCCESS)
+            if (res.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
             {
                 // The local state is set to normal without waiting for a fresh sync, so the button
                 // can switch to demolish at once.

@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Security.Cryptography;
 
 /// <summary>
 /// Client facts sent at login. AppMd5 is the MD5 (lower-case hex) of the game's own assembly file,
@@ -17,7 +15,7 @@ public static class ssUtil
             if (null == s_appMd5)
             {
                 string path = typeof(ssUtil).Assembly.Location;
-                s_appMd5 = File.Exists(path) ? Convert.ToHexString(MD5.HashData(File.ReadAllBytes(path))).ToLowerInvariant() : string.Empty;
+                s_appMd5 = File.Exists(path) ? Util.md5file(path) : string.Empty;
             }
 
             return s_appMd5;
