@@ -80,7 +80,7 @@ public class AppGame : MonoSingleton<AppGame>
     {
         bool held = Input.GetKey(KeyCode.Mouse0);
         preFingers = fingers;
-        fingers = held ? new Vector2[] { (Vector2)Input.mousePosition } : new Vector2[0];
+        fingers = held ? new Vector2[] { (Vector2)Input.mousePosition } : System.Array.Empty<Vector2>();
         mousePos = Input.mousePosition;
         MoveDelta = Vector2.zero;
 

@@ -7,15 +7,6 @@ namespace BehaviorLibrary
      */
     public class Selector : Composite
     {
-        public Selector()
-        {
-        }
-
-        public Selector(params BehaviorComponent[] behaviors)
-        {
-            _behaviors = behaviors;
-        }
-
         public override BehaviorReturnCode Behave()
         {
             if (null == _behaviors)
