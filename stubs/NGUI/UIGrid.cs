@@ -2,30 +2,15 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIGrid : MonoBehaviour
+public class UIGrid : UIChildLayout
 {
     public enum Arrangement { Horizontal, Vertical, CellSnap }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
     public Arrangement arrangement = Arrangement.Horizontal;
-    public Sorting sorting = Sorting.None;
     public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool hideInactive = true;
-    public bool keepWithinPanel;
-
-    protected bool mReposition;
-
-    // Asks for a layout in the next Update.
-    public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
-
-    protected virtual void Start()
-    {
-        Reposition();
-        enabled = false;
-    }
 
     protected virtual void Update()
     {
@@ -40,25 +25,8 @@ public class UIGrid : MonoBehaviour
         return index < list.Count ? list[index] : null;
     }
 
-    public List<Transform> GetChildList()
+    protected override void Layout(List<Transform> list)
     {
-        Transform t = transform;
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < t.childCount; i++)
-        {
-            Transform c = t.GetChild(i);
-            if (!hideInactive || c.gameObject.activeSelf) list.Add(c);
-        }
-        if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-        else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        return list;
-    }
-
-    public virtual void Reposition()
-    {
-        mReposition = false;
-        List<Transform> list = GetChildList();
         int x = 0, y = 0, maxX = 0, maxY = 0;
         foreach (Transform t in list)
         {
@@ -82,12 +50,6 @@ public class UIGrid : MonoBehaviour
             int cols = arrangement == Arrangement.Horizontal ? maxX : maxY, rows = arrangement == Arrangement.Horizontal ? maxY : maxX;
             float fx = Mathf.Lerp(0f, cols * cellWidth, po.x), fy = Mathf.Lerp(-rows * cellHeight, 0f, po.y);
             foreach (Transform t in list) t.localPosition -= new Vector3(fx, fy, 0f);
-        }
-
-        if (keepWithinPanel)
-        {
-            UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
-            if (sv != null) { sv.InvalidateBounds(); sv.RestrictWithinBounds(true); }
         }
     }
 }

@@ -2,29 +2,15 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UITable : MonoBehaviour
+public class UITable : UIChildLayout
 {
     public enum Direction { Down, Up }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
     public int columns;
     public Direction direction = Direction.Down;
-    public Sorting sorting = Sorting.None;
     public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     public UIWidget.Pivot cellAlignment = UIWidget.Pivot.TopLeft;
-    public bool hideInactive = true;
-    public bool keepWithinPanel;
     public Vector2 padding = Vector2.zero;
-
-    protected bool mReposition;
-
-    public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
-
-    protected virtual void Start()
-    {
-        Reposition();
-        enabled = false;
-    }
 
     protected virtual void LateUpdate()
     {
@@ -32,25 +18,8 @@ public class UITable : MonoBehaviour
         enabled = false;
     }
 
-    public List<Transform> GetChildList()
+    protected override void Layout(List<Transform> list)
     {
-        Transform t = transform;
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < t.childCount; i++)
-        {
-            Transform c = t.GetChild(i);
-            if (!hideInactive || c.gameObject.activeSelf) list.Add(c);
-        }
-        if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-        else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        return list;
-    }
-
-    public virtual void Reposition()
-    {
-        mReposition = false;
-        List<Transform> list = GetChildList();
         int n = list.Count, cols = columns > 0 ? Mathf.Min(columns, Mathf.Max(n, 1)) : Mathf.Max(n, 1);
         int rows = columns > 0 ? (n + cols - 1) / cols : 1;
         Bounds[] cell = new Bounds[n];
@@ -94,12 +63,6 @@ public class UITable : MonoBehaviour
             Vector3 shift = new Vector3(Mathf.Lerp(all.min.x, all.max.x, po.x), Mathf.Lerp(all.min.y, all.max.y, po.y), 0f)
                 - new Vector3(all.min.x, all.max.y, 0f);
             foreach (Transform t in list) t.localPosition -= shift;
-        }
-
-        if (keepWithinPanel)
-        {
-            UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
-            if (sv != null) { sv.InvalidateBounds(); sv.RestrictWithinBounds(true); }
         }
     }
 }
