@@ -19,27 +19,5 @@ namespace WGTdpClientBase
                 outputLength = IvSize + aes.EncryptCbc(input.AsSpan(0, inputLength), iv, output.AsSpan(IvSize), PaddingMode.PKCS7);
             }
         }
-
-        // Reverses oi_symmetry_encrypt2; false when the data is not a whole message under this key.
-        public static bool oi_symmetry_decrypt2(byte[] input, int inputLength, byte[] key, byte[] output, ref int outputLength)
-        {
-            outputLength = 0;
-            if (inputLength < 2 * IvSize || (inputLength - IvSize) % IvSize != 0) return false;
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = key;
-                try
-                {
-                    bool ok = aes.TryDecryptCbc(input.AsSpan(IvSize, inputLength - IvSize), input.AsSpan(0, IvSize), output,
-                        out int written, PaddingMode.PKCS7);
-                    outputLength = written;
-                    return ok;
-                }
-                catch (CryptographicException)
-                {
-                    return false;
-                }
-            }
-        }
     }
 }

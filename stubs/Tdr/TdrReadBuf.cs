@@ -1,5 +1,6 @@
 // Stand-in for the TDR runtime (tsf4g_tdr_csharp): a read cursor over a byte array, network byte order unless disableEndian.
 using System;
+using System.Numerics;
 
 namespace tsf4g_tdr_csharp
 {
@@ -37,91 +38,38 @@ namespace tsf4g_tdr_csharp
             return beginPtr;
         }
 
-        private TdrError.ErrorType take(int count, out ulong value)
+        // Reads count bytes as one integer into dest; on a short buffer dest is left as it was.
+        private TdrError.ErrorType read<T>(int count, ref T dest) where T : IBinaryInteger<T>
         {
-            value = 0;
             if (count > length - position)
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
+            ulong value = 0;
             for (int i = 0; i < count; i++)
             {
                 int shift = isNetEndian ? (count - 1 - i) * 8 : i * 8;
                 value |= (ulong)beginPtr[position + i] << shift;
             }
             position += count;
+            dest = T.CreateTruncating(value);
             return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
-        public TdrError.ErrorType readInt8(ref sbyte dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(1, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (sbyte)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readUInt8(ref byte dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(1, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (byte)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readInt16(ref short dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(2, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (short)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readUInt16(ref ushort dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(2, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (ushort)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readInt32(ref int dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(4, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (int)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readUInt32(ref uint dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(4, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (uint)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readInt64(ref long dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(8, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = (long)v;
-            return ret;
-        }
-
-        public TdrError.ErrorType readUInt64(ref ulong dest)
-        {
-            ulong v;
-            TdrError.ErrorType ret = take(8, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = v;
-            return ret;
-        }
+        public TdrError.ErrorType readInt8(ref sbyte dest) { return read(1, ref dest); }
+        public TdrError.ErrorType readUInt8(ref byte dest) { return read(1, ref dest); }
+        public TdrError.ErrorType readInt16(ref short dest) { return read(2, ref dest); }
+        public TdrError.ErrorType readUInt16(ref ushort dest) { return read(2, ref dest); }
+        public TdrError.ErrorType readInt32(ref int dest) { return read(4, ref dest); }
+        public TdrError.ErrorType readUInt32(ref uint dest) { return read(4, ref dest); }
+        public TdrError.ErrorType readInt64(ref long dest) { return read(8, ref dest); }
+        public TdrError.ErrorType readUInt64(ref ulong dest) { return read(8, ref dest); }
 
         public TdrError.ErrorType readFloat(ref float dest)
         {
-            ulong v;
-            TdrError.ErrorType ret = take(4, out v);
-            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = BitConverter.Int32BitsToSingle((int)v);
+            int bits = 0;
+            TdrError.ErrorType ret = read(4, ref bits);
+            if (ret == TdrError.ErrorType.TDR_NO_ERROR) dest = BitConverter.Int32BitsToSingle(bits);
             return ret;
         }
 

@@ -12,8 +12,7 @@ namespace tsf4g_tdr_csharp
 
         public TdrWriteBuf(ref byte[] ptr, int len)
         {
-            beginPtr = ptr;
-            length = (ptr == null || len < 0) ? 0 : Math.Min(len, ptr.Length);
+            set(ref ptr, len);
         }
 
         public TdrWriteBuf(int len)
