@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): AssetBundle, opened from a file or bytes; its assets are blank placeholders.
+// Stand-in for the Unity engine (UnityEngine): AssetBundle, opened from bytes; its assets are blank placeholders.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,8 +10,6 @@ namespace UnityEngine
         readonly Dictionary<(string, Type), Object> assets = new Dictionary<(string, Type), Object>();
 
         public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => binary == null || binary.Length == 0 ? null : new AssetBundle();
-        public static AssetBundle CreateFromFile(string path) => LoadFromFile(path);
-        public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? new AssetBundle { name = Path.GetFileNameWithoutExtension(path) } : null;
 
         public Object mainAsset => Load(name);
         public Object Load(string name) => Load(name, typeof(Object));
@@ -21,9 +19,6 @@ namespace UnityEngine
                 assets[(name, type)] = o = Resources.Placeholder(Path.GetFileNameWithoutExtension(name), type);
             return o;
         }
-        public Object LoadAsset(string name) => Load(name, typeof(Object));
-        public Object LoadAsset(string name, Type type) => Load(name, type);
-        public T LoadAsset<T>(string name) where T : Object => (T)Load(name, typeof(T));
 
         public void Unload(bool unloadAllLoadedObjects)
         {

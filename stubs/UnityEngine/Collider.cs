@@ -9,18 +9,7 @@ namespace UnityEngine
         // Local box of the shape; the world bounds enclose it after the transform.
         internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
 
-        public Bounds bounds
-        {
-            get
-            {
-                Bounds local = LocalBounds;
-                Vector3 lo = local.min, hi = local.max;
-                Bounds world = new Bounds(transform.TransformPoint(lo), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                    world.Encapsulate(transform.TransformPoint(new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z)));
-                return world;
-            }
-        }
+        public Bounds bounds => transform.TransformBounds(LocalBounds);
     }
 
     public class BoxCollider : Collider

@@ -39,7 +39,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> routines = new List<Coroutine>();
-        static readonly List<(MonoBehaviour owner, string method, float at, float rate)> invokes = new List<(MonoBehaviour, string, float, float)>();
+        static readonly List<(MonoBehaviour owner, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool quitHandled;
@@ -59,11 +59,7 @@ namespace UnityEngine
             Phase("Update");
             RunRoutines(false);
             foreach (var inv in invokes.ToArray())
-            {
-                if (Time.time < inv.at || !invokes.Remove(inv) || !inv.owner) continue;
-                if (inv.rate > 0f) invokes.Add((inv.owner, inv.method, inv.at + inv.rate, inv.rate));
-                Call(inv.owner, inv.method);
-            }
+                if (Time.time >= inv.at && invokes.Remove(inv) && inv.owner) Call(inv.owner, inv.method);
             Phase("LateUpdate");
             Phase("FixedUpdate");
             Phase("OnGUI");
@@ -120,7 +116,7 @@ namespace UnityEngine
         static void Phase(string callback)
         {
             foreach (MonoBehaviour b in Live())
-                if (b.started && b.enabled && !b.destroyed && b.go.activeState && Find(b.GetType(), callback) != null) Call(b, callback);
+                if (b.started && b.enabled) Call(b, callback);
         }
 
         internal static void ScheduleDestroy(Object obj, float delay) => doomed.Add((obj, Time.time + delay));
@@ -226,10 +222,8 @@ namespace UnityEngine
                 }
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate) => invokes.Add((owner, method, Time.time + time, rate));
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time) => invokes.Add((owner, method, Time.time + time));
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-            invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
     }
 }

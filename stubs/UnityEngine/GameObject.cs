@@ -141,11 +141,6 @@ namespace UnityEngine
             new GameObject(type.ToString(), typeof(MeshFilter), typeof(MeshRenderer),
                 type == PrimitiveType.Cube ? typeof(BoxCollider) : type == PrimitiveType.Capsule || type == PrimitiveType.Cylinder ? typeof(CapsuleCollider) : typeof(MeshCollider));
 
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            EngineLoop.objects.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
-
         // Copies this subtree (objects, transforms, components) without callbacks; map holds original -> copy.
         internal GameObject CloneTree(Dictionary<Object, Object> map)
         {

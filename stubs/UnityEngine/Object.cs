@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public virtual string name { get => objName; set => objName = value; }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() => id;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static implicit operator bool(Object o) => !IsNull(o);

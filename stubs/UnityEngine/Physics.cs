@@ -21,7 +21,7 @@ namespace UnityEngine
             var hits = new List<RaycastHit>();
             foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
-                if (!c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 if (c.bounds.IntersectRay(ray, out float d) && d <= maxDistance)
                     hits.Add(new RaycastHit { point = ray.GetPoint(d), distance = d, collider = c });
             }

@@ -34,13 +34,7 @@ namespace UnityEngine
             get
             {
                 Mesh mesh = this is SkinnedMeshRenderer s ? s.sharedMesh : GetComponent<MeshFilter>()?.sharedMesh;
-                if (mesh == null) return new Bounds(transform.position, Vector3.zero);
-                Bounds local = mesh.bounds;
-                Vector3 lo = local.min, hi = local.max;
-                Bounds world = new Bounds(transform.TransformPoint(lo), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                    world.Encapsulate(transform.TransformPoint(new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z)));
-                return world;
+                return mesh == null ? new Bounds(transform.position, Vector3.zero) : transform.TransformBounds(mesh.bounds);
             }
         }
     }

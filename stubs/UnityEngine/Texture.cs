@@ -44,11 +44,6 @@ namespace UnityEngine
         }
 
         public void SetPixels32(Color32[] colors) { if (colors.Length != m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height"); colors.CopyTo(m_Pixels, 0); }
-        public void SetPixels(Color[] colors)
-        {
-            if (colors.Length != m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height");
-            for (int i = 0; i < colors.Length; i++) m_Pixels[i] = colors[i];
-        }
         public void Apply() { }
 
         // Reads the size from a PNG or JPEG header; the pixels are not decoded (there is no renderer to show

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
-        public static int frameCount => EngineLoop.FrameCount;
 
         internal static void BeginFrame()
         {
