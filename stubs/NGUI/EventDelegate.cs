@@ -26,6 +26,8 @@ public class EventDelegate
         mMethodName = mTarget != null ? call.Method.Name : null;
     }
 
+    // A method with no parameters, else one whose parameters all have defaults or take an object: NGUI calls it with those
+    // values, and null for an object parameter that the prefab leaves unset.
     Callback Resolve()
     {
         if (mCachedCallback != null || mTarget == null || string.IsNullOrEmpty(mMethodName)) return mCachedCallback;
@@ -33,6 +35,14 @@ public class EventDelegate
         {
             MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             if (m != null) return mCachedCallback = (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, m);
+            foreach (MethodInfo d in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                ParameterInfo[] ps = d.GetParameters();
+                if (d.Name != mMethodName || !Array.TrueForAll(ps, p => p.HasDefaultValue || !p.ParameterType.IsValueType)) continue;
+                object target = mTarget;
+                object[] args = Array.ConvertAll(ps, p => p.HasDefaultValue ? p.DefaultValue : null);
+                return mCachedCallback = () => d.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            }
         }
         return null;
     }

@@ -6,9 +6,16 @@ public class PlayMakerFSM : MonoBehaviour
 {
     public Fsm Fsm { get; } = new Fsm();
 
+    // The machine as the prefab saved it; when set, it makes the states on Start.
+    public FsmTemplate fsm;
+
     void Awake() => Fsm.Owner = this;
 
-    void Start() => Fsm.Start();
+    void Start()
+    {
+        fsm?.Build(Fsm);
+        Fsm.Start();
+    }
 
     void Update() => Fsm.Update();
 }

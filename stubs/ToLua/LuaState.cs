@@ -1,5 +1,6 @@
 // Stand-in for ToLua's runtime (LuaInterface): LuaState, a real Lua 5.4 (KeraLua) with the wrap registry and the C# object table.
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -75,6 +76,31 @@ return E, wrap, newclass, bindthis, debug.traceback, setmetatable({}, {__mode = 
             if (lua.LoadString(Boot, "tolua") != LuaStatus.OK || lua.PCall(0, 6, 0) != LuaStatus.OK)
                 throw new LuaException(lua.ToString(-1, false));
             uboxRef = Ref(); tracebackRef = Ref(); bindthisRef = Ref(); newclassRef = Ref(); wrapRef = Ref(); errRef = Ref();
+            OpenBaseLibs();
+        }
+
+        // ToLua registers System.Collections.IEnumerator itself: a wrap's GetEnumerator hands scripts one to step with MoveNext and Current.
+        static readonly LuaCSFunction moveNextFn = p => Enumerator(p, e => LuaDLL.lua_pushboolean(p, e.MoveNext()));
+        static readonly LuaCSFunction currentFn = p => Enumerator(p, e => ToLua.Push(p, e.Current));
+
+        static int Enumerator(IntPtr L, Action<IEnumerator> push)
+        {
+            try { push((IEnumerator)ToLua.CheckObject(L, 1, typeof(IEnumerator))); return 1; }
+            catch (Exception e) { return LuaDLL.toluaL_exception(L, e); }
+        }
+
+        void OpenBaseLibs()
+        {
+            BeginModule(null);
+            BeginModule("System");
+            BeginModule("Collections");
+            BeginClass(typeof(IEnumerator), null);
+            RegFunction("MoveNext", moveNextFn);
+            RegVar("Current", currentFn, null);
+            EndClass();
+            EndModule();
+            EndModule();
+            EndModule();
         }
 
         int Ref() => lua.Ref(LuaRegistry.Index);
@@ -123,11 +149,12 @@ return E, wrap, newclass, bindthis, debug.traceback, setmetatable({}, {__mode = 
             return classes[key] = Ref();
         }
 
-        /// <summary>The class table for an object: its own type's, else the nearest registered base type's.</summary>
+        /// <summary>The class table for an object: its own type's, else the nearest registered base type's, else IEnumerator's for an enumerator.</summary>
         internal int MetaRef(Type type)
         {
-            for (Type t = type; t != null; t = t.BaseType)
+            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
                 if (classes.TryGetValue(t, out int r)) return r;
+            if (typeof(IEnumerator).IsAssignableFrom(type) && classes.TryGetValue(typeof(IEnumerator), out int e)) return e;
             return ClassRef(typeof(object));
         }
 

@@ -1,23 +1,25 @@
-// Stand-in for the Unity engine (UnityEngine): AssetBundle, opened from bytes; its assets are blank placeholders.
+// Stand-in for the Unity engine (UnityEngine): AssetBundle, the named objects of a bundle in the stand-in's own format (BundleReader).
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace UnityEngine
 {
     public class AssetBundle : Object
     {
-        readonly Dictionary<(string, Type), Object> assets = new Dictionary<(string, Type), Object>();
+        internal readonly Dictionary<string, Object> assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+        internal string main;
 
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => binary == null || binary.Length == 0 ? null : new AssetBundle();
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => binary == null || binary.Length == 0 ? null : BundleReader.Read(binary);
 
-        public Object mainAsset => Load(name);
+        public Object mainAsset => main == null ? null : Load(main);
         public Object Load(string name) => Load(name, typeof(Object));
+
+        // The named object when it is of the asked type; a GameObject asked as a component type gives that component of its root.
         public Object Load(string name, Type type)
         {
-            if (!assets.TryGetValue((name, type), out Object o) || !o)
-                assets[(name, type)] = o = Resources.Placeholder(Path.GetFileNameWithoutExtension(name), type);
-            return o;
+            if (destroyed || name == null || !assets.TryGetValue(name, out Object o) || !o) return null;
+            if (type.IsInstanceOfType(o)) return o;
+            return o is GameObject go && typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
         }
 
         public void Unload(bool unloadAllLoadedObjects)

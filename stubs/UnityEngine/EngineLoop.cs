@@ -69,11 +69,12 @@ namespace UnityEngine
             Application.FinishLevelLoads();
         }
 
-        public static int Run(int maxFrames)
+        // betweenFrames: the host's part after each frame (the touch screen's stand-in feeds its input there).
+        public static int Run(int maxFrames, Action betweenFrames = null)
         {
             int n = 0;
             var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!Application.quitRequested && (maxFrames <= 0 || n < maxFrames)) { Step(); n++; Pace(clock); }
+            while (!Application.quitRequested && (maxFrames <= 0 || n < maxFrames)) { Step(); n++; betweenFrames?.Invoke(); Pace(clock); }
             if (Application.quitRequested && !quitHandled)
             {
                 quitHandled = true;
@@ -96,15 +97,24 @@ namespace UnityEngine
             clock.Restart();
         }
 
-        public static void Reset()
+        // A new scene for a test: every root object is destroyed but those that keep says outlive it (with their
+        // scripts and coroutines), as objects that live for the whole process do.
+        public static void Reset(Func<GameObject, bool> keep = null)
         {
-            foreach (GameObject g in objects.ToArray()) if (g && g.transform.parent == null) g.DestroyNow();
-            objects.Clear();
-            behaviours.Clear();
-            routines.Clear();
+            var kept = new HashSet<GameObject>();
+            foreach (GameObject g in objects.ToArray())
+                if (g && g.transform.parent == null)
+                {
+                    if (keep != null && keep(g)) kept.Add(g);
+                    else g.DestroyNow();
+                }
+            objects.RemoveAll(g => !g || !kept.Contains(g.transform.root.gameObject));
+            behaviours.RemoveAll(b => b.destroyed || !kept.Contains(b.go.transform.root.gameObject));
+            routines.RemoveAll(c => !c.owner || !kept.Contains(c.owner.go.transform.root.gameObject));
             invokes.Clear();
             doomed.Clear();
             Application.Reset();
+            Input.Reset();
             quitHandled = false;
             FrameCount = 0;
             Time.Reset();
@@ -215,7 +225,7 @@ namespace UnityEngine
         internal static void StopCoroutines(MonoBehaviour owner, object which)
         {
             foreach (Coroutine c in routines.ToArray())
-                if (c.owner == (object)owner && (which == null || which == c || which == c.routine || which as string == c.method))
+                if (c.owner == (object)owner && (which == null || which == c || which == c.routine || which is string name && name == c.method))
                 {
                     routines.Remove(c);
                     c.done = true;

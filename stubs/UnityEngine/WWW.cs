@@ -16,6 +16,7 @@ namespace UnityEngine
         long received, total = -1;
         volatile bool done;
         string failure;
+        AssetBundle bundle;
 
         public WWW(string url) : this(url, (HttpContent)null) { }
         public WWW(string url, WWWForm form) : this(url, form.ToContent()) { }
@@ -80,7 +81,7 @@ namespace UnityEngine
             }
         }
 
-        public AssetBundle assetBundle => AssetBundle.CreateFromMemoryImmediate(bytes);
+        public AssetBundle assetBundle => bundle ??= AssetBundle.CreateFromMemoryImmediate(bytes);
         public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) => done && failure == null ? new AudioClip { name = url } : null;
 
         public void Dispose() => cancel.Cancel();
