@@ -1,31 +1,62 @@
+using System.Collections.Generic;
 using System.Reflection;
 using BehaviorLibrary;
 using UnityEngine;
 
 /// <summary>
-/// Battle-wide state and camera actions. Start is set while a battle runs; AddGameEvent records the
-/// level the battle plays in, ClearEvent forgets it; behaviour-tree event nodes name their action as one of this class's
-/// public methods, which CreateAction binds to the shared instance.
+/// Runs the levels that LevelInfoCenter hands over: AddGameEvent starts a level's state machine at
+/// once (before its fight form is pushed, so the form's listeners come after the level's reset) and
+/// ticks it once a level frame from LevelMgr while the battle runs, until its state machine has
+/// called Destroy (the end states do, once the result is out); setting Start begins the game
+/// of every level. ClearEvent forgets them. Behaviour-tree event nodes name their action as one of
+/// this class's public methods, which CreateAction binds to the shared instance.
 /// </summary>
 public class GameEventMgr : SingletonObj<GameEventMgr>
 {
-    public bool Start;
+    private bool m_start;
 
-    private BaseLevel m_level;
+    private readonly List<BaseLevel> m_levels = new List<BaseLevel>();
+
+    public bool Start
+    {
+        get { return m_start; }
+        set
+        {
+            bool begins = value && !m_start;
+            m_start = value;
+            if (begins)
+                foreach (BaseLevel level in m_levels.ToArray())
+                    level.OnGameStart();
+        }
+    }
 
     public void AddGameEvent(BaseLevel level)
     {
-        m_level = level;
+        m_levels.Add(level);
+        level.InitFSM();
+        SingletonObj<LevelMgr>.Get().LevelUpdateCallback -= Tick;
+        SingletonObj<LevelMgr>.Get().LevelUpdateCallback += Tick;
+    }
+
+    private void Tick()
+    {
+        if (!m_start)
+            return;
+        foreach (BaseLevel level in m_levels.ToArray())
+            if (!level.NeedDestroy())
+                level.HandleUpdate();
     }
 
     /// <summary>
-    /// Leaving the battle: the level's pending delayed events are dropped and the level forgotten.
+    /// Leaving the battle: the levels' pending delayed events are dropped and the levels forgotten.
     /// </summary>
     public void ClearEvent()
     {
-        if (null != m_level && null != m_level.GetEventMgr())
-            m_level.GetEventMgr().ClearDelayEvents();
-        m_level = null;
+        foreach (BaseLevel level in m_levels)
+            if (null != level.GetEventMgr())
+                level.GetEventMgr().ClearDelayEvents();
+        m_levels.Clear();
+        SingletonObj<LevelMgr>.Get().LevelUpdateCallback -= Tick;
     }
 
     /// <summary>

@@ -267,6 +267,7 @@ public class GangDungeonListItemSlot : UIItemSlot
     /// </summary>
     protected override void Update()
     {
+        base.Update();
         if (_info == null) return;
 
         var gangDungeonCfg = ResDataSingleton<GangDataManager>.Instance().GetGangDungeonConfig(_info.ChapterId);

@@ -418,7 +418,7 @@ public class GangMainForm : Form
     private void OnClickViewOtherGangs(GameObject button)
     {
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
-        GangInfo.RequestGangList("");
+        GangInfo.RequestGangList("", true);
     }
 
     //退出联盟

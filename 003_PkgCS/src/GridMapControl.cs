@@ -223,7 +223,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 	public bool ProcessClick(Vector2 clickpos)
 	{
 		//teach 2 openedge关闭 p1teach
-		if(PlayerGameInfo.Instance().CurrentTutorialId != 0) return false;
+		if(PlayerGameInfo.Instance().CurrentTutorialId != 0 && PlayerGameInfo.Instance().CurrentTutorialId != 1000) return false;
 
 		GridCoord coord = ScreenToGrid(clickpos);
 		if(null != (coord as object))

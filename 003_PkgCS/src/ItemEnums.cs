@@ -8,19 +8,22 @@ public enum ItemInfoFrom
     IIF_Compose,
 }
 
-/// <summary>How an item of the bag is used, as the use type of the item config.</summary>
+/// <summary>How an item of the bag is used: the item config's effect type (dwEffectTpye), whose values are
+/// PkgCS.ITEM_FUNC_TYPE's (ItemBagForm offers Use above 100). The five that go to CountBox are the resources that
+/// its ChangeType names (wood, iron, crystal, gold, grain); GIFFPACK feeds exp to towers (ItemUseForm), WORLDADD
+/// speeds up a mine, CITYADD is the troop resource buff, VIPADD the VIP trial, HIDING the war protection.</summary>
 public enum ItemUseType
 {
-    ITEM_USING_TYPE_RESOURCE = 1,
-    ITEM_USING_TYPE_MONSTERRESOURCE,
-    ITEM_USING_TYPE_EXP,
-    ITEM_USING_TYPE_GIFFPACK,
-    ITEM_USING_TYPE_HOLE,
-    ITEM_USING_TYPE_BIGHORN,
-    ITEM_USING_TYPE_WORLDADD,
-    ITEM_USING_TYPE_CITYADD,
-    ITEM_USING_TYPE_VIPADD,
-    ITEM_USING_TYPE_HIDING,
+    ITEM_USING_TYPE_RESOURCE = 102,
+    ITEM_USING_TYPE_MONSTERRESOURCE = 103,
+    ITEM_USING_TYPE_EXP = 104,
+    ITEM_USING_TYPE_GIFFPACK = 101,
+    ITEM_USING_TYPE_HOLE = 106,
+    ITEM_USING_TYPE_BIGHORN = 107,
+    ITEM_USING_TYPE_WORLDADD = 105,
+    ITEM_USING_TYPE_CITYADD = 111,
+    ITEM_USING_TYPE_VIPADD = 108,
+    ITEM_USING_TYPE_HIDING = 112,
 }
 
 /// <summary>The item atlases; ItemMgr indexes its five atlases by this value.</summary>

@@ -21,9 +21,11 @@ public static class LuaBinder
         LuaCommunicationUtilWrap.Register(L);
         MObjWrap.Register(L);
         PlayerGameInfoWrap.Register(L);
+        ResDataSingleton_TutorialDataManagerWrap.Register(L);
         SLGMapLevelWrap.Register(L);
         TutorialDataManagerWrap.Register(L);
         TutorialDataWrap.Register(L);
+        TutorialTriggerDataWrap.Register(L);
         UIItemGridWrap.Register(L);
         L.BeginModule("LuaInterface");
         LuaInterface_EventObjectWrap.Register(L);
@@ -31,6 +33,11 @@ public static class LuaBinder
         L.EndModule();
         L.BeginModule("Assets");
         L.BeginModule("Scripts");
+        L.BeginModule("Common");
+        Assets_Scripts_Common_MonoSingleton_FormManagerWrap.Register(L);
+        Assets_Scripts_Common_MonoSingleton_LuaCommunicationUtilWrap.Register(L);
+        Assets_Scripts_Common_Singleton_PlayerGameInfoWrap.Register(L);
+        L.EndModule();
         L.BeginModule("Framework");
         L.BeginModule("ResDataModule");
         Assets_Scripts_Framework_ResDataModule_LevelDataManagerWrap.Register(L);

@@ -25,6 +25,7 @@ public class LuaCommunicationUtil : MonoSingleton<LuaCommunicationUtil>
         CSTutorialInfoReq req = msg.stBody.stCSTutorialInfoReq;
         for (int i = 0; i < req.Tutorial.Length && i < info.TutorialFlags.Length; i++)
             req.Tutorial[i] = info.TutorialFlags[i];
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, null);
+        // The reply carries nothing to apply; a null callback is what SendCSMsg reports as an error.
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (result, reply) => { });
     }
 }

@@ -31,10 +31,11 @@ public enum eMoneyType
     MONEYTYPE__CREDIT = 2,
 }
 
-/// <summary>Kind of lottery draw.</summary>
+/// <summary>Kind of lottery draw: the free chances and times come with the single draw's entries, which LotteryForm
+/// reads from the same reply.</summary>
 public enum eLottery
 {
-    eFree = 0,
+    eFree = PkgCS.LOTTERY_TYPE_DEF.LOTTERY_TYPE_SINGLE,
 }
 
 /// <summary>Currency of a cost config.</summary>

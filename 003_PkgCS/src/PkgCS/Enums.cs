@@ -77,8 +77,9 @@ namespace PkgCS
         LOTTERY_TYPE_TEN = 2, // 十连抽
         LOTTERY_TYPE_HUNDRED = 3, // 百连抽
         LOTTERY_TYPE_SOULBOX = 4, // 灵魂匣
-        LOTTERY_TYPE_CONTINUE = 5,
-        LOTTERY_TYPE_SOULMANY = 6,
+        // LotteryForm's ten draw and hundred draw (buyNum 10 and 100).
+        LOTTERY_TYPE_CONTINUE = LOTTERY_TYPE_TEN,
+        LOTTERY_TYPE_SOULMANY = LOTTERY_TYPE_HUNDRED,
     }
 
     /// <summary>

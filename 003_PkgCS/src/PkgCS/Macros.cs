@@ -2,34 +2,39 @@ namespace PkgCS
 {
     // Building and city
 
+    /// <summary>
+    /// ComDtBuilding.bBdType, the selector of ComDtBuildingData: 1 stCastle (main city), 2 stABStudy, 5 stFurnace,
+    /// 7 stTrevi, 10 stLogistics (market), 11 stHospital, 14 stPlayGround, 101-105 stMineral (the four resource
+    /// lands that CityMgr decodes as mineral data). The other types stay off those values.
+    /// </summary>
     public enum BUILDING_TYPE_DEF
     {
         BUILDING_TYPE_INVALID = 0,
-        BUILDING_TYPE_ABSTUDY = 1,
-        BUILDING_TYPE_BUNDARY = 2,
-        BUILDING_TYPE_CRYSTAL = 3,
+        BUILDING_TYPE_MAINCITY = 1,
+        BUILDING_TYPE_ABSTUDY = 2,
+        BUILDING_TYPE_BUNDARY = 3,
         BUILDING_TYPE_DEPOT = 4,
-        BUILDING_TYPE_EMBASSY = 5,
-        BUILDING_TYPE_FARMLAND = 6,
-        BUILDING_TYPE_FURNACE = 7,
+        BUILDING_TYPE_FURNACE = 5,
+        BUILDING_TYPE_TREVIFOUNTAIN = 7,
         BUILDING_TYPE_GANG = 8,
-        BUILDING_TYPE_HOSPITAL = 9,
-        BUILDING_TYPE_MAIL_BOX = 10,
-        BUILDING_TYPE_MAINCITY = 11,
-        BUILDING_TYPE_MARKET = 12,
+        BUILDING_TYPE_EMBASSY = 9,
+        BUILDING_TYPE_MARKET = 10,
+        BUILDING_TYPE_HOSPITAL = 11,
+        BUILDING_TYPE_MAIL_BOX = 12,
         BUILDING_TYPE_NONE = 13,
         BUILDING_TYPE_PLAYGROUND = 14,
         BUILDING_TYPE_SHOP = 15,
         BUILDING_TYPE_SILVER = 16,
         BUILDING_TYPE_TASKCENTER = 17,
         BUILDING_TYPE_TAVERN = 18,
-        BUILDING_TYPE_TREVIFOUNTAIN = 19,
         BUILDING_TYPE_WARCOLLEGE = 20,
         BUILDING_TYPE_WARFORTRESS = 21,
         BUILDING_TYPE_WATCHTOWER = 22,
-        BUILDING_TYPE_WOOD = 23,
         BUILDING_TYPE_WORKSHOP = 24,
-        BUILDINT_TYPE_METAL = 25,
+        BUILDING_TYPE_WOOD = 101,
+        BUILDINT_TYPE_METAL = 102,
+        BUILDING_TYPE_CRYSTAL = 103,
+        BUILDING_TYPE_FARMLAND = 104,
     }
 
     public enum BUILDING_STATE_DEF
@@ -46,49 +51,57 @@ namespace PkgCS
         BUILDING_STATE_STUDY = 9,
     }
 
+    /// <summary>
+    /// CSBuildingOperationReq.bOp, the selector of CSBuildingOperationData: 1-14 stLandBlock, 21 stNPCWorker,
+    /// 22-24 stABSkillData, 25-28 stForgingData, 29 the wish (WishPoolMgr sends 29), 32-35 stCureData, 40-43
+    /// stRepairData (the reply's workshop data is 40-42, so clean is 43), 45-49 stCSCampsiteData. Each op takes a
+    /// value in the range of the member that its callers fill; 12 is the free finish (CityMgr.SendFreeAction).
+    /// Cancels share 1 and demolitions 2, as their other names do (OPERATION1_DEF, BUILDING_OPERATION_DEF), and
+    /// both finishes of a forge share 26. LEVELUP_IN_TIME sends no data, so it is in no range.
+    /// </summary>
     public enum BUILDING_OP_DEF
     {
         BUILDING_OP_INVALID = 0,
-        BUILDING_OP_CAMPSITE_IMMD_LVUP = 1,
-        BUILDING_OP_CAMPSITE_LVUP = 2,
-        BUILDING_OP_CANCEL_UPGRADE = 3,
-        BUILDING_OP_CANCLE = 4,
-        BUILDING_OP_CANCLE_FORGING = 5,
-        BUILDING_OP_CANCLE_STUDY = 6,
-        BUILDING_OP_CANCLE_UP = 7,
-        BUILDING_OP_CLEAN_EQUIPTMENT = 8,
-        BUILDING_OP_CREATE = 9,
-        BUILDING_OP_DELETE = 10,
-        BUILDING_OP_DESTROY = 11,
-        BUILDING_OP_FASTFORGING = 12,
-        BUILDING_OP_FAST_STUDY = 13,
-        BUILDING_OP_FORGING = 14,
-        BUILDING_OP_FREE_IMD_BUILD = 15,
-        BUILDING_OP_GET_FORGING = 16,
-        BUILDING_OP_IMD_BUILD = 17,
-        BUILDING_OP_IMD_CAMPSITE = 18,
-        BUILDING_OP_IMD_CRT = 19,
-        BUILDING_OP_IMD_CURE = 20,
-        BUILDING_OP_IMD_DELETE = 21,
-        BUILDING_OP_IMD_FORGING = 22,
-        BUILDING_OP_IMD_LVUP = 23,
+        BUILDING_OP_CANCEL_UPGRADE = 1,
+        BUILDING_OP_CANCLE = 1,
+        BUILDING_OP_CANCLE_UP = 1,
+        BUILDING_OP_DELETE = 2,
+        BUILDING_OP_DESTROY = 2,
+        BUILDING_OP_CREATE = 3,
+        BUILDING_OP_LVUP = 4,
+        BUILDING_OP_IMD_CRT = 5,
+        BUILDING_OP_IMD_LVUP = 6,
+        BUILDING_OP_IMD_BUILD = 7,
+        BUILDING_OP_IMD_UPGRADE = 8,
+        BUILDING_OP_IMD_DELETE = 9,
+        BUILDING_OP_CANCLE_STUDY = 10,
+        BUILDING_OP_FREE_IMD_BUILD = 12,
+        BUILDING_OP_LEVELUP_IN_TIME = 15,
+        BUILDING_OP_NPC_BUILD = 21,
+        BUILDING_OP_STUDY = 22,
+        BUILDING_OP_FAST_STUDY = 23,
         BUILDING_OP_IMD_STUDY = 24,
-        BUILDING_OP_IMD_UPGRADE = 25,
-        BUILDING_OP_LEVELUP_IN_TIME = 26,
-        BUILDING_OP_LVUP = 27,
-        BUILDING_OP_NPC_BUILD = 28,
-        BUILDING_OP_REPAIR = 29,
-        BUILDING_OP_REPAIR_FAST = 30,
-        BUILDING_OP_REPAIR_IMD = 31,
-        BUILDING_OP_STUDY = 32,
+        BUILDING_OP_FORGING = 25,
+        BUILDING_OP_FASTFORGING = 26,
+        BUILDING_OP_IMD_FORGING = 26,
+        BUILDING_OP_CANCLE_FORGING = 27,
+        BUILDING_OP_GET_FORGING = 28,
+        BUILDING_OP_IMD_CURE = 32,
+        BUILDING_OP_REPAIR = 40,
+        BUILDING_OP_REPAIR_FAST = 41,
+        BUILDING_OP_REPAIR_IMD = 42,
+        BUILDING_OP_CLEAN_EQUIPTMENT = 43,
+        BUILDING_OP_CAMPSITE_IMMD_LVUP = 45,
+        BUILDING_OP_CAMPSITE_LVUP = 46,
+        BUILDING_OP_IMD_CAMPSITE = 47,
     }
 
     public enum BUILDING_OPERATION_DEF
     {
         BUILDING_OPERATION_CANCEL_UPGRADING = 1,
         BUILDING_OPERATION_REMOVE = 2,
-        OP_DESTROY = 3,
-        OP_LVUP_CANCEL = 4,
+        OP_DESTROY = (int)BUILDING_OP_DEF.BUILDING_OP_DESTROY,
+        OP_LVUP_CANCEL = (int)BUILDING_OP_DEF.BUILDING_OP_CANCLE,
     }
 
     public enum BUILDING_OPETAION_TYPE
@@ -96,11 +109,12 @@ namespace PkgCS
         BUILDING_OPETAION_TYPE_CANCENEL_LVUP = 1,
     }
 
+    /// <summary>CSBuildingChgInfo.bType, the selector of CSBuildingChgData: 0-1 stBdData, 2 stDelBlock, 4 stNPCWorker.</summary>
     public enum BUILDING_STATECHG_DEF
     {
-        BUILDING_CHG_CHANGE = 1,
-        BUILDING_CHG_CREATE = 2,
-        BUILDING_CHG_DESTROY = 3,
+        BUILDING_CHG_CHANGE = 0,
+        BUILDING_CHG_CREATE = 1,
+        BUILDING_CHG_DESTROY = 2,
         BUILDING_CHG_WORKER = 4,
     }
 
@@ -121,9 +135,10 @@ namespace PkgCS
         BUILDING_LAND_TYPE_STATIC = 1,
     }
 
+    /// <summary>BuildingBar's free button: the free finish.</summary>
     public enum BUILDING_LAND_OP_DEF
     {
-        BUILDING_LAND_OP_BUY_FINISH = 1,
+        BUILDING_LAND_OP_BUY_FINISH = (int)BUILDING_OP_DEF.BUILDING_OP_FREE_IMD_BUILD,
     }
 
     public enum ABSKILL_FUNC_DEF
@@ -184,22 +199,26 @@ namespace PkgCS
         OPTYPE_MOVE = 1,
     }
 
+    /// <summary>Ore ops, values of BUILDING_OP_DEF's ranges: harvest and output boost send a land block (the two
+    /// land values that BUILDING_OP_DEF leaves free), the region open sends stOpenRegion (39).</summary>
     public enum CS_BUILDING_OPERATION_OP_DEF
     {
-        CS_BUILDING_OPERATION_OP_EXTRECT = 1,
-        CS_BUILDING_OPERATION_OP_OPENREGION = 2,
-        CS_BUILDING_OPERATION_OP_LANDPLUSE = 3,
+        CS_BUILDING_OPERATION_OP_EXTRECT = 11,
+        CS_BUILDING_OPERATION_OP_OPENREGION = 39,
+        CS_BUILDING_OPERATION_OP_LANDPLUSE = 13,
     }
 
+    /// <summary>The move sends stMovingData (20).</summary>
     public enum CS_BUILDING_OP_DEF
     {
-        CS_BUILDING_OP_MOVE = 1,
+        CS_BUILDING_OP_MOVE = 20,
     }
 
+    /// <summary>Hiring sends stNPCWorker, the speed-up is the free finish (MainForm.SendFreeBuildReq).</summary>
     public enum ST_BUILDING_OP
     {
-        ST_BUILDING_OP_HIRE_NPC = 1,
-        ST_BUILDING_OP_SPEEDUP = 2,
+        ST_BUILDING_OP_HIRE_NPC = (int)BUILDING_OP_DEF.BUILDING_OP_NPC_BUILD,
+        ST_BUILDING_OP_SPEEDUP = (int)BUILDING_OP_DEF.BUILDING_OP_FREE_IMD_BUILD,
     }
 
     public enum OPERATION1_DEF
@@ -208,9 +227,10 @@ namespace PkgCS
         OPERATION_SILENT = 2,
     }
 
+    /// <summary>ItemAccelerateForm's free button: the free finish.</summary>
     public enum LAND_OP_DEF
     {
-        LAND_OP_SPEEDUP = 1,
+        LAND_OP_SPEEDUP = (int)BUILDING_OP_DEF.BUILDING_OP_FREE_IMD_BUILD,
     }
 
     public enum MAINCITY_STATE
@@ -250,10 +270,12 @@ namespace PkgCS
         TROOP_TYPE_MONSTER = 4,
     }
 
+    // A marching troop's progress: out to its target or back home, the TROOP_PROGRESS values that the march line and
+    // the march items read too (GridMapControl.RefreshTroopData, OutMarchItemSlot).
     public enum TROOPSINFO_PROGRESS
     {
-        TROOPSINFO_PROGRESS_REINFORCE = 1,
-        TROOPSINFO_PROGRESS_RETURN = 2,
+        TROOPSINFO_PROGRESS_REINFORCE = TROOP_PROGRESS.TP_FROM_SELF_GOON,
+        TROOPSINFO_PROGRESS_RETURN = TROOP_PROGRESS.TP_FROM_SELF_BACK,
     }
 
     public enum PKG_EFFECT_TYPE
@@ -371,18 +393,22 @@ namespace PkgCS
         eMailLeagueType = (int)CSMailType.CS_MAIL_TYPE_LEAGUE,
     }
 
+    /// <summary>ChatData.bChatType: ChatSlot lays out type 3 rows as whispers (beside the contact list).</summary>
     public enum CHAT_TYPE
     {
         CHAT_TYPE_GUILD = 1,
-        CHAT_TYPE_WHISPER = 2,
-        CHAT_TYPE_WORLD = 3,
+        CHAT_TYPE_WORLD = 2,
+        CHAT_TYPE_WHISPER = 3,
     }
 
+    /// <summary>ResTask.wTargetType, the values of TASKTARGET_TYPE: the building task that TaskInfo.RefreshCityTask follows
+    /// (Param[1] the building type), the stamina task with today's time window (TaskInfo.refreshPowerTask), and the task
+    /// whose status follows today's begin and end times (TaskData.Status, as TaskDataManager.GetTaskIsComplete reads them).</summary>
     public enum TASK_TARGET_TYPE
     {
-        TASK_TARGET_CITY_LEVELUP = 1,
-        TASK_TARGET_TODAY_POWER = 2,
-        TASK_TARGET_TYPE_BORDERLACE = 3,
+        TASK_TARGET_CITY_LEVELUP = TASKTARGET_TYPE.TASKTARGET_TYPE_LVUP_BUILDING,
+        TASK_TARGET_TODAY_POWER = TASKTARGET_TYPE.TASKTARGET_TYPE_POWER,
+        TASK_TARGET_TYPE_BORDERLACE = TASKTARGET_TYPE.TASKTARGET_TYPE_ACTIVITY_BEGIN_END_TIME,
     }
 
     public enum ACTIVITYTAG

@@ -649,6 +649,8 @@ namespace Assets.Scripts.Logical.Online
             //消息返回，进行处理
             else if (result == CSMsgResult.OK && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_GET_ROLE_LIST_RES)
             {
+               // The role list is in: the next Connect logs in.
+               MonoSingleton<SSNetwork>.Instance().netType = ENetWorkType.eLogin;
                CSGetRoleListRes roleListRes = msg.stBody.stCSGetRoleListRes;
                 // 通知UI-处理服务器列表显示
                 if (GetSvrAreaListAction != null)
