@@ -12,7 +12,7 @@ public class HttpTests
     [Fact]
     public void Upload_reply_is_dispatched_to_the_context()
     {
-        EngineLoop.Reset();
+        LoginTests.NewScene();
         string form = null;
         using var server = new LocalServer(ctx =>
         {

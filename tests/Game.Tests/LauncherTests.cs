@@ -22,7 +22,7 @@ public class LauncherTests : IDisposable
 
     public LauncherTests()
     {
-        EngineLoop.Reset();
+        LoginTests.NewScene();
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Persistent);
         Environment.SetEnvironmentVariable("GAME_STREAMING_ASSETS_PATH", Path.Combine(_dir, "streaming"));
         if (Directory.Exists(ResCommon.ExternalAssetPath)) Directory.Delete(ResCommon.ExternalAssetPath, true);

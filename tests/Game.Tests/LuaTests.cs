@@ -19,7 +19,7 @@ public class LuaTests
             "function TutorialMgr.Ticks() return TutorialMgr.ticks end\n" +
             "return FormType.FORM_TYPE_MAIN, FormType.FORM_TYPE_MAIN == FormType.FORM_TYPE_MAIL");
         Environment.SetEnvironmentVariable("GAME_LUA_PATH", dir);
-        EngineLoop.Reset();
+        LoginTests.NewScene();
         LuaManager lua = MonoSingleton<LuaManager>.Instance();
         lua.InitStart();
 

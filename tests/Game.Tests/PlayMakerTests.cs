@@ -10,7 +10,7 @@ public class PlayMakerTests
     [Fact]
     public void Camera_glides_above_the_target_and_the_machine_moves_on()
     {
-        EngineLoop.Reset();
+        LoginTests.NewScene();
         GameObject cam = new GameObject("Main Camera", typeof(Camera));
         cam.tag = "MainCamera";
         new GameObject("boss").transform.position = new Vector3(10f, 0f, 0f);

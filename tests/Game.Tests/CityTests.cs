@@ -1,0 +1,196 @@
+using System.IO;
+using Assets.Scripts.Common;
+using Assets.Scripts.GameSystem;
+using PkgCS;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The city's jobs, the requests as the forms and managers send them, against the game-server stand-in.</summary>
+[Collection("Engine")]
+public class CityTests
+{
+    static GameServer.Server LogIn()
+    {
+        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
+        LoginTests.LogIn(server);
+        // The building managers' rows, as VD.Start loads them once.
+        if (!managers)
+            SingleObj<FunctionMgrFactory>.Inst.Init();
+        managers = true;
+        return server;
+    }
+
+    static bool managers;
+
+    /// <summary>Sends a building operation as the forms build it (bOp and one member of the land info) and returns the reply.</summary>
+    static CSBuildingOperationRes Operate(BUILDING_OP_DEF op, System.Action<CSBuildingOperationData> fill)
+    {
+        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BUILDING_OPERATION_REQ);
+        msg.stBody.stCSBuildingOperationReq.bOp = (byte)op;
+        fill(msg.stBody.stCSBuildingOperationReq.stLandInfo);
+        CSBuildingOperationRes res = null;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => res = m.stBody.stCSBuildingOperationRes);
+        Assert.True(EngineLoop.RunUntil(() => res != null, 300));
+        EngineLoop.RunUntil(() => false, 5);
+        return res;
+    }
+
+    static System.Action<CSBuildingOperationData> Land(BUILDING_TYPE_DEF type, int pos) =>
+        d => d.stLandBlock = new CSLandBlock { bLandType = (byte)type, iLandPostion = pos };
+
+    [Fact]
+    public void Academy_is_built_upgraded_and_sped_up()
+    {
+        using GameServer.Server server = LogIn();
+        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
+        CityMgr city = SingleObj<CityMgr>.Inst;
+        uint wood = player.Wood;
+
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_CREATE, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        Assert.Equal(BUILDING_STATE_DEF.BUILDING_STATE_BUILDING, city.BuildInfoList[1010].State);
+        Assert.Equal(wood - 100, player.Wood);
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_BUILD, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        Assert.Equal(1, city.BuildInfoList[1010].Level);
+
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        Assert.Equal(BUILDING_STATE_DEF.BUILDING_STATE_LVUP, city.BuildInfoList[1010].State);
+        Assert.Equal(wood - 300, player.Wood);
+        // Two minutes left fit the five free minutes of CityConfig: CityMgr's free finish.
+        bool done = false;
+        city.SendFreeAction((byte)BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010, () => done = true);
+        Assert.True(EngineLoop.RunUntil(() => done && city.BuildInfoList[1010].Level == 2, 300));
+        Assert.Equal(BUILDING_STATE_DEF.BUILDING_STATE_NORMAL, city.BuildInfoList[1010].State);
+    }
+
+    [Fact]
+    public void Skill_is_researched_in_the_academy()
+    {
+        using GameServer.Server server = LogIn();
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_CRT, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        // CollegeForm.SeedLearn's request.
+        System.Action<CSBuildingOperationData> learn = d => d.stABSkillData = new CSABSkillLearn
+            { dwResID = 1, stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_LAND_TYPE_DEF.BUILDING_LAND_TYPE_STATIC, iLandPostion = 1010 } };
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_STUDY, learn).iRet);
+        CollegeMgr college = SingleObj<CollegeMgr>.Inst;
+        Assert.Equal(1u, college.LearningId);
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_FAST_STUDY, learn).iRet);
+        Assert.Equal(1, college.GetSkillLevel(1));
+        Assert.Equal(0u, college.LearningId);
+    }
+
+    [Fact]
+    public void Item_is_forged_and_taken_from_the_furnace()
+    {
+        using GameServer.Server server = LogIn();
+        ForgingMgr forge = SingleObj<FunctionMgrFactory>.Inst.GetMgr<ForgingMgr>();
+        ItemMgr items = SingleObj<ItemMgr>.Inst;
+        uint swords = items.GetItemCount(1001), iron = Singleton<PlayerGameInfo>.Instance().Iron;
+        forge.SendNetForgingReq(1001, BUILDING_OP_DEF.BUILDING_OP_FORGING);
+        Assert.True(EngineLoop.RunUntil(() => forge.BuildState == BUILDING_STATE_DEF.BUILDING_STATE_FORGING, 300));
+        Assert.Equal(iron - 50, Singleton<PlayerGameInfo>.Instance().Iron);
+        forge.SendNetForgingReq(1001, BUILDING_OP_DEF.BUILDING_OP_FASTFORGING);
+        EngineLoop.RunUntil(() => forge.CheckIsCompleteState() && forge.BuildState == BUILDING_STATE_DEF.BUILDING_STATE_NORMAL, 300);
+        Assert.Equal(BUILDING_STATE_DEF.BUILDING_STATE_NORMAL, forge.BuildState);
+        Assert.True(forge.CheckIsCompleteState());
+        forge.CheckAndSendGetItem();
+        Assert.True(EngineLoop.RunUntil(() => items.GetItemCount(1001) == swords + 1, 300));
+    }
+
+    [Fact]
+    public void Wish_gives_wood()
+    {
+        using GameServer.Server server = LogIn();
+        uint wood = Singleton<PlayerGameInfo>.Instance().Wood;
+        SingleObj<FunctionMgrFactory>.Inst.GetMgr<WishPoolMgr>().SendNetWishResReq(ITEM_TYPE.ITEM_TYPE_WOOD);
+        // WishPoolConfig's 100 wood, with WishPoolGlobleConfig's 10% more: the level's one free wish.
+        Assert.True(EngineLoop.RunUntil(() => Singleton<PlayerGameInfo>.Instance().Wood == wood + 110, 300));
+    }
+
+    [Fact]
+    public void Ore_land_is_harvested()
+    {
+        using GameServer.Server server = LogIn();
+        uint wood = Singleton<PlayerGameInfo>.Instance().Wood;
+        ResDataSingleton<OreMgr>.Instance().RequestHarvest(SingleObj<CityMgr>.Inst.BuildInfoList[1009]);
+        // Never harvested: full, ResOreConfig's dwContainNum.
+        EngineLoop.RunUntil(() => Singleton<PlayerGameInfo>.Instance().Wood == wood + 200, 300);
+        Assert.Equal(wood + 200, Singleton<PlayerGameInfo>.Instance().Wood);
+    }
+
+    [Fact]
+    public void Embassy_help_needs_an_alliance()
+    {
+        using GameServer.Server server = LogIn();
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_CREATE, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        Assert.True(SingleObj<CityMgr>.Inst.BuildInfoList[1010].IsInvite);
+        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_EMBASSY_INVITEHELP_REQ);
+        msg.stBody.stCSEmbassyInviteHelpReq.stInviteHelpDate = new EmbassyHelp { stBuildinfo = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, iLandPostion = 1010 } };
+        int ret = 1;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => ret = m.stBody.stCSEmbassyInviteHelpRes.iRet);
+        Assert.True(EngineLoop.RunUntil(() => ret != 1, 300));
+        Assert.Equal(-1, ret);
+    }
+
+    [Fact]
+    public void Camp_is_trained_up_a_level()
+    {
+        using GameServer.Server server = LogIn();
+        MilitaryMgr camps = SingleObj<MilitaryMgr>.Inst;
+        int ret = 1;
+        camps.RequestMilitaryAction(1, BUILDING_OP_DEF.BUILDING_OP_CAMPSITE_LVUP, (r, m) => ret = m.stBody.stCSBuildingOperationRes.iRet);
+        Assert.True(EngineLoop.RunUntil(() => ret == 0 && camps.GetUpgradeCampInfo() != null, 300));
+        // The upgrade's minute fits the free five: MilitaryMgr's free finish.
+        camps.CampsiteFree();
+        Assert.True(EngineLoop.RunUntil(() => camps.GetCampLevelById(1) == 1 && camps.GetUpgradeCampInfo() == null, 300));
+    }
+
+    [Fact]
+    public void Hospital_cures_its_queue_at_once()
+    {
+        using GameServer.Server server = LogIn();
+        ClinicMgr clinic = SingleObj<ClinicMgr>.Inst;
+        Assert.NotEmpty(clinic.ClinicList);
+        uint diamonds = Singleton<PlayerGameInfo>.Instance().Diamond.Value;
+        // CityForm.BuildDone's request for a building that is curing.
+        CSBuildingOperationRes res = Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_CURE, d =>
+        {
+            d.stCureData = new CSCureData { stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_HOSPITAL, iLandPostion = 1005 } };
+            d.stLandBlock = d.stCureData.stLandBlock;
+        });
+        Assert.Equal(0, res.iRet);
+        Assert.Equal(0, res.stRes.stHospital.bCnt);
+        Assert.Empty(clinic.ClinicList);
+        Assert.True(Singleton<PlayerGameInfo>.Instance().Diamond.Value < diamonds);
+    }
+
+    [Fact]
+    public void Broken_equipment_is_repaired_in_the_workshop()
+    {
+        using GameServer.Server server = LogIn();
+        ItemMgr items = SingleObj<ItemMgr>.Inst;
+        Assert.True(items.BadItemList.ContainsKey(1001));
+        uint swords = items.GetItemCount(1001);
+        // WearFixNet.SendFix's request, the element as WearFixData.BagChangeRprData makes it for a bag item.
+        System.Action<CSBuildingOperationData> repair = d => d.stRepairData = new CSRepairData
+        {
+            stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_WORKSHOP, iLandPostion = 1008 },
+            bCnt = 1, astElements = new[] { new CSRepairElement { bType = 1, dwResId = 1001 } },
+        };
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_REPAIR, repair).iRet);
+        Assert.False(items.BadItemList.ContainsKey(1001));
+        Assert.Single(MonoSingleton<WearFixData>.Instance().LstItem);
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_REPAIR_FAST, repair).iRet);
+        Assert.Equal(swords + 1, items.GetItemCount(1001));
+    }
+
+    [Fact]
+    public void Upgrade_the_diamonds_do_not_cover_is_refused()
+    {
+        using GameServer.Server server = LogIn();
+        uint wood = Singleton<PlayerGameInfo>.Instance().Wood;
+        // The town hall's next level wants 5000 wood and iron: the 9000 missing at 0.05 are 450 diamonds, the role has 100.
+        Assert.Equal((int)GLOBALERRORCODE.GERROR_DIAMOND_NOT_ENOUGH, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY, 1001)).iRet);
+        Assert.Equal(1, SingleObj<CityMgr>.Inst.BuildInfoList[1001].Level);
+        Assert.Equal(wood, Singleton<PlayerGameInfo>.Instance().Wood);
+    }
+}

@@ -1,0 +1,117 @@
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using Assets.Scripts.Common;
+using Assets.Scripts.GameSystem;
+using Assets.Scripts.Logical.Online;
+using PkgCS;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A typed account's login, the steps of LoginState through OnlineModule and SSNetwork, against the game-server stand-in.</summary>
+[Collection("Engine")]
+public class LoginTests
+{
+    internal static readonly string Player = Path.GetFullPath(Path.Combine(System.AppContext.BaseDirectory, "../../../../../Player"));
+    // The tables that the Player ships, made from their sources as its build makes them.
+    internal static readonly string Streaming = MakeTables();
+
+    static string MakeTables()
+    {
+        string dir = Directory.CreateTempSubdirectory("game-streaming").FullName;
+        Directory.CreateDirectory(Path.Combine(dir, "Databin"));
+        foreach (string src in Directory.GetFiles(Path.Combine(Player, "Tables"), "*.json"))
+            Make.Tables.Write(src, Path.Combine(dir, "Databin", Path.GetFileNameWithoutExtension(src) + ".bin"));
+        return dir;
+    }
+
+    // Views that the game loads by name, made into bundles where ResManager reads them (gzipped, as the Player's build does).
+    internal static void Views(params string[] names)
+    {
+        foreach (string name in names)
+        {
+            string bundle = Path.Combine(Streaming, "assetres/android/ui", name + ".assetbundle");
+            Directory.CreateDirectory(Path.GetDirectoryName(bundle));
+            using var gzip = new System.IO.Compression.GZipStream(File.Create(bundle), System.IO.Compression.CompressionLevel.Fastest);
+            gzip.Write(File.ReadAllBytes(Path.Combine(Player, "Assets/ui", name + ".json")));
+        }
+    }
+
+    // A new scene, as each test starts from: the game's SingletonObj managers live for the whole process, as in the game.
+    internal static void NewScene() => EngineLoop.Reset(g => g.GetComponents<Component>().Any(c => IsSingleton(c.GetType())));
+
+    static bool IsSingleton(System.Type t) =>
+        t != null && (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(SingletonObj<>) || IsSingleton(t.BaseType));
+
+    static int netError;
+
+    // What VD.Start sets up, the login form's view with the account typed in, then LoginState.CallUpdateCharList with the
+    // + line's address: the role list is asked for on its own connection, which OnGetSvrAreaList resets.
+    static CSGetRoleListRes AskRoles(string address, string account = "Account1")
+    {
+        NewScene();
+        System.Environment.SetEnvironmentVariable("GAME_STREAMING_ASSETS_PATH", Streaming);
+        System.Environment.SetEnvironmentVariable("GAME_RESOURCES_PATH", Path.Combine(Player, "Resources"));
+        new GameObject("FormRoot");
+        new GameObject("UI Root").AddComponent<FormManager>();
+        Singleton<OnlineModule>.Instance().Initialize();
+        NetworkMsgHandler.RegisterNotifications();
+        AssetBundle view = AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(Player, "Assets/ui/loginstate.json")));
+        Object.Instantiate(view.mainAsset);
+        LoginState.Instance.GetLoginPanelHome.UserName.value = account;
+
+        SSNetwork net = MonoSingleton<SSNetwork>.Instance();
+        net.netType = ENetWorkType.eGetCharList;
+        netError = 0;
+        net.NetErrorHandleExtent = code => netError = code;
+        LoginState.Instance.GetLoginPanelHome.SetOpenId();
+        WordSvrManager.Instance.SetSvrConfig(address, address);
+        CSGetRoleListRes roles = null;
+        OnlineModule.GetSvrAreaListAction = res => { roles = res; net.Reset(0); };
+        LoginState.Instance.LoginOnLine();
+        EngineLoop.RunUntil(() => roles != null || netError != 0, 300);
+        OnlineModule.GetSvrAreaListAction = null;
+        return roles;
+    }
+
+    // An account's login (Account1 unless named): the role list it had before, then LoginState.LoginTemp: the chosen server's
+    // area, then the same login, which now goes on to CS_ACCOUNT_LOGIN_REQ, until the player info is applied.
+    internal static CSGetRoleListRes LogIn(GameServer.Server server, string account = "Account1")
+    {
+        CSGetRoleListRes roles = AskRoles(server.Address, account);
+        ssProtocolUtility.SvrAreaId = 1;
+        LoginState.Instance.LoginOnLine();
+        EngineLoop.RunUntil(() => MonoSingleton<Http.HttpManager>.Instance().ftpUrl == server.VoiceUrl, 300);
+        return roles;
+    }
+
+    [Fact]
+    public void Typed_account_logs_in_with_its_new_role_applied()
+    {
+        using var server = new GameServer.Server(0, 0, Path.Combine(Player, "Tables"));
+        Assert.Equal(0u, LogIn(server).dwAreaCount);
+        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
+        Http.HttpManager http = MonoSingleton<Http.HttpManager>.Instance();
+        Assert.Equal(server.VoiceUrl, http.ftpUrl);
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        Assert.Equal(role.Nickname, player.Nickname);
+        Assert.True(Singleton<OnlineModule>.Instance().IsOnline);
+        Assert.Equal((uint)role.Money, player.Money.Value);
+        Assert.Equal((uint)role.Wood, player.Wood);
+        Assert.NotEmpty(role.Buildings);
+        Assert.Equal(role.Buildings.Count, SingleObj<CityMgr>.Inst.BuildInfoList.Count);
+
+        CSGetRoleListRes again = AskRoles(server.Address);
+        Assert.Equal(1u, again.dwAreaCount);
+        Assert.Equal(role.Nickname, StringUtility.UTF8BytesToString(again.astAreaItems[0].szCharName));
+        Assert.Equal(1, again.astAreaItems[0].bIsLastLogin);
+    }
+
+    [Fact]
+    public void Server_stopped_gives_the_network_error()
+    {
+        Assert.Null(AskRoles("127.0.0.1:" + LocalServer.FreePort()));
+        Assert.Equal((int)SocketError.ConnectionRefused, netError);
+        Assert.False(Singleton<OnlineModule>.Instance().IsOnline);
+    }
+}
