@@ -1752,6 +1752,7 @@ public class CityForm : Form
                 {
                     FormManager fMgr = MonoSingleton<FormManager>.Instance();
                     fMgr.PushForm("ClinicDetailForm", true);
+                    SchoolFieldDetailForm.Instance.SetBuildInfo(mBuildInfo);
                 }
                 break;
             case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_DEPOT://仓库

@@ -79,6 +79,7 @@ public class StorehouseDetailForm : Form
         List<UIItemSlot> slots = _listGrid.getComponentsInChildren();
         foreach (var slot in slots)
         {
+            slot.Dirty(true);
             UIStorehouseLevelData data = slot.GetItemData<UIStorehouseLevelData>();
 
             slot.transform.FindChild("1").GetComponent<UILabel>().text = data._cfg.dwLevel.ToString();
@@ -160,6 +161,7 @@ public class StorehouseDetailForm : Form
         {
             if (!slot.gameObject.activeSelf) continue;
 
+            slot.Dirty(true);
             ZhiYuanData data = slot.GetItemData<ZhiYuanData>();
             UISprite sprite = slot.transform.FindChild("Sprite").GetComponent<UISprite>();
 

@@ -108,6 +108,7 @@ public class StorehouseForm : Form
         {
             if (!slot.gameObject.activeSelf) continue;
 
+            slot.Dirty(true);
             ZhiYuanData data = slot.GetItemData<ZhiYuanData>();
 
             slot.transform.FindChild("Label").GetComponent<UILabel>().text = GlobalFunction.GetResStringByType(data._type);

@@ -97,6 +97,7 @@ public class UIForgingDetailForm : Form
         List< UIItemSlot> _slots =  _listGrid.getComponentsInChildren();
         foreach(UIItemSlot _slot in _slots)
         {
+            _slot.Dirty(true);
             UIForgingData data = _slot.GetItemData<UIForgingData>();
             _slot.transform.FindChild("1").GetComponent<UILabel>().text = data._fgCfg.iLevel.ToString();
             // iForgingTimeAdd is stored in ten-thousandths, so 2500 becomes 0.25 and "{0:P1}"

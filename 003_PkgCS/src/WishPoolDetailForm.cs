@@ -86,6 +86,7 @@ public class WishPoolDetailForm : Form
         List<UIItemSlot> slots = _listGrid.getComponentsInChildren();
         foreach (UIItemSlot slot in slots)
         {
+            slot.Dirty(true);
             UIWishPoolLevelData data = slot.GetItemData<UIWishPoolLevelData>();
 
             // The row has labels for at most UI_RES_MAX resources; extra resources in the config
@@ -187,6 +188,7 @@ public class WishPoolDetailForm : Form
             if (!slot.gameObject.activeSelf)
                 continue;
 			
+			slot.Dirty(true);
 			UIWishInfoData data = slot.GetItemData<UIWishInfoData>();
 
 			UISprite		icon	= slot.transform.FindChild("Sprite").GetComponent<UISprite>();
