@@ -1,4 +1,4 @@
-// The game-server stand-in: the bag: a new role's starting items, using (tower exp, resources), selling, composing and buying items, with prices, effects and recipes from ResItemConfig; changes go out as CS_BAGITEM_CHG_NTF.
+// The game-server stand-in: the bag: a new role's starting items, using (tower exp, resources, building speed-ups), selling, composing and buying items, with prices, effects and recipes from ResItemConfig; changes go out as CS_BAGITEM_CHG_NTF.
 using System.Collections.Generic;
 using System.Linq;
 using PkgCS;
@@ -14,7 +14,7 @@ namespace GameServer
         // No shipped table names a starting bag: a few of each kind of item that the tower and bag screens work with.
         static readonly (ushort id, short count)[] StartItems =
         {
-            (1001, 1), (1003, 1), (1004, 1), (1005, 1), (1006, 1), (2101, 3), (2001, 5), (2002, 3), (2102, 5), (3001, 8), (3002, 10),
+            (1001, 1), (1003, 1), (1004, 1), (1005, 1), (1006, 1), (2101, 3), (2001, 5), (2002, 3), (2102, 5), (3001, 8), (3002, 10), (2201, 2),
         };
 
         void LoadBag(string dir)
@@ -79,7 +79,7 @@ namespace GameServer
                 ret = (int)GLOBALERRORCODE.GERROR_RES;
             else if (r.ullUniqueID != 0 && (card == null || configs.Any(i => i.dwEffectTpye != (uint)ITEM_FUNC_TYPE.ITEM_FUNC_ADD_EXP)))
                 ret = card == null ? (int)GLOBALERRORCODE.GERROR_NOT_FIND_CARD : (int)GLOBALERRORCODE.GERROR_RES;
-            else if (r.ullUniqueID == 0 && configs.Any(i => Resource(role, (ITEM_FUNC_TYPE)i.dwEffectTpye, 0) == null))
+            else if (r.ullUniqueID == 0 && configs.Any(i => Resource(role, (ITEM_FUNC_TYPE)i.dwEffectTpye, 0) == null && !City.SpeedsUp(i)))
                 ret = (int)GLOBALERRORCODE.GERROR_RES;
 
             var changed = new List<BagItem>();
@@ -91,7 +91,7 @@ namespace GameServer
                     uint amount = configs[i].dwSpecification * (uint)used[i].nCount;
                     if (card != null)
                         Cards.AddExp(world, role, card, amount);
-                    else
+                    else if (!City.SpeedUp(c, r, configs[i], amount))
                         Resource(role, (ITEM_FUNC_TYPE)configs[i].dwEffectTpye, (int)amount);
                 }
                 c.Push(Changed(changed));

@@ -1,4 +1,4 @@
-// The game-server stand-in: the city: the buildings with their level and work in progress (the per-building data of the building union: castle, academy, furnace, wish pool, hospital, camps, ore lands, workshop), the workers, and the building operations of CS_BUILDING_OPERATION_REQ, with costs and times from the shipped rows.
+// The game-server stand-in: the city: the buildings with their level and work in progress (the per-building data of the building union: castle, academy, furnace, wish pool, hospital, camps, ore lands, workshop), the workers, the building operations of CS_BUILDING_OPERATION_REQ and the speed-up items, with costs, times and the town hall's rewards from the shipped rows.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,6 +98,10 @@ namespace GameServer
             x.Res.stRes.construct(x.Req.bOp);
             Settle(x);
             x.Res.iRet = ops.TryGetValue((BUILDING_OP_DEF)x.Req.bOp, out Op op) ? op(x) : Refused;
+            // The new amounts go before the reply: its handlers read them (ShortcutForm.SetFlyRes, WishPoolMgr).
+            if (x.Attributes)
+                c.Push(Login.Attributes(x.Role));
+            x.Attributes = false;
             c.Reply(req, res);
             Push(x);
         }
@@ -151,6 +155,8 @@ namespace GameServer
                     ComDtHospitalTower t = queue.astTowers[queue.bCnt++];
                     t.wResId = card.stBaseInfo.wID;
                     t.dwTime = 60;
+                    // Hurt (CardBase.mHealth: troops lost), so that ClinicMgr keeps it in the queue.
+                    card.stBaseInfo.dwHealth = 50;
                 }
                 hospital.bState = (byte)BUILDING_STATE_DEF.BUILDING_STATE_CURING;
                 hospital.dwCdTime = now + (uint)(60 * queue.bCnt);
@@ -260,6 +266,7 @@ namespace GameServer
                 case BUILDING_STATE_DEF.BUILDING_STATE_BUILDING:
                 case BUILDING_STATE_DEF.BUILDING_STATE_LVUP:
                     b.iLevel++;
+                    Reward(x, b);
                     break;
                 case BUILDING_STATE_DEF.BUILDING_STATE_DESTROY:
                     FreeWorker(x, b);
@@ -326,13 +333,14 @@ namespace GameServer
                 return ret;
             if (create)
             {
-                b = new ComDtBuilding { bBdType = (byte)type, iPostion = land.iLandPostion, iNPCIndex = -1, dwLandNumber = (uint)land.iLandPostion };
+                b = new ComDtBuilding { bBdType = (byte)type, iPostion = land.iLandPostion, iNPCIndex = -1, dwLandNumber = x.World.BuildRow(type)?.dwID ?? (uint)land.iLandPostion };
                 b.stBdData.construct(b.bBdType);
                 x.Role.Buildings.Add(b);
             }
             if (now)
             {
                 b.iLevel++;
+                Reward(x, b);
                 b.bState = (byte)BUILDING_STATE_DEF.BUILDING_STATE_NORMAL;
             }
             else
@@ -361,6 +369,44 @@ namespace GameServer
             }
             Finish(x, b);
             return Ok;
+        }
+
+        /// <summary>Whether an item takes time off a building's build or upgrade (ItemMgr.GetBuildAccItemFuncType's kind, or the plain speed-up).</summary>
+        public static bool SpeedsUp(ResItemConfig item) =>
+            (ITEM_FUNC_TYPE)item.dwEffectTpye == ITEM_FUNC_TYPE.ITEM_FUNC_BUILDING_SPEEDUP || (ITEM_FUNC_TYPE)item.dwEffectTpye == ITEM_FUNC_TYPE.ITEM_FUNC_NORMARL_SPEEDUP;
+
+        /// <summary>
+        /// ItemAccelerateForm's items (CS_BAGITEM_USE_REQ, the building's place in stExtra.iParam2): the seconds come off the
+        /// building's build or upgrade, which ends when none are left. False for an item that speeds nothing up.
+        /// </summary>
+        public static bool SpeedUp(Connection c, CSBagItemUseReq req, ResItemConfig item, uint seconds)
+        {
+            if (!SpeedsUp(item))
+                return false;
+            var x = new Context { C = c, Role = c.Role, World = c.Server.World, Now = (uint)Login.Now };
+            ComDtBuilding b = c.Role.Buildings.FirstOrDefault(k => k.iPostion == req.stExtra.iParam2);
+            if (b != null && (b.bState == (byte)BUILDING_STATE_DEF.BUILDING_STATE_BUILDING || b.bState == (byte)BUILDING_STATE_DEF.BUILDING_STATE_LVUP))
+            {
+                b.dwCdTime = b.dwCdTime > x.Now + seconds ? b.dwCdTime - seconds : x.Now;
+                if (b.dwCdTime <= x.Now)
+                    Finish(x, b);
+                else
+                    Changed(x, b);
+            }
+            Push(x);
+            return true;
+        }
+
+        /// <summary>The rewards of the town hall's new level (BuildUpConfig.astRewardAttrItem, as MainCityLvUpForm lists them): resources only.</summary>
+        static void Reward(Context x, ComDtBuilding b)
+        {
+            BuildUpConfig up = b.bBdType == (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY ? x.World.BuildLevel(b.bBdType, b.iLevel) : null;
+            foreach (RewardAttrItem r in up?.astRewardAttrItem ?? Array.Empty<RewardAttrItem>())
+                if ((ITEM_TYPE)r.wRewardType == ITEM_TYPE.ITEM_TYPE_GOLDCOIN || !float.IsInfinity(Ratio(x.World, r.wRewardType)))
+                {
+                    Amount(x.Role, r.wRewardType) += (int)r.dwRewardCount;
+                    x.Attributes = true;
+                }
         }
 
         /// <summary>Stops a build or upgrade and gives back CityConfig's share of its cost (CityForm.OnClickCancel).</summary>

@@ -52,6 +52,9 @@ namespace GameServer
                     }
                     break;
                 case BUILDING_STATE_DEF.BUILDING_STATE_CURING:
+                    foreach (ComDtHospitalTower t in d.stHospital.astTowers.Take(d.stHospital.bCnt))
+                        foreach (CardItem card in x.Role.Towers.Where(k => k.stBaseInfo.wID == t.wResId))
+                            card.stBaseInfo.dwHealth = 0;
                     d.stHospital.bCnt = 0;
                     d.stHospital.dwTime = 0;
                     break;
@@ -315,21 +318,6 @@ namespace GameServer
             if (ret == Ok)
                 x.Res.stRes.stHospital = b.stBdData.stHospital;
             return ret;
-        }
-
-        // ---- the embassy ----
-
-        /// <summary>
-        /// Asking the alliance to help with a building's work (BuildingBar): the stand-in keeps no alliances, so the role is
-        /// in none and the ask is refused with -1 (EmbassyHelpNet: "not in an alliance"); a building's help can be asked once.
-        /// </summary>
-        [Handles(CSCMDID.CS_EMBASSY_INVITEHELP_REQ)]
-        static void InviteHelp(Connection c, CSPKG req)
-        {
-            CSPKG res = Connection.Packet(CSCMDID.CS_EMBASSY_INVITEHELP_RES);
-            ComDtBuilding b = At(c.Role, req.stBody.stCSEmbassyInviteHelpReq.stInviteHelpDate.stBuildinfo);
-            res.stBody.stCSEmbassyInviteHelpRes.iRet = b == null || b.bIsInvite == 0 ? Refused : -1;
-            c.Reply(req, res);
         }
 
         // ---- the workshop ----

@@ -35,7 +35,11 @@ namespace GameServer
             LoadGangDungeon(tablesDir);
             LoadExpedition(tablesDir);
             LoadKing(tablesDir);
+            LoadHelp(tablesDir);
         }
+
+        /// <summary>A building type's BuildConfig row; its dwID is the building's dwLandNumber (CityMgr.GetBuildConfig(info.ID)).</summary>
+        public BuildConfig BuildRow(int type) => buildings.FirstOrDefault(b => b.wType == type);
 
         static T[] Rows<T>(string dir, string file)
         {
