@@ -48,6 +48,9 @@ namespace UnityEngine
             string name = Path.GetFileName(path);
             string text = (type == typeof(Object) || type == typeof(TextAsset)) ? Existing(path, textExtensions) : null;
             if (text != null) return new TextAsset(File.ReadAllBytes(text)) { name = name };
+            // A prefab kept in Resources: one object in the bundle format (BundleReader).
+            string prefab = type.IsAssignableFrom(typeof(GameObject)) ? Existing(path, new[] { ".prefab" }) : null;
+            if (prefab != null) return BundleReader.Read(File.ReadAllBytes(prefab)).mainAsset;
             string image = (type == typeof(Object) || typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D))) ? Existing(path, imageExtensions) : null;
             if (image != null)
             {
