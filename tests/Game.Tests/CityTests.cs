@@ -118,6 +118,30 @@ public class CityTests
     }
 
     [Fact]
+    public void Storehouse_buys_a_pack_and_uses_a_crate()
+    {
+        using GameServer.Server server = LogIn();
+        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
+        uint wood = player.Wood, diamonds = player.Diamond.Value;
+        // StorehouseForm's wood tab: the bag's Wood Crates to use, then ConversionCfg's pack to buy.
+        var list = SingleObj<FunctionMgrFactory>.Inst.GetMgr<StorehouseMgr>().GetZhiYuanItem(ITEM_FUNC_TYPE.ITEM_FUNC_ADD_WOOD);
+        ZhiYuanItem crate = (ZhiYuanItem)list[0], pack = (ZhiYuanItem)list[1];
+        Assert.True(crate._isUsedItem && !pack._isUsedItem);
+        // StorehouseUseElem.BuyItem's and UseItem's requests.
+        CSPKG buy = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_RECHARGE_REQ);
+        buy.stBody.stCSRechargeReq.dwResID = (uint)pack._index;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref buy, (r, m) => { });
+        Assert.True(EngineLoop.RunUntil(() => player.Wood == wood + 1000, 300));
+        Assert.Equal(diamonds - 10, player.Diamond.Value);
+        CSPKG use = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BAGITEM_USE_REQ);
+        use.stBody.stCSBagItemUseReq.iCnt = 1;
+        use.stBody.stCSBagItemUseReq.astItem[0] = new BagItem { bType = 12, wResID = (ushort)crate._index, nCount = 2 };
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref use, (r, m) => { });
+        Assert.True(EngineLoop.RunUntil(() => player.Wood == wood + 1200, 300));
+        Assert.Equal((uint)crate._count - 2, SingleObj<ItemMgr>.Inst.GetItemCount((uint)crate._index));
+    }
+
+    [Fact]
     public void Embassy_help_needs_an_alliance()
     {
         using GameServer.Server server = LogIn();
@@ -184,13 +208,35 @@ public class CityTests
     }
 
     [Fact]
+    public void Upgrade_is_sped_up_with_an_item()
+    {
+        using GameServer.Server server = LogIn();
+        CityMgr city = SingleObj<CityMgr>.Inst;
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY, 1001)).iRet);
+        uint end = city.BuildInfoList[1001].EndTime, items = SingleObj<ItemMgr>.Inst.GetItemCount(2201);
+        // ItemAccelerateForm.UseItem's request: one five-minute speed-up on the town hall.
+        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BAGITEM_USE_REQ);
+        CSBagItemUseReq req = msg.stBody.stCSBagItemUseReq;
+        req.iCnt = 1;
+        req.astItem[0] = new BagItem { bType = (byte)ITEM_TYPE.ITEM_TYPE_CONSUMABLE, wResID = 2201, nCount = 1 };
+        req.stExtra.iParam1 = (int)BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY;
+        req.stExtra.iParam2 = 1001;
+        int ret = -1;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => ret = m.stBody.stCSBagItemUseRes.iRet);
+        Assert.True(EngineLoop.RunUntil(() => ret == 0 && city.BuildInfoList[1001].EndTime == end - 300, 300));
+        Assert.Equal(items - 1, SingleObj<ItemMgr>.Inst.GetItemCount(2201));
+    }
+
+    [Fact]
     public void Upgrade_the_diamonds_do_not_cover_is_refused()
     {
         using GameServer.Server server = LogIn();
+        for (int i = 0; i < 2; i++)
+            Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY, 1001)).iRet);
         uint wood = Singleton<PlayerGameInfo>.Instance().Wood;
-        // The town hall's next level wants 5000 wood and iron: the 9000 missing at 0.05 are 450 diamonds, the role has 100.
+        // The town hall's level 4 wants 5000 wood and iron: the 9400 missing at 0.05 are 470 diamonds, the role has none left.
         Assert.Equal((int)GLOBALERRORCODE.GERROR_DIAMOND_NOT_ENOUGH, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY, 1001)).iRet);
-        Assert.Equal(1, SingleObj<CityMgr>.Inst.BuildInfoList[1001].Level);
+        Assert.Equal(3, SingleObj<CityMgr>.Inst.BuildInfoList[1001].Level);
         Assert.Equal(wood, Singleton<PlayerGameInfo>.Instance().Wood);
     }
 }
