@@ -5,7 +5,7 @@ using PkgCS;
 /// </summary>
 public enum MapGameMode
 {
-    MainCity = (int)GAME_MODE.GAME_MODE_MAINCITY,
+    MainCity = (int)GAME_MODE.GAME_MODE_MAINCITY3D,
     PVE = (int)GAME_MODE.GAME_MODE_PVE,
     PVP = (int)GAME_MODE.GAME_MODE_PVP,
     PVPTop = (int)GAME_MODE.GAME_MODE_PVPDOTA,
