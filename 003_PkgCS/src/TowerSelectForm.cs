@@ -484,6 +484,7 @@ public class TowerSelectForm : Form
         AvailableTowerItemSlot[] cards = grid_availabletowers.gameObject.GetComponentsInChildren<AvailableTowerItemSlot>();
         for (int i = 0; i < cards.Length; i++)
         {
+            cards[i].Dirty(true);
             cards[i].GetComponent<BoxCollider>().enabled = true;
             cards[i].death.SetActive(false);
             cards[i].spr_frame.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(cards[i].GetTowerCardData().EnhanceLevel);
