@@ -37,13 +37,7 @@ namespace Make
 
         public static void Run(string playerDir, string outDir)
         {
-            string tables = Path.Combine(playerDir, "Tables");
-            if (Directory.Exists(tables))
-                foreach (string src in Directory.EnumerateFiles(tables, "*.json").OrderBy(s => s, StringComparer.Ordinal))
-                {
-                    Directory.CreateDirectory(Path.Combine(outDir, "Databin"));
-                    Tables.Write(src, Path.Combine(outDir, "Databin", Path.GetFileNameWithoutExtension(src) + ".bin"));
-                }
+            WriteTables(playerDir, outDir);
             // The check builds the views' scripts, whose constructors may read the settings and tables as in the Player.
             foreach ((string name, string dir) in new[] { ("GAME_RESOURCES_PATH", Path.Combine(playerDir, "Resources")), ("GAME_STREAMING_ASSETS_PATH", outDir) })
                 Environment.SetEnvironmentVariable(name, Environment.GetEnvironmentVariable(name) ?? Path.GetFullPath(dir));
@@ -52,16 +46,34 @@ namespace Make
                 foreach (string src in Directory.EnumerateFiles(assets, "*.json", SearchOption.AllDirectories).OrderBy(s => s, StringComparer.Ordinal))
                 {
                     string rel = Path.GetRelativePath(assets, src);
-                    byte[] data = File.ReadAllBytes(src);
-                    Check(rel, data);
-                    string dest = Path.Combine(outDir, "assetres", "android", Path.ChangeExtension(rel, ".assetbundle"));
-                    Directory.CreateDirectory(Path.GetDirectoryName(dest));
-                    using FileStream file = File.Create(dest);
-                    if (Gzipped.Contains(rel.Split(Path.DirectorySeparatorChar)[0]))
-                        using (var gzip = new GZipStream(file, CompressionLevel.Optimal)) gzip.Write(data);
-                    else
-                        file.Write(data);
+                    Check(rel, File.ReadAllBytes(src));
+                    WriteAsset(playerDir, rel, outDir);
                 }
+        }
+
+        /// <summary>Tables/&lt;File&gt;.json into Databin/&lt;File&gt;.bin.</summary>
+        public static void WriteTables(string playerDir, string outDir)
+        {
+            string tables = Path.Combine(playerDir, "Tables");
+            if (Directory.Exists(tables))
+                foreach (string src in Directory.EnumerateFiles(tables, "*.json").OrderBy(s => s, StringComparer.Ordinal))
+                {
+                    Directory.CreateDirectory(Path.Combine(outDir, "Databin"));
+                    Tables.Write(src, Path.Combine(outDir, "Databin", Path.GetFileNameWithoutExtension(src) + ".bin"));
+                }
+        }
+
+        /// <summary>One Assets/&lt;folder&gt;/&lt;name&gt;.json (rel) into its bundle, gzipped where the game gunzips.</summary>
+        public static void WriteAsset(string playerDir, string rel, string outDir)
+        {
+            byte[] data = File.ReadAllBytes(Path.Combine(playerDir, "Assets", rel));
+            string dest = Path.Combine(outDir, "assetres", "android", Path.ChangeExtension(rel, ".assetbundle"));
+            Directory.CreateDirectory(Path.GetDirectoryName(dest));
+            using FileStream file = File.Create(dest);
+            if (Gzipped.Contains(rel.Split(Path.DirectorySeparatorChar)[0]))
+                using (var gzip = new GZipStream(file, CompressionLevel.Optimal)) gzip.Write(data);
+            else
+                file.Write(data);
         }
 
         // Opens the bundle with the engine stand-in's own reader; whatever it reports (bad JSON, unknown

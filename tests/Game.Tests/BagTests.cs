@@ -9,15 +9,7 @@ using Xunit;
 [Collection("Engine")]
 public class BagTests
 {
-    static int Send(CSCMDID cmd, System.Action<CSPKGBody> fill, System.Func<CSPKGBody, int> result)
-    {
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(cmd);
-        fill(msg.stBody);
-        int? ret = null;
-        SSNetwork.Instance().SendCSMsg(ref msg, (r, res) => ret = result(res.stBody));
-        EngineLoop.RunUntil(() => ret != null, 300);
-        return ret.Value;
-    }
+    static int Send(CSCMDID cmd, System.Action<CSPKGBody> fill, System.Func<CSPKGBody, int> result) => result(LoginTests.Send(cmd, fill));
 
     [Fact]
     public void Items_are_used_sold_and_composed_at_their_table_values()

@@ -25,15 +25,7 @@ public class BattleTests
         return server;
     }
 
-    static CSPKGBody Send(CSCMDID cmd, System.Action<CSPKGBody> fill)
-    {
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(cmd);
-        fill(msg.stBody);
-        CSPKGBody res = null;
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => res = m.stBody);
-        Assert.True(EngineLoop.RunUntil(() => res != null, 300));
-        return res;
-    }
+    static CSPKGBody Send(CSCMDID cmd, System.Action<CSPKGBody> fill) => LoginTests.Send(cmd, fill);
 
     [Fact]
     public void Level_runs_out_of_time_once_and_its_finish_counts_no_stars()

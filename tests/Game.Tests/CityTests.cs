@@ -25,14 +25,11 @@ public class CityTests
     /// <summary>Sends a building operation as the forms build it (bOp and one member of the land info) and returns the reply.</summary>
     static CSBuildingOperationRes Operate(BUILDING_OP_DEF op, System.Action<CSBuildingOperationData> fill)
     {
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BUILDING_OPERATION_REQ);
-        msg.stBody.stCSBuildingOperationReq.bOp = (byte)op;
-        fill(msg.stBody.stCSBuildingOperationReq.stLandInfo);
-        CSBuildingOperationRes res = null;
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => res = m.stBody.stCSBuildingOperationRes);
-        Assert.True(EngineLoop.RunUntil(() => res != null, 300));
-        EngineLoop.RunUntil(() => false, 5);
-        return res;
+        return LoginTests.Send(CSCMDID.CS_BUILDING_OPERATION_REQ, b =>
+        {
+            b.stCSBuildingOperationReq.bOp = (byte)op;
+            fill(b.stCSBuildingOperationReq.stLandInfo);
+        }).stCSBuildingOperationRes;
     }
 
     static System.Action<CSBuildingOperationData> Land(BUILDING_TYPE_DEF type, int pos) =>
@@ -147,12 +144,8 @@ public class CityTests
         using GameServer.Server server = LogIn();
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_CREATE, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
         Assert.True(SingleObj<CityMgr>.Inst.BuildInfoList[1010].IsInvite);
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_EMBASSY_INVITEHELP_REQ);
-        msg.stBody.stCSEmbassyInviteHelpReq.stInviteHelpDate = new EmbassyHelp { stBuildinfo = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, iLandPostion = 1010 } };
-        int ret = 1;
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => ret = m.stBody.stCSEmbassyInviteHelpRes.iRet);
-        Assert.True(EngineLoop.RunUntil(() => ret != 1, 300));
-        Assert.Equal(-1, ret);
+        Assert.Equal(-1, LoginTests.Send(CSCMDID.CS_EMBASSY_INVITEHELP_REQ, b => b.stCSEmbassyInviteHelpReq.stInviteHelpDate = new EmbassyHelp
+            { stBuildinfo = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, iLandPostion = 1010 } }).stCSEmbassyInviteHelpRes.iRet);
     }
 
     [Fact]

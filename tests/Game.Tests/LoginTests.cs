@@ -19,22 +19,27 @@ public class LoginTests
     static string MakeTables()
     {
         string dir = Directory.CreateTempSubdirectory("game-streaming").FullName;
-        Directory.CreateDirectory(Path.Combine(dir, "Databin"));
-        foreach (string src in Directory.GetFiles(Path.Combine(Player, "Tables"), "*.json"))
-            Make.Tables.Write(src, Path.Combine(dir, "Databin", Path.GetFileNameWithoutExtension(src) + ".bin"));
+        Make.Program.WriteTables(Player, dir);
         return dir;
     }
 
-    // Views that the game loads by name, made into bundles where ResManager reads them (gzipped, as the Player's build does).
+    // Views that the game loads by name, made into bundles where ResManager reads them, as the Player's build does.
     internal static void Views(params string[] names)
     {
         foreach (string name in names)
-        {
-            string bundle = Path.Combine(Streaming, "assetres/android/ui", name + ".assetbundle");
-            Directory.CreateDirectory(Path.GetDirectoryName(bundle));
-            using var gzip = new System.IO.Compression.GZipStream(File.Create(bundle), System.IO.Compression.CompressionLevel.Fastest);
-            gzip.Write(File.ReadAllBytes(Path.Combine(Player, "Assets/ui", name + ".json")));
-        }
+            Make.Program.WriteAsset(Player, Path.Combine("ui", name + ".json"), Streaming);
+    }
+
+    // A request as the game sends it through SSNetwork; its reply's body, after a few frames more for the pushes behind it.
+    internal static CSPKGBody Send(CSCMDID cmd, System.Action<CSPKGBody> fill)
+    {
+        CSPKG msg = ssProtocolUtility.BuildCSPKG(cmd);
+        fill(msg.stBody);
+        CSPKGBody res = null;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => res = m.stBody);
+        Assert.True(EngineLoop.RunUntil(() => res != null, 300));
+        EngineLoop.RunUntil(() => false, 5);
+        return res;
     }
 
     // A new scene, as each test starts from: the game's SingletonObj managers live for the whole process, as in the game.

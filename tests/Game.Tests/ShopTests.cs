@@ -18,16 +18,7 @@ public class ShopTests
         return server;
     }
 
-    static CSPKGBody Send(CSCMDID cmd, Action<CSPKGBody> fill)
-    {
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(cmd);
-        fill(msg.stBody);
-        CSPKGBody res = null;
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => res = m.stBody);
-        Assert.True(EngineLoop.RunUntil(() => res != null, 300));
-        EngineLoop.RunUntil(() => false, 5);
-        return res;
-    }
+    static CSPKGBody Send(CSCMDID cmd, Action<CSPKGBody> fill) => LoginTests.Send(cmd, fill);
 
     static CSMarketRefreshRes Refresh() => Send(CSCMDID.CS_MARKET_REFRESH_REQ, b => b.stCSMarketRefreshReq.dwMarketID = 1).stCSMarketRefreshRes;
 
