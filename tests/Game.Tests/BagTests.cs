@@ -14,8 +14,7 @@ public class BagTests
     [Fact]
     public void Items_are_used_sold_and_composed_at_their_table_values()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
+        using GameServer.Server server = LoginTests.LoggedIn();
         ItemMgr bag = SingleObj<ItemMgr>.Inst;
         PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
         ItemCell wood = bag.GetItemFromBag(2002);

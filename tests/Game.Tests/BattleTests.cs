@@ -14,9 +14,7 @@ public class BattleTests
 {
     static GameServer.Server LogIn(out GameServer.Role role)
     {
-        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
-        LoginTests.Views("bornpoint", "healthbarprefab", "fightform", "buildtowerform", "beattackcut", "conversationform");
+        GameServer.Server server = LoginTests.LoggedIn("bornpoint", "healthbarprefab", "fightform", "buildtowerform", "beattackcut", "conversationform");
         // Bundles are read from the folder as the Player reads them (ViewTests).
         GameRes.Common.ResCommon.EnableUpdateAsset = true;
         role = server.World.Find("Account1").Roles[1];

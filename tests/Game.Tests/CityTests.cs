@@ -11,8 +11,7 @@ public class CityTests
 {
     static GameServer.Server LogIn()
     {
-        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
+        GameServer.Server server = LoginTests.LoggedIn();
         // The building managers' rows, as VD.Start loads them once.
         if (!managers)
             SingleObj<FunctionMgrFactory>.Inst.Init();

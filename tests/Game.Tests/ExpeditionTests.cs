@@ -13,15 +13,9 @@ public class ExpeditionTests : System.IDisposable
     public ExpeditionTests() => GameRes.Common.ResCommon.EnableUpdateAsset = true;
     public void Dispose() => GameRes.Common.ResCommon.EnableUpdateAsset = false;
 
-    static GameServer.Server LogIn(params string[] views)
-    {
-        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
-        LoginTests.Views(views);
-        return server;
-    }
+    static GameServer.Server LogIn(params string[] views) => LoginTests.LoggedIn(views);
 
-    static void Click(GameObject go) => UICamera.Notify(go, "OnClick", null);
+    static void Click(GameObject go) => LoginTests.Click(go);
 
     [Fact]
     public void Expedition_die_moves_the_role_and_the_step_reached_takes_its_buff()

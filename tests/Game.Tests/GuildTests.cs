@@ -37,7 +37,7 @@ public class GuildTests : System.IDisposable
     [Fact]
     public void Guild_is_created_joined_by_application_donated_to_and_bought_from()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
+        using var server = LoginTests.NewServer();
         LogIn(server, "Account1");
         uint diamonds = Singleton<PlayerGameInfo>.Instance().Diamond.Value;
         GangInfo.RequestCreateGang("Alpha", 1);
@@ -79,7 +79,7 @@ public class GuildTests : System.IDisposable
     [Fact]
     public void Guild_dungeon_chapter_opens_and_ranks_the_damage_of_a_fight()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
+        using var server = LoginTests.NewServer();
         server.World.Account("Account1").Roles[1] = server.World.NewRole(1);
         server.World.Find("Account1").Roles[1].Dungeon[101] = new COMDT_LEVEL_INFO { dwResID = 101, bStar = 3, dwFinishCnt = 1 };
         LogIn(server, "Account1");

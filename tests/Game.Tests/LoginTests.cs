@@ -30,6 +30,20 @@ public class LoginTests
             Make.Program.WriteAsset(Player, Path.Combine("ui", name + ".json"), Streaming);
     }
 
+    // The game-server stand-in on free ports, with the tables the Player ships.
+    internal static GameServer.Server NewServer() => new GameServer.Server(0, 0, Path.Combine(Player, "Tables"));
+
+    // A new server with Account1 logged in, and the views a test's forms load.
+    internal static GameServer.Server LoggedIn(params string[] views)
+    {
+        GameServer.Server server = NewServer();
+        LogIn(server);
+        Views(views);
+        return server;
+    }
+
+    internal static void Click(GameObject button) => UICamera.Notify(button, "OnClick", null);
+
     // A request as the game sends it through SSNetwork; its reply's body, after a few frames more for the pushes behind it.
     internal static CSPKGBody Send(CSCMDID cmd, System.Action<CSPKGBody> fill)
     {
@@ -93,7 +107,7 @@ public class LoginTests
     [Fact]
     public void Typed_account_logs_in_with_its_new_role_applied()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(Player, "Tables"));
+        using var server = NewServer();
         Assert.Equal(0u, LogIn(server).dwAreaCount);
         PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
         Http.HttpManager http = MonoSingleton<Http.HttpManager>.Instance();

@@ -68,9 +68,9 @@ public class PvpTests : IDisposable
         public void Dispose() => net.Close();
     }
 
-    static GameServer.Server Start() => new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
+    static GameServer.Server Start() => LoginTests.NewServer();
 
-    static void Click(GameObject button) => UICamera.Notify(button, "OnClick", null);
+    static void Click(GameObject button) => LoginTests.Click(button);
 
     // Sent as the game sends it (PVPLevelSelf and the PVP Dota forms).
     static void Send(CSCMDID cmd, Action<CSPKGBody> fill = null, CSMsgDelegate reply = null)

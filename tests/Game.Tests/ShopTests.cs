@@ -11,12 +11,7 @@ using Xunit;
 [Collection("Engine")]
 public class ShopTests
 {
-    static GameServer.Server LogIn()
-    {
-        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
-        return server;
-    }
+    static GameServer.Server LogIn() => LoginTests.LoggedIn();
 
     static CSPKGBody Send(CSCMDID cmd, Action<CSPKGBody> fill) => LoginTests.Send(cmd, fill);
 

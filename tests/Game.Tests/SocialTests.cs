@@ -13,15 +13,9 @@ public class SocialTests : System.IDisposable
     public SocialTests() => GameRes.Common.ResCommon.EnableUpdateAsset = true;
     public void Dispose() => GameRes.Common.ResCommon.EnableUpdateAsset = false;
 
-    static GameServer.Server LogIn(params string[] views)
-    {
-        var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
-        LoginTests.Views(views);
-        return server;
-    }
+    static GameServer.Server LogIn(params string[] views) => LoginTests.LoggedIn(views);
 
-    static void Click(GameObject go) => UICamera.Notify(go, "OnClick", null);
+    static void Click(GameObject go) => LoginTests.Click(go);
 
     // Frames with VD.FixedUpdate's turn of the HTTP client, until done.
     static bool Run(System.Func<bool> done) => EngineLoop.RunUntil(() =>

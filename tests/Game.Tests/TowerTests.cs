@@ -12,8 +12,7 @@ public class TowerTests
     [Fact]
     public void Tower_evolves_raises_a_skill_and_is_refused_points_it_cannot_pay_for()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
+        using GameServer.Server server = LoginTests.LoggedIn();
         PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
         CardBase card = CardPack.GetAllOwnedCards().Single();
         uint shards = SingleObj<ItemMgr>.Inst.GetItemCount(card.StrengthenMatResId), need = card.GetStrenghNeedChipsCount();

@@ -25,7 +25,7 @@ public class TutorialTests
     [Fact]
     public void First_level_tutorial_moves_on_with_each_touch_and_its_flag_reaches_the_server()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
+        using var server = LoginTests.NewServer();
         PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
         PlayerPrefs.SetInt("enabletutorial", 1);
         GameRes.Common.ResCommon.EnableUpdateAsset = true;

@@ -20,9 +20,7 @@ public class WorldMapTests : System.IDisposable
     [Fact]
     public void Castle_moves_beside_the_wood_and_a_troop_gathers_there_until_called_home()
     {
-        using var server = new GameServer.Server(0, 0, Path.Combine(LoginTests.Player, "Tables"));
-        LoginTests.LogIn(server);
-        LoginTests.Views("messagebox", "messagebutton", "floatingtip");
+        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
         GameServer.Role role = server.World.Find("Account1").Roles[1];
         PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
 
