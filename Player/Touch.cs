@@ -79,38 +79,44 @@ public static class Touch
         return t != null ? t.gameObject : null;
     }
 
-    // As NGUI's UICamera: its ray hits the object's enabled collider, then press, release and click.
-    static void Click(string path)
+    // What NGUI's UICamera ray reaches: an active object with an enabled collider.
+    static GameObject Touchable(string path)
     {
         GameObject go = Find(path);
-        if (go == null) return;
-        if (!go.activeInHierarchy) { Say(path + " is not active"); return; }
+        if (go == null) return null;
+        if (!go.activeInHierarchy) { Say(path + " is not active"); return null; }
         Collider col = go.GetComponent<Collider>();
-        if (col == null || !col.enabled) { Say(path + " has no enabled collider; a touch does not reach it"); return; }
+        if (col == null || !col.enabled) { Say(path + " has no enabled collider; a touch does not reach it"); return null; }
+        return go;
+    }
+
+    // As NGUI's UICamera: press, release and click.
+    static void Click(string path)
+    {
+        GameObject go = Touchable(path);
+        if (go == null) return;
         UICamera.Notify(go, "OnPress", true);
-        UICamera.Notify(go, "OnPress", false);
-        UICamera.Notify(go, "OnClick", null);
+        Lift(go);
     }
 
     // Presses the object as click does, keeps it pressed for N frames, then releases it (a press-and-hold, such as recording a voice clip).
     static void Hold(string arg)
     {
         string[] parts = arg.Split(' ', 2);
-        GameObject go = Find(parts[0]);
-        if (go == null) return;
         if (parts.Length < 2 || !int.TryParse(parts[1], out int frames) || frames < 1) { Say("hold needs a path and a frame count"); return; }
-        if (!go.activeInHierarchy) { Say(parts[0] + " is not active"); return; }
-        Collider col = go.GetComponent<Collider>();
-        if (col == null || !col.enabled) { Say(parts[0] + " has no enabled collider; a touch does not reach it"); return; }
+        GameObject go = Touchable(parts[0]);
+        if (go == null) return;
         UICamera.Notify(go, "OnPress", true);
         Release(go, frames);
     }
 
-    static void Release(GameObject go, int frames) => afterFrame = frames > 1 ? () => Release(go, frames - 1) : () =>
+    static void Release(GameObject go, int frames) => afterFrame = frames > 1 ? () => Release(go, frames - 1) : () => Lift(go);
+
+    static void Lift(GameObject go)
     {
         UICamera.Notify(go, "OnPress", false);
         UICamera.Notify(go, "OnClick", null);
-    };
+    }
 
     static void TypeText(string arg)
     {
