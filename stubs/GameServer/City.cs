@@ -191,7 +191,7 @@ namespace GameServer
         // ---- amounts ----
 
         /// <summary>The role's amount of a resource kind (ITEM_TYPE), as PlayerGameInfo shows it.</summary>
-        static ref int Amount(Role role, int itemType)
+        internal static ref int Amount(Role role, int itemType)
         {
             switch ((ITEM_TYPE)itemType)
             {

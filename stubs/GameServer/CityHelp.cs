@@ -40,12 +40,6 @@ namespace GameServer
             Array.Copy(b, to, Math.Min(b.Length, to.Length - 1));
         }
 
-        static void PushTo(Server server, Role role, CSPKG ntf)
-        {
-            foreach (Connection c in server.Connections.Where(c => c.Role == role))
-                c.Push(ntf);
-        }
-
         /// <summary>The guild's open asks, to each member online (EmbassyHelpDateMgr keeps the list).</summary>
         static void PushAsks(Server server, Gang gang)
         {
@@ -54,7 +48,7 @@ namespace GameServer
             foreach (HelpAsk ask in server.World.HelpAsks.Where(a => a.Gang == gang))
                 list.astDataList[list.iCnt++] = ask.Entry;
             foreach (Role member in gang.Members)
-                PushTo(server, member, ntf);
+                server.PushTo(member, ntf);
         }
 
         /// <summary>
@@ -123,7 +117,7 @@ namespace GameServer
                 CSBuildingChgNtf list = chg.stBody.stCSBuidlingChgNtf;
                 list.astData[list.bCnt++] = new CSBuildingChgInfo { bType = (byte)BUILDING_STATECHG_DEF.BUILDING_CHG_CHANGE };
                 list.astData[0].stData.stBdData = b;
-                PushTo(c.Server, ask.Asker, chg);
+                c.Server.PushTo(ask.Asker, chg);
                 CSPKG told = Connection.Packet(CSCMDID.CS_EMBASSY_HELPED_NTF);
                 EmbassyHelped by = told.stBody.stCSEmbassyHelpedNtf.stEmbassyHelpedNtf;
                 Put(by.szName, c.Role.Nickname);
@@ -131,7 +125,7 @@ namespace GameServer
                 by.iSkillID = e.iSkillID;
                 by.bBuildLv = e.bBuildlv;
                 by.bBuildType = e.stBuildinfo.bLandType;
-                PushTo(c.Server, ask.Asker, told);
+                c.Server.PushTo(ask.Asker, told);
             }
             CSPKG res = Connection.Packet(CSCMDID.CS_EMBASSY_HELPALLY_RES);
             res.stBody.stCSEmbassyHelpAllyRes.iRet = helped > 0 ? Ok : Refused;

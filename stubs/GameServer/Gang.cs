@@ -113,14 +113,6 @@ namespace GameServer
 
         static sbyte Result(GANG_RESULT r) => (sbyte)r;
 
-        static IEnumerable<Connection> Online(Server server, Role role) => server.Connections.Where(c => c.Role == role);
-
-        static void PushTo(Server server, Role role, CSPKG ntf)
-        {
-            foreach (Connection c in Online(server, role))
-                c.Push(ntf);
-        }
-
         static uint Worships(World world, Role role) => (uint)Math.Max(0, 1 - (int)role.WorshipsToday);
 
         /// <summary>The role's guild identity (CS_GANG_PLAYERINFO_NTF), gang 0 when it has none.</summary>
@@ -185,9 +177,9 @@ namespace GameServer
         // The role's guild identity and technologies, to each of its connections.
         static void Refresh(Server server, Role role)
         {
-            PushTo(server, role, PlayerInfo(server.World, role));
+            server.PushTo(role, PlayerInfo(server.World, role));
             if (role.Gang != null)
-                PushTo(server, role, SciTech(server.World, role));
+                server.PushTo(role, SciTech(server.World, role));
         }
 
         static void Brief(World world, Gang gang, GangBriefInfoContext b, Role viewer)
@@ -298,7 +290,7 @@ namespace GameServer
                 Refresh(c.Server, role);
             else if (result == GANG_RESULT.GANG_RESULT_APPLIED)
                 foreach (Role officer in gang.Members.Where(m => m.GangTitle >= (byte)GANGTITLE.GANGTITLE_ASSISTANT))
-                    PushTo(c.Server, officer, Connection.Packet(CSCMDID.CS_GANG_APPLY_NTF));
+                    c.Server.PushTo(officer, Connection.Packet(CSCMDID.CS_GANG_APPLY_NTF));
         }
 
         [Handles(CSCMDID.CS_GANG_APPLYLIST_REQ)]
@@ -651,7 +643,7 @@ namespace GameServer
             StringUtility.StringToUTF8Bytes(world.OpenIdOf(role), ref dn.szOpenId);
             (dn.wIndex, dn.dwExp, dn.dwExploit) = (r.wIndex, piece.dwExp, gang.Exploit);
             foreach (Role m in gang.Members.Where(m => m != role))
-                PushTo(c.Server, m, ntf);
+                c.Server.PushTo(m, ntf);
         }
 
         // The kinds offered for the next donation: each by its chance, in diamonds by its odds.
@@ -668,16 +660,13 @@ namespace GameServer
         // Takes the amount of the item type's resource; false when the role has less.
         static bool Pay(World world, Role role, uint type, int amount)
         {
-            ref int have = ref role.Wood;
             switch ((ITEM_TYPE)type)
             {
                 case ITEM_TYPE.ITEM_TYPE_DIAMOND: return world.Pay(role, (int)type, amount);
-                case ITEM_TYPE.ITEM_TYPE_WOOD: break;
-                case ITEM_TYPE.ITEM_TYPE_IRON: have = ref role.Iron; break;
-                case ITEM_TYPE.ITEM_TYPE_CRYSTAL: have = ref role.Crystal; break;
-                case ITEM_TYPE.ITEM_TYPE_GRAIN: have = ref role.Grain; break;
+                case ITEM_TYPE.ITEM_TYPE_WOOD: case ITEM_TYPE.ITEM_TYPE_IRON: case ITEM_TYPE.ITEM_TYPE_CRYSTAL: case ITEM_TYPE.ITEM_TYPE_GRAIN: break;
                 default: return false;
             }
+            ref int have = ref City.Amount(role, (int)type);
             if (have < amount)
                 return false;
             have -= amount;
@@ -743,7 +732,7 @@ namespace GameServer
             CSPKG ntf = Connection.Packet(CSCMDID.CS_GANG_SCITECH_UPGRADE_NTF);
             (ntf.stBody.stCSGangSciTechUpgradeNtf.wIndex, ntf.stBody.stCSGangSciTechUpgradeNtf.dwTime) = (index, piece.dwUpgradeTime);
             foreach (Role m in gang.Members.Where(m => m != c.Role))
-                PushTo(c.Server, m, ntf);
+                c.Server.PushTo(m, ntf);
         }
 
         static void Shop(Gang gang, GangShop shop)

@@ -36,13 +36,10 @@ namespace GameServer
             mail.dwSeq = ++to.MailSeq;
             mail.dwSendTime = (uint)Login.Now;
             to.Mails.Insert(0, mail);
-            foreach (Connection c in server.Connections.Where(c => c.Role == to))
-            {
-                CSPKG ntf = Connection.Packet(CSCMDID.CS_MAIL_ADD_NTF);
-                ntf.stBody.stCSMailAddNtf.stMail = mail;
-                c.Push(ntf);
-                c.Push(Unread(server.World, to));
-            }
+            CSPKG ntf = Connection.Packet(CSCMDID.CS_MAIL_ADD_NTF);
+            ntf.stBody.stCSMailAddNtf.stMail = mail;
+            server.PushTo(to, ntf);
+            server.PushTo(to, Unread(server.World, to));
         }
 
         /// <summary>A mail of the given type with its detail member made, status new.</summary>

@@ -64,6 +64,13 @@ namespace GameServer
         /// <summary>The open connections (pushes to other players).</summary>
         public Connection[] Connections { get { lock (connections) return connections.ToArray(); } }
 
+        /// <summary>A push to each connection of the role (none when it is offline).</summary>
+        public void PushTo(Role role, CSPKG ntf)
+        {
+            foreach (Connection c in Connections.Where(c => c.Role == role))
+                c.Push(ntf);
+        }
+
         internal void Closed(Connection connection)
         {
             lock (connections) connections.Remove(connection);

@@ -366,8 +366,7 @@ namespace GameServer
             done.stBody.stCSTroopsStateDoneNtf.bTroopProgress = Done;
             ToViewers(server, role.Territory, done);
             Announce(server, role, t);
-            foreach (Connection c in server.Connections.Where(c => c.Role == role))
-                c.Push(Login.Attributes(role));
+            server.PushTo(role, Login.Attributes(role));
             // A gather task counts the troops home with resources.
             Connection owner = server.Connections.FirstOrDefault(c => c.Role == role);
             if (t.Carried > 0 && owner != null)
