@@ -826,6 +826,8 @@ public class ChatForm : Form
                 selectData = data;
         }
         mContactsGrid.DataProvider = GetItemDatas(datas);
+        foreach (UIItemSlot slot in mContactsGrid.getComponentsInChildren())
+            slot.Dirty(true);
         if (selectData != null)
         {
             mContactsGrid.SelectItemSlotWithData(selectData);

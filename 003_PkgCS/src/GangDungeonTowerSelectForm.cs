@@ -279,6 +279,7 @@ public class GangDungeonTowerSelectForm : Form
         AvailableTowerItemSlot[] tSlots = grid_availabletowers.gameObject.GetComponentsInChildren<AvailableTowerItemSlot>();
         foreach (AvailableTowerItemSlot tSlot in tSlots)
         {
+            tSlot.Dirty(true);
             tSlot.GetComponent<BoxCollider>().enabled = true;
             tSlot.spr_frame.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(tSlot.GetTowerCardData().EnhanceLevel);
             tSlot.spr_icon.spriteName = tSlot.GetTowerCardData().GetIconPath();

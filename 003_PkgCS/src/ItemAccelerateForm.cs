@@ -340,6 +340,8 @@ public class ItemAccelerateForm : Form
         List<UIItemData> accItemDatas = accItems.Select(itemCell => SingleObj<ItemMgr>.Inst.GetBaseItemData(itemCell.ItemType, itemCell.Index, itemCell.Count)).Cast<UIItemData>().ToList();
 
         gridItems.DataProvider = accItemDatas;
+        foreach (UIItemSlot slot in gridItems.getComponentsInChildren())
+            slot.Dirty(true);
 
         gridItems.SelectAutoItemSlot();
 

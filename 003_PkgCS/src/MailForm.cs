@@ -1959,6 +1959,8 @@ public class MailForm : Form
 
     private void SelectShowMailType()
     {
+        foreach (UIItemSlot slot in gridTable.getComponentsInChildren())
+            slot.Dirty(true);
         //选择开始状态
         var tableDatas = _allMailTableDatas.Values.ToList();
         // SMT_Num means no tab is remembered. Because CurrentSelectTable is static, the last tab

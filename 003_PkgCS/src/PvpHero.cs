@@ -243,6 +243,7 @@ public class PvpHero : Form
         AvailableTowerItemSlot[] towerslots = grid_availabletowers.gameObject.GetComponentsInChildren<AvailableTowerItemSlot>();
         for (int i = 0; i < towerslots.Length; i++)
         {
+            towerslots[i].Dirty(true);
             towerslots[i].GetComponent<BoxCollider>().enabled = true;
             towerslots[i].spr_frame.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(towerslots[i].GetTowerCardData().EnhanceLevel);
             towerslots[i].spr_icon.spriteName = towerslots[i].GetTowerCardData().GetIconPath();

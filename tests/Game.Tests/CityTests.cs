@@ -7,8 +7,12 @@ using Xunit;
 
 /// <summary>The city's jobs, the requests as the forms and managers send them, against the game-server stand-in.</summary>
 [Collection("Engine")]
-public class CityTests
+public class CityTests : System.IDisposable
 {
+    // Views are read where the launcher leaves them (ResManager's update path), as SocialTests does.
+    public CityTests() => GameRes.Common.ResCommon.EnableUpdateAsset = true;
+    public void Dispose() => GameRes.Common.ResCommon.EnableUpdateAsset = false;
+
     static GameServer.Server LogIn()
     {
         GameServer.Server server = LoginTests.LoggedIn();
@@ -206,16 +210,13 @@ public class CityTests
         CityMgr city = SingleObj<CityMgr>.Inst;
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY, 1001)).iRet);
         uint end = city.BuildInfoList[1001].EndTime, items = SingleObj<ItemMgr>.Inst.GetItemCount(2201);
-        // ItemAccelerateForm.UseItem's request: one five-minute speed-up on the town hall.
-        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BAGITEM_USE_REQ);
-        CSBagItemUseReq req = msg.stBody.stCSBagItemUseReq;
-        req.iCnt = 1;
-        req.astItem[0] = new BagItem { bType = (byte)ITEM_TYPE.ITEM_TYPE_CONSUMABLE, wResID = 2201, nCount = 1 };
-        req.stExtra.iParam1 = (int)BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY;
-        req.stExtra.iParam2 = 1001;
-        int ret = -1;
-        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => ret = m.stBody.stCSBagItemUseRes.iRet);
-        Assert.True(EngineLoop.RunUntil(() => ret == 0 && city.BuildInfoList[1001].EndTime == end - 300, 300));
+        // CityForm's speed-up: ItemAccelerateForm opens on the town hall with its first item, a five-minute speed-up, selected; its button uses one.
+        LoginTests.Views("itemaccelerateform", "uiequipmentslot", "texture/equipment");
+        MonoSingleton<FormManager>.Instance().PushForm("ItemAccelerateForm", true);
+        ItemAccelerateForm.Instance.ShowAccForm(city.BuildInfoList[1001]);
+        EngineLoop.RunUntil(() => false, 5);
+        LoginTests.Click(ItemAccelerateForm.Instance.transform.Find("Center/out_btn").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => city.BuildInfoList[1001].EndTime == end - 300, 300));
         Assert.Equal(items - 1, SingleObj<ItemMgr>.Inst.GetItemCount(2201));
     }
 

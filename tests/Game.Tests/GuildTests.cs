@@ -95,6 +95,12 @@ public class GuildTests : System.IDisposable
         GangInfo.RequestGetGangChapterInfo(7);
         Assert.True(Run(() => level == 701));
         Assert.Equal(3u, GangInfo.CurrentDungeonMonsterInfo.RemainChance);
+        // GangDungeonPrepareForm's wave and start: the tower choice opens with the role's cards set up.
+        Assets.Scripts.Info.CurrentLevelInfo.SetCurrentLevel((ushort)level, null);
+        LoginTests.Views("gangdungeontowerselect");
+        var select = (GangDungeonTowerSelectForm)MonoSingleton<FormManager>.Instance().PushForm("GangDungeonTowerSelect", true);
+        AvailableTowerItemSlot card = select.grid_availabletowers.GetComponentInChildren<AvailableTowerItemSlot>();
+        Assert.Equal(card.GetTowerCardData().Level.ToString(), card.lbl_level.text);
 
         // BaseFightForm's end of a guild fight: the monsters' hp left counts as the damage done.
         Send(CSCMDID.CS_START_CHALLENGE_REQ, b => b.stCSStartChallengeReq.dwLevelResID = 701);

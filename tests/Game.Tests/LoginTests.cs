@@ -23,11 +23,11 @@ public class LoginTests
         return dir;
     }
 
-    // Views that the game loads by name, made into bundles where ResManager reads them, as the Player's build does.
+    // Views that the game loads by name (or other assets by folder/name), made into bundles where ResManager reads them, as the Player's build does.
     internal static void Views(params string[] names)
     {
         foreach (string name in names)
-            Make.Program.WriteAsset(Player, Path.Combine("ui", name + ".json"), Streaming);
+            Make.Program.WriteAsset(Player, (name.Contains('/') ? name : "ui/" + name) + ".json", Streaming);
     }
 
     // The game-server stand-in on free ports, with the tables the Player ships.
@@ -56,8 +56,9 @@ public class LoginTests
         return res;
     }
 
-    // A new scene, as each test starts from: the game's SingletonObj managers live for the whole process, as in the game.
-    internal static void NewScene() => EngineLoop.Reset(g => g.GetComponents<Component>().Any(c => IsSingleton(c.GetType())));
+    // A new scene, as each test starts from: the game's SingletonObj managers live for the whole process, as in the game, and so
+    // do the templates that managers keep under Util's NotDestoyRoot (ItemMgr's equipment slot).
+    internal static void NewScene() => EngineLoop.Reset(g => g == Util.NotDestoyRoot?.gameObject || g.GetComponents<Component>().Any(c => IsSingleton(c.GetType())));
 
     static bool IsSingleton(System.Type t) =>
         t != null && (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(SingletonObj<>) || IsSingleton(t.BaseType));

@@ -163,7 +163,7 @@ public class PvpTests : IDisposable
         });
         rival.Wait(CSCMDID.CSDotaPVPIDUpdateMapDataRes);
         LoginTests.LogIn(server);
-        LoginTests.Views("pvpdotaform", "pvpchooseform", "pvpdotarankform", "pvpdotafightlogform", "shortcut", "menupopupwatting");
+        LoginTests.Views("pvpdotaform", "pvpchooseform", "pvphero", "pvpdotarankform", "pvpdotafightlogform", "shortcut", "menupopupwatting");
         PvpDotaDataMgr dota = ResDataSingleton<PvpDotaDataMgr>.Instance();
         GameServer.Role me = server.World.Find("Account1").Roles[1], them = server.World.Find("Account2").Roles[1];
 
@@ -183,6 +183,8 @@ public class PvpTests : IDisposable
         Assert.Equal(new uint[] { 101 }, me.Dota.Combat.Select(h => h.dwID));
         Click(opponent.btn_fight);
         Assert.True(EngineLoop.RunUntil(() => PvpChooseForm.Instance != null, 300));
+        Click(PvpChooseForm.Instance.btn_next);
+        Assert.True(EngineLoop.RunUntil(() => PvpHero.Instance?.lbl_fightingEx.text.Length > 0, 300));
         byte started = 0;
         Send(CSCMDID.CSDotaPVPIDStartCombatReq, b => b.stDotaPVPStartCombatReq.szOpenid = dota.PvpDotaTeamInfoDefend.openId,
             (r, m) => started = m.stBody.stDotaPVPStartCombatRes.bResult);

@@ -28,7 +28,7 @@ public class SocialTests : System.IDisposable
     [Fact]
     public void Mail_to_a_role_arrives_is_read_and_deleted()
     {
-        using GameServer.Server server = LogIn("maileditform", "floatingtip");
+        using GameServer.Server server = LogIn("maileditform", "mailform", "uiequipmentslot", "floatingtip");
         GameServer.Role role = server.World.Find("Account1").Roles[1];
         MailMgr mails = SingleObj<MailMgr>.Inst;
 
@@ -43,10 +43,10 @@ public class SocialTests : System.IDisposable
         Assert.True(Run(() => mails.IsMailTableHasMailNotRead(CSMailTable.SMT_Normal)));
         Assert.Single(role.Mails);
 
-        List<COMDT_MAIL_CONTENT> page = null;
-        mails.RequestGetMailList(CSMailTable.SMT_Normal, p => page = p);
-        Assert.True(Run(() => page != null));
-        COMDT_MAIL_CONTENT mail = Assert.Single(page);
+        // MailForm opened after the push: it selects its first tab, which asks for that tab's mails.
+        MonoSingleton<FormManager>.Instance().PushForm("MailForm");
+        Assert.True(Run(() => mails.GetMailListByTable(CSMailTable.SMT_Normal)?.Count > 0));
+        COMDT_MAIL_CONTENT mail = Assert.Single(mails.GetMailListByTable(CSMailTable.SMT_Normal));
         Assert.Equal("Meet at the gate", StringUtility.UTF8BytesToString(mail.stDetail.stPersonnal.szContent));
 
         bool done = false;
@@ -93,6 +93,18 @@ public class SocialTests : System.IDisposable
         chat.RequestSendChatInfo("", CHAT_TYPE.CHAT_TYPE_WORLD);
         EngineLoop.RunUntil(() => false, 30);
         Assert.Equal(lines, server.World.ChatLines.Count);
+    }
+
+    [Fact]
+    public void Whisper_from_a_lord_detail_goes_to_that_role()
+    {
+        using GameServer.Server server = LogIn("chatform", "floatingtip");
+        server.World.Account("Account2").Roles[1] = server.World.NewRole(1);
+        // LordDetailForm's chat button: ChatForm's whisper tab on that role, whom the line then goes to.
+        SingleObj<ChatManager>.Inst.ChatToSomeOne("Account2", "Neighbour", 1, "");
+        ChatForm.Instance.m_input.value = "Psst";
+        Click(ChatForm.Instance.m_SendBtn);
+        Assert.True(Run(() => server.World.ChatLines.Exists(l => StringUtility.UTF8BytesToString(l.Line.szAddresseeId) == "Account2")));
     }
 
     [Fact]
