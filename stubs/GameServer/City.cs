@@ -97,13 +97,24 @@ namespace GameServer
             x.Res.bOp = x.Req.bOp;
             x.Res.stRes.construct(x.Req.bOp);
             Settle(x);
-            x.Res.iRet = ops.TryGetValue((BUILDING_OP_DEF)x.Req.bOp, out Op op) ? op(x) : Refused;
-            // The new amounts go before the reply: its handlers read them (ShortcutForm.SetFlyRes, WishPoolMgr).
+            // Where the reply's handler makes the change itself, the changed buildings follow the reply: CityForm's create puts
+            // the preview model where the pushed building then loads its own; CollegeForm's instant study and
+            // MilitaryMgr.OnCampLevelUpImd (the camp finishes, the free one too) add the level, which an earlier change would have added.
+            var bOp = (BUILDING_OP_DEF)x.Req.bOp;
+            bool after = bOp == BUILDING_OP_DEF.BUILDING_OP_CREATE || bOp == BUILDING_OP_DEF.BUILDING_OP_IMD_STUDY
+                || bOp == BUILDING_OP_DEF.BUILDING_OP_CAMPSITE_IMMD_LVUP || bOp == BUILDING_OP_DEF.BUILDING_OP_IMD_CAMPSITE
+                || bOp == BUILDING_OP_DEF.BUILDING_OP_FREE_IMD_BUILD && Land(x)?.bState == (byte)BUILDING_STATE_DEF.BUILDING_STATE_CAMPSITE_LVUP;
+            x.Res.iRet = ops.TryGetValue(bOp, out Op op) ? op(x) : Refused;
+            // The new amounts go before the reply: its handlers read them (ShortcutForm.SetFlyRes, WishPoolMgr); so do the changed
+            // buildings and workers, but for the above (CollegeForm reads LearningId, CityForm.ShowBuildInfo the state, ForgingMgr the forge).
             if (x.Attributes)
                 c.Push(Login.Attributes(x.Role));
             x.Attributes = false;
+            if (!after)
+                Push(x);
             c.Reply(req, res);
-            Push(x);
+            if (after)
+                Push(x);
         }
 
         /// <summary>The pushes that an operation's changes make: the attributes, the changed buildings and workers, the workshop.</summary>

@@ -70,9 +70,14 @@ public class CityTests : System.IDisposable
         // CollegeForm.SeedLearn's request.
         System.Action<CSBuildingOperationData> learn = d => d.stABSkillData = new CSABSkillLearn
             { dwResID = 1, stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_LAND_TYPE_DEF.BUILDING_LAND_TYPE_STATIC, iLandPostion = 1010 } };
-        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_STUDY, learn).iRet);
         CollegeMgr college = SingleObj<CollegeMgr>.Inst;
-        Assert.Equal(1u, college.LearningId);
+        // CollegeForm.OnBuildOPRes reads the study in progress as the reply arrives (else it tips "finished").
+        CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BUILDING_OPERATION_REQ);
+        msg.stBody.stCSBuildingOperationReq.bOp = (byte)BUILDING_OP_DEF.BUILDING_OP_STUDY;
+        learn(msg.stBody.stCSBuildingOperationReq.stLandInfo);
+        uint learning = 0;
+        MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) => learning = college.LearningId);
+        Assert.True(EngineLoop.RunUntil(() => learning == 1, 300));
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_FAST_STUDY, learn).iRet);
         Assert.Equal(1, college.GetSkillLevel(1));
         Assert.Equal(0u, college.LearningId);
