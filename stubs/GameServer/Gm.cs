@@ -15,12 +15,16 @@ namespace GameServer
             ["heart"] = (c, n) => Attributes(c, () => c.Role.Heart += n),
             ["res"] = (c, n) => Attributes(c, () => { c.Role.Wood += n; c.Role.Iron += n; c.Role.Crystal += n; c.Role.Grain += n; }),
             ["level"] = (c, n) => Attributes(c, () => { c.Role.Level = Math.Max(n, 1); c.Role.Exp = 0; }),
-            // Level n and the levels before it in its chapter (101..n) passed with three stars; the client reads them at its next login.
+            // Level n and the levels before it in its chapter (101..n) passed with three stars, played or not; the client reads them at its next login.
             ["pass"] = (c, n) =>
             {
                 for (uint id = (uint)n / 100 * 100 + 1; id <= n; id++)
-                    if (!c.Role.Dungeon.ContainsKey(id))
-                        c.Role.Dungeon[id] = new COMDT_LEVEL_INFO { dwResID = id, bStar = 3, dwFinishCnt = 1 };
+                {
+                    if (!c.Role.Dungeon.TryGetValue(id, out COMDT_LEVEL_INFO info))
+                        c.Role.Dungeon[id] = info = new COMDT_LEVEL_INFO { dwResID = id };
+                    info.bStar = 3;
+                    info.dwFinishCnt = Math.Max(info.dwFinishCnt, 1);
+                }
             },
             ["vip"] = (c, n) =>
             {

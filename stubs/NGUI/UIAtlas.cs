@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIAtlas, a material and the list of sprites cut from its texture.
+// Stand-in for NGUI: UIAtlas, a material and the list of sprites cut from its texture (any other name is a blank sprite).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,6 +14,7 @@ public class UIAtlas : MonoBehaviour
     {
         if (string.IsNullOrEmpty(name)) return null;
         foreach (UISpriteData s in mSprites) if (s.name == name) return s;
-        return null;
+        // The art is a blank placeholder: a name the code sets that the atlas doesn't list is a blank sprite, so sizing by it runs.
+        return new UISpriteData { name = name, width = 2, height = 2 };
     }
 }
