@@ -2119,6 +2119,8 @@ public class MailForm : Form
             if (firstLoad)
             {
                 scroll.SetDragAmount(0f, 0f, updateScrollbars: false);
+                foreach (UIItemSlot slot in gridMail.getComponentsInChildren())
+                    slot.Dirty(true);
                 gridMail.SelectAutoItemSlot();
             }
         }
@@ -2170,6 +2172,8 @@ public class MailForm : Form
         }
         else if (_mSelectMail != null && seqIds.Contains(_mSelectMail.dwSeq))
         {
+            foreach (UIItemSlot slot in gridMail.getComponentsInChildren())
+                slot.Dirty(true);
             gridMail.SelectAutoItemSlot();
         }
     }
@@ -2301,6 +2305,8 @@ public class MailForm : Form
             }
             else
             {
+                foreach (UIItemSlot slot in gridMail.getComponentsInChildren())
+                    slot.Dirty(true);
                 gridMail.SelectAutoItemSlot();
             }
         });

@@ -112,11 +112,16 @@ namespace GameServer
                 .Sum(u => u.astEffectList.Take(u.wEffectNum).Where(e => e.wKey == (ushort)func).Sum(e => (float)e.dwValue));
         }
 
-        /// <summary>The next level of a skill: its cost less the academy level's resource share, its time less the speed share (CollegeForm).</summary>
+        /// <summary>
+        /// The next level of a skill: its cost less the academy level's resource share, its time less the speed share (CollegeForm).
+        /// At once on the skill under study (CityForm's Done) finishes that research for the diamonds of the time left.
+        /// </summary>
         static int Study(Context x, bool now)
         {
             CSABSkillLearn learn = x.Req.stLandInfo.stABSkillData;
             ComDtBuilding b = OfType(x.Role, BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY);
+            if (now && b?.bState == (byte)BUILDING_STATE_DEF.BUILDING_STATE_STUDY && b.stBdData.stABStudy.wLearningResId == learn.dwResID)
+                return FinishNow(x, b, free: false);
             if (b == null || b.bState != (byte)BUILDING_STATE_DEF.BUILDING_STATE_NORMAL)
                 return Refused;
             ComDtABSkill academy = b.stBdData.stABStudy;

@@ -81,6 +81,13 @@ public class CityTests : System.IDisposable
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_FAST_STUDY, learn).iRet);
         Assert.Equal(1, college.GetSkillLevel(1));
         Assert.Equal(0u, college.LearningId);
+        // The next level, finished from the city: CityForm.OnClickDone's request for the study in progress.
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_STUDY, learn).iRet);
+        uint diamonds = Singleton<PlayerGameInfo>.Instance().Diamond.Value;
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_STUDY, d => d.stABSkillData = new CSABSkillLearn
+            { dwResID = college.LearningId, stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, iLandPostion = 1010 } }).iRet);
+        Assert.True(EngineLoop.RunUntil(() => college.GetSkillLevel(1) == 2 && college.LearningId == 0, 300));
+        Assert.True(Singleton<PlayerGameInfo>.Instance().Diamond.Value < diamonds);
     }
 
     [Fact]

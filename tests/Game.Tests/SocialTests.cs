@@ -33,28 +33,35 @@ public class SocialTests : System.IDisposable
         MailMgr mails = SingleObj<MailMgr>.Inst;
 
         // MailEditForm refuses a mail without content; with it, the mail goes to the role of that name and is pushed to it.
-        MonoSingleton<FormManager>.Instance().PushForm("MailEditForm");
-        MailEditForm form = MailEditForm.Instance;
-        form.inputAddress.value = role.Nickname;
-        form.inputTitle.value = "Hello";
-        Click(form.btnSend.gameObject);
-        form.inputContent.value = "Meet at the gate";
-        Click(form.btnSend.gameObject);
+        string[] contents = { "Meet at the gate", "Hold the bridge" };
+        foreach (string content in contents)
+        {
+            MonoSingleton<FormManager>.Instance().PushForm("MailEditForm");
+            MailEditForm form = MailEditForm.Instance;
+            form.inputAddress.value = role.Nickname;
+            form.inputTitle.value = "Hello";
+            Click(form.btnSend.gameObject);
+            form.inputContent.value = content;
+            Click(form.btnSend.gameObject);
+            // The reply empties the form and closes it.
+            Assert.True(Run(() => form.inputContent.value == ""));
+        }
         Assert.True(Run(() => mails.IsMailTableHasMailNotRead(CSMailTable.SMT_Normal)));
-        Assert.Single(role.Mails);
+        Assert.Equal(2, role.Mails.Count);
 
-        // MailForm opened after the push: it selects its first tab, which asks for that tab's mails.
+        // MailForm opened after the pushes: it selects its first tab, which asks for that tab's mails, and shows the first mail.
         MonoSingleton<FormManager>.Instance().PushForm("MailForm");
-        Assert.True(Run(() => mails.GetMailListByTable(CSMailTable.SMT_Normal)?.Count > 0));
+        MailForm list = MailForm.Instance;
+        Assert.True(Run(() => System.Array.IndexOf(contents, list.lblContent.text) >= 0));
+        // Deleting the mail shown shows the other; each is marked read as it is shown.
+        string shown = list.lblContent.text;
+        Click(list.btnDelete.gameObject);
+        Assert.True(Run(() => System.Array.IndexOf(contents, list.lblContent.text) >= 0 && list.lblContent.text != shown && !mails.HasNotReadMail));
+        Assert.Equal((byte)MAIL_STATUS.MAIL_STATUS_READ, Assert.Single(role.Mails).bStatus);
         COMDT_MAIL_CONTENT mail = Assert.Single(mails.GetMailListByTable(CSMailTable.SMT_Normal));
-        Assert.Equal("Meet at the gate", StringUtility.UTF8BytesToString(mail.stDetail.stPersonnal.szContent));
+        Assert.Equal(list.lblContent.text, StringUtility.UTF8BytesToString(mail.stDetail.stPersonnal.szContent));
 
         bool done = false;
-        mails.RequestOneMailOperation(mail, MAIL_OPERATION.MAIL_OPERATION_CONFIRM, () => done = true);
-        Assert.True(Run(() => done));
-        Assert.Equal((byte)MAIL_STATUS.MAIL_STATUS_READ, role.Mails[0].bStatus);
-        Assert.False(mails.HasNotReadMail);
-        done = false;
         mails.RequestOneMailOperation(mail, MAIL_OPERATION.MAIL_OPERATION_DEL, () => done = true);
         Assert.True(Run(() => done));
         Assert.Empty(role.Mails);
