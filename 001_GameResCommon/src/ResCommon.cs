@@ -82,7 +82,7 @@ namespace GameRes.Common
             if (File.Exists(externalAssetPath))
             {
                 // An existing external file gives a file URL only on Windows and Android. On other
-                // platforms this returns null.
+                // platforms the plain file path is returned.
                 switch (Application.platform)
                 {
                     case RuntimePlatform.WindowsPlayer:
@@ -91,6 +91,9 @@ namespace GameRes.Common
                         break;
                     case RuntimePlatform.Android:
                         loadPath = "file://" + externalAssetPath;
+                        break;
+                    default:
+                        loadPath = externalAssetPath;
                         break;
                 }
             }
@@ -204,17 +207,17 @@ namespace GameRes.Common
                 {
                     {
                         float progress = www.progress;
-                        var time = Time.time;
+                        var time = Time.realtimeSinceStartup;
                         while (!www.isDone && string.IsNullOrEmpty(www.error))
                         {
                             if (www.progress > progress)
                             {
-                                time = Time.time;
+                                time = Time.realtimeSinceStartup;
                                 progress = www.progress;
                             }
                             else
                             {
-                                var timeout = Time.time - time;
+                                var timeout = Time.realtimeSinceStartup - time;
                                 if (timeout > 10.0f)
                                 {
                                     string error = String.Format("WWW timeout, IsDone:{0}, Url:{1}", www.isDone,
