@@ -203,8 +203,9 @@ public class ActivityDataManager : ResDataSingleton<ActivityDataManager>
 		}
         
         RESINFO.ResDarkKnightGlobalInfo[] globalInfos = ResDataModule.Instance().GetTdrData<RESINFO.ResDarkKnightGlobalInfo>("ResDarkKnightGlobalInfo.bin", ReloadRes);
-        // Unlike the other tables, global rows are appended with no merge or clear, so each reload
-        // adds another copy of every row.
+        // Unlike the other tables, global rows are not merged; the list is cleared and rebuilt on
+        // each reload.
+        DarkKnightGlobalInfos.Clear();
         foreach (RESINFO.ResDarkKnightGlobalInfo globalInfo in globalInfos)
         {
             DarkKnightGlobalInfo info = new DarkKnightGlobalInfo();
