@@ -541,7 +541,7 @@ public class Actor3D:BaseActor
         _mesh.transform.parent = transform;
 
         renders = _mesh.GetComponentsInChildren<Renderer>();
-        // mainColor is sized to the renderer list here but is not filled in this method;
+        // mainColor is sized to the renderer list and filled with each renderer's colour here;
         // DarkEffect reads it by the same index.
         if (renders.Length > 0)
         {
@@ -551,6 +551,7 @@ public class Actor3D:BaseActor
             {
                 if (renders[i].material.shader.name == "Diffuse")
                     renders[i].material.color = TextureColor;
+                mainColor[i] = renders[i].material.color;
             }
 
             SkinnedMeshRenderer sr = mesh._obj.GetComponentInChildren<SkinnedMeshRenderer>();
