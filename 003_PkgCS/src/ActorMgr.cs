@@ -493,14 +493,13 @@ public class ActorMgr:UBehaviorEx
         EActorCamp sourceCamp = actor.GetSelfCamp();
         Vector3 sourcePos = actor.cashTransform.position;
 
-        // Camps are scanned in index order and the loop stops at the actor's own camp, so only
-        // camps with a lower index than the source camp are searched; camps after it are never
-        // reached.
+        // Camps are scanned in index order and the actor's own camp is skipped, so every other
+        // camp is searched.
         for (int i = 0, count = (int)EActorCamp.eCampTypeMax; i< count; i++)
         {
             if ((int)sourceCamp == i)
             {
-                break;
+                continue;
             }
 
             Actor3D dest = FindNearest(sourcePos, (EActorCamp)i, checkactive);
