@@ -649,19 +649,21 @@ public class AnabasisForm : Form
 
                         tempBuff = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(tempInfo.buffId);
                         // Buff type 3 moves the player by its first entry's value, which may be
-                        // negative. The result is clamped to 1 to 29. The arithmetic is on a byte,
-                        // so a move below 0 wraps to a large value and the clamp gives 29, not 1.
+                        // negative. The result is clamped to 1 to 29. The arithmetic is done on an
+                        // int, so a move below 0 is clamped to 1.
                         if(tempBuff.wType == 3)
                         {
                             if (tempBuff.astBuffList[0] != null)
                             {
                                 moveIndex = stepPoint;
+                                int tempTarget = stepPoint;
                                 if (tempBuff.astBuffList[0].wType == 1)
-                                    stepPoint += (byte)tempBuff.astBuffList[0].iValue;
-                                if (stepPoint < 1)
-                                    stepPoint = 1;
-                                else if (stepPoint > 29)
-                                    stepPoint = 29;
+                                    tempTarget += tempBuff.astBuffList[0].iValue;
+                                if (tempTarget < 1)
+                                    tempTarget = 1;
+                                else if (tempTarget > 29)
+                                    tempTarget = 29;
+                                stepPoint = (byte)tempTarget;
                                 // bDice false makes WaitDice skip the dice animation for this
                                 // forced move.
                                 bDice = false;
@@ -1164,8 +1166,10 @@ public class AnabasisForm : Form
                 // op-type 1 move request is sent on this path.
                 bDice = true;
                 StartCoroutine(WaitDice());
+                return;
             }
         }
+        bMoving = false;
     }
 
     /// <summary>
