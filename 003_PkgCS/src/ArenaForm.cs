@@ -105,8 +105,8 @@ public class ArenaForm : Form
     public void OnSignUpSuccess()
     {
         setCountDownEnabel(true);
-        // The start button is disabled here and never re-enabled in this form, so cancelling only
-        // resets the label text.
+        // The start button is disabled here until the match form opens; cancelling also re-enables
+        // it.
         enabelBtn(false);
         StartCoroutine(MatchSuccess());
     }
@@ -130,6 +130,7 @@ public class ArenaForm : Form
         matchInfo.astPlayer[1].szNickname = StringUtility.StringToUTF8Bytes("测试玩家");
         matchInfo.astPlayer[1].szOpenid = StringUtility.StringToUTF8Bytes("测试账号二");
         pvpMatchForm.showMatchDetail(matchInfo);
+        enabelBtn(true);
     }
 
 
@@ -137,6 +138,7 @@ public class ArenaForm : Form
     public void OnCancelSignUpSuccess()
     {
         setCountDownEnabel(false);
+        enabelBtn(true);
     }
 
     /// <summary>
