@@ -122,9 +122,11 @@ public class ArmyDataMgr : ResDataSingleton<ArmyDataMgr>
     //兵种须要的资源
     public uint GetArmyUse(ushort ID, int Level, PkgCS.ITEM_TYPE type)
     {
-        // Throws when no upgrade config matches, because config is null; a level above 255 wraps
+        // Returns zero when no upgrade config matches; a level above 255 wraps
         // when cast to byte.
         RESINFO.ArmyUpgradeConfig config = GetArmyUpgradeConfigByIdANDLevel(ID, (byte)Level);
+        if (null == config)
+            return 0;
         foreach (RESINFO.ConsumeConfig cc in config.astConsumeConfigs)
         {
             if (cc.bType == (byte) type)
