@@ -116,7 +116,7 @@ public class ArmyDetailSlot : UITableSlot
         }
 
         TweenScaleUpdateTable tweenScale = TweenScaleUpdateTable.Begin(goDetail.gameObject, 0.2f, new Vector3(1.0f, _activeSelf ? 0 : 1, 1.0f));
-        btnArrow.transform.rotation = new Quaternion(0.0f, 0.0f, _activeSelf ? -180 : 0, 0.0f);
+        btnArrow.transform.rotation = Quaternion.Euler(0.0f, 0.0f, _activeSelf ? 180.0f : 0.0f);
         // The table re-lays out while the scale changes so rows below move with the panel.
         tweenScale.updateTable = true;
         tweenScale.ResetToBeginning();
