@@ -264,6 +264,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
                    {
                        return;
                    }
+                   info.DetatilData = null;
 
 
                    for (int i = 0; i < res.bCnt; i++)
@@ -289,13 +290,13 @@ public class ArmyMgr : SingleObj<ArmyMgr>
                                beHelpData.Level = res.astCityHitInfoPlayerDetail[i].bLevel;
                                beHelpData.MonsterTowerData = new List<WarSituationMonsterTowerInfo>();
 
-                               // A single tower-info object is created outside the loop and added
-                               // once per army group, so every list entry refers to the same
-                               // object holding the last group's values.
+                               // A new tower-info object is created for each army group and added
+                               // once per group, so every list entry holds its own group's values.
                                WarSituationMonsterTowerInfo towerInfo = new WarSituationMonsterTowerInfo();          //用于待机状态
 
                                for (int k = 0; k < datas.GroupCount; k++)
                                {
+                                   towerInfo = new WarSituationMonsterTowerInfo();
                                    towerInfo.ArmyLevel = datas.ArmyGroup[k].bLevel;
                                    towerInfo.ArmyNum = (int)datas.ArmyGroup[k].dwSoldierNum;
                                    towerInfo.ArmyId = datas.ArmyGroup[k].bID;
