@@ -230,6 +230,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 			ushort maxArea = 0;
 			ushort maxlevel= 0;
 			mMaxNormalLevelID = 0;
+			mLevelData.Clear();
 			int i = 0;
 			RESINFO.ResLevelConfig cfg;
 			for(;i < inData.Length;i++)
@@ -255,8 +256,8 @@ namespace Assets.Scripts.Framework.ResDataModule
                     // first difficulty entry.
                     mEndlessLevelCostHeartCount = (int)cfg.astDifficultyCfg[0].dwHeartCost;
                 }
-				// mLevelData is never cleared here, so a second call through OnDataUpdated adds
-				// ids already present and Add throws on the first one.
+				// mLevelData is cleared before the scan, so Add throws only on a level id
+				// repeated within the same table.
 				mLevelData.Add(inData[i].wLevel,inData[i]);
 			}
 
