@@ -32,8 +32,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 
         /// <summary>
         /// Runs from the constructor and again as the reload callback for each table. The call and
-        /// group tables are added to, never cleared, so a reload without ClearLevelMonsterData
-        /// appends duplicate rows to m_CallMonsterInfos and m_DicEspedMonsterInfos. The summon and
+        /// group maps are cleared and rebuilt when their tables are not empty. The summon and
         /// PvP arrays are replaced only when their tables are not empty.
         /// </summary>
         public void OnDataUpdated(byte[] inData)
@@ -55,6 +54,7 @@ namespace Assets.Scripts.Framework.ResDataModule
             if (tmpCallMonsterInfos.Length > 0)
             {
                 m_MonsterCallInfos = new RESINFO.ResCallMonsterInfo[tmpCallMonsterInfos.Length];
+                m_CallMonsterInfos.Clear();
 
                 for (index = 0; index < m_MonsterCallInfos.Length; index++)
                 {
@@ -84,6 +84,7 @@ namespace Assets.Scripts.Framework.ResDataModule
             RESINFO.EspedMonsterInfo[] tmpEspedMonsterInfo = module.GetTdrData<RESINFO.EspedMonsterInfo>("EspedMonsterInfo.bin", OnDataUpdated);
             if (tmpEspedMonsterInfo.Length > 0)
             {
+                m_DicEspedMonsterInfos.Clear();
                 for (index = 0; index < tmpEspedMonsterInfo.Length; index++)
                 {
                     // Rows are grouped by mesh name, and rows with the same name keep their table
@@ -776,16 +777,14 @@ namespace Assets.Scripts.Framework.ResDataModule
             List<SpawnBatchInfo> spawnBatchInfos = new List<SpawnBatchInfo>();
             SpawnBatchInfo spawnBatchInfo;
 
-            // Zero also means "not yet found". If the level's first summon row sits at index 0,
-            // the next matching row is taken as the minimum instead, which shifts the relative
-            // indices.
-            int minBatchIndex = 0;
+            // -1 means "not yet found"; the first matching summon row sets the minimum.
+            int minBatchIndex = -1;
             for (int i = 0; i < this.m_SummonInfos.Length; i++)
             {
                 ResBatchMonsterCryptoInfo resMonsterInfo = this.m_SummonInfos[i];
                 if (level == resMonsterInfo.wLevel)
                 {
-                    if (minBatchIndex == 0)
+                    if (minBatchIndex == -1)
                     {
                         minBatchIndex = i;
                     }
