@@ -114,8 +114,7 @@ namespace Assets.Scripts.Framework.ResDataModule
         }
 
         /// <summary>
-        /// Reads the file straight from disk, bypassing GetBytes. The callback therefore receives
-        /// the bytes as stored, still scrambled.
+        /// Reads the file through GetBytes. The callback therefore receives the unscrambled bytes.
         /// </summary>
         public void UpdateTdrData(string fileName)
         {
@@ -124,7 +123,7 @@ namespace Assets.Scripts.Framework.ResDataModule
             if (data == null)
             {
                 string realFileName = GetTdrDataPath(fileName);
-                data = File.ReadAllBytes(realFileName);
+                data = GetBytes(fileName);
             }
 
             UpdateTdrData(fileName, data);
@@ -196,8 +195,8 @@ namespace Assets.Scripts.Framework.ResDataModule
             {
                 MethodInfo methodInfo = methodInfos[p];
                 ParameterInfo[] parametersInfos = methodInfo.GetParameters();
-                if (methodInfo.Name == "load" &&
-                    parametersInfos.Length == 2)
+                if (methodInfo.Name == name &&
+                    parametersInfos.Length == paramCount)
                 {
                     unpackMethod = methodInfo;
                     break;
