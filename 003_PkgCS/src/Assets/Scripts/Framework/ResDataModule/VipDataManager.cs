@@ -389,7 +389,7 @@ namespace Assets.Scripts.Framework.ResDataModule
         public int GetCanAddArmyTeamNumVipLevel()
         {
             int iLevel = PlayerVipInfo.CurrentVipLv;
-            // If the current tier has no bonus row, cur is null and the comparison below throws.
+            // If the current tier has no bonus row, cur is null and counts as no troop bonus.
             var cur = getVipAddByLv(iLevel);
             while (true)
             {
@@ -398,7 +398,7 @@ namespace Assets.Scripts.Framework.ResDataModule
                 if (Next == null)
                     break;
 
-                if (Next.nTroopsLimitAdd > cur.nTroopsLimitAdd)
+                if (Next.nTroopsLimitAdd > (cur != null ? cur.nTroopsLimitAdd : 0))
                     return iLevel;
             }
 
