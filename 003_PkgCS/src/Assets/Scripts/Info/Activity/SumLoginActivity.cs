@@ -100,7 +100,7 @@ namespace Assets.Scripts.Info.Activity
             mCurLoginDay = actMark.iPara1;
             // iPara2 is read three ways: 0 means signed today, 2 means VIP-signed too, and any
             // other value leaves today unsigned.
-            mTodaySigned = (actMark.iPara2 == 0);
+            mTodaySigned = (actMark.iPara2 == 0 || actMark.iPara2 == 2);
             mVipSigned = (actMark.iPara2 == 2);
         }
 
