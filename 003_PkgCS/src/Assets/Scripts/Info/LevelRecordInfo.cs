@@ -119,8 +119,8 @@ namespace Assets.Scripts.Info
          */
         public static LevelRecord GetLevelRecord(int levelID)
         {
-            // Level IDs are 1-based. Unknown levels get a shared empty record, so writes through
-            // it (see SetLevelBlockCleared) land on that shared instance.
+            // Level IDs are 1-based. Unknown levels get a shared empty record, so callers that
+            // write (see SetLevelBlockCleared) create the level's own record first.
             if (levelID > 0 && mAllLevelRecords.Count >= levelID)
             {
                 return mAllLevelRecords[levelID - 1];
@@ -288,6 +288,14 @@ namespace Assets.Scripts.Info
         /// <param name="levelID"></param>
         public static void SetLevelBlockCleared(int levelID,int difficult)
         {
+            if (levelID <= 0)
+            {
+                return;
+            }
+            while (mAllLevelRecords.Count < levelID) //把中间没有数据的补上
+            {
+                mAllLevelRecords.Add(new LevelRecord());
+            }
             LevelRecord uLevelRecord = GetLevelRecord(levelID);
             uLevelRecord.IsClearAllItem[difficult]=true;
         }
