@@ -118,7 +118,7 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
                             return false;
                         // A current follow target still inside the leash is kept; a new target
                         // only replaces one that has left the flag's sight range.
-                        if (m_Actor3D.FollowTarget != null && VDMath.GetDistanceTo2D(flagPos, m_Actor3D.FollowTarget.cashTransform.position) > sightRange)
+                        if (m_Actor3D.FollowTarget != null && VDMath.GetDistanceTo2D(flagPos, m_Actor3D.FollowTarget.cashTransform.position) <= sightRange)
                         {
                             return false;
                         }
