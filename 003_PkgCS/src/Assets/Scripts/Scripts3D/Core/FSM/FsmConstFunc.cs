@@ -406,13 +406,13 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
             }
 
             // Pass two reorders cards within each run of equal Level by StarLevel, highest first;
-            // pass three then does the same by EnhanceLevel within runs of equal StarLevel.
+            // pass three then does the same by EnhanceLevel within runs of equal Level and StarLevel.
             for (int i = 0; i < list_base.Count - 1; i++)
             {
                 for (int j = i; j < list_base.Count - 1; j++)
                 {
                     int begin_index = j;
-                    int end_index = j;
+                    int end_index = list_base.Count - 1;
                     for (int k = j; k < list_base.Count - 1; k++)
                     {
                         if (list_base[k].Level != list_base[k+1].Level)
@@ -447,10 +447,10 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
                 for (int j = i; j < list_base.Count - 1; j++)
                 {
                     int begin_index = j;
-                    int end_index = j;
+                    int end_index = list_base.Count - 1;
                     for (int k = j; k < list_base.Count - 1; k++)
                     {
-                        if (list_base[k].StarLevel != list_base[k + 1].StarLevel)
+                        if (list_base[k].StarLevel != list_base[k + 1].StarLevel || list_base[k].Level != list_base[k + 1].Level)
                         {
                             end_index = k;
                             break;
