@@ -140,9 +140,9 @@ namespace Assets.Scripts.Scripts3D.GUI.Boss
             NGUITools.SetActive(GuideSkill, true);
             LbGuideName.text = GuideName;
             SpGuideTime.fillAmount = 0;
-            // Integer division: the animation speed is cast to int, so a speed under 1 gives a
-            // divide by zero. For example, 60 / 2 = 30 steps.
-            m_GuideTime = GuideTime / (int)target.animationControl.nowAnimationSpeed;
+            // The duration is divided by the animation speed, then truncated to whole steps.
+            // For example, 60 / 2 = 30 steps.
+            m_GuideTime = (int)(GuideTime / target.animationControl.nowAnimationSpeed);
             GuideBegin = true;
             OldState = target.animationControl.nowState;
             src = target;
