@@ -763,12 +763,19 @@ namespace Assets.Scripts.UI
 
         private void OnLotteryItems(CSMsgResult result, PkgCS.CSPKG msg)
         {
-            // A null message or a nonzero iRet leaves the result panel open with no buttons and
-            // does not start the animation.
-            if (msg == null) return;
+            // A null message or a nonzero iRet closes the result panel and does not start the
+            // animation.
+            if (msg == null)
+            {
+                buyObj.SetActive(false);
+                return;
+            }
             CSLotteryRes res = msg.stBody.stCSLotteryRes;
             if (res.iRet != 0)
+            {
+                buyObj.SetActive(false);
                 return;
+            }
             MonoSingleton<LuaFramework.LuaManager>.Instance().EndTutorial();
             // Timers and prices are refreshed from the server's post-draw state before the
             // buy-again labels are filled from lConfigs.
@@ -856,7 +863,9 @@ namespace Assets.Scripts.UI
             bShow = false;
             // The award list is copied here so the staged reveal in FixedUpdate can index it after
             // this coroutine moves on.
-            itemList = new List<PkgCS.AwardItem>(res.astItems);
+            itemList = new List<PkgCS.AwardItem>();
+            for (int i = 0; i < res.iCnt; i++)
+                itemList.Add(res.astItems[i]);
             // Exactly 10 items use the staged reveal driven by FixedUpdate. One item uses the
             // single large slot, and any other count is laid out at once by ShowItems.
             if (res.iCnt == 10)
