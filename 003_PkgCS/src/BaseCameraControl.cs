@@ -44,6 +44,7 @@ public class BaseCameraControl : UBehaviorEx
     protected float _maxAngel = 60;
     protected float _minAngle = 60;
 
+    private bool mbCameraReady = false;
     protected float mGroundRotation = 0;
     protected float moveScale = -0.01f;
     protected float cameraLength = 100.0f;
@@ -310,7 +311,22 @@ public class BaseCameraControl : UBehaviorEx
     // Update is called once per frame
     public override void DoUpdate()
     {
+        if (!mbCameraReady && !InitWhenCameraReady())
+            return;
         ShowDebugInfo();
+    }
+
+    private bool InitWhenCameraReady()
+    {
+        if (Camera.main == null)
+        {
+            mbInitDragBox = false;
+            return false;
+        }
+        mbCameraReady = true;
+        Util.SetMainCameraLayerMask();
+        InitCamera();
+        return true;
     }
 
     private bool BeginDrag(Vector2 coord)
@@ -444,12 +460,7 @@ public class BaseCameraControl : UBehaviorEx
     #region L 虚方法
     public override void DoAwake()
     {
-        while (Camera.main == null)
-        {
-            mbInitDragBox = false;
-        }
-        Util.SetMainCameraLayerMask();
-        InitCamera();
+        InitWhenCameraReady();
     }
 
     //计算缩放中心
