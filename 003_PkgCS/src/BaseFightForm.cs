@@ -290,6 +290,7 @@ public class BaseFightForm : Form
 
 		NormalLevel nl = LevelInfoCenter.Instance().levelHandle as NormalLevel;
 		if (nl == null) yield break;
+		starNum = 0;
 
 		if (levelEndEvt.Result == FightResult.Result_Success)
 		{
@@ -307,8 +308,8 @@ public class BaseFightForm : Form
 			}
 
 
-			// Stars are only worked out on a win and reset here first; on a loss starNum keeps
-			// whatever it held before, so a later OnFinishRes or FightInfo sees that older value.
+			// Stars are only worked out on a win; starNum is reset before the result check, so on
+			// a loss a later OnFinishRes or FightInfo sees 0.
 			starNum = 0;
 			ResLevelCryptoConfig data;
 			ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData.TryGetValue(CurrentLevelInfo.CurrentLevel, out data);
