@@ -467,7 +467,7 @@ public class BaseLevel : FSM.FSMHandle
             if (pos == Vector2.zero)
             {
                 List<Actor3D> Monsters = new List<Actor3D>();
-                // Camp list 1 is read here, but FindTargetV3 reads camp list 0. If the camp count
+                // Camp list 1 is read here, as in FindTargetV3. If the camp count
                 // is 1 or less, the list stays empty and the center stays at zero.
                 if (actorMgr.m_Camps.Length > 1)
                 {
@@ -683,9 +683,9 @@ public class BaseLevel : FSM.FSMHandle
         // Stays at zero if no active monster is found. SpellSkill then treats zero as "no target".
         Vector3 center = new Vector3(0f, 0f, 0f);
         List<Actor3D> Monsters = new List<Actor3D>();
-        if (actorMgr.m_Camps.Length > 0)
+        if (actorMgr.m_Camps.Length > 1)
         {
-            Monsters = actorMgr.m_Camps[0];
+            Monsters = actorMgr.m_Camps[1];
         }
         if (Monsters != null)
         {
