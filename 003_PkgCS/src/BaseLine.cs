@@ -39,8 +39,8 @@ public class BaseLine
 
     private void RefreshAllDis()
     {
-        // This adds to AllDis without resetting it, so each call adds the full length again on top
-        // of the old total.
+        // This resets AllDis, then sums the full length again.
+        AllDis = 0;
         for (int i = 0; i < _nodes.Count - 1; i++)
         {
             AllDis += VDMath.GetDistanceTo2D(_nodes[i], _nodes[i + 1]);
@@ -128,14 +128,12 @@ public class BaseLine
             _nodes.AddRange(line.ReverseNodes());
         }
 
-        // AllDis keeps the old length and adds the new total on top, so after a join it holds more
-        // than the joined path's length.
+        // AllDis is recomputed, so after a join it holds the joined path's length.
         RefreshAllDis();
     }
 
     /// <summary>
-    /// On a non-loop line this also yields Vector3.zero once after the last node, because the
-    /// failed GetNode still yields before the loop checks. On a loop it never ends.
+    /// On a non-loop line this stops after the last node. On a loop it never ends.
     /// </summary>
     public IEnumerable BuildNodes()
     {
@@ -145,7 +143,7 @@ public class BaseLine
         do
         {
             isgo = GetNode(k, out t);
-            yield return t;
+            if (isgo) yield return t;
             ++k;
         }
         while (isgo);
