@@ -61,6 +61,7 @@ namespace BehaviorLibrary
 				switch(_Behavior.Behave())
 				{
 					case BehaviorReturnCode.Failure:
+						_TimeElapsed = 0;
 						ReturnCode = BehaviorReturnCode.Failure;
 						break;
 					case BehaviorReturnCode.Success:
@@ -74,7 +75,10 @@ namespace BehaviorLibrary
 						// Strictly greater, so the child gets frame+1 Running ticks before this
 						// fails.
 						if (_TimeElapsed > frame)
+						{
+							_TimeElapsed = 0;
 							ReturnCode = BehaviorReturnCode.Failure;
+						}
 						else
 							ReturnCode = BehaviorReturnCode.Running;
 						break;
