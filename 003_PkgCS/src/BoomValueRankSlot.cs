@@ -54,7 +54,7 @@ public class BoomValueRankSlot : UIItemSlot
         // Rank 0 means not ranked and shows the localized "not ranked" text.
         lblRank.text = _rankData.Rank <= 0 ? ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("未上榜") : _rankData.Rank.ToString();
 
-        // Ranks above 3 show plain text. Ranks 0 to 3 use the medal sprite instead.
+        // Ranks above 3 and rank 0 show plain text. Ranks 1 to 3 use the medal sprite instead.
         if (_rankData.Rank > 3)
         {
             NGUITools.SetActive(lblRank.gameObject, true);
@@ -62,8 +62,8 @@ public class BoomValueRankSlot : UIItemSlot
         }
         else
         {
-            NGUITools.SetActive(lblRank.gameObject, false);
-            NGUITools.SetActive(sprRank.gameObject, true);
+            NGUITools.SetActive(lblRank.gameObject, _rankData.Rank <= 0);
+            NGUITools.SetActive(sprRank.gameObject, _rankData.Rank > 0);
             switch (_rankData.Rank)
             {
                 case 1:
@@ -83,8 +83,7 @@ public class BoomValueRankSlot : UIItemSlot
                     lblLevel.color = new Color(38f/255f, 228f/255, 109f/255);
                     lblName.color = new Color(38f/255f, 228f/255, 109f/255);
                     break;
-                // Rank 0 ends up here: the medal sprite is shown but keeps whatever spriteName it
-                // had before.
+                // Rank 0 ends up here: the not-ranked text is shown and the medal sprite is hidden.
                 default:
                     lblLevel.color = Color.white;
                     lblName.color = Color.white;
