@@ -114,6 +114,8 @@ public class BuildingTips : MonoBehaviour
         MonoSingleton<LuaManager>.Instance().EndTutorial();
         gameObject.SetActive(false);
         // Other building types only hide the tip.
+        if (Info == null)
+            return;
         switch (Info.Type)
         {
             case BUILDING_TYPE_DEF.BUILDING_TYPE_FURNACE:
