@@ -73,9 +73,10 @@ public class CLGDetailForm : Form
         int index = 0;
         foreach (RESINFO.CLGConfig config in SingleObj<CollegeMgr>.Inst.CLGConfigs.Values)
         {
-            // New rows are cloned from the hidden template on every open. They are added next to
-            // any rows kept from before.
-            temp = UnityEngine.Object.Instantiate(infoObj) as UnityEngine.GameObject;
+            // A row kept from before is reused by its level name; otherwise a new row is cloned
+            // from the hidden template.
+            Transform existing = infoObj.transform.parent.FindChild(config.wLevel.ToString());
+            temp = existing != null ? existing.gameObject : UnityEngine.Object.Instantiate(infoObj) as UnityEngine.GameObject;
             temp.transform.parent = infoObj.transform.parent;
 
             temp.transform.localRotation = Quaternion.Euler(Vector3.zero);
@@ -98,7 +99,7 @@ public class CLGDetailForm : Form
             temp.transform.FindChild("2").GetComponent<UILabel>().text = (((float)config.wSpeed) / 100) + "%";
             temp.transform.FindChild("3").GetComponent<UILabel>().text = (((float)config.wResource) / 100) + "%";
         }
-        // The drag area grows to fit the rows added this open, at 26 units per row.
+        // The drag area grows to fit the rows laid out this open, at 26 units per row.
         infoObj.transform.parent.FindChild("Drag").GetComponent<UISprite>().height = index * 26;
     }
 
