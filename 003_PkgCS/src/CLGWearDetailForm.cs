@@ -99,7 +99,10 @@ public class CLGWearDetailForm : Form
         // Neither button is hidden here unless the state is upgrade; Delete stays as it was for
         // other states such as demolition.
         if (_buildInfo.State == PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_LVUP)
+        {
             Cancel.SetActive(true);
+            Delete.SetActive(false);
+        }
         else if (_buildInfo.State == PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_NORMAL)
             Delete.SetActive(true);
         RESINFO.BuildUpConfig cfg = SingleObj<CityMgr>.Inst.GetBuildUpConfig(Type, Level);
@@ -108,8 +111,8 @@ public class CLGWearDetailForm : Form
         clgName.text = "Lv" + Level.ToString();
         UIlblevel.text = Level.ToString();
         // Rows made on earlier opens are named by their level and are never destroyed; here their
-        // markers follow the current level. The row-making loop below still adds a new set each
-        // time.
+        // markers follow the current level. The row-making loop below reuses them and adds only
+        // missing rows.
         if (infoObj.transform.parent.childCount > 2)
         {
             for (int i = 0; i < infoObj.transform.parent.childCount; i++)
@@ -124,7 +127,8 @@ public class CLGWearDetailForm : Form
         int loop = 0;
         foreach (RESINFO.WearFixCfg tableData in MonoSingleton<WearFixData>.Instance().WearFixCfgData.Values)
         {
-            go = GameObject.Instantiate(infoObj) as GameObject;
+            Transform old = infoObj.transform.parent.FindChild(tableData.dwLV.ToString());
+            go = old != null ? old.gameObject : GameObject.Instantiate(infoObj) as GameObject;
             go.transform.parent = infoObj.transform.parent;
             go.transform.localRotation = Quaternion.Euler(Vector3.zero);
             go.transform.localScale = Vector3.one;
