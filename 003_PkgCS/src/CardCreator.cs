@@ -90,8 +90,8 @@ public static class CardCreator
 
     public static CardBase CreateCard(ulong instId, uint resId, uint lvl, uint exp, uint starLvl, uint strengthLvl, uint strengthPoint, uint equipmentState, uint enhanceLevel, PkgCS.GemPos[] gemPos, object extData)
     {
-        // The instance ID is replaced with 0, so cards built here never carry the instId passed
+        // The instance ID is passed through, so cards built here carry the instId passed
         // in.
-        return CreateCard(BuildCardData(0, resId, lvl, exp, starLvl, strengthLvl, strengthPoint, equipmentState, enhanceLevel, gemPos, extData));
+        return CreateCard(BuildCardData(instId, resId, lvl, exp, starLvl, strengthLvl, strengthPoint, equipmentState, enhanceLevel, gemPos, extData));
     }
 }
