@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Globalization;
 
 /// <summary>
 /// One unit card row; columns are read by position, so column order must match the table.
@@ -80,8 +81,8 @@ public class CardData : ContainPrimaryKey
 		category = int.Parse(data[column++]);
 		filter = int.Parse(data[column++]);
 		unitArray = uint.Parse(data[column++]);
-		sightRange = float.Parse(data[column++]);
-		speed = float.Parse(data[column++]);
+		sightRange = float.Parse(data[column++], CultureInfo.InvariantCulture);
+		speed = float.Parse(data[column++], CultureInfo.InvariantCulture);
 		cargSize = int.Parse(data[column++]);
 		maxEnergy = int.Parse(data[column++]);
 		maxHp = int.Parse(data[column++]);
@@ -107,7 +108,7 @@ public class CardData : ContainPrimaryKey
 		anti_terran = int.Parse(data[column++]);
 		anti_zerg = int.Parse(data[column++]);
 		anti_protoss = int.Parse(data[column++]);
-		scale = float.Parse(data[column++]);
+		scale = float.Parse(data[column++], CultureInfo.InvariantCulture);
 		// The last six columns are skill ids.
 		skills[0] = int.Parse(data[column++]);
 		skills[1] = int.Parse(data[column++]);
