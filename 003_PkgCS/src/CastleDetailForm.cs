@@ -81,8 +81,8 @@ public class CastleDetailForm : Form
             }
         }
         int num = 0;
-        // Rows are added on every open; old clones stay, so the same levels show more than once
-        // after reopening.
+        // Rows are cloned only on the first open; later opens reuse them and only move the marks.
+        if (infoObj.transform.parent.childCount <= 2)
         foreach (RESINFO.CastleConfig config in CityMgr.Inst.CastleConfigs.Values)
         {
             obj = Instantiate(infoObj) as GameObject;

@@ -216,6 +216,22 @@ public class CityTests : System.IDisposable
     }
 
     [Fact]
+    public void Town_hall_detail_lists_each_level_once_when_opened_again()
+    {
+        using GameServer.Server server = LogIn();
+        // CityForm's Detail on the town hall, twice: FormManager keeps the closed form and opens it again.
+        LoginTests.Views("castledetailform");
+        Form form = null;
+        for (int i = 0; i < 2; i++)
+        {
+            form = MonoSingleton<FormManager>.Instance().PushForm("CastleDetailForm", true);
+            Form.SafeClose(FormType.FORM_TYPE_CASTLEDETAIL);
+        }
+        // The row template and the drag area, then a row a level.
+        Assert.Equal(2 + SingleObj<CityMgr>.Inst.CastleConfigs.Count, form.transform.Find("left/List").childCount);
+    }
+
+    [Fact]
     public void Upgrade_is_sped_up_with_an_item()
     {
         using GameServer.Server server = LogIn();
