@@ -39,9 +39,6 @@ public class CityMap : BaseLevel// MonoBehaviour
         // Taps are ignored until WaitShow sets this back to true, after the city is built and the
         // click listener is registered.
         this.bStart = false;
-        while (UnityEngine.Camera.main == null)
-        {
-        }
         this.gBuildList = UnityEngine.GameObject.Find(SAConst.MainCityBuildRoot);
         this.gPatchList = UnityEngine.GameObject.Find("buildpatch");
         if (null != UnityEngine.Camera.main)
@@ -636,6 +633,7 @@ public class CityMap : BaseLevel// MonoBehaviour
                         tran2 = gBuildList.transform.FindChild(m_destpos.ToString());
                         if (tran2 != null && ResDataSingleton<OreMgr>.Instance().isLandOpen(m_destpos, resBuild.Area))
                         {
+                            select = true;
                             if (SingleObj<CityMgr>.Inst.BuildInfoList.TryGetValue(m_destpos, out tmpbuild))
                                 select = (tmpbuild.OpType & canSelect) == canSelect;
                             if (select)
