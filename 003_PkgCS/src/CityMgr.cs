@@ -263,8 +263,12 @@ public class CityMgr : SingleObj<CityMgr>
         if (info.NpcIndex < 0)
             return;
         // The next-level row gives the build time; a building at the top level has no such row and
-        // the line after this one needs it.
+        // uses the row of its current level instead.
         upConfig = GetBuildUpConfig(info.Type, (ushort)(info.Level + 1));
+        if (upConfig == null)
+            upConfig = GetBuildUpConfig(info.Type, info.Level);
+        if (upConfig == null)
+            return;
         info.MaxTime = upConfig.dwBulidTime;
 
 
@@ -1750,9 +1754,9 @@ public class CityMgr : SingleObj<CityMgr>
         foreach (BuildUpConfig config in mBuildUpConfigList)
         {
 
-            // Matches on level alone across every building type, so the first row at that level is
-            // returned, whatever its type.
-            if (config.wLevel == citylevel)
+            // Matches the main city rows only, so the first main city row at that level is
+            // returned.
+            if (config.wType == (ushort)BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY && config.wLevel == citylevel)
             {
                 return config.astRewardAttrItem;
             }
