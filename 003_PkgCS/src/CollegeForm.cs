@@ -262,10 +262,9 @@ public class CollegeForm : Form
         buildOP = PkgCS.BUILDING_OP_DEF.BUILDING_OP_FAST_STUDY;
         long timeleft = SingleObj<CollegeMgr>.Inst.LearnEndTime - (long)HeartBeat.Instance.CurrentServerSec;
         int DMN = (int)(timeleft * SingleObj<CityMgr>.Inst.CityConfig.fRatioDiamond) + 1;
-        // The button created by CreateNeed for the running research is renamed "Fast" and its
-        // label becomes "加速", so this comparison with the label text does not match that button;
-        // skillID keeps whatever skill is selected.
-        if (btn.name == "加速")
+        // The button created by CreateNeed for the running research is renamed "Fast", so
+        // skillID is switched to the skill being researched.
+        if (btn.name == "Fast")
             skillID = SingleObj<CollegeMgr>.Inst.LearningId;
         MessageBoxManager.Instance.PopMsgBox("", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("快速学习该技能，需要花费[465AE1]{0}钻石[-]，是否确认？"), DMN), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), SeedLearn, false, DMN);
     }
@@ -472,9 +471,8 @@ public class CollegeForm : Form
     /// </summary>
     void MsgOK()
     {
-        // The diamond check comes before the cancel branch, so a cancel can also be refused when a
-        // leftover resToDmd from the last opened panel is higher than the diamond balance.
-        if (resToDmd > Singleton<PlayerGameInfo>.Instance().Diamond.Value)
+        // The diamond check applies only to filling resources; a cancel costs no diamonds.
+        if (buildOP != PkgCS.BUILDING_OP_DEF.BUILDING_OP_CANCLE_STUDY && resToDmd > Singleton<PlayerGameInfo>.Instance().Diamond.Value)
         {
             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("钻石不足"), null);
             return;
@@ -622,11 +620,10 @@ public class CollegeForm : Form
             switch (key)
             {
                 case 1:
-                    // canOP is assigned, not combined, so a later limit that is met overrides an
-                    // earlier one that failed; the parent and gold checks further down only ever
-                    // set it to false.
-                    canOP = level1 >= value;
-                    if (canOP)
+                    // An unmet limit clears canOP; like the parent and gold checks further down,
+                    // a limit only ever sets it to false.
+                    if (level1 < value) canOP = false;
+                    if (level1 >= value)
                         CreateNeed("interface_489", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("城堡等级{0}级"), value), level1 >= value, index);
                     else
                         LstCdn.Add(CreateNeed("interface_489", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("城堡等级{0}级"), value), level1 >= value, index));
@@ -634,8 +631,8 @@ public class CollegeForm : Form
                     index++;
                     break;
                 case 2:
-                    canOP = level1 >= value;
-                    if (canOP)
+                    if (level1 < value) canOP = false;
+                    if (level1 >= value)
                         CreateNeed("interface_507", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("学院等级{0}级"), value), level1 >= value, index);
                     else
                         LstCdn.Add(CreateNeed("interface_507", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("学院等级{0}级"), value), level1 >= value, index));
@@ -666,13 +663,13 @@ public class CollegeForm : Form
                     break;
                 case 14:
                     break;
-                // level1 stays 0 for keys 1001 and 1002, so these rows always show as unmet unless
-                // their value is 0.
+                // Key 1001 reads the player level and key 1002 the VIP level, as SkillCanUp does.
                 case 1001://战队等级
                     {
-                        canOP = level1 >= value;
+                        level1 = (ushort)Singleton<PlayerGameInfo>.Instance().Level.Value;
+                        if (level1 < value) canOP = false;
                         {
-                            if (canOP)
+                            if (level1 >= value)
                                 CreateNeed("interface_269", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("战队等级{0}级"), value), level1 >= value, index);
                             else
                                 LstCdn.Add(CreateNeed("interface_269", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("战队等级{0}级"), value), level1 >= value, index));
@@ -683,9 +680,10 @@ public class CollegeForm : Form
                     break;
                 case 1002://VIP等级
                     {
-                        canOP = level1 >= value;
+                        level1 = (ushort)Singleton<PlayerGameInfo>.Instance().VipLv;
+                        if (level1 < value) canOP = false;
                         {
-                            if (canOP)
+                            if (level1 >= value)
                                 CreateNeed("interface_269", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("VIP等级{0}级"), value), level1 >= value, index);
                             else
                                 LstCdn.Add(CreateNeed("interface_269", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("VIP等级{0}级"), value), level1 >= value, index));
@@ -1215,7 +1213,7 @@ public class CollegeForm : Form
             else if (key == 1001)//战队等级
                 level2 = Singleton<PlayerGameInfo>.Instance().Level.Value;
             else if (key == 1002)//VIP等级
-                level2 = Singleton<PlayerGameInfo>.Instance().Level.Value;
+                level2 = Singleton<PlayerGameInfo>.Instance().VipLv;
             if (level2 < value)
             {
                 return false;
