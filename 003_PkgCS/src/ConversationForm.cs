@@ -25,6 +25,7 @@ public class ConversationForm : Form
     private string _content = null;
     private int showCount = 0;
     private bool haveColor = false;
+    private Coroutine typingRoutine = null;
 
     public UILabel lbl_continue;
 
@@ -117,13 +118,16 @@ public class ConversationForm : Form
 
     public void ShowContent(string name, string content)
     {
-        _content = content;
+        _content = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(content);
         lbl_content.text = "";
         lbl_name.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(name);
 
         lbl_continue.gameObject.SetActive(false);
 
-        StartCoroutine(countDown());
+        if (typingRoutine != null)
+            StopCoroutine(typingRoutine);
+        haveColor = false;
+        typingRoutine = StartCoroutine(countDown());
     }
 
     /// <summary>
@@ -133,9 +137,8 @@ public class ConversationForm : Form
     public void ShowContentOver()
     {
         showCount = _content.Length;
-        // The finished text goes through the language table, while the typed-out text shows the
-        // raw string.
-        lbl_content.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(_content);
+        // The content was already passed through the language table in ShowContent.
+        lbl_content.text = _content;
     }
 
     IEnumerator countDown()
