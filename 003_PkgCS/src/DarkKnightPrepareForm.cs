@@ -617,7 +617,8 @@ public class DarkKnightPrepareForm : Form {
 
     void OnClickNavigateToDarkKnightMonster(GameObject button) {
         // Closing first means the map is entered without this form on top.
-        // _lastDarkKnightMonsterPos must already be set, or the call dereferences null.
+        // Nothing happens until a status refresh has set _lastDarkKnightMonsterPos.
+        if (_lastDarkKnightMonsterPos == null) return;
         SafeClose(FormType.FORM_TYPE_DARKKNIGHTPREPARE);
         if(SLGMapLevel.nowMapType == eMapType.eMapTypeGang)
         {
