@@ -185,7 +185,7 @@ public class DungeonCameraOrthGrid : BaseCameraControl
         // The callback gets the total movement for this call, drag and edge correction together.
         SingletonObj<LevelMgr>.Get().UpdateUIItems();
         if (null != MoveCallback)
-            MoveCallback((Camera.main.transform.position - oldPos));
+            MoveCallback(new Vector2(Camera.main.transform.position.x - oldPos.x, Camera.main.transform.position.z - oldPos.z));
     }
 
     public override void Doscroll(Vector3 center, float scale)
