@@ -12,9 +12,8 @@ public class EspeditionNormalLevel : NormalLevel
     {
         base.RestartGame();
         SingleObj<AnabasisMgr>.Inst.TowerHpList.Clear();
-        // Hands this level's own dictionary object to the manager, so from here on both names
-        // refer to one map and later battle writes also change the snapshot.
-        SingleObj<AnabasisMgr>.Inst.TowerHpList = mTowerHpList;
+        // Gives the manager a copy of this level's map, so later battle writes leave the snapshot intact.
+        SingleObj<AnabasisMgr>.Inst.TowerHpList = new Dictionary<ulong, int>(mTowerHpList);
     }
 
     public override Actor3D CreateLuobo(Vector3 vpos)
