@@ -117,6 +117,7 @@ public class FightForm : BaseFightForm
             MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.ChangeBatchIndex, OnChangeBatch);
             MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.NormalLevelEnd, OnFightEnd);
             MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.ShowBuildHud, OnShowBuildForm);
+            MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.ShowUpgradeHud, OnShowUpgradeForm);
             MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.NormalTowerDie, OnTowerDie);
             MonoSingleton<VD>.Instance().Processor.gameEventManager.UnregisterEventListener(GameEventType.TowerSell, OnTowerSell);
         }
@@ -210,7 +211,7 @@ public class FightForm : BaseFightForm
     }
     protected override void OnClose()
     {
-        // ShowUpgradeHud is registered in ReRegisterEvents but is not unregistered here.
+        // Every event registered in ReRegisterEvents is unregistered here.
         UnRegisterEvents();
         // The instance is cleared on close as well as on destroy, so Instance is null whenever the
         // form is closed.
@@ -243,9 +244,9 @@ public class FightForm : BaseFightForm
             NGUITools.SetActive(Money, false);
         }
         NGUITools.SetActive(m_Health, false);
-        // This goes through the static Instance, which is null after OnClose.
-        if (Instance.TimeOut != null)
-            Instance.TimeOut.SetActive(false);
+        // This goes through this form's own TimeOut, not the static Instance.
+        if (TimeOut != null)
+            TimeOut.SetActive(false);
         foreach (SkillButtonItemSlot item in skillbuttons)
         {
             item.transform.FindChild("spr_diban0").gameObject.SetActive(false);
