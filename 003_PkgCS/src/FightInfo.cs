@@ -292,8 +292,8 @@ public class FightInfo : Form
             gItemInfo.SetActive(true);
 
             // The tooltip slot is created on the first press and reused afterwards.
-            // ShowSummonTowers also assigns itemGrid, so after a tower drop this field holds that
-            // slot.
+            // ShowSummonTowers keeps its tower slots separate, so this field only holds the
+            // tooltip slot.
             if (itemGrid == null)
                 itemGrid = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(gItemInfo, new Vector3(-113f, 33f), 0.45f, true, false, false);
             {
@@ -498,14 +498,14 @@ public class FightInfo : Form
                 yield break;
             }
 
-            itemGrid = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(obj_items, Vector3.zero, 0.9f, true, false, false);
-            GameObject equipmentSlot = itemGrid.gameObject;
+            UIEquipmentSlot towerSlot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(obj_items, Vector3.zero, 0.9f, true, false, false);
+            GameObject equipmentSlot = towerSlot.gameObject;
             if (equipmentSlot != null)
             {
                 // The position is computed from _towerStartIndex and _towerIndex, so each summoned
                 // tower keeps extending the item row.
                 equipmentSlot.transform.localPosition = new Vector3((_towerStartIndex + _towerIndex) * 100, -64f, 0f);
-                itemGrid.SetInfo(PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER, towerId, 1);
+                towerSlot.SetInfo(PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER, towerId, 1);
                 SetItemTween(equipmentSlot);
             }
 
@@ -669,7 +669,8 @@ public class FightInfo : Form
            
             PkgCS.EndCombatRes endRes = ResDataSingleton<PvpDotaDataMgr>.Instance().EndRes;
             NGUITools.SetActive(ObjPvpRank, true);
-            PvpRankOld.text = endRes.dwNowRanking.ToString();
+            if (endRes != null)
+                PvpRankOld.text = endRes.dwNowRanking.ToString();
 
             if(endRes != null && endRes.dwHighestRanking > endRes.dwNowRanking)
             {
