@@ -84,9 +84,9 @@ public class FloatingTipManager
                     DeQueue();
                 }
                 msgQue.Enqueue(lines[j]);
-                // texts is indexed by line position while validLineCount counts only the non-empty
-                // lines, so when there are empty lines the loop below can read null slots.
-                texts[j] = lines[j];
+                // texts holds only the non-empty lines, packed in order, and validLineCount
+                // counts them, so the loop below reads only filled slots.
+                texts[validLineCount] = lines[j];
                 ++validLineCount;
             }
         }
