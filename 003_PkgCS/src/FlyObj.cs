@@ -89,7 +89,7 @@ public class FlyObj : UBehaviorEx
 		int count = endWorldPostionQueue.Count;
 		float sumDis = 0;
 		float[] turnDis = new float[count];
-		for (int i = 0; i < count - 1; i++)
+		for (int i = 0; i < count; i++)
 		{
 			if(0 == i)
 			{
@@ -97,12 +97,12 @@ public class FlyObj : UBehaviorEx
 			}
 			else
 			{
-				turnDis[i] = (endWorldPostionQueue[i + 1] - endWorldPostionQueue[i]).sqrMagnitude;
+				turnDis[i] = (endWorldPostionQueue[i] - endWorldPostionQueue[i - 1]).sqrMagnitude;
 			}
 			sumDis += turnDis[i];
 		}
 		costTimeQueue = new List<float>();
-		for (int i = 0; i < count - 1; i++)
+		for (int i = 0; i < count; i++)
 		{
 			// sumDis is zero when every leg has length zero, which makes each ratio NaN.
 			float ratio = turnDis[i] / sumDis;
@@ -164,6 +164,8 @@ public class FlyObj : UBehaviorEx
 			costTime = costTimeQueue[_currentTargetPosition];
 		}
 		_moveSpeed = CalculateSpeed ();
+		_bezierSlerpValue = 0f;
+		_speedoneframe = SpeedByOneFrame ();
 	}
 
 	public virtual void EcuteOnFinishDelegate()
