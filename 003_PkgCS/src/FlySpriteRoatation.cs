@@ -39,7 +39,7 @@ public class FlySpriteRoatation :FlySpirte
 		base.DoFixedUpdate ();
 		// The delay is measured from DoStart; once it passes, the timer restarts and now times
 		// this rotation.
-		if (Time.realtimeSinceStartup - StartRotationTime > rotationdelay)
+		if (currentRotationNode > 0 || Time.realtimeSinceStartup - StartRotationTime > rotationdelay)
 		{
 			if (!isRealStart)
 			{
@@ -48,7 +48,7 @@ public class FlySpriteRoatation :FlySpirte
 				// Starts the iTween rotation once per node; isRealStart stops repeats.
 				Roationing ();
 			}
-			if (Time.realtimeSinceStartup - StartRotationTime > costTimeByRotation)
+			if (!isRotationFinish && Time.realtimeSinceStartup - StartRotationTime > costTimeByRotation)
 			{
 				isRotationFinish = true;
 				// With a queue, the last node triggers OnRotaTionFinish; otherwise the next
@@ -136,7 +136,7 @@ public class FlySpriteRoatation :FlySpirte
 		int count = endRotationQueue.Count;
 		float sumDis = 0;
 		float[] turnDis = new float[count];
-		for (int i = 0; i < count - 1; i++)
+		for (int i = 0; i < count; i++)
 		{
 			if(0 == i)
 			{
@@ -144,12 +144,12 @@ public class FlySpriteRoatation :FlySpirte
 			}
 			else
 			{
-				turnDis[i] = (endRotationQueue[i + 1] - endRotationQueue[i]).sqrMagnitude;
+				turnDis[i] = (endRotationQueue[i] - endRotationQueue[i - 1]).sqrMagnitude;
 			}
 			sumDis += turnDis[i];
 		}
 		costTimeQueuebyRotation = new List<float>();
-		for (int i = 0; i < count - 1; i++)
+		for (int i = 0; i < count; i++)
 		{
 			float ratio = turnDis[i] / sumDis;
 			costTimeQueuebyRotation.Add(costTime * ratio);
