@@ -445,7 +445,7 @@ public class StateFlyBack : StateDataInfo
         base.DoState(frame);
         float t = Const.timePerFrame * frame;
 
-		_target.transform.localPosition = vPos + vSpeed * t + 0.5f * vG * t * t;
+		_target.transform.position = vPos + vSpeed * t + 0.5f * vG * t * t;
     }
 
     //状态被添加时调用
