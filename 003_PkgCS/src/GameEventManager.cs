@@ -86,13 +86,14 @@ public class GameEventManager
             List<EventCallback> callbackList = m_eventDictionary[(int)eventType];
             if (null != callbackList)
             {
-                for (int i = 0; i < callbackList.Count; ++i)
+                EventCallback[] callbacks = callbackList.ToArray();
+                for (int i = 0; i < callbacks.Length; ++i)
                 {
-                    // Listeners run in registration order; one that registers or removes listeners
-                    // for the same type during dispatch changes this loop.
-                    callbackList[i](e);
+                    // Listeners run in registration order; changes to the listeners of the same type
+                    // during dispatch take effect from the next dispatch.
+                    callbacks[i](e);
                 }
-                return callbackList.Count;
+                return callbacks.Length;
             }
         }
         return 0;
