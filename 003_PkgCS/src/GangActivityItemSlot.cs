@@ -203,6 +203,13 @@ public class GangActivityItemSlot : UIItemSlot{
                         }
                         _notOpenButCanOpenStatus = true;
                     }
+                    else
+                    {
+                        TimeSpan difference = TimeZoneInfo.ConvertTimeToUtc(startDateTimeToday.AddDays(1)) - now;
+                        TimeSpan curTime = new TimeSpan(0, 0, (int)difference.TotalSeconds);
+                        lblCountdown.text = curTime.Hours.ToString("00") + ":" + curTime.Minutes.ToString("00") + ":" + curTime.Seconds.ToString("00") + "后开始";
+                        _notOpenButCanOpenStatus = false;
+                    }
                 }
                 else
                 {
