@@ -212,6 +212,10 @@ public class GangConfigForm : Form {
 		}
 
 		_totalCostDiamond = 0;
+		_addedModifyGangAbbreviationCost = false;
+		_addedModifyGangIconCost = false;
+		_addedModifyGangNameCost = false;
+		_lastSelectIconIndex = 0;
 		lbl_cost.text = _totalCostDiamond.ToString();
 		selectIconIndex = GangInfo.MyGang.GangIcon;
         
@@ -219,7 +223,10 @@ public class GangConfigForm : Form {
         // under the icon.
         if (null != _gangFlagEffect)
             SingletonObj<ResManager>.Get().DestroyRes(_gangFlagEffect, false);
-        _gangFlagEffect = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(ResDataSingleton<GangDataManager>.Instance().GetGangIconData(GangInfo.MyGang.GangIcon).SfxName, spr_gangIcon.gameObject.transform);
+        if (null != ResDataSingleton<GangDataManager>.Instance().GetGangIconData(GangInfo.MyGang.GangIcon))
+            _gangFlagEffect = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(ResDataSingleton<GangDataManager>.Instance().GetGangIconData(GangInfo.MyGang.GangIcon).SfxName, spr_gangIcon.gameObject.transform);
+        else
+            _gangFlagEffect = null;
 	}
 	/// <summary>
 	/// Server result codes: 0 is success, and each known negative code shows its own message; any
@@ -342,7 +349,7 @@ public class GangConfigForm : Form {
 	}
 	/// <summary>
 	/// Builds the mask and payload again from the current labels and fields, then sends it. The
-	/// cost flags are cleared here, before the server replies.
+	/// cost flags are left set; RefreshGangConfig clears them together with the total.
 	/// </summary>
 	void OnClickProcessModify( MessageBox mb )
     {
@@ -376,10 +383,6 @@ public class GangConfigForm : Form {
 			keyBitsField += 8;
 			gangInfo.GangIcon = selectIconIndex;
 		}
-		_addedModifyGangAbbreviationCost = false;
-		_addedModifyGangIconCost = false;
-		_addedModifyGangNameCost = false;
-		_lastSelectIconIndex = 0;
 		if( keyBitsField != 0 ) {
 			GangInfo.RequestModifyGangConfig( ( uint )keyBitsField, gangInfo );
 		}
