@@ -74,6 +74,7 @@ public class GangCreateForm : Form
         // The displayed cost is the base create cost plus the icon's extra cost.
         lbl_createCost.text = (ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().CreateCostDiamond + ResDataSingleton<GangDataManager>.Instance().GetGangIconData(1).DiamondCost).ToString();
         _lastSelectedIconIndex = 1;
+        _selectIconIndex = 1;
 
         // Only one flag effect handle is kept at a time. The old one is always released before a
         // new one is stored, so reopening the form or changing icons does not stack effects.
@@ -217,9 +218,9 @@ public class GangCreateForm : Form
     {
         var gangName = System.Text.RegularExpressions.Regex.Replace(input_gangname.value, @"\s", "");
 
-        // The placeholder text set in OnOpen is compared against the raw lookup key with
-        // whitespace removed. A name that matches the placeholder is treated as empty.
-        if (string.IsNullOrEmpty(gangName) || gangName == "输入联盟名称")
+        // The name is compared against the placeholder text set in OnOpen with whitespace
+        // removed. A name that matches the placeholder is treated as empty.
+        if (string.IsNullOrEmpty(gangName) || gangName == System.Text.RegularExpressions.Regex.Replace(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("输入联盟名称"), @"\s", ""))
         {
             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("请输入联盟名称"), null);
             return;
@@ -230,7 +231,7 @@ public class GangCreateForm : Form
         // This is the same cost rule as the label: the base create cost plus the selected icon's
         // extra cost, for example 500 + 100 = 600. Requests the player cannot afford are stopped
         // here before anything is sent.
-        if (ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().CreateCostDiamond + ResDataSingleton<GangDataManager>.Instance().GetGangIconData(_selectIconIndex).DiamondCost > Singleton<PlayerGameInfo>.Instance().Diamond.Value)
+        if (ResDataSingleton<GangDataManager>.Instance().GetGangConfigData().CreateCostDiamond + ResDataSingleton<GangDataManager>.Instance().GetGangIconData(_lastSelectedIconIndex).DiamondCost > Singleton<PlayerGameInfo>.Instance().Diamond.Value)
         {
             FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("创建失败, 钻石不足"), null);
             return;
@@ -238,7 +239,7 @@ public class GangCreateForm : Form
 
         // The result arrives later through GangInfo.CreateGangDelegate. That handler is only
         // attached while the form is open.
-        GangInfo.RequestCreateGang(gangName, _selectIconIndex);
+        GangInfo.RequestCreateGang(gangName, _lastSelectedIconIndex);
     }
 
     private void OnClickClose(GameObject button)
