@@ -380,9 +380,9 @@ public class GangDungeonFightForm : BaseFightForm
         {
             if (FsmsInitGangLevel.Instance.GangDungeonEndTime > 0)
             {
-                // The limit is counted down by deltaTime times timeScale, so the clock runs twice
+                // The limit is counted down by the scaled deltaTime, so the clock runs twice
                 // as fast at 2x. It can go below zero on the last frame and then stops updating.
-                FsmsInitGangLevel.Instance.GangDungeonEndTime -= Time.deltaTime * Time.timeScale;
+                FsmsInitGangLevel.Instance.GangDungeonEndTime -= Time.deltaTime;
                 System.TimeSpan span = new System.TimeSpan((long)(FsmsInitGangLevel.Instance.GangDungeonEndTime * 10000000));
                 
                 foreach (GameObject number in go_numbers)
