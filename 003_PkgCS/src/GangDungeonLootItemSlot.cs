@@ -41,8 +41,8 @@ public class GangDungeonLootItemSlot : UIItemSlot
             (ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig((uint)itemCfg.dwItemid, true).dwItemtpye);
         switch (itemCfg.dwItemtpye)
         {
-            // The scroll background is only ever turned on here and never turned off, so a reused
-            // slot showing another item type can keep it visible.
+            // The scroll background is turned on for item type 24 and turned off for every other
+            // item type, so a reused slot does not keep it visible.
             case 24u:
                 {
                     NGUITools.SetActive(spr_itemScrollBg.gameObject, true);
@@ -51,6 +51,7 @@ public class GangDungeonLootItemSlot : UIItemSlot
                     break;
                 }
             default:
+                NGUITools.SetActive(spr_itemScrollBg.gameObject, false);
                 break;
         }
     }
