@@ -672,6 +672,8 @@ public class GangDungeonTowerSelectForm : Form
         button.transform.FindChild("Active").gameObject.SetActive(true);
         button.transform.GetComponentInChildren<UILabel>().color = Color.white;
         // The button name is read as the CardPropertyType filter.
+        int score = fightScore;
         RefreshTowers((CardPropertyType)Convert.ToInt32(button.name));
+        fightScore = score;
     }
 }
