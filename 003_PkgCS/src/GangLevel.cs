@@ -77,13 +77,14 @@ public class GangLevel : NormalLevel
         // only if it still exists.
         if (null != MonoSingleton<AppGame>.Instance())
         {
-            MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseNomoveUp, InputLayerJ2.ESecond, new InputCallback(TowerGrid.ProcessInputEvent));
+            MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseUp, InputLayerJ2.ESecond, new InputCallback(TowerGrid.ProcessInputEvent));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseDown, InputLayerJ2.ESecond, new InputCallback(TowerGrid.ProcessInputEventDown));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseMove, InputLayerJ2.ESecond, new InputCallback(ProcShowSkillRange));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseUp, InputLayerJ2.EPreAll, new InputCallback(CancleSpell));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseUp, InputLayerJ2.ESecond, new InputCallback(ProcSpellSkill));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseDown, InputLayerJ2.EPreAll, new InputCallback(MoveMonster));
             MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseUp, InputLayerJ2.EPreAll, new InputCallback(SetFlagPos));
+            MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseMove, InputLayerJ2.EPreAll, new InputCallback(DragFlag));
         }
         if (null != gameEventManager)
         {
@@ -209,7 +210,7 @@ public class GangLevel : NormalLevel
     public void SetRally(Actor3D mon)
     {
         if (null == mon) return;
-        _starPos = mon.transform.position;
+        _starPos = new Vector2(mon.transform.position.x, mon.transform.position.z);
         _bFlag = true;
         _bDrag = false;
         _flagTime = Time.time;
@@ -372,7 +373,7 @@ public class GangLevel : NormalLevel
         int layer = 1 << LayerMask.NameToLayer("Ground");
         if (Physics.Raycast(ray, out hitInfo, 3000, layer))
         {
-            float dis = Vector3.Distance(_starPos, hitInfo.point);
+            float dis = Vector2.Distance(_starPos, new Vector2(hitInfo.point.x, hitInfo.point.z));
 
             // A release within 0.5 units of the pressed unit counts as no move: the flag effects
             // stay up and no rally event is sent.
