@@ -43,8 +43,8 @@ public class GangListForm : Form
     }
 
     /// <summary>
-    /// Paging adds 20 rows at a time. With 45 alliances on page 0 it adds entries 20 to 39, then 40
-    /// to 44 on the next drag.
+    /// Paging adds 20 rows at a time, but only while the list holds fewer rows than the pages
+    /// shown; the refresh on open already lists every alliance, so nothing is added twice.
     /// </summary>
     void CheckMoreGang()
     {
@@ -56,7 +56,7 @@ public class GangListForm : Form
             Vector3 offset = panel.CalculateConstrainOffset(b.min, b.max, true, true);
             if (offset.y < 0f)
             {
-                if (GangInfo.GangBriefInfos.Count > ((_currentPageIndex + 1) * 20))
+                if (ListGangInfo.Count < (_currentPageIndex + 1) * 20 && GangInfo.GangBriefInfos.Count > ((_currentPageIndex + 1) * 20))
                 {
                     int DesNum = GangInfo.GangBriefInfos.Count > ((_currentPageIndex + 2) * 20) ? (_currentPageIndex + 2) * 20 : GangInfo.GangBriefInfos.Count;
                     for (int i = (_currentPageIndex + 1) * 20; i < DesNum; i++)
