@@ -71,8 +71,11 @@ public class GangListItemSlot : UIItemSlot
         // effects.
         if (null != _gangFlagEffet)
             SingletonObj<ResManager>.Get().DestroyRes(_gangFlagEffet, false);
-        // Unlike the check above, this dereferences the icon data without a null check.
-        _gangFlagEffet = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(ResDataSingleton<GangDataManager>.Instance().GetGangIconData(info.GangIcon).SfxName, spr_gangIcon.gameObject.transform, 1f);
+        // Like the check above, the effect is only made when icon data exists.
+        if (null != ResDataSingleton<GangDataManager>.Instance().GetGangIconData(info.GangIcon))
+            _gangFlagEffet = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(ResDataSingleton<GangDataManager>.Instance().GetGangIconData(info.GangIcon).SfxName, spr_gangIcon.gameObject.transform, 1f);
+        else
+            _gangFlagEffet = null;
 
         if (info.ProvingType == 0)             //不需要验证直接加入
         {
@@ -90,7 +93,7 @@ public class GangListItemSlot : UIItemSlot
         {
             NGUITools.SetActive(btn_immediatelyJoin, false);
             NGUITools.SetActive(btn_applyForJoin, false);
-            NGUITools.SetActive(btn_applyForJoin, false);
+            NGUITools.SetActive(btn_applyed, false);
             NGUITools.SetActive(btn_forbidden, true);
             // Forbidden alliances return early, so the applied state below is never shown for
             // them.
