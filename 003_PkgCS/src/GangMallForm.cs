@@ -184,8 +184,8 @@ public class GangMallForm : Form
         _listCommodity.Clear();
         foreach (var item in ResDataSingleton<GangDataManager>.Instance().GetGangCommodityConfigs())
         {
-            // Catalogue entries carry only the item id. GroupNum 0 marks that the guild holds none
-            // of them yet.
+            // Catalogue entries carry only the item id. GroupNum 0 puts the slot in restock mode,
+            // so a tap opens the stock panel.
             var mallCommodity = new GangMallCommodityInfo { ItemId = item.Id, GroupNum = 0 };
             _listCommodity.Add(mallCommodity);
         }
@@ -326,7 +326,9 @@ public class GangMallForm : Form
         uint itemCost = ResDataSingleton<GangDataManager>.Instance().GetGangCommodityConfig(currentCommodity.ItemId).Cost;
         lbl_stockCost.text = (ResDataSingleton<GangDataManager>.Instance().GetGangCommodityConfig(info.ItemId).Cost * _stockCount).ToString();
         lbl_stockCount.text = _stockCount.ToString();
-        lbl_ownForBuyCount2.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("联盟拥有:") + info.GroupNum;
+        // Catalogue entries carry GroupNum 0, so the guild's holding is read from the shop list.
+        var held = GangInfo.GangMallCommodityInfoList.FirstOrDefault(c => c.ItemId == info.ItemId);
+        lbl_ownForBuyCount2.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("联盟拥有:") + (held != null ? held.GroupNum : 0);
         lbl_stockItemName.text = "[" + SingleObj<ItemMgr>.Inst.GetColorHex((ITEM_QUALITY)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor) + "]" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szName)) +
                                 "[-]";
         spr_stockItemIcon.atlas = SingleObj<ItemMgr>.Inst.GetItemAtlas((ITEM_TYPE)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
