@@ -152,9 +152,9 @@ public class GangMemberDetailForm : Form
         // The chat button is placed 22 units to the right of the name label's current width, so it
         // must be moved after the name text is set for the width to match the new name.
         this.btn_sendMail.transform.localPosition = new Vector3(this.lbl_name.gameObject.transform.localPosition.x + this.lbl_name.width + 22f, this.lbl_name.gameObject.transform.localPosition.y, this.lbl_name.gameObject.transform.localPosition.z);
-        // The chat button is hidden when PlayerName equals the login id, which means a player is
+        // The chat button is hidden when the member's open id equals the login id, so a player is
         // never offered a chat with themself.
-        NGUITools.SetActive(this.btn_sendMail, mb.PlayerName != MonoSingleton<SSNetwork>.Instance().LoginOpenID);
+        NGUITools.SetActive(this.btn_sendMail, mb.PlayerOpenId != MonoSingleton<SSNetwork>.Instance().LoginOpenID);
         this.lbl_level.text = "Lv " + mb.PlayerLevel;
         this.lbl_fighting.text = mb.PlayerProsperous.ToString();
         if (mb.LastLogoutTime == 0)
@@ -214,7 +214,7 @@ public class GangMemberDetailForm : Form
         }
         // When viewing yourself, every rank action is disabled and demotion is hidden, and the
         // return skips the rank rules below.
-        if (mb.PlayerName == MonoSingleton<SSNetwork>.Instance().LoginOpenID)
+        if (mb.PlayerOpenId == MonoSingleton<SSNetwork>.Instance().LoginOpenID)
         {
             Util.SetButtonEnable(this.btn_prompt.gameObject, false, true);
             Util.SetButtonEnable(this.btn_kick.gameObject, false, true);
