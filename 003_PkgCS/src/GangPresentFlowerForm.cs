@@ -42,6 +42,7 @@ public class GangPresentFlowerForm : Form
 
     private void OnDestroy()
     {
+        GangInfo.GangWorshipDelegate -= OnGangWorshipDelegate;
         Instance = null;
     }
 
@@ -49,6 +50,7 @@ public class GangPresentFlowerForm : Form
     {
         base.OnOpen();
         RefreshButtonStatus();
+        GangInfo.GangWorshipDelegate -= OnGangWorshipDelegate;
         GangInfo.GangWorshipDelegate += OnGangWorshipDelegate;
         // Registers this form with the shortcut stack so the close handler runs from it as well.
         MonoSingleton<FormManager>.Instance().PushShortcut(gameObject, OnClickClose, false);
@@ -87,7 +89,6 @@ public class GangPresentFlowerForm : Form
     }
     protected override void OnClose()
     {
-        GangInfo.GangWorshipDelegate -= OnGangWorshipDelegate;
     }
 
     protected override void Update()
