@@ -145,6 +145,7 @@ public class GangSearchForm : Form
             list_gangInfos.Add(item);
         }
         grid_gangInfos.DataProvider = list_gangInfos;
+        _currentPageIndex = list_gangInfos.Count / 20;
 
         if (list_gangInfos.Count == 0)
         {
