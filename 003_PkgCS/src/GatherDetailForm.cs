@@ -77,6 +77,11 @@ public class GatherDetailForm : Form
     public override void DoDestroy()
     {
         Instance = null;
+        if (null != _cityTexture)
+        {
+            SingletonObj<ResManager>.Get().DestroyRes(_cityTexture, false);
+            _cityTexture = null;
+        }
         base.DoDestroy();
     }
 
