@@ -132,6 +132,7 @@ public class GatherTeamSlot : UITableSlot
 
         // Always resets to collapsed: detail scaled to zero height and hidden, arrow pointing
         // down.
+        _tweentPlaying = false;
         sprDetail.transform.localScale = new Vector3(1, 0, 1);
         sprDetail.gameObject.SetActive(false);
         sprArr.transform.localScale = new Vector3(1, 1, 1);
