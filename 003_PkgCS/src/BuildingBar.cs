@@ -177,8 +177,7 @@ public class BuildingBar : MonoBehaviour
         SingletonObj<LevelMgr>.Get().AddUIItem(this.transform, vPos, 20.0f);
     }
 	/// <summary>
-	/// Unity never calls this name as a lifecycle message, so it runs only if it is called
-	/// explicitly.
+	/// Unity never calls this name as a lifecycle message, so OnDestroy calls it.
 	/// </summary>
 	void Destory()
     {
@@ -186,6 +185,10 @@ public class BuildingBar : MonoBehaviour
         if (null == item)
             return;
         SingletonObj<LevelMgr>.Get().RemoveUIItem(item);
+    }
+    void OnDestroy()
+    {
+        Destory();
     }
     void OnFreeClick(GameObject button)
     {

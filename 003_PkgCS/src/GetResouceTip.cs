@@ -113,6 +113,11 @@ public class GetResouceTip : MonoBehaviour {
         }
     }
 
+    void OnDestroy()
+    {
+        Destory();
+    }
+
     void Destory()
     {
         UIItemInScene gridInScene = SingletonObj<LevelMgr>.Get().FindUIItemByRoot(transform);
