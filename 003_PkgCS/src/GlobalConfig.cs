@@ -81,7 +81,8 @@ public class GlobalConfig : Singleton<GlobalConfig>
         Dictionary<string, string> dict = byteReader.ReadDictionary();
 
         dict.TryGetValue("DefaultServerUrl", out DefaultServerUrl);
-        dict.TryGetValue("CfgDirName", out CfgDirName); ;
+        string cfgDirName;
+        if (dict.TryGetValue("CfgDirName", out cfgDirName) && cfgDirName != null) CfgDirName = cfgDirName;
         GlobalConfig.ExpEnv = (GlobalConfig.CfgDirName.ToLower() == "exp");
         dict.TryGetValue("VersionName", out VersionName);
         string strVC = "0";
