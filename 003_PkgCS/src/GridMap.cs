@@ -124,6 +124,8 @@ public class GridMap : UBehaviorEx
                 {
                     node.position = pos;
                     //UI按建筑的縮放方式相反，所以要传一个相反點
+                    if (city == null)
+                        return;
                     city.uiFlagObj.Reset(flagnode.position);
 
                     city.uiInfoObj.Reset(infonode.position);
@@ -205,6 +207,7 @@ public class GridMap : UBehaviorEx
             // shown.
             cell.cube = null;
             SingletonObj<ResManager>.Get().DestroyRes(cell.resCubePrefab, false);
+            cell.resCubePrefab = null;
         } 
 
         //染色
