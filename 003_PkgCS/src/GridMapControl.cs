@@ -279,7 +279,7 @@ public class GridMapControl : UFrameInterface<GridMap>
                 coord.x -= 1;
             }
             
-            if(cellPos.y > 0)
+            if(cellPos.z > 0)
             {
                 coord.y += 1;
             }
