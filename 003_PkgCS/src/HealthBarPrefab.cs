@@ -82,7 +82,7 @@ public class HealthBarPrefab : Form
         {
             // Skips pooled entries whose game object is gone, so a destroyed bar is never handed
             // out again.
-            if (hpBar.gameObject != null && !hpBar.gameObject.activeInHierarchy)
+            if (hpBar != null && !hpBar.gameObject.activeInHierarchy)
             {
                 bar = hpBar; break;
             }
