@@ -22,10 +22,11 @@ public class HospitaLvInfo : BuildInfoEx
         transform.FindChild("info/Level").GetComponent<UILabel>().text = "下一级 " + (info.Level + 1);
         RESINFO.ClinicConfig preConfig;
         RESINFO.ClinicConfig nextConfig = null;
-        // Both lookups assume the current and next levels exist in ClinicConfigList, since the
-        // configs are read without a null check.
+        // The current level is assumed to exist in ClinicConfigList, since its config is read
+        // without a null check; a missing next level shows no gain.
         SingleObj<ClinicMgr>.Inst.ClinicConfigList.TryGetValue(info.Level, out preConfig);
         SingleObj<ClinicMgr>.Inst.ClinicConfigList.TryGetValue((ushort)(info.Level + 1), out nextConfig);
+        if (nextConfig == null) nextConfig = preConfig;
      
 
         string battleLimit = "[FFFFFF]" + preConfig.wArmyTeamNum + "[-]";
