@@ -53,10 +53,15 @@ namespace HutongGames.PlayMaker.Actions
 
             Util.LoadMesh(info, delegate (ResMeshObj mesh, MeshToUIInfo _info)
             {
-                // If loading fails and returns null, Finish is never called and the state stays
-                // stuck here.
+                // If loading fails and returns null, the action still finishes so the state does
+                // not stay here.
                 if (_info == null || null == mesh)
+                {
+                    Finish();
+                    if (FinishEvent != null)
+                        Fsm.Event(FinishEvent);
                     return;
+                }
                 _info.mesh = mesh;
                 if (mesh.IsValid())
                 {
