@@ -141,9 +141,9 @@ public class ImdtlFix : Form
             EquipSlot equ = inst.gameObject.GetComponent<EquipSlot>();
             equ.Init();
             equ.SetInit(WearFixData.Instance().LstItem[i].mItem, 1);
-            // X grows with every index and does not wrap, while Y drops one row every 6 items. For
-            // i = 7: x = -29 + 525 = 496, y = -103 - 80 = -183.
-            inst.transform.localPosition = new Vector3(this.posX + (float)(i * this.TempW), this.posY - (float)(i / 6 * this.TempH), 0);
+            // X restarts at the left every 6 items, while Y drops one row every 6 items. For
+            // i = 7: x = -29 + 75 = 46, y = -103 - 80 = -183.
+            inst.transform.localPosition = new Vector3(this.posX + (float)(i % 6 * this.TempW), this.posY - (float)(i / 6 * this.TempH), 0);
             NGUITools.SetActive(inst.gameObject, true);
             // The total of GetDmdTime over all items is shown on the money label.
             needTime += WearFixData.Instance().LstItem[i].GetDmdTime();
