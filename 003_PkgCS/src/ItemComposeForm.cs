@@ -192,7 +192,7 @@ public class ItemComposeForm : Form
                         // A short slot still counts as met if ItemCanCompose says the missing
                         // amount can itself be combined, given what is already reserved in
                         // useItems.
-                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(cell.Count + num1 - num2)))
+                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(btn.Count + num1 - num2)))
                             count++;
                     }
 
