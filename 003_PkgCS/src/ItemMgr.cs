@@ -182,9 +182,9 @@ public class ItemMgr : SingleObj<ItemMgr>
         {
             if (mItemList.ContainsKey(index))
             {
-                // An existing entry only has its Count replaced. Its type and its EquipList
-                // membership stay as they were.
-                if (count > 0) mItemList[index].Count = count; else mItemList.Remove(index);
+                // An existing entry only has its Count replaced. Its type stays as it was, and a
+                // removed entry also leaves EquipList.
+                if (count > 0) mItemList[index].Count = count; else { mItemList.Remove(index); mEquipList.Remove(index); }
             }
             else
             {
@@ -816,7 +816,7 @@ public class ItemMgr : SingleObj<ItemMgr>
             {
 				// The bonus is truncated to int and shown only when it is at least 1. Example: 0.4
 				// per level at level 2 gives 0, so nothing is shown.
-				int currLevel = (int)(iCell.ItemObj.ConfigInfo.dwSkillLevel*iCell.Level);
+				int currLevel = (int)(iCell.ItemObj.ConfigInfo.dwEctSkillLevel*iCell.Level);
 				if (currLevel >= 1) {
 					strV += heightColor + currLevel + "[-]";
 				}
@@ -829,8 +829,8 @@ public class ItemMgr : SingleObj<ItemMgr>
 
             if (iCell.Level != 0)
             {
-				// The HP bonus reads iCure here, not an HP growth field.
-				int currLevel = (int)(iCell.ItemObj.ConfigInfo.iCure * iCell.Level);
+				// The HP bonus reads the HP growth field.
+				int currLevel = (int)(iCell.ItemObj.ConfigInfo.dwEctHp * iCell.Level);
 				if (currLevel >= 1) { 
 					strV += heightColor +  currLevel + "[-]";
 				}
@@ -882,7 +882,7 @@ public class ItemMgr : SingleObj<ItemMgr>
 
             if (iCell.Level != 0)
             {
-				int currLevel = (int)(iCell.ItemObj.ConfigInfo.iCure * iCell.Level);
+				int currLevel = (int)(iCell.ItemObj.ConfigInfo.dwEctCure * iCell.Level);
 				if (currLevel >= 1) { 
 					strV += heightColor + currLevel + "[-]";
 				}
