@@ -204,9 +204,9 @@ public class ItemShopForm : Form
             ssLogger.LogError("当前不支持大于4种数量的道具，因为没做滑动，会超出框，想要支持多于4种的情况，自己想办法");
             return;
         }
-        // The base item data is looked up only on the first call and kept, so later calls with a
-        // different itemId still show and count the first item.
-        if(_itemData == null)
+        // The base item data is looked up on the first call and kept, and looked up again when a
+        // later call passes a different itemId.
+        if(_itemData == null || _itemData.Id != itemId)
             _itemData = SingleObj<ItemMgr>.Inst.GetBaseItemData(PkgCS.ITEM_TYPE.ITEM_TYPE_ITEM, itemId, 1) as ItemData;
         if (_itemData == null || _itemData.Config == null) return;
         _changeCallBack = changeCallBack;
