@@ -106,6 +106,11 @@ public class KingChooseLvForm : MonoBehaviour
                 // At most five difficulties are laid out, though m_Lv holds ten entries; slots
                 // with level id 0 are still indexed into LevelData.
                 lvSetCount = itemArr[j].m_Lv.Count() > 5 ? 5 : itemArr[j].m_Lv.Count();
+                scrollView = ScrollView.GetComponent<UIScrollView>();
+                if (scrollView != null)
+                {
+                    scrollView.enabled = lvSetCount > 4 ? true : false;
+                }
                 for (int b = 0; b < lvSetCount; b++)
                 {
                     section = gameObject.transform.FindChild("ScrollView/grid_choose/Sprite" + b).gameObject;
@@ -183,7 +188,7 @@ public class KingChooseLvForm : MonoBehaviour
                             }
                         }
                         // Stops at the first locked tier, so later tiers stay hidden. Scrolling is
-                        // enabled only when the locked tier is beyond the fourth board.
+                        // then enabled only when the locked tier is beyond the fourth board.
                         scrollView =ScrollView.GetComponent<UIScrollView>();
                         if (scrollView == null)
                         {
