@@ -393,8 +393,8 @@ public class LevelMgr : SingletonObj<LevelMgr>
     /// <summary>
     /// Picks the active drag box. Level 3 skips camera setup. Boss levels play the scene's
     /// "Sequence" cutscene, and with flag (restart) it is rewound to 0 first. Mode 7 does nothing
-    /// here. Other levels get a DungeonCamera moved to its farthest position. Every drag box except
-    /// the current scene index is then disabled.
+    /// here. Other levels get a DungeonCamera (added once) moved to its farthest position. Every
+    /// numbered drag box except the active one is then disabled; the bare name is left alone.
     /// </summary>
     void InitLevelCamera(bool flag = false)
     {
@@ -424,16 +424,19 @@ public class LevelMgr : SingletonObj<LevelMgr>
             }
             else
             {
-                DungeonCamera DGC = _dragBox.AddComponent<DungeonCamera>();
+                DungeonCamera DGC = _dragBox.GetComponent<DungeonCamera>();
+                if (null == DGC)
+                    DGC = _dragBox.AddComponent<DungeonCamera>();
                 DGC.MoveCamera(DGC.CameraMaxPos, DGC.maxAngel, 0);
             }
         }
         //Disable
+        string activeName = GetDragboxname();
         for (int i = 0; i < SAConst.MaxDragBoxCount; ++i)
         {
-            if (i == CurrentLevelInfo.CurrentSceneIndex)
-                continue;
             name = SAConst.DragBoxName + i;
+            if (name == activeName)
+                continue;
             GameObject obj = Util.FindObj(name);
             if (null != obj)
                 obj.SetActive(false);
@@ -717,6 +720,7 @@ public class LevelMgr : SingletonObj<LevelMgr>
                 continue;
             SingletonObj<ResManager>.Get().DestroyRes(res, true);
         }
+        notDestoryResObj.Clear();
         DoGC();
     }
 
