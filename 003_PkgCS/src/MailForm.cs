@@ -1987,10 +1987,9 @@ public class MailForm : Form
                         //有内容的排前面
                         var m1 = MailTableHaveContent(mail1.TableType);
                         var m2 = MailTableHaveContent(mail2.TableType);
-                        // If both tabs have content, m1 still wins. The order between two such
-                        // tabs therefore depends on how the sort pairs them, not on Priority.
-                        if (m1) return -1;
-                        if (m2) return 1;
+                        // If both tabs have content, or neither has, the order falls back to
+                        // Priority.
+                        if (m1 != m2) return m1 ? -1 : 1;
                         return mail2.Priority - mail1.Priority;
                     }
                     return mail2.Priority - mail1.Priority;
