@@ -159,6 +159,7 @@ public class MainCityLvUpForm : Form
         SoundManager.Instance().PlayAudioEffect("common_queue_upgrade");
         lvUpfxPlayeStartTime = Time.realtimeSinceStartup;
         DestroyAllLvUpFx();
+        neddCreateLvUpFx = true;
     }
 
     IEnumerator IenumeratorCreatAttr(MainCityLvUpAttr itemattr, float waittime)
@@ -632,6 +633,7 @@ public class MainCityLvUpForm : Form
     //进行飞行
     private void StartFlyObj(MainCityLvUpAttr attritem)
     {
+        if (null == shortcutform) return;
         shortcutform.NeedFly = true;
         shortcutform.RefreshResLabelRightNow = true;
         shortcutform.NeedFly = false;
