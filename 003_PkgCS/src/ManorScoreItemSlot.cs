@@ -41,9 +41,9 @@ public class ManorScoreItemSlot : UIItemSlot
 
             NGUITools.SetActive(lblNeedGangScore.gameObject, (_data.NeedGangScore != 0));
             NGUITools.SetActive(lblNeedPersonalScore.gameObject, (_data.NeedPersonalScore != 0));
-            // The gang score group follows the personal score, not the gang score, unlike its
+            // The gang score group follows the gang score, like its
             // label above.
-            NGUITools.SetActive(goNeedGangScore, (_data.NeedPersonalScore != 0));
+            NGUITools.SetActive(goNeedGangScore, (_data.NeedGangScore != 0));
             NGUITools.SetActive(goNeedPersonalScore, (_data.NeedPersonalScore != 0));
             lblNeedGangScore.text = _data.NeedGangScore.ToString();
             lblNeedPersonalScore.text = _data.NeedPersonalScore.ToString();
