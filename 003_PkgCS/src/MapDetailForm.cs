@@ -273,12 +273,13 @@ public class MapDetailForm : Form
     }
 
     /// <summary>
-    /// Returns the position of the first config whose dwID matches. With no match it returns the
-    /// list's count, for example 5 for a 5-entry list, which is past the last index.
+    /// Returns the position of the first config whose dwID matches. With no match it returns 0,
+    /// the first index.
     /// </summary>
     private int GetMapConfigIndex(uint mapId)
     {
-        return _mapCofig.TakeWhile(config => config.dwID != mapId).Count();
+        int index = _mapCofig.TakeWhile(config => config.dwID != mapId).Count();
+        return index < _mapCofig.Count ? index : 0;
     }
 
     protected override void Update()
@@ -401,8 +402,8 @@ public class MapDetailForm : Form
 
     public void SetShowMapId(uint mapId)
     {
-        // Goes through GetMapConfigIndex, so an id that is not in the list leaves an index equal
-        // to the list's count.
+        // Goes through GetMapConfigIndex, so an id that is not in the list selects the first
+        // map.
         _selectIndex = GetMapConfigIndex(mapId);
         OnRefreshMyMap();
     }
