@@ -78,6 +78,8 @@ public class Marchspr : UBehaviorEx
         // negative keeps the original facing.
         if (this._angle > 0f)
             this.allSprits[0].transform.localScale = new Vector3(-1f, 1f, 1f);
+        else
+            this.allSprits[0].transform.localScale = Vector3.one;
         // The animation cycles frames named prefix+index, so frame 0 below is prefix followed by
         // "0".
         this._spriteAnimation.namePrefix = Marchs.GetKey(name, this._angle);
