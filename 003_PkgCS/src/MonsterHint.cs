@@ -75,9 +75,11 @@ public class MonsterHint : UBehaviorEx
             Vector3 Arrowsw = this.transform.localPosition;
             Vector2 NowPos = new Vector2(Arrowsw.x, Arrowsw.y);
             Vector2 DircetionPos = new Vector2(b.x, b.y);
-            float Angle = (float)GetAngle(NowPos, DircetionPos);
+            float Angle = (float)GetAngle(Vector2.right, DircetionPos);
+            if (DircetionPos.y < 0)
+                Angle = -Angle;
             Debug.LogError(Angle);
-            Arrows.transform.localRotation = new Quaternion(0, 0, Angle, Arrows.transform.localRotation.z);
+            Arrows.transform.localRotation = Quaternion.Euler(0, 0, Angle);
         }
         else
             NGUITools.SetActive(Arrows.gameObject, false);
