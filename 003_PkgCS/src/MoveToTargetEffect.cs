@@ -55,10 +55,12 @@ public class MoveToTargetEffect : BaseEffect
         _info = info;
         _fxdata = fxdata;
         _extype = extype;
-        // Flag is already set, so on null input Update still runs with the positions left from
-        // before.
+        // On null input Flag is cleared, so Update does not move the caster.
         if (null == info.srcActor || null == info.targetActor || null == fxdata)
+        {
+            Flag = false;
             return;
+        }
         PosTar = info.targetActor.cashTransform.localPosition;
         PosNew = info.srcActor.cashTransform.localPosition;
     }    
