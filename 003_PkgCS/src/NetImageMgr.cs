@@ -108,6 +108,10 @@ public class NetImageMgr : Singleton<NetImageMgr>
             {
                 //获得本地数据
                 texture = this.RetainTexture(ref localData);
+                if (texture == null)
+                {
+                    mTextures.Remove(url);
+                }
                 // A disk hit runs the callback at once, before the entry's texture is set, and
                 // makes no network request.
                 callback(texture);
@@ -187,6 +191,10 @@ public class NetImageMgr : Singleton<NetImageMgr>
         Utility.SaveFile(PicPath, fileName, data);
       
         cache.Texture = tex;
+        if (tex == null)
+        {
+            mTextures.Remove(handler.url);
+        }
         if (cache.LoadCallback != null)
         {
             cache.LoadCallback(tex);
