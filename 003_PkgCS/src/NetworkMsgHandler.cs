@@ -421,7 +421,7 @@ public class NetworkMsgHandler
                             SingleObj<CityMgr>.Inst.UpdateCity((ushort)_building.iPostion);
                         }
                         //PI13-224
-                        if (rsp.astData[i].stData.stBdData.bBdType != 1)
+                        if (_building != null && _building.bBdType != 1)
                             SingleObj<BoomValueMgr>.Inst.OnBoomValueChange(BoomValueType.BVT_City, (ushort)rsp.astData[i].stData.stBdData.iPostion);
                     }
                     break;
@@ -436,7 +436,7 @@ public class NetworkMsgHandler
                             SingleObj<CityMgr>.Inst.UpdateCity((ushort)_building.iPostion);
                         }
                         //PI13-224
-                        if (rsp.astData[i].stData.stBdData.bBdType != 1)
+                        if (_building != null && _building.bBdType != 1)
                             SingleObj<BoomValueMgr>.Inst.OnBoomValueChange(BoomValueType.BVT_City, (ushort)rsp.astData[i].stData.stBdData.iPostion);
                     }
                     break;
