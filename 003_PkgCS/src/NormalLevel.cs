@@ -53,7 +53,7 @@ public class NormalLevel : BaseLevel
     private bool bFlag;
     private bool bDrag;
     private float flagTime;
-    private Vector2 starPos = Vector3.zero;
+    private Vector3 starPos = Vector3.zero;
 
     /// <summary>
     /// 出生点目标朝向
@@ -1028,9 +1028,9 @@ public class NormalLevel : BaseLevel
         MeshToUIInfo info = null;
         if (m_BornPointList.TryGetValue(index, out info))
         {
-            // Unlike the one-argument overload, this one leaves out inactive children. Once the
-            // particles are turned off, calling it with true finds nothing to turn back on.
-            ParticleSystem[] particles = info.mesh._obj.GetComponentsInChildren<ParticleSystem>();
+            // Like the one-argument overload, this includes inactive children, so particles that
+            // were turned off can be turned back on.
+            ParticleSystem[] particles = info.mesh._obj.GetComponentsInChildren<ParticleSystem>(true);
             for(int i=0;i<particles.Length;i++)
             {
                 particles[i].gameObject.SetActive(bActive);
