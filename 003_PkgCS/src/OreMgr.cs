@@ -325,8 +325,8 @@ public class OreMgr : ResDataSingleton<OreMgr>
         else
         {
             // Here the boost either still runs (times = 2) or ended before the last harvest (times
-            // = 1). collegeRate is not in this rate, but it does raise the cap below.
-            output += (uint)Mathf.FloorToInt(times * config.dwOutputNum * 1f / 3600 * (HeartBeat.Instance.CurrentServerSec - data.dwLastHarvestTime));
+            // = 1). collegeRate is added to this rate, and it also raises the cap below.
+            output += (uint)Mathf.FloorToInt((times + collegeRate) * config.dwOutputNum * 1f / 3600 * (HeartBeat.Instance.CurrentServerSec - data.dwLastHarvestTime));
             // The cap is dwContainNum scaled by the full rate, e.g. dwContainNum 1000 with times 2
             // and collegeRate 0.1 caps at ceil(2100) = 2100.
             AppraisalOutput(times + collegeRate, ref output, config.dwContainNum);
@@ -524,10 +524,10 @@ public class OreMgr : ResDataSingleton<OreMgr>
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, (result, rspMsg) =>
             {
                 if (result != CSMsgResult.Result_OK) return;
-                if (rspMsg != null)
+                if (rspMsg != null && rspMsg.stBody.stCSBuildingOperationRes.iRet == (int)ERROR_CODE.ERR_BUILDING_SUCCESSFUL)
                 {
-                    // Any non-null reply with an OK transport result counts as unlocked. The
-                    // reply's return code is not checked.
+                    // A non-null reply with an OK transport result and a success return code
+                    // counts as unlocked.
                     PushUnlockArea(data.dwID);
                     RefreshOreAreaLockState(SingleObj<CityMgr>.Inst.BuildTransform, tra, data);
                     if (callback != null)
