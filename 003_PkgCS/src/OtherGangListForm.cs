@@ -55,7 +55,7 @@ public class OtherGangListForm : Form
             {
                 // Counts against GangBriefInfos, which still holds the player's own guild, while
                 // ListGangInfo skips it, so indices here are in GangBriefInfos order.
-                if (GangInfo.GangBriefInfos.Count > 20*(_currentPageIndex + 1))
+                if (ListGangInfo.Count < 20*(_currentPageIndex + 1) && GangInfo.GangBriefInfos.Count > 20*(_currentPageIndex + 1))
                 {
                     // Clamps the last page: with 45 entries on page 1, the bound is 45, not 60.
                     int _maxIndex = GangInfo.GangBriefInfos.Count > 20*(_currentPageIndex + 2)
