@@ -78,6 +78,8 @@ public class OtherGangListItemSlot : UIItemSlot
     /// </summary>
     void OnClickShowGangDetail(GameObject button)
     {
+        if (info == null)
+            return;
         if(info.GangId !=GangInfo.GangId)
             GangInfo.RequestTargetGangBriefInfo(info.GangId);
         else
