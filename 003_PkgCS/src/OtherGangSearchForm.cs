@@ -38,7 +38,7 @@ public class OtherGangSearchForm : Form
             {
                 // Counts against GangSearchedBriefInfos, which still holds the player's own guild
                 // while ListGangInfos skips it.
-                if (GangInfo.GangSearchedBriefInfos.Count > 20 * (_currentPageIndex + 1))
+                if (ListGangInfos.Count < 20 * (_currentPageIndex + 1) && GangInfo.GangSearchedBriefInfos.Count > 20 * (_currentPageIndex + 1))
                 {
                     int _maxIndex = GangInfo.GangSearchedBriefInfos.Count > 20 * (_currentPageIndex + 2)
                         ? 20 * (_currentPageIndex + 2)
