@@ -532,12 +532,12 @@ iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray( ref destBuf, indent, separator, "
                    return iRet;
 
 				for (int i=0; i<bCount; i++) {
-					iRet = destBuf.sprintf("{0:d}", PetIDArry[i]);
+					iRet = destBuf.sprintf(" {0:d}", PetIDArry[i]);
                              if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                                 return iRet;
 				}
-					// Ends the array line with the separator, since the ids printed before it are
-					// written with no separator between them.
+					// Ends the array line with the separator, after the ids printed before it, each
+					// written with a leading space.
 					iRet = destBuf.sprintf("{0}", separator);
 					if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 										return iRet;
