@@ -240,7 +240,7 @@ public class CSRankMaskRes: tsf4g_csharp_interface
         }
         for (int i0 = 0; i0 < stOriReq.iCount; ++i0 )
         {
-            iRet = destBuf.sprintf("{0:d}", Res[i0]);
+            iRet = destBuf.sprintf(" {0:d}", Res[i0]);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
                 return iRet;
