@@ -568,7 +568,7 @@ namespace PkgCS
 											{
 												for (int i = 0; i < 10; i++)
 												{
-													errorType = destBuf.sprintf("{0:d}", new object[]
+													errorType = destBuf.sprintf(" {0:d}", new object[]
 													{
 														this.SkillLv[i]
 													});
