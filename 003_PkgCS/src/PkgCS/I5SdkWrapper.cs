@@ -220,7 +220,7 @@ namespace PkgCS {
             }
             for(int i = 0; i < iCount; i++) {
                
-                iRet = destBuf.sprintf("{0:d}",value[i]);
+                iRet = destBuf.sprintf(" {0:d}",value[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;
