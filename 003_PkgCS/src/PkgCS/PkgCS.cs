@@ -129,7 +129,7 @@ namespace PkgCS {
         iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[ActID]", iCount);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
         for (int i=0; i<iCount; ++i) {
-        iRet = destBuf.sprintf("{0:d}", ActID[i]);
+        iRet = destBuf.sprintf(" {0:d}", ActID[i]);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
         }
         iRet = destBuf.sprintf("{0}", separator);
