@@ -869,7 +869,7 @@ itemlist = new int[5];
         }
         for (int i = 0; i < iCount; i++)
         {
-            iRet = destBuf.sprintf("{0:d}", itemlist[i]);
+            iRet = destBuf.sprintf(" {0:d}", itemlist[i]);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
                 return iRet;
