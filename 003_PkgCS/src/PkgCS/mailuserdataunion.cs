@@ -374,6 +374,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailTipsData) stMailTipsData = new MailTipsData();
                     iRet = stMailTipsData.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
@@ -394,6 +395,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailUserDataNone) stMailUserDataNone = new MailUserDataNone();
                     iRet = stMailUserDataNone.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
@@ -414,6 +416,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailModifyData) stMailModifyData = new MailModifyData();
                     iRet = stMailModifyData.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
@@ -510,6 +513,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailTipsData) stMailTipsData = new MailTipsData();
                     iRet = stMailTipsData.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
@@ -530,6 +534,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailUserDataNone) stMailUserDataNone = new MailUserDataNone();
                     iRet = stMailUserDataNone.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
@@ -550,6 +555,7 @@ namespace PkgCS
                 }
                 else
                 {
+                    if (null == stMailModifyData) stMailModifyData = new MailModifyData();
                     iRet = stMailModifyData.construct();
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
