@@ -142,9 +142,9 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     }
     public bool IsShowingTutorial()
     {
-        // A tutorial counts as showing only when both the normal and the repeatable tutorial ids
-        // are non-zero.
-        return (CurrentTutorialId != 0 && CurrentRepeatableTutorialId != 0);
+        // A tutorial counts as showing when either the normal or the repeatable tutorial id
+        // is set; a normal id of 1000 means the tutorials are off (OnlineModule sets it).
+        return ((CurrentTutorialId != 0 && CurrentTutorialId != 1000) || CurrentRepeatableTutorialId != 0);
     }
     
     public uint VipLv 
@@ -397,7 +397,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 					Food = (uint)attr.stValue.iGrain;
 					break;
 				case ATTRDATATYPE.ATTR_IRON_STORE:
-                    Iron = (uint)attr.stValue.iWoodStore;
+                    Iron = (uint)attr.stValue.iIronStore;
 					break;
 				case ATTRDATATYPE.ATTR_CRYSTAL_STORE:
                     Crystal = (uint)attr.stValue.iCrystalStore;
