@@ -102,6 +102,7 @@ public class PortalTroopinfoDetailForm : Form
                     gridslotdata.armyConfig = new RESINFO.ArmyConfig();
                     gridslotdata.armyConfig.szIcon = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyConfigById(groupinfo.bID).szIcon;
                     gridslotdata.armyConfig.szName = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyConfigById(groupinfo.bID).szName;
+                    armygroup.Add(keystring, gridslotdata);
                 }
 
                 HeadSlotData hdata = new HeadSlotData();
@@ -110,9 +111,10 @@ public class PortalTroopinfoDetailForm : Form
                 // group's head icon.
                 gridslotdata.HeadinfoSlot = new List<HeadSlotData>();
                 gridslotdata.HeadinfoSlot.Add(hdata);
-                // A merged entry is added again each time, so the row list can hold the same
-                // object more than once.
-                tdatadata.DetailinfoSlot.Add(gridslotdata);
+                // A merged entry is added only the first time its key is seen, so each object
+                // appears once in the row list.
+                if (!tdatadata.DetailinfoSlot.Contains(gridslotdata))
+                    tdatadata.DetailinfoSlot.Add(gridslotdata);
             }
 
             // The table always gets exactly one entry holding all the groups.
