@@ -44,9 +44,9 @@ public class PromptForm : Form
         textInfo.text = str;
         // Background width grows 33 units per character plus 80 margin; "Hello" gives 245.
         textBg.width = str.Length * 33 + 80;
-        // Any TweenAlpha just added is destroyed and replaced so each call starts with one fresh
+        // Any existing TweenAlpha is destroyed and replaced so each call starts with one fresh
         // tween.
-        TweenAlpha ta = gameObject.AddComponent<TweenAlpha>();
+        TweenAlpha ta = gameObject.GetComponent<TweenAlpha>();
         if (ta != null) Object.Destroy(ta);
         ta = gameObject.AddComponent<TweenAlpha>();
         ta.from = 1.0f;
