@@ -147,6 +147,7 @@ public class PvpCallMonsterSlot : DirtyNode
         {
             _isCanUse = false;
             Icon.color = new Color(0, 0, 0);
+            RefreshBtn();
         }
     }
 
