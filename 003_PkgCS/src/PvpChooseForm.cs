@@ -151,9 +151,13 @@ public class PvpChooseForm : Form
         this.enermyTeamGrid.DataProvider = this.GetTowerCards(ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoDefend.cardsInfo);
         this.SetEnermyTeam(this.enermyTeamGrid.DataProvider);
         this.mapCofig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetResStudyMaps();
-        // GetMapConfigIndex returns mapCofig.Count when the ID is not found, which then indexes
-        // past the list in OnRefreshMyMap.
+        // GetMapConfigIndex returns mapCofig.Count when the ID is not found; the first map is
+        // taken then, as PvpDfdChooseForm does.
         this.selectIndex = this.GetMapConfigIndex(ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdCombat);
+        if (this.selectIndex >= this.mapCofig.Count)
+        {
+            this.selectIndex = 0;
+        }
         this.OnRefreshMyMap(this.selectIndex);
         // Sets the chosen index before ChooseMap, so the OK button is already disabled for the
         // current map even if ChooseMap rejects it.
@@ -233,8 +237,8 @@ public class PvpChooseForm : Form
     {
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
         MonoSingleton<FormManager>.Instance().PushForm("PvpMap", true);
-        // EnemyMapID is used both as a list index and as a map ID here.
-        ResStudyMap map = this.mapCofig[(int) this.EnemyMapID];
+        // EnemyMapID is used as a map ID here.
+        ResStudyMap map = this.GetMapConfig(this.EnemyMapID);
         ResDotaPvPMapConfig mapConfigById = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(this.EnemyMapID);
         if ((map != null) && (mapConfigById != null))
         {
