@@ -125,9 +125,11 @@ public class PvpDfdChooseForm : Form
         // If the saved map id is not found, GetMapConfigIndex returns mapCofig.Count, which is
         // past the end of the list.
         selectIndex = GetMapConfigIndex((int)ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdDefend);
+        if (selectIndex >= mapCofig.Count)
+            selectIndex = 0;
         OnRefreshMyMap(selectIndex);
         RefreshDefendTeam();
-        InitAtb((int)ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdDefend);
+        InitAtb(GetMapConfigId(selectIndex));
         // ChooseMapIndex is set before ChooseMap so the saved map opens as chosen even if it is
         // locked.
         ChooseMapIndex = selectIndex;
