@@ -278,6 +278,11 @@ public class PvpDfdHeroForm : Form
 
         }
 
+        // The hero may be hidden from the list by the type filter, so the id and count are
+        // released here when no visible list slot released them.
+        if (towersforbattle.Remove(towerCard.GetTowerId()) && SelectCount > 0)
+            SelectCount -= 1;
+
         this.grid_my.RefreshSlots(this.grid_my.DataProvider.Count);
 
         // The score is lowered even if no matching list slot is visible, for example when the type
