@@ -1312,7 +1312,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
             MyPvpTeamCombat = PvpDotaManager.GeneraRamdomIds(GetMapMaxTowerCnt(MyPvpMapIdCombat));
         }
         List<CardItem> CardItemResult = new List<CardItem>();
-        foreach (uint node in LastMyPvpTeamCombat)
+        foreach (uint node in MyPvpTeamCombat)
         {
             if (node == 0)
             {
