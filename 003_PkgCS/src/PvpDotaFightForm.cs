@@ -182,9 +182,8 @@ public class PvpDotaFightForm : BaseFightForm
     protected override void Update()
     {
         base.Update();
-        // Escape always opens the cancel-defence prompt, in fight mode as well as in defence
-        // setup.
-        if (MonoSingleton<FormManager>.Instance().ShouldResponseEscapeKey(GetFormType()))
+        // Escape opens the cancel-defence prompt only in defence setup.
+        if (MonoSingleton<FormManager>.Instance().ShouldResponseEscapeKey(GetFormType()) && ResDataSingleton<PvpDotaDataMgr>.Instance().isSetDefend)
         {
             OnClickSetDefendBack(null);
         }
