@@ -224,8 +224,7 @@ public class PvpDotaPlayerEx : MonoBehaviour
         lbl_rank.text = data.dwRanking.ToString();
         lbl_level.text = data.bLevel.ToString();
         // For robots the shown score is the sum of tower fighting power, not the server value. It
-        // is rewritten after each card, so a partial sum stays on screen if the loop returns
-        // early.
+        // is rewritten after each card, and towers without a card are skipped.
         if (playerData.bRankType == 2)
         {
             _robitCardItems = GeneraRobitCardItems();
@@ -233,10 +232,9 @@ public class PvpDotaPlayerEx : MonoBehaviour
             foreach (var cardItem in _robitCardItems)
             {
                 TowerCard card = CardCreator.CreateCard(cardItem) as TowerCard;
-                // A null placeholder, or a card that is not a TowerCard, stops the whole method
-                // here. The map icon below is then never set.
+                // A null placeholder, or a card that is not a TowerCard, adds nothing to the sum.
                 if (card == null)
-                    return;
+                    continue;
                 score += (uint)(card.GetTowerFighting());
                 lbl_score.text = score.ToString();
             }
