@@ -318,6 +318,8 @@ public class PvpHero : Form
                 }
             }
         }
+        if (towersforbattle.Remove(towerCard.GetTowerId()) && SelectCount > 0)
+            SelectCount -= 1;
         int dataIndex = grid_my.DataProvider.IndexOf(towerCard);
         if (dataIndex >= 0)
         {
