@@ -272,19 +272,19 @@ public class PvpTeamForm : Form
         {
             if (towerslots[i].GetTowerCardData().ResID == towercard.GetTowerId())
             {
-                // The guard keeps SelectCount from going below zero.
-                if (SelectCount > 0)
-                {
-                    SelectCount -= 1;
-                    MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_out_queue");
-                    towerslots[i].IsSelected = false;
-                    towerslots[i].spr_fly.color = new Color(1, 1, 1, 1);
-                    towerslots[i].spr_fly.gameObject.transform.localPosition = new Vector3(0, 0, 0);
-                    towersforbattle.Remove(towerslots[i].GetTowerCardData().ResID);
-                    towerslots[i].SetSelectStatus(towerslots[i].IsSelected);
-                    break;
-                }
+                towerslots[i].IsSelected = false;
+                towerslots[i].spr_fly.color = new Color(1, 1, 1, 1);
+                towerslots[i].spr_fly.gameObject.transform.localPosition = new Vector3(0, 0, 0);
+                towerslots[i].SetSelectStatus(towerslots[i].IsSelected);
+                break;
             }
+        }
+        // The guard keeps SelectCount from going below zero.
+        if (SelectCount > 0)
+        {
+            SelectCount -= 1;
+            MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_out_queue");
+            towersforbattle.Remove(towercard.GetTowerId());
         }
         int Index = grid_my.DataProvider.IndexOf(towercard as UIItemData);
         if (Index >= 0)
