@@ -227,7 +227,7 @@ public class PvpTowerSelectForm : Form
 
             // Fires once per turn; if a pick request is still awaiting its notification (towerslot
             // set), OnTowerSelecte calls OnCountDownOver instead once it arrives.
-            if (seletDelayTime <= 0 && !_isSelectTimeOut)
+            if (_myTurnToSelect && seletDelayTime <= 0 && !_isSelectTimeOut)
             {
                 _isSelectTimeOut = true;
                 if (towerslot == null)
@@ -366,10 +366,12 @@ public class PvpTowerSelectForm : Form
             if (SelectCount >= 5)
             {
                 SelectCount = 5;
+                towerslot = null;
                 return;
             }
             if (requirseletCnt <= currentSelected.Count)
             {
+                towerslot = null;
                 return;
             }
 
@@ -381,6 +383,7 @@ public class PvpTowerSelectForm : Form
             if (SelectCount <= 0)
             {
                 SelectCount = 0;
+                towerslot = null;
                 return;
             }
 
@@ -388,6 +391,7 @@ public class PvpTowerSelectForm : Form
             if (!currentSelected.Contains(towerslot.GetTowerCardData().GetTowerId()))
             {
                 FloatingTipManager.Instance.PopMsgBox(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("不能更换已确定选择的英雄"), null);
+                towerslot = null;
                 return;
             }
 
