@@ -76,14 +76,14 @@ public class QuadGenerator : MonoBehaviour
             float ldvStep = (m_urd - m_uld) / m_segmentX;
             float luvStep = (m_uru - m_ulu) / m_segmentX;
             // UV column step changes per row by this amount, like lDelta for positions.
-            float vDelta = (ldvStep - luvStep) / m_segmentY;
+            float vDelta = (luvStep - ldvStep) / m_segmentY;
             float uvStep = ldvStep;
             float uvld1 = m_vld;
             float uvlu1 = m_vlu;
             float lvStep1 = (uvlu1 - uvld1) / m_segmentY;    //纵向步长
             float ldvStep1 = (m_vrd - m_vld) / m_segmentX;
             float luvStep1 = (m_vru - m_vlu) / m_segmentX;
-            float vDelta1 = (ldvStep1 - luvStep1) / m_segmentY;
+            float vDelta1 = (luvStep1 - ldvStep1) / m_segmentY;
             float uvStep1 = ldvStep1;
             //计算颜色
             Color[] colors = new Color[vertexNum];  //顶点颜色
@@ -109,7 +109,7 @@ public class QuadGenerator : MonoBehaviour
 
                     verts[index] = new Vector3(x + ldStep1 * k, y + hlStep1 * i, 0);//计算顶点坐标
                     float uvx = uvldStep + RangeRect * k;
-                    float uvy = uvldStep1 + RangeRect1 * i;
+                    float uvy = uvldStep1 + RangeRect1 * k;
                     uvs[index] = new Vector2(uvx, uvy);
 
                     colors[index] = m_color;
