@@ -68,8 +68,8 @@ public class QuadGeneratorNew : MonoBehaviour
             float lDelta = (luStep - ldStep) / m_segmentY;  //每行根据这个值来递增横向步长
 
             float hlStep = -m_sizeLeftH / m_segmentY;
-            // Right-edge heights differ from the left by this per column; this offset is applied
-            // to every row but the last.
+            // Right-edge heights differ from the left by this per column; this offset shrinks
+            // row by row and is zero on the last row.
             float hDelta = (m_sizeRightH - m_sizeLeftH) / m_segmentX;
 
 
@@ -130,11 +130,11 @@ public class QuadGeneratorNew : MonoBehaviour
             int j = 0;
             for (int i = 0; i <= m_segmentY; i++)
             {
-                float ldStep1 = ldStep + lDelta * i;
+                float ldStep1 = luStep - lDelta * i;
                 float uvldStep = uvld0 + lvStep * i;
                 float uvldStep1 = uvld1 + lvStep1 * i;
 
-                float RangeRect = uvStep + i * vDelta;
+                float RangeRect = luvStep - i * vDelta;
                 float RangeRect1 = uvStep1 + i * vDelta1;
                 for (int k = 0; k <= m_segmentX; k++)
                 {
@@ -142,12 +142,12 @@ public class QuadGeneratorNew : MonoBehaviour
                     float hlStep1 = 0;
                     // The last row has no column offset, so all bottom vertices share one y.
                     if(i < m_segmentY)
-                        hlStep1 = hlStep * i + hDelta * k;
+                        hlStep1 = hlStep * i + hDelta * k * (m_segmentY - i) / m_segmentY;
                     else
                         hlStep1 =hlStep * i;
                     verts[index] = new Vector3(x + ldStep1 * k, y + hlStep1, 0);//计算顶点坐标
                     float uvx = uvldStep + RangeRect * k;
-                    // V steps with column k here, not row i as in QuadGenerator.
+                    // V steps with column k here, as in QuadGenerator.
                     float uvy = uvldStep1 + RangeRect1 * k;
 
                     //在计算UV的时候旋转
