@@ -292,11 +292,9 @@ public class ArmyMgr : SingleObj<ArmyMgr>
 
                                // A new tower-info object is created for each army group and added
                                // once per group, so every list entry holds its own group's values.
-                               WarSituationMonsterTowerInfo towerInfo = new WarSituationMonsterTowerInfo();          //用于待机状态
-
                                for (int k = 0; k < datas.GroupCount; k++)
                                {
-                                   towerInfo = new WarSituationMonsterTowerInfo();
+                                   WarSituationMonsterTowerInfo towerInfo = new WarSituationMonsterTowerInfo();          //用于待机状态
                                    towerInfo.ArmyLevel = datas.ArmyGroup[k].bLevel;
                                    towerInfo.ArmyNum = (int)datas.ArmyGroup[k].dwSoldierNum;
                                    towerInfo.ArmyId = datas.ArmyGroup[k].bID;

@@ -310,7 +310,6 @@ public class BaseFightForm : Form
 
 			// Stars are only worked out on a win; starNum is reset before the result check, so on
 			// a loss a later OnFinishRes or FightInfo sees 0.
-			starNum = 0;
 			ResLevelCryptoConfig data;
 			ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData.TryGetValue(CurrentLevelInfo.CurrentLevel, out data);
 			if (data != null)

@@ -82,7 +82,7 @@ public class GlobalConfig : Singleton<GlobalConfig>
 
         dict.TryGetValue("DefaultServerUrl", out DefaultServerUrl);
         string cfgDirName;
-        if (dict.TryGetValue("CfgDirName", out cfgDirName) && cfgDirName != null) CfgDirName = cfgDirName;
+        if (dict.TryGetValue("CfgDirName", out cfgDirName)) CfgDirName = cfgDirName;
         GlobalConfig.ExpEnv = (GlobalConfig.CfgDirName.ToLower() == "exp");
         dict.TryGetValue("VersionName", out VersionName);
         string strVC = "0";

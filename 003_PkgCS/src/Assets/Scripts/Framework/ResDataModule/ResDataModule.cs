@@ -122,7 +122,6 @@ namespace Assets.Scripts.Framework.ResDataModule
             byte[] data = null;
             if (data == null)
             {
-                string realFileName = GetTdrDataPath(fileName);
                 data = GetBytes(fileName);
             }
 
