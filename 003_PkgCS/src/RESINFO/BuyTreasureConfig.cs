@@ -1107,7 +1107,7 @@ namespace RESINFO
             for (int i = 0; i < 80; ++i)
             {
                 
-                iRet = destBuf.sprintf("{0:d}", DropID[i]);
+                iRet = destBuf.sprintf(" {0:d}", DropID[i]);
                 
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
