@@ -927,7 +927,7 @@ public class ResDotaPvPLevelConfig : tsf4g_csharp_interface
 
         for (int i = 0; i < 10; i++)
         {
-            iRet = destBuf.sprintf("{0:d}", this.LevelID[i]);
+            iRet = destBuf.sprintf(" {0:d}", this.LevelID[i]);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
                 return (TdrError.ErrorType)iRet;
