@@ -1530,7 +1530,7 @@ namespace RESINFO
 			};
 			for (int i = 0; i < bGatherTimeCnt; i++)
 			{
-				ret = destBuf.sprintf("{0:d}",GatherTime[i]);
+				ret = destBuf.sprintf(" {0:d}",GatherTime[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;
