@@ -247,14 +247,14 @@ namespace RESINFO
             }
             for (int i0 = 0; i0 < this.wValidCount; ++i0)
             {
-                iRet = destBuf.sprintf("{0:d}", this.DropIDs[i0]);
+                iRet = destBuf.sprintf(" {0:d}", this.DropIDs[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;
                 }
             }
-            // The element values are written back to back with no separator between them; a single
-            // separator ends the whole array line.
+            // Each element value is preceded by a space; a single separator ends the whole array
+            // line.
             iRet = destBuf.sprintf("{0}", separator);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
