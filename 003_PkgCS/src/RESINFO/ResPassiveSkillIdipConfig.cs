@@ -282,7 +282,7 @@ namespace RESINFO {
 			}
 			for ( int i2=0; i2<4; ++i2)
 			{
-				iRet = destBuf.sprintf("{0:d}", PropertyFactor[i2]);
+				iRet = destBuf.sprintf(" {0:d}", PropertyFactor[i2]);
 				if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;
