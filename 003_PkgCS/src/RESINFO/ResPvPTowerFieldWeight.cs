@@ -474,7 +474,7 @@ namespace RESINFO
 			
 			for (iLoop = 0; iLoop < wTowerWeightCount; iLoop++)
 			{
-				iRet = destBuf.sprintf("{0:d}",szTowerWeight[iLoop]);
+				iRet = destBuf.sprintf(" {0:d}",szTowerWeight[iLoop]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;
