@@ -255,7 +255,7 @@ return iRet;
 
 for (int i = 0; i < 6; ++i)
 {
-iRet = destBuf.sprintf("{0:d}", this.OriginRatio[i]);
+iRet = destBuf.sprintf(" {0:d}", this.OriginRatio[i]);
 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 {
 return iRet;
