@@ -258,7 +258,7 @@ return iRet;
 
 for (int i = 0; i < 10; ++i)
 {
-iRet = destBuf.sprintf("{0:d}", this.CreateCostRatio[i]);
+iRet = destBuf.sprintf(" {0:d}", this.CreateCostRatio[i]);
 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 {
 return iRet;
