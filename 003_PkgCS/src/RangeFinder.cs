@@ -103,9 +103,9 @@ public class RangeRectangle<T>:Range<T> where T: Component
 		expand = V2;
 		x  = V2.x - V1.x;
 		y  = V2.z - V1.z;
-		// The squared length is truncated to int before the root is taken. For x=1, y=1 that gives
-		// Sqrt(2), not about 1.414. V1 and V2 at the same point give L=0 and a division by zero.
-		L = VDMath.Sqrt((int)(x*x+y*y));
+		// The length of the V1-to-V2 offset in the XZ plane. V1 and V2 at the same point give L=0
+		// and a division by zero.
+		L = Mathf.Sqrt(x*x+y*y);
 		
 		sin = x/L;cos = y/L;
 	}
