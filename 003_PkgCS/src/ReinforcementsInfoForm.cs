@@ -206,7 +206,7 @@ public class ReinforcementsInfoForm : Form
             _reinforcementDataProvider.Remove(item);
             RefreshReinForcementContent();
             // When the selected entry is removed, another is picked so the right side follows.
-            if (info.NewsId == _currentSelectInfo.NewsId)
+            if (_currentSelectInfo != null && info.NewsId == _currentSelectInfo.NewsId)
                 mGrid.SelectAutoItemSlot();
             break;
         }
