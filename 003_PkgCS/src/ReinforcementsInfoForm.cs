@@ -95,7 +95,7 @@ public class ReinforcementsInfoForm : Form
             ResDataSingleton<WarDataMgr>.Instance().GetEmbassyCanContainTowerNum();
 
         if (_currentSelectInfo != null)
-            btnSendBack.gameObject.SetActive(_currentSelectInfo.ArriveTime < HeartBeat.Instance.CurrentServerSec);
+            btnSendBack.gameObject.SetActive(_currentSelectInfo.ArriveTime <= HeartBeat.Instance.CurrentServerSec);
     }
 
     protected override void OnClose()
@@ -127,7 +127,7 @@ public class ReinforcementsInfoForm : Form
     /// </summary>
     void RefreshArmyInfo(PlayerLeadArmyInfo info)
     {
-        btnSendBack.gameObject.SetActive(_currentSelectInfo.ArriveTime < HeartBeat.Instance.CurrentServerSec);
+        btnSendBack.gameObject.SetActive(_currentSelectInfo.ArriveTime <= HeartBeat.Instance.CurrentServerSec);
 
         _armysDataProvider.Clear();
 

@@ -150,15 +150,15 @@ public class ReinforcementsInfoMgr : SingleObj<ReinforcementsInfoMgr>
     }
 
     /// <summary>
-    /// Uses strict less-than against server time, so a reinforcement whose ArriveTime equals the
-    /// current second is not counted yet. Listeners fire only when the total actually changes.
+    /// Uses less-than-or-equal against server time, so a reinforcement whose ArriveTime equals the
+    /// current second is counted. Listeners fire only when the total actually changes.
     /// </summary>
     private void RefreshArriveTowerCnt()
     {
         uint newCnt = 0;
         foreach (var reinforcementInfo in _mReinforcementInfo.Values)
         {
-            if (reinforcementInfo.ArriveTime < HeartBeat.Instance.CurrentServerSec)
+            if (reinforcementInfo.ArriveTime <= HeartBeat.Instance.CurrentServerSec)
                 newCnt += reinforcementInfo.TowerCnt;
         }
         if (_mReinforcementTowerCnt == newCnt)
