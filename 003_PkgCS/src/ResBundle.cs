@@ -88,7 +88,6 @@ public class ResBundle : MObj
             // Unload(true) also destroys objects already loaded from the bundle, so anything
             // holding them loses them.
             _bundle.Unload(true);
-            UnityEngine.Resources.UnloadAsset(_bundle);
             _bundle = null;
             _initOnceItems.Clear();
 
