@@ -77,7 +77,8 @@ public class ResManager : SingletonObj<ResManager>
             if (Application.platform == RuntimePlatform.Android)
                 return string.Format("jar:file://{0}!/assets/{1}/{2}/", Application.dataPath, Const.AssetResFolderName
                     , "android");
-            return string.Format("{0}/{1}/{2}/", Application.streamingAssetsPath, Const.AssetResFolderName, "android");
+            return string.Format("{0}/{1}/{2}/", Application.streamingAssetsPath, Const.AssetResFolderName,
+                Application.platform == RuntimePlatform.IPhonePlayer ? "iphone" : "android");
         }
     }
 
@@ -202,7 +203,7 @@ public class ResManager : SingletonObj<ResManager>
     {
         string bundleName = name.ToLower();
         ResBundle resBundle =null;
-        if (_resTable.ContainsKey(bundleName))
+        if (_resTable.ContainsKey(bundleName) && _resTable[bundleName].IsOk())
         {
             resBundle = _resTable[bundleName];
     
@@ -231,7 +232,7 @@ public class ResManager : SingletonObj<ResManager>
                     byte[] bytes = streamWriter.ToArray();
 
                     AssetBundle assetBundle = AssetBundle.CreateFromMemoryImmediate(bytes);
-                    resBundle = CreateResBundle(bundleName,local);
+                    resBundle = _resTable.ContainsKey(bundleName) ? _resTable[bundleName] : CreateResBundle(bundleName,local);
                     resBundle.SetBundle(assetBundle, type); 
                 }
                 else
