@@ -23,6 +23,7 @@ public class ResMesh2D
     private string _resName;
     private string _key;
     private uint _id =0;
+    private bool _cleared = false;
 	#endregion
 
 	#region Constructors and Destructors
@@ -46,6 +47,7 @@ public class ResMesh2D
 	/// </summary>
 	public void Init(Transform parent = null)
 	{
+        _cleared = false;
         if (!InitMarchPrefab(parent)) return;
         if (!InitCamera()) return;
 		if (!InitMesh()) return;
@@ -53,8 +55,10 @@ public class ResMesh2D
 
 	public void Clear()
 	{
+        _cleared = true;
         SingletonObj<ResManager>.Get().DestroyRes(_meshObj,false);
         if (null != shadow) Object.Destroy((shadow).gameObject);
+        if (null != _camera && null != _camera.targetTexture) Object.Destroy(_camera.targetTexture);
         SingletonObj<ResManager>.Get().DestroyRes(_marchCamera, true);
     }
 	#endregion
@@ -99,8 +103,8 @@ public class ResMesh2D
 	{
         Util.LoadMesh(_resName, (mesh =>
         {
-            // The callback can arrive later; the loaded mesh is released if this object is gone.
-            if (null == this)
+            // The callback can arrive later; the loaded mesh is released if this object has been cleared.
+            if (_cleared)
             {
                 SingletonObj<ResManager>.Get().DestroyRes(mesh, false);
                 return;
