@@ -548,6 +548,14 @@ private void InitReferenceTypesDic()
 		if (value == "")
 			return;
 		string[] strs = value.Split(',');
+		if(type == typeof(Vector3))
+		{
+			Array v3array = Array.CreateInstance(type,strs.Length/3);
+			for(int i = 0;i<strs.Length/3;i++)
+				v3array.SetValue(new Vector3(float.Parse(strs[i*3]),float.Parse(strs[i*3+1]),float.Parse(strs[i*3+2])),i);
+			fieldinfo.SetValue(script, v3array);
+			return;
+		}
 		Array array = Array.CreateInstance(type,strs.Length);
 		for(int i = 0;i<strs.Length;i++)
 		{
@@ -623,6 +631,7 @@ private void InitReferenceTypesDic()
 			referenceTypeCallbacks.Add(typeof(GameObject),new SetFieldValueSpe(SetGameObjectRef));
 			referenceTypeCallbacks.Add(typeof(UIAtlas),new SetFieldValueSpe(SetAtlasRef));
 			referenceTypeCallbacks.Add(typeof(Texture2D),new SetFieldValueSpe(SetTextureRef));
+			referenceTypeCallbacks.Add(typeof(Texture),new SetFieldValueSpe(SetTextureRef));
 			referenceTypeCallbacks.Add(typeof(Font),new SetFieldValueSpe(SetFontRef));
 			referenceTypeCallbacks.Add(typeof(UIPopupList),new SetFieldValueSpe(SetPopListRef));
 
