@@ -622,7 +622,7 @@ public class ResSkillCryptoInfo : UIItemData
         SetPenetrationExtValue(EAttackExtType.eFlameAttack, config.szFlamePenetration);
         SetPenetrationExtValue(EAttackExtType.eIceAttack, config.szIcePenetration);
         SetPenetrationExtValue(EAttackExtType.eStormAttack, config.szStormPenetration);
-        SetPenetrationExtValue(EAttackExtType.eFlashAttack, config.szFlamePenetration);
+        SetPenetrationExtValue(EAttackExtType.eFlashAttack, config.szFlashPenetration);
         SetPenetrationExtValue(EAttackExtType.ePureAttack, config.szPurePenetration);
         SetPenetrationExtValue(EAttackExtType.ePoisonAttack, config.szPoisonPenetration);
         SetPenetrationExtValue(EAttackExtType.eChaosAttack, config.szChaosPenetration);
