@@ -41,7 +41,7 @@ public class ResourceFly : MonoBehaviour
 		if (null != specilsprite)
 		{
 			this.mSprite.atlas = specilsprite.atlas;
-			this.mSprite.spriteName = specilsprite.name;
+			this.mSprite.spriteName = specilsprite.spriteName;
 		}
 		else
 		{
