@@ -50,6 +50,7 @@ public class ResourceLabelFly : UBehaviorEx
 		if (this._contentObj == null)
 		{
 			this._contentObj = this.CreateGameObject(base.transform, "content").transform;
+			this._contentObj.gameObject.AddComponent<UIWidget>();
 		}
 		this._mTweenPosition = this._contentObj.GetComponent<TweenPosition>();
 		if (this._mTweenPosition == null)
