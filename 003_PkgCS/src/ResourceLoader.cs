@@ -91,7 +91,10 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
         Object tmpRes;
         if (m_dynamicPrefebDic.TryGetValue(path, out tmpRes))
         {
-            Resources.UnloadAsset(tmpRes);
+            if (!(tmpRes is GameObject) && !(tmpRes is Component))
+            {
+                Resources.UnloadAsset(tmpRes);
+            }
         }
         // The entry is removed even when unloading is skipped.
         m_dynamicPrefebDic.Remove(path);
@@ -336,6 +339,7 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
         // operations are left out, which drops them and their callbacks.
         Dictionary<string, AsyncOperation> tmpSceneAsyncOpDict = new Dictionary<string, AsyncOperation>();
         Dictionary<string, LoadSceneAsyncDelegate> tmpLoadCompleteDelegate = new Dictionary<string, LoadSceneAsyncDelegate>();
+        List<LoadSceneAsyncDelegate> doneDelegates = new List<LoadSceneAsyncDelegate>();
 
         foreach (var tmp in m_sceneAsyncOpDict)
         {
@@ -346,7 +350,7 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
                 m_sceneLoadCompleteDelegate.TryGetValue(tmp.Key, out dele);
                 if (null != dele)
                 {
-                    dele();
+                    doneDelegates.Add(dele);
                 }
             }
             else
@@ -362,6 +366,11 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
 
         m_sceneAsyncOpDict = tmpSceneAsyncOpDict;
         m_sceneLoadCompleteDelegate = tmpLoadCompleteDelegate;
+
+        for (int i = 0; i < doneDelegates.Count; ++i)
+        {
+            doneDelegates[i]();
+        }
     }
 
     /** 加载带缓存的prefab */
@@ -376,7 +385,7 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
             goTmp = Resources.Load(path);
             if (goTmp != null)
             {
-                m_dynamicPrefebDic.Add(path, goTmp);
+                m_dynamicPrefebDic[path] = goTmp;
             }
         }
 
