@@ -508,6 +508,8 @@ public class SLGMapForm : Form
     public override void DoDestroy()
     {
         Instance = null;
+        if (null != cityTexture)
+            SingletonObj<ResManager>.Get().DestroyRes(cityTexture);
         base.DoDestroy();
     }
     //设置当前选中的地格
@@ -656,12 +658,6 @@ public class SLGMapForm : Form
     public void SetReturnMyMapActive(bool enable)
     {
         NGUITools.SetActive(returnmymap.gameObject, enable);
-    }
-
-    private void OnDestory()
-    {
-        if (null != cityTexture)
-            SingletonObj<ResManager>.Get().DestroyRes(cityTexture);
     }
 
     void Start()
@@ -2539,6 +2535,7 @@ public class SLGMapForm : Form
         {
             // Without a tracked troop, the last gathering troop on the ore is used.
             SlgResInfo resInfo = _preCell.gridData as SlgResInfo;
+            if (resInfo != null)
             foreach (TroopsInfo occupyTroop in resInfo.troopsToThis)
             {
                 if (occupyTroop.byTroopState == (byte)TROOP_STATE.TROOP_STATE_GETRES)
@@ -2547,6 +2544,8 @@ public class SLGMapForm : Form
                 }
             }
         }
+        if (troop == null)
+            return;
         
         // Portal troops open their own detail form and skip the gather lookup.
         if (troop.byTroopState == (byte)TROOP_STATE.TROOP_STATE_PORTAL)
