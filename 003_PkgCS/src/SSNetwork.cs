@@ -288,10 +288,13 @@ public class SSNetwork : MonoSingleton<SSNetwork>
         if(buffLen >1024)
         if(msg.stHead.dwCmd != 100)
         {
+            PkgCS.CSPKG ccnMsg = ssProtocolUtility.BuildCSPKG(PkgCS.CSCMDID.CS_COMPRESSED_NTF);
+            ccnMsg.stHead.dwSequenceId = msg.stHead.dwSequenceId;
+            msg = ccnMsg;
             msg.stHead.dwCmd = (uint)(PkgCS.CSCMDID.CS_COMPRESSED_NTF);
             // Reconstructing the body for the new command id is what makes stCSCompressedNtf
-            // available; the original body is discarded, so msg no longer describes the request
-            // after this point.
+            // available; msg now refers to a separate wrapper package, so it no longer describes
+            // the request after this point.
             msg.stBody.construct(msg.stHead.dwCmd);
             PkgCS.CSCompressedNtf ccn = msg.stBody.stCSCompressedNtf;
 
@@ -484,13 +487,6 @@ public class SSNetwork : MonoSingleton<SSNetwork>
 
                     needResendMsg.Add(new CSMsgHandler(info.Msg, info.Callback));
                     ssLogger.LogError("time out msg: " + (PkgCS.CSCMDID)info.Msg.stHead.dwCmd + " dwSequenceId " + info.Msg.stHead.dwSequenceId );
-
-                    // A timed-out command 100 returns before error handling, so its callback stays
-                    // registered and no retry dialog appears from this path.
-                    if (info.Msg.stHead.dwCmd == 100)
-                    {
-                        return;
-                    }
                 }
             }
 
