@@ -75,9 +75,9 @@ public class ShowRewardsForm : Form
     }
     public void ShowDropItem(string title, PkgCS.CSDropItem[] items, SureCallBack call = null)
     {
-        // Fixed length of 10; ShowRewards skips null slots, so drops with a zero count leave gaps
-        // rather than shifting later items down. More than 10 drops would throw at itemList[i].
-        RESINFO.AwardItem[] itemList = new RESINFO.AwardItem[10];
+        // Sized to the drop count; ShowRewards skips null slots, so drops with a zero count leave gaps
+        // rather than shifting later items down.
+        RESINFO.AwardItem[] itemList = new RESINFO.AwardItem[items.Length];
         for (int i = 0; i < items.Length; ++i)
         {
             if (items[i].iItemCnt > 0)
