@@ -941,10 +941,10 @@ public class IceAreaData : BaseTowerSkillData<DetailIceAreaData>
 {
     public IceAreaData()
     {
-        // The constructor sets ETowerSkillType.CirtDamage, while IceAreaDataCrypto sets IceArea;
+        // The constructor sets ETowerSkillType.IceArea, as IceAreaDataCrypto does;
         // its CopyFrom then overwrites Type with this value, so the crypto copy ends up carrying
         // the plain object's type.
-        Type = ETowerSkillType.CirtDamage;
+        Type = ETowerSkillType.IceArea;
     }
 }
 
