@@ -424,8 +424,7 @@ public class SkillDataManager : ResDataSingleton<SkillDataManager>
     }
 
     /// <summary>
-    /// The action argument is not compared, so the result is the same as GetEffecDataByName for
-    /// that mesh.
+    /// Only effects of that mesh whose animation name equals the action argument are returned.
     /// </summary>
     public ArrayList GetEffecDataByNameAndAction(string meshname, string action)
     {
@@ -436,7 +435,7 @@ public class SkillDataManager : ResDataSingleton<SkillDataManager>
             effectData = de.Value;
             if (effectData != null)
             {
-                if (effectData.meshName == meshname)
+                if (effectData.meshName == meshname && effectData.szAnimationName == action)
                 {
                     rList.Add(de.Value);
                 }
