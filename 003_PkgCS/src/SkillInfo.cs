@@ -358,9 +358,9 @@ public class SkillInfo
             {
                 if (null != monster)
                 {
-                    // Slots are scanned from 0, and the first free slot that yields a child is
-                    // used.
-                    for (int i = 0; i < monster.iMonsterCnt; i++)
+                    // Slots are scanned from 0 up to the group's total count, leaving the thirteen
+                    // extra slots free, and the first free slot that yields a child is used.
+                    for (int i = 0; i < context.srcActor.childs.Length - 13; i++)
                     {
                         if (null == context.srcActor.childs[i])
                         {
