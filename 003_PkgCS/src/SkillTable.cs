@@ -328,14 +328,14 @@ public class SkillTableCrypto
     public bool GetSkillDataById(int skillId, int level, out SkillDataCrypto outSkillData)
     {
         outSkillData = null;
-        // Ids above dataTable.Count are rejected here before either lookup runs, even if such an
-        // id exists in the table.
-        if (skillId < 1 || skillId > dataTable.Count)
+        // Ids below 1 are rejected here before either lookup runs; ids above dataTable.Count go
+        // straight to the linear search.
+        if (skillId < 1)
             return false;
 
         bool bRet = false;
-        var leveData = dataTable[skillId - 1];
-        if(dataTable[skillId - 1].skillId == skillId)
+        var leveData = skillId <= dataTable.Count ? dataTable[skillId - 1] : null;
+        if(leveData != null && leveData.skillId == skillId)
         {
             if (level < 1 || level > leveData.data.Count)
             {
