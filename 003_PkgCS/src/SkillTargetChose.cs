@@ -85,7 +85,7 @@ public class SkillTargetChose
         }
 
         //然后剔除技能不能作用的对象
-        for (int i = 0; i < targets.Count; ++i )
+        for (int i = targets.Count - 1; i >= 0; --i )
         {
             // Each pass removes at most one rejected actor; Remove(null) leaves the list unchanged
             // when none is found.
@@ -215,6 +215,7 @@ public class SkillTargetChose
                             actors.RemoveAt(index);
                             break;
                         }
+                        actors.RemoveAt(index);
                     }
                 }
             }
