@@ -7,6 +7,7 @@ using Assets.Scripts.Scripts3D.Actor.FRI_Actor;
 public class StateStealth : StateDataInfo
 {
     long OldHp = 0;
+    bool _ended = false;
     public StateStealth()
     {
         _stateType = StateDataType.StateStealth;
@@ -17,12 +18,13 @@ public class StateStealth : StateDataInfo
         base.DoState(frame);
 
         // Any HP change since awake, heal or hit, ends the stealth.
-        if (OldHp != _target.actorInfo.Hp) DoStateEnd();
+        if (!_ended && OldHp != _target.actorInfo.Hp) DoStateEnd();
     }
 
     public override void DoStateAwake()
     {
         base.DoStateAwake();
+        _ended = false;
         if (_target != null && _target.IsActive())
         {
             _target.isStealth = true;
@@ -48,6 +50,8 @@ public class StateStealth : StateDataInfo
     public override void DoStateEnd()
     {
         base.DoStateEnd();
+        if (_ended) return;
+        _ended = true;
         if (_target != null && _target.IsActive())
         {
             _target.isStealth = false;
@@ -65,7 +69,7 @@ public class StateStealth : StateDataInfo
 
             _target.Select = true;
 
-            // Ending is also what deals the reveal damage, so each call to DoStateEnd hits again.
+            // Ending is also what deals the reveal damage, once per awake.
             int damage = FRI_HurtCalculate.GetStateDamage(_attacker, _target, stateData, _skillLevel);
             _target.actorInfo.Hp -= damage;
 
