@@ -95,7 +95,7 @@ public class StatesGroup
         if (null == _data)
             return;
         DieTrigger();
-        if (_stealth != null)
+        if (_stealth != null && !doend)
             _stealth.DoStateEnd();
         if(doend)
 	        DoStateEnd();
