@@ -311,7 +311,7 @@ public class SingleStatusDataCrypto
         SetPenetrationExtValue(EAttackExtType.eFlameAttack, statusData.szFlamePenetration);
         SetPenetrationExtValue(EAttackExtType.eIceAttack, statusData.szIcePenetration);
         SetPenetrationExtValue(EAttackExtType.eStormAttack, statusData.szStormPenetration);
-        SetPenetrationExtValue(EAttackExtType.eFlashAttack, statusData.szFlamePenetration);
+        SetPenetrationExtValue(EAttackExtType.eFlashAttack, statusData.szFlashPenetration);
         SetPenetrationExtValue(EAttackExtType.ePureAttack, statusData.szPurePenetration);
         SetPenetrationExtValue(EAttackExtType.ePoisonAttack, statusData.szPoisonPenetration);
         
@@ -408,13 +408,13 @@ public class StatusData
 
     /// <summary>
     /// levelIndex is 1-based; a level above the count clamps to the last one, e.g. 3 levels and a
-    /// request for 5 gives level 3; an unknown ID or negative level gives null.
+    /// request for 5 gives level 3; an unknown ID or a level below 1 gives null.
     /// </summary>
     public SingleStatusDataCrypto GetSingleStatusData(uint buffID, int levelIndex)
     {
         List<SingleStatusDataCrypto> resultDatas = null;
         StatusDataDict.TryGetValue(buffID, out resultDatas);
-        if (resultDatas == null || levelIndex < 0)
+        if (resultDatas == null || levelIndex <= 0)
         {
             return null;
         }
