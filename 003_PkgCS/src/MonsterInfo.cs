@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Assets.Scripts.Scripts3D.Core.FSM;
 using Assets.Scripts.Framework.ResDataModule;
@@ -390,9 +391,9 @@ public class MonsterInfo : ActorInfo
             // fractional entries are kept.
             string[] param = StringUtility.UTF8BytesToString(data.szHaste).Split('|');
             float a, b, c;
-            float.TryParse(param[0], out a);
-            float.TryParse(param[1], out b);
-            float.TryParse(param[2], out c);
+            float.TryParse(param[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out a);
+            float.TryParse(param[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out b);
+            float.TryParse(param[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
 
             return a * Mathf.Pow(skillLevel, 2) + b * skillLevel + c;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -72,17 +73,17 @@ public class StateData : ContainPrimaryKey
 		state_maxlayer = int.Parse(data[column++]);
 		// State type is cast from an int without range checks.
 		state_array = (StateType)int.Parse(data[column++]);
-        state_duration = float.Parse(data[column++]);
-		state_period = float.Parse(data[column++]);
-		state_haste = float.Parse(data[column++]);
-		state_normalattack = float.Parse(data[column++]);
-		state_extraattack = float.Parse(data[column++]);
+        state_duration = float.Parse(data[column++], CultureInfo.InvariantCulture);
+		state_period = float.Parse(data[column++], CultureInfo.InvariantCulture);
+		state_haste = float.Parse(data[column++], CultureInfo.InvariantCulture);
+		state_normalattack = float.Parse(data[column++], CultureInfo.InvariantCulture);
+		state_extraattack = float.Parse(data[column++], CultureInfo.InvariantCulture);
 		skill_damage = int.Parse(data[column++]);
 		state_initialscript = data[column++];
 		state_loopscript = data[column++];
 		state_breakscript = data[column++];
 		state_finalscript = data[column++];
-		energy = float.Parse(data[column++]);
+		energy = float.Parse(data[column++], CultureInfo.InvariantCulture);
 		maxenergy = int.Parse(data[column++]);
 		maxhp = int.Parse(data[column++]);
 		maxshield = int.Parse(data[column++]);
@@ -91,7 +92,7 @@ public class StateData : ContainPrimaryKey
 		hit = int.Parse(data[column++]);
 		dodge = int.Parse(data[column++]);
 		crit = int.Parse(data[column++]);
-		immune = float.Parse(data[column++]); 
+		immune = float.Parse(data[column++], CultureInfo.InvariantCulture); 
 		damage_groud = int.Parse(data[column++]);
 		damage_air = int.Parse(data[column++]);
 		damage_mini = int.Parse(data[column++]);    

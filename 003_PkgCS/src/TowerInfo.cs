@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Assets.Scripts.Game;
 using Assets.Scripts.Framework;
@@ -419,9 +420,9 @@ public class TowerInfo : ActorInfo
                 // The other bonuses are parsed as int, where a decimal field fails to parse and
                 // becomes 0.
                 float first, second, third;
-                float.TryParse(strSpan[0], out first);
-                float.TryParse(strSpan[1], out second);
-                float.TryParse(strSpan[2], out third);
+                float.TryParse(strSpan[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out first);
+                float.TryParse(strSpan[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out second);
+                float.TryParse(strSpan[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out third);
                 return first * Mathf.Pow(skillLevel, 2) + second * skillLevel + third;
             }
         }
