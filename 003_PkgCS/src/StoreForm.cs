@@ -481,10 +481,10 @@ public class StoreForm : Form
 				DateTime timeNow = HeartBeat.Instance.CurrentServerDateTime;
 				int m_tNextAutoRefreshTime = sInfo.iToNextAutoRefreshtime;
 
-				// A negative time means the store never restocks, so a fixed far date is stored;
+				// A negative time means the store never restocks, so a date a year ahead is stored;
 				// zero leaves the stored restock time as it was.
 				if(m_tNextAutoRefreshTime < 0) //不会刷新
-					timeNow = new DateTime(2020, 1 , 1);
+					timeNow = timeNow.AddYears(1);
 				else if(m_tNextAutoRefreshTime > 0)	//time_tNextRefreshTime距离刷新剩余的秒数
 					timeNow = new DateTime(m_tNextAutoRefreshTime * 10000000L + HeartBeat.Instance.CurrentServerDateTime.Ticks);
 
@@ -660,7 +660,7 @@ public class StoreForm : Form
 			// Whole seconds from server now to the stored restock time.
 			timeSecond = (int)((dt.Ticks - HeartBeat.Instance.CurrentServerDateTime.Ticks) / 10000000);
 
-			// Restock times 30 days or more away, such as the fixed far date for stores that never
+			// Restock times 30 days or more away, such as the far date for stores that never
 			// restock, hide the countdown.
 			if(timeSecond < 30 * 24 * 3600)
 			{
