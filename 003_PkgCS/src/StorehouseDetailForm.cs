@@ -137,7 +137,7 @@ public class StorehouseDetailForm : Form
             _texDes.text = StringUtility.UTF8BytesToString(bCfg.szUnLockDesc);
 
         //set leveling
-        _btnLevelUp.SetActive(mgr.IsLevelUping);
+        _btnLevelUp.SetActive(!mgr.IsLevelUping);
 
 
         // The header labels are filled even when no config exists for the level; only the resource

@@ -143,8 +143,8 @@ public class WishPoolDetailForm : Form
         RESINFO.BuildConfig cfgBuild = SingleObj<CityMgr>.Inst.GetBuildConfig(info.ID);
         if(cfgBuild != null)
             _texDes.text = StringUtility.UTF8BytesToString(cfgBuild.szUnLockDesc);
-        // The level-up button shows only while an upgrade is in progress.
-        _btnLevelUp.SetActive(mgr.IsLevelUping);
+        // The level-up button shows only while no upgrade is in progress.
+        _btnLevelUp.SetActive(!mgr.IsLevelUping);
 
         
 
