@@ -461,8 +461,8 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
         {
             if (currentTaskJump != null)
             {
-                // The config is looked up even when param is 0. The locked branch below then reads
-                // its names, which needs a non-null config.
+                // The config is looked up even when param is 0. When it is null, the locked branch
+                // below reads the names of the pass-level limit's config instead.
                 ResLevelCryptoConfig resTemp = LevelDataManager.Instance().GetLevelConfig((ushort)param);
 
                 // A pass-level limit of zero means the task has no unlock requirement.
@@ -487,9 +487,14 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
                 }
                 else
                 {
-                    string chapterName = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(resTemp.ChapterName);
-                    string levelName = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(resTemp.DisplayName);
-                    FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("通关 {0}-{1} 解锁"), chapterName, levelName), null);
+                    if (resTemp == null)
+                        resTemp = LevelDataManager.Instance().GetLevelConfig((ushort)currentTaskJump.dwPassLevelLimit);
+                    if (resTemp != null)
+                    {
+                        string chapterName = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(resTemp.ChapterName);
+                        string levelName = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(resTemp.DisplayName);
+                        FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("通关 {0}-{1} 解锁"), chapterName, levelName), null);
+                    }
 
                 }
             }
@@ -503,6 +508,7 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
     /// </summary>
     private void EnterCityUnlockOreLand()
     {
+        SingleObj<CityMgr>.Inst.EnterCityCallBack -= EnterCityUnlockOreLand;
         List<ResResourceRegion> listRes = ResDataSingleton<OreMgr>.Instance().GetResResourceRegions();
         bool hadFound = false;
         foreach (ResResourceRegion res in listRes)
@@ -541,11 +547,15 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
             string name = null;
             if (null != MainForm.Instance)
             {
-                // When MainForm moves the view to a free worker, the method returns early and
-                // skips the unsubscribe at the end.
+                // When MainForm moves the view to a free worker, the method unsubscribes and
+                // returns early.
                 bool needMove = MainForm.Instance.MoveToFreeWork(1);
                 if (needMove)
+                {
+                    if (SingleObj<CityMgr>.Inst.EnterCityCallBack != null)
+                        SingleObj<CityMgr>.Inst.EnterCityCallBack -= EnterMainCityCallBack;
                     return;
+                }
             }
             switch (type)
             {
