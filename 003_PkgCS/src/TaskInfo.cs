@@ -163,7 +163,7 @@ public static class TaskInfo
                     TimeMsgHandle handle = new TimeMsgHandle();
 
                     // Before the window opens, wake at its start and notify the UI. Otherwise wake
-                    // at its end to rotate to the next window. For example, at 10:00 with a 12:00
+                    // at its end, if still ahead, to rotate to the next window. For example, at 10:00 with a 12:00
                     // start, handle.time is curTime + 7200.
                     if (curDateTime < beginTime)
                     {
@@ -172,6 +172,8 @@ public static class TaskInfo
                     }
                     else
                     {
+                        if (endTime <= curDateTime)
+                            break;
                         handle.time = curTime + (ulong)(endTime - curDateTime).TotalSeconds;
                         handle.delgt = refreshPowerTask;
                     }
