@@ -70,6 +70,11 @@ public class TowerBagItemSlot : UIItemSlot
                 this.grid_star.repositionNow = true;
                 this.spr_enhance_quality.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(card.EnhanceLevel);
                 NGUITools.SetActive(this.go_equipment.gameObject, true);
+                for (int j = 0; j < this.go_equipment.transform.childCount; j++)
+                {
+                    this.go_equipment.transform.GetChild(j).FindChild("Equip").gameObject.SetActive(false);
+                    this.go_equipment.transform.GetChild(j).FindChild("State").gameObject.SetActive(false);
+                }
                 // The list for the next enhancement level is used, so slots show what the next
                 // step needs.
                 if (SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1) != null)
