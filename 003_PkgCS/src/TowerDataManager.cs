@@ -120,14 +120,14 @@ public class TowerDataManager : ResDataSingleton<TowerDataManager>
         RESINFO.ResFightingCalculationConfig[] fightingConfigs =
             resDataModule.GetTdrData<RESINFO.ResFightingCalculationConfig>("FightingCalculationConfig.bin",
                 OnDataUpdated);
-        // Only these two are cleared. The upgrade, icon and unlock-condition tables overwrite by
+        // Only these three are cleared. The upgrade, icon and unlock-condition tables overwrite by
         // key, so rows removed from the data stay after a reload.
         mTowerInfoTable.Clear();
         mTowerInfoList.Clear();
+        mTowerConfigInfo.Clear();
         for (int i = 0; i < TowerInfoConfig.Length; ++i)
         {
-            // Add throws on a repeated wId, and mTowerConfigInfo is never cleared, so a second
-            // OnDataUpdated call throws at the first tower.
+            // Add throws on a repeated wId within one load.
             mTowerConfigInfo.Add(TowerInfoConfig[i].wId, TowerInfoConfig[i]);
             var info = TowerInfoConfig[i];
             var key = new TowerInfo
@@ -224,10 +224,8 @@ public class TowerDataManager : ResDataSingleton<TowerDataManager>
             mSkillSettingInfoTable[info.wSkillType] = info;
         }
 
-        // This clears _mFightingCalculationInfo, but the entries are added to
-        // mFightingCalculationTable, which is never cleared here, so each reload appends another
-        // copy of every row.
-        _mFightingCalculationInfo.Clear();
+        // Cleared before rebuilding so a reload does not append another copy of every row.
+        mFightingCalculationTable.Clear();
         foreach (var config in fightingConfigs)
         {
             ResFightingCalculationCryptoInfo key = new ResFightingCalculationCryptoInfo();
