@@ -824,8 +824,7 @@ public class TowerDetailForm : TableForm
 				{
 				    LuaManager.Instance().EndTutorial();
 					// An enchanted tower needs a confirmation first, because enhancing removes its
-					// enchants. That confirmed path does not record _beforeOperateFighting, so the
-					// result form gets whatever value is stored.
+					// enchants.
 					if (m_card.TowerEnchanted())
 					{
 						//如果有附魔，需要消除所有附魔，有确认提示
@@ -849,7 +848,7 @@ public class TowerDetailForm : TableForm
 						CardPack.RequestEnhance(m_card.InstanceID);
 						// The button is disabled until ShowEnhanceResult enables it again, which
 						// blocks duplicate requests while the first is in flight. A failed result
-						// does not enable it again.
+						// also enables it again.
 						btn_enhance.GetComponentInChildren<BoxCollider>().enabled = false;
 					}
 
@@ -1046,6 +1045,12 @@ public class TowerDetailForm : TableForm
 	{
 		m_tempTargetCard = m_card.ShalllowClone();
 
+		TowerCard towerCard = m_card as TowerCard;
+		if (towerCard != null)
+		{
+			_beforeOperateFighting = towerCard.GetTowerFighting();
+		}
+
 		CardPack.RequestEnhance(m_card.InstanceID);
 
 		btn_enhance.GetComponentInChildren<BoxCollider>().enabled = false;
@@ -1181,7 +1186,7 @@ public class TowerDetailForm : TableForm
 			return;
 		}
 		// Gold is checked here on the client before the request is sent. Then the button is locked
-		// until RefreshStrenghInfo enables it again.
+		// until RefreshStrenghInfo or a failed result enables it again.
 		if (Singleton<PlayerGameInfo>.Instance().Money.Value < card.StrengthenCostCount)
 		{
 			FloatingTipManager.Instance.PopMsgBox(
@@ -1224,6 +1229,11 @@ public class TowerDetailForm : TableForm
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("注意"),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("升阶失败!"),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), null, true);
+
+			if (NGUITools.GetActive(btn_enhance))
+			{
+				btn_enhance.GetComponentInChildren<BoxCollider>().enabled = true;
+			}
 		}
 	}
 
@@ -1249,6 +1259,11 @@ public class TowerDetailForm : TableForm
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("注意"),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("进化失败!"),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), null, true);
+
+			if (NGUITools.GetActive(btn_strength))
+			{
+				btn_strength.GetComponentInChildren<BoxCollider>().enabled = true;
+			}
 		}
 	}
 
