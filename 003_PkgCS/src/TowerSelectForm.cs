@@ -397,8 +397,8 @@ public class TowerSelectForm : Form
 
     /// <summary>
     /// Rebuilds the grid for one property type. Invalid, which is cast to 0, shows all heroes. The
-    /// combat power is recomputed from scratch from the heroes in towersforbattle that appear in
-    /// the rebuilt grid.
+    /// combat power is recomputed from scratch from the heroes in towersforbattle, whether or not
+    /// the type filter shows them.
     /// </summary>
     public void RefreshTowers(CardPropertyType cType = CardPropertyType.Invalid)
     {        
@@ -406,7 +406,7 @@ public class TowerSelectForm : Form
         list_availabletowers.Clear();
 
         // Reset before the loop below adds up the power of the selected heroes. Heroes hidden by
-        // the type filter therefore do not count while that filter is on.
+        // the type filter still count.
         fightScore = 0;
         List<CardBase> cardList = CardPack.GetAllOwnedCards();
 
@@ -464,6 +464,9 @@ public class TowerSelectForm : Form
         // first in the grid, in reverse of their order in cardList.
         foreach (CardBase card in cardList)
         {
+            TowerCard selCard = card as TowerCard;
+            if (selCard != null && towersforbattle.Contains(selCard.GetTowerId()))
+                fightScore += selCard.GetTowerFighting();
             if ((int)cType == 0 || card.PropertyType == cType)
             {
                 if (AssistInTowers.Contains(card.ResID))
@@ -533,7 +536,6 @@ public class TowerSelectForm : Form
                 {
                     cards[i].IsSelected = true;
                     cards[i].SetSelectStatus(true);
-                    fightScore += cards[i].GetTowerCardData().GetTowerFighting();
                 }
             }
         }
