@@ -102,7 +102,8 @@ public class TowerSkillForm : Form
         List<uint> assistIns = CurrentLevelInfo.GetAssistInTowers();
         // Towers listed as assist-in for this level cannot be sold, so the sell button is hidden
         // for them.
-        this.btn_sell.SetActive(!assistIns.Contains(selectedActor.actorInfo.GetID()));
+        this.btn_sell.SetActive(Assets.Scripts.Info.CurrentLevelInfo.CurrentLevel > 4 && !SingletonObj<GameEventMgr>.Get().Start
+            && !assistIns.Contains(selectedActor.actorInfo.GetID()));
 
         NGUITools.SetActive(m_quitButton, true);
         spr_towericon.spriteName = selectedActor.actorInfo.GetIconName();
