@@ -244,6 +244,16 @@ public class UICycleScrollView : MonoBehaviour
 
     public void Init(List<object> card)
     {
+        mCurrentShowTowerCardIndex = 0;
+        for (int k = 0; k < mCardItemChangeList.Count && card.Count > 0; k++)
+        {
+            if (mCardItemChangeList[k].m_t <= 3.5 && mCardItemChangeList[k].m_t >= 2.5)
+            {
+                mCurrentShowTowerCardIndex = k % card.Count;
+                break;
+            }
+        }
+
         for (int i = 0; i < card.Count && i < mCardItemChangeList.Count; i++)
         {
 
