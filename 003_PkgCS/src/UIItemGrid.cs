@@ -464,8 +464,9 @@ public class UIItemGrid : UIGrid
         }
         else
         {
-            int row = Mathf.CeilToInt((float)GetGridActiveChildCount() / maxPerLine);
-            int column = GetGridActiveChildCount() % maxPerLine - 1;
+            int perLine = (maxPerLine == 0) ? 1 : maxPerLine;
+            int row = Mathf.CeilToInt((float)GetGridActiveChildCount() / perLine);
+            int column = GetGridActiveChildCount() % perLine - 1;
             if (column < maxPerLine)
                 column++;
             else if (column == maxPerLine)
