@@ -97,15 +97,15 @@ public class UIItemSlot : DirtyNode
         //判断数据
         if (nIndex <= -1 || mItemContainer == null || mItemContainer.DataProvider == null || nIndex >= mItemContainer.DataProvider.Count)
         {
-            // With IgnoreContainer set, an out-of-range index keeps the slot active. Data is still
-            // read from DataProvider[nIndex] when the list exists, so an index outside the list
-            // would throw.
+            // With IgnoreContainer set, an out-of-range index keeps the slot active and its
+            // current data, without reading from DataProvider.
             if (!IgnoreContainer)
             {
                 nItemData = null;
                 NGUITools.SetActive(gameObject, false);
                 return;
             }
+            return;
         }
 
         //设置
