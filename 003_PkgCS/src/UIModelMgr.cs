@@ -331,6 +331,8 @@ public class UIModelMgr : SingleObj<UIModelMgr>
             // Nulling the array makes the next DrawModel allocate a fresh one; ClearModelByPath
             // would throw if called before that.
             _meshToUiInfo = null;
+            System.Array.Clear(moveList, 0, moveList.Length);
+            MoveDone = true;
         }        
 
         if (null != _meshLight)
