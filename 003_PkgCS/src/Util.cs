@@ -924,14 +924,13 @@ public static class Util
     {
         Vector3 res = Vector3.zero;
         
-        // This busy-waits on the main thread; if there is no main camera it never returns, because
-        // nothing can change while it loops.
-        while (null == Camera.main)
-        { }
+        // If there is no main camera or UI camera, the zero vector is returned.
+        if (null == Camera.main)
+            return res;
         Vector3 ScreenPos = Camera.main.WorldToScreenPoint(pos);
         ScreenPos.z = 0;
-        while (null == UICamera.mainCamera)
-        { }
+        if (null == UICamera.mainCamera)
+            return res;
         res = UICamera.mainCamera.ScreenToWorldPoint(ScreenPos);
        
         return res;
@@ -941,8 +940,8 @@ public static class Util
     {
         Vector3 res = Vector3.zero;
 
-        while (null == Camera.main)
-        { }
+        if (null == Camera.main)
+            return res;
         Vector3 ScreenPos = Camera.main.WorldToScreenPoint(pos);
         ScreenPos.z = 0;
         return ScreenPos;
@@ -1166,18 +1165,17 @@ public static class Util
         j = 0;
         k = 0;
 
-        // pos counts from the left, but it is used as an index into str2 as if it counted from the
-        // right. The output is built by prepending, so it is worth checking this with multi-digit
-        // numbers before relying on it.
+        // pos counts digit positions from the right and is used as an index into str2. The output
+        // is built by prepending; k is the next lower digit.
         for (int pos = 0; pos < val.Length; pos++)
         {
-            j = Convert.ToInt32(val.Substring(pos, 1));
-            if (pos != 0) k = Convert.ToInt32(val.Substring(pos - 1, 1));
+            j = Convert.ToInt32(val.Substring(val.Length - 1 - pos, 1));
+            if (pos != 0) k = Convert.ToInt32(val.Substring(val.Length - pos, 1));
 
             if (pos == 0)
             {
-                // A leading zero is written only for the single digit 0, so intToZH(0) gives the
-                // zero numeral.
+                // A zero units digit is written only for the single digit 0, so intToZH(0) gives
+                // the zero numeral.
                 if (j != 0 || val.Length == 1)
                     newValue = str1[j];
             }
