@@ -27,12 +27,12 @@ public class UvAnimationController : MonoBehaviour
 				// With Loop off, the coroutine stops after showing two frames.
 				while (Loop || SwitchCount < 2)
 				{
-					float xOffset = _currentIndex % ColumCount * corwSize;
+					float xOffset = _currentIndex % ColumCount * columSize;
 					// The row comes from integer division of the frame index, so the FloorToInt
 					// call does not change the value.
-					float yOffset = Mathf.FloorToInt(_currentIndex / RowCount) * columSize;
+					float yOffset = Mathf.FloorToInt(_currentIndex / ColumCount) * corwSize;
 					emiterMaterial.SetTextureOffset("_MainTex", new Vector2(xOffset, yOffset));
-					emiterMaterial.SetTextureScale("_MainTex", new Vector2(corwSize, columSize));
+					emiterMaterial.SetTextureScale("_MainTex", new Vector2(columSize, corwSize));
 					yield return new WaitForSeconds(1.0f / Fps);
 					// Wraps after RowCount * ColumCount frames; a 2 by 2 grid cycles through
 					// indices 0 to 3.
