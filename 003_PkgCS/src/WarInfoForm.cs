@@ -122,6 +122,7 @@ public class WarInfoForm : Form {
 
     void Awake()
     {
+        mInstance = this;
         this.DoRegisterItem();
 
         mGrid.m_template = slot_WarInfoSlot.gameObject;
