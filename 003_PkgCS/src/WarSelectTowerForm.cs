@@ -636,11 +636,14 @@ public class WarSelectTowerForm : Form
             // heroes as checked after RefreshTowers.
             _mAllTowers[id].IsSelect = true;
             _listSelectedTowers.Add(_mAllTowers[id].Towercard);
-            TotalArmyNum += _mAllTowers[id].Towercard.GetHaveArmyNum();
 
             var armyLevel = _mAllTowers[id].Towercard.GetArmyLevel();
             var config = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyUpgradeConfigByIdANDLevel(_mAllTowers[id].Towercard.GetArmyId(), armyLevel);
-            _selectTowerSpeeds[_mAllTowers[id].Towercard.GetTowerId()] = config.iSpeed;
+            if (config != null)
+            {
+                TotalArmyNum += _mAllTowers[id].Towercard.GetHaveArmyNum();
+                _selectTowerSpeeds[_mAllTowers[id].Towercard.GetTowerId()] = config.iSpeed;
+            }
         }
 
         btnAll.GetComponent<UIToggle>().value = true;
@@ -656,6 +659,8 @@ public class WarSelectTowerForm : Form
     {
         var armyLevel = data.Towercard.GetArmyLevel();
         var config = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyUpgradeConfigByIdANDLevel(data.Towercard.GetArmyId(), armyLevel);
+        if (config == null)
+            return 0;
         var count = data.Towercard.GetHaveArmyNum();
 
         // This must stay the same formula as the one in OnTowerSelect. Otherwise the TotalLoad set
