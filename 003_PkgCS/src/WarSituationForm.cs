@@ -200,12 +200,20 @@ public class WarSituationForm:Form
 
     private void RequestTeamDetailInfo()
     {
-        SingleObj<ArmyMgr>.Inst.RequestAttackTeamDetailInfo(_selectData, RefreshSelectData);
+        WarSituationData requested = _selectData;
+
+        SingleObj<ArmyMgr>.Inst.RequestAttackTeamDetailInfo(_selectData, (detail, troopState) =>
+        {
+            if (requested == _selectData)
+            {
+                RefreshSelectData(detail, troopState);
+            }
+        });
     }
 
     /// <summary>
-    /// Also serves as the callback for the detail request, so it may run after the player has
-    /// picked another row; totals are written to _selectData and _selectSlot, the current
+    /// Also runs from the detail request callback, but only while the requested row is still
+    /// selected; totals are written to _selectData and _selectSlot, the current
     /// selection, not to detail.
     /// </summary>
     private void RefreshSelectData(WarSituationData detail,byte troopState)
