@@ -207,11 +207,11 @@ public class WearFixData : MonoSingleton<WearFixData>
     public void Decode(ComDtWorkshop cmddata)
     {
         LstItem.Clear();
-        mWearTime = (int)cmddata.dwTime;
+        mWearTime = (int)HeartBeat.Instance.CurrentServerTime;
         // Server time is shared across the queue. It comes off the first item, and once an item is
         // still running the rest keep their full time. With 50 s elapsed and times 30 and 40, the
         // results are -20 and 20.
-        int TimePast = (int)HeartBeat.Instance.CurrentServerTime - (int)cmddata.dwTime;
+        int TimePast = mWearTime - (int)cmddata.dwTime;
         for (int i = 0; i < cmddata.bCnt; i++)
         {
             ulong TowerResID = 0;
