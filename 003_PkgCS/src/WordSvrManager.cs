@@ -419,8 +419,8 @@ public class WordSvrManager{
         get {
             if (forceAssignedSvrCfg != null)
             {
-                // The reset only guards the un-shifted read. With a received list, an index equal
-                // to Count - 1 still passes here while the +1 read below goes one past the end.
+                // The reset guards the un-shifted read. The shifted read below is taken only when
+                // IPList holds one more entry than the world list.
                 if(CurWordSetIndex>=IPList.Count)
                     _CurWordSetIndex = 0;
 
@@ -430,11 +430,11 @@ public class WordSvrManager{
                 if(IPList.Count==1)   
                     return IPList[0];
                 
-                // Once the hard-coded world and a received world list are both present, IPList
-                // holds the hard-coded name at slot 0, so the world index is shifted by one. With
-                // 3 worlds, index 2 reads IPList[3]. Index 0 reads the second entry, never the
-                // hard-coded one.
-                return IPList[CurWordSetIndex + 1];
+                // When IPList holds the hard-coded name at slot 0 ahead of the received worlds,
+                // the world index is shifted by one. Otherwise the index reads IPList directly.
+                if (IPList.Count > stIPListInfo.bWorldNum)
+                    return IPList[CurWordSetIndex + 1];
+                return IPList[CurWordSetIndex];
             }
             else
             {
