@@ -135,6 +135,7 @@ public class WorldMapForm : Form
         FormManager.Instance().PushCutByName("SpeakerCut", gameObject);
 
         bHard = false;
+        bEnterLevel = false;
         mSelect.SetActive(false);
 
         LevelTypeInit();
