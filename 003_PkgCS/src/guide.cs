@@ -91,7 +91,7 @@ public class Guide : Form
         pos.z = 0;
         Vector3 mousePos = UICamera.mainCamera.ScreenToWorldPoint(pos);
 
-        if (seq == null)
+        if (seq == null || !seq.IsActive())
              seq = DOTween.Sequence();
         // Update-independent timing keeps the finger moving while timeScale is 0.
         seq.SetUpdate(true);

@@ -1,4 +1,4 @@
-// Stand-in for DOTween: control of a running tween (play, pause, kill).
+// Stand-in for DOTween: control of a running tween (play, pause, kill, is it alive).
 using DG.Tweening.Core;
 
 namespace DG.Tweening
@@ -11,5 +11,8 @@ namespace DG.Tweening
 
         // complete: jump to the end (callbacks fire) before the tween is removed.
         public static void Kill(this Tween t, bool complete = false) => TweenManager.Kill(t, complete);
+
+        // False once the tween has been killed.
+        public static bool IsActive(this Tween t) => t.active;
     }
 }
