@@ -106,6 +106,7 @@ public class DungeonCameraViewer : MonoBehaviour {
 
     public void Awake()
     {
+        RefreshScreenCoord();
         DoInit();
     }
 
