@@ -468,9 +468,8 @@ public class GridMapControl : UFrameInterface<GridMap>
     public Vector3 GridToWorld(GridCoord coord)
     {
         GridCoord realCoord = coord - _coordOffset;
-        // The height is taken from mapCenter.y rather than from the cell, so every cell maps to
-        // the same local height before the transform.
-        Vector3 pos = new Vector3 (realCoord.x * _cellSize.x, mapCenter.y, realCoord.y * _cellSize.z);
+        // Local y is 0; the centre height comes from localToWorld.
+        Vector3 pos = new Vector3 (realCoord.x * _cellSize.x, 0f, realCoord.y * _cellSize.z);
 		return localToWorld.MultiplyPoint3x4( pos );
 	}
     

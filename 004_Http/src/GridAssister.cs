@@ -143,8 +143,8 @@ public class GridAssister
 	public Vector3 GridToWorld(GridCoord coord)
 	{
 		GridCoord localcoord = coord - _coordOffset;
-		// mapCenter.y is used as local y and still passes through localToWorld.
-		Vector3 localpos = new Vector3(localcoord.x * _cellSize.x, mapCenter.y, localcoord.y * _cellSize.z);
+		// Local y is 0; the centre height comes from localToWorld.
+		Vector3 localpos = new Vector3(localcoord.x * _cellSize.x, 0f, localcoord.y * _cellSize.z);
 		return localToWorld.MultiplyPoint3x4(localpos);
 	}
 }
