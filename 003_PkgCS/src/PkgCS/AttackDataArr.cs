@@ -279,7 +279,7 @@ namespace PkgCS
                 return iRet;
             for (int i0 = 0; i0 < iCnt; i0++)
             {
-                iRet = destBuf.sprintf("{0:d}", AttValue[i0]);
+                iRet = destBuf.sprintf(" {0:d}", AttValue[i0]);
                 if (!(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet))
                     return iRet;
             }
@@ -302,7 +302,7 @@ namespace PkgCS
                 return iRet;
             for (int i0 = 0; i0 < iPetCnt; i0++)
             {
-                iRet = destBuf.sprintf("{0:d}", PetId[i0]);
+                iRet = destBuf.sprintf(" {0:d}", PetId[i0]);
                 if (!(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet))
                     return iRet;
             }

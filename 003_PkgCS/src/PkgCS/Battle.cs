@@ -311,7 +311,7 @@ namespace PkgCS
             for (int iBtlCardCnt=0; iBtlCardCnt<bBtlCardCnt; iBtlCardCnt++)
             {
 
-                if (TdrError.ErrorType.TDR_NO_ERROR != (iRet = destBuf.sprintf("{0:d}", BtlCardID[iBtlCardCnt])))
+                if (TdrError.ErrorType.TDR_NO_ERROR != (iRet = destBuf.sprintf(" {0:d}", BtlCardID[iBtlCardCnt])))
                 {
                     return iRet;
                 }

@@ -386,7 +386,7 @@ public class COMDT_TOWER_BAG : tsf4g_csharp_interface
       }
       for (int i=0; i<bShowCount; ++i)
       {
-         ret = destBuf.sprintf("{0:d}", ShowTower[i]);
+         ret = destBuf.sprintf(" {0:d}", ShowTower[i]);
          if (ErrorType.TDR_NO_ERROR != ret)
          {
             return ret;

@@ -379,7 +379,7 @@ namespace PkgCS
             }
             for (int i = 0; i < bSubResultCnt; i++)
             {
-                ret = destBuf.sprintf("{0:d}", SubResult[i]);
+                ret = destBuf.sprintf(" {0:d}", SubResult[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
                 {
                     return ret;

@@ -622,7 +622,7 @@ public class CSAntDataRes : tsf4g_csharp_interface
 			}
 			for (int i1=0; i1 < bBtlCardCnt; ++i1)
 			{
-				iRet = destBuf.sprintf( "{0:d}", BtlCardID[i1]);
+				iRet = destBuf.sprintf( " {0:d}", BtlCardID[i1]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;

@@ -1406,7 +1406,7 @@ namespace PkgCS
 				}
 				for ( int i0=0; i0 < bComQuestNum; ++i0 )
 				{
-					ret = destBuf.sprintf("{0:d}",QuestID[i0]);
+					ret = destBuf.sprintf(" {0:d}",QuestID[i0]);
 					if ( TdrError.ErrorType.TDR_NO_ERROR != ret  )
 					{
 						return ret;

@@ -1686,7 +1686,7 @@ stHideStageData = new HideStageData();
 			}
 			for (int i = 0; i < 5; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", this.QuestExp[i]);
+				ret = destBuf.sprintf(" {0:d}", this.QuestExp[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;
@@ -1717,7 +1717,7 @@ stHideStageData = new HideStageData();
 			}
 			for (int i = 0; i < 5; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", this.QuestAwardType[i]);
+				ret = destBuf.sprintf(" {0:d}", this.QuestAwardType[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;

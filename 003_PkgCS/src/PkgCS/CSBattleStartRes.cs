@@ -599,7 +599,7 @@ namespace PkgCS
             }
             for (index = 0; index < 6; index++)
             {
-                tDR_NO_ERROR = destBuf.sprintf("{0:d}", new object[] { this.ItemList[index] });
+                tDR_NO_ERROR = destBuf.sprintf(" {0:d}", new object[] { this.ItemList[index] });
                 if (TdrError.ErrorType.TDR_NO_ERROR != tDR_NO_ERROR)
                 {
                     return tDR_NO_ERROR;

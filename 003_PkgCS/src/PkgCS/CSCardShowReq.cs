@@ -238,7 +238,7 @@ namespace PkgCS
 			}
 			for (int i0 = 0; i0 < bShowCount; ++i0)
 			{
-				iRet = destBuf.sprintf("{0:d}",this.ShowTower[i0]);
+				iRet = destBuf.sprintf(" {0:d}",this.ShowTower[i0]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;

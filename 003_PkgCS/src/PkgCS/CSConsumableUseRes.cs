@@ -382,15 +382,14 @@ public class CSConsumableUseRes:tsf4g_csharp_interface
 
       for (Int32 i0 = 0;i0 < chDropAwardCount; i0++)
       {
-        iRet = destBuf.sprintf("{0:d}", DropAwardRet[i0]);
+        iRet = destBuf.sprintf(" {0:d}", DropAwardRet[i0]);
         if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
         }
       }
 
-      // A single separator ends the whole result list. None is written between the individual
-      // values.
+      // A single separator ends the whole result list. Each value is written after a space.
       iRet = destBuf.sprintf("{0}", separator);
       if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
       {

@@ -689,7 +689,7 @@ public class CSDailyQuestStaticData : tsf4g_csharp_interface
 
         for (int i = 0; i < 5; i++)
         {
-            ret = destBuf.sprintf("{0:d}", Para[i]);
+            ret = destBuf.sprintf(" {0:d}", Para[i]);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
@@ -730,7 +730,7 @@ public class CSDailyQuestStaticData : tsf4g_csharp_interface
 
         for (int i = 0; i < iItemArrCnt; i++)
         {
-            ret = destBuf.sprintf("{0:d}", ItemId[i]);
+            ret = destBuf.sprintf(" {0:d}", ItemId[i]);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
@@ -762,7 +762,7 @@ public class CSDailyQuestStaticData : tsf4g_csharp_interface
 
         for (int i = 0; i < iItemArrCnt; i++)
         {
-            ret = destBuf.sprintf("{0:d}", ItemCnt[i]);
+            ret = destBuf.sprintf(" {0:d}", ItemCnt[i]);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;

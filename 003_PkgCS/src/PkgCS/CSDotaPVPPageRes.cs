@@ -605,7 +605,7 @@ public class CSDotaPVPPageRes: tsf4g_csharp_interface
 			}
 			for (Int32 i0 = 0; i0 < iPageSize; ++i0)
 			{
-				iRet = destBuf.sprintf("{0:d}",VIPLevList[i0]);
+				iRet = destBuf.sprintf(" {0:d}",VIPLevList[i0]);
 				if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
 				{
 					break;

@@ -1388,11 +1388,11 @@ namespace PkgCS
             {
                 return iRet;
             }
-            // The ten values are appended after the array header with no separator between them. A
-            // single separator follows the last value.
+            // The ten values are appended after the array header, each after a space. A single
+            // separator follows the last value.
             for (int i=0; i < 10; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", Tutorial[i]);
+                iRet = destBuf.sprintf(" {0:d}", Tutorial[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

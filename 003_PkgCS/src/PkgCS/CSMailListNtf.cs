@@ -116,7 +116,7 @@ namespace PkgCS {
             e = pg.TdrBufUtil.printArray(ref destBuf, indent, separator, "[MailTableCnt]", 6);
             if (e != Error.TDR_NO_ERROR) return e;
             for (int _i = 0; _i < 6; ++_i) {
-            e = destBuf.sprintf("{0:d}", MailTableCnt[_i]);
+            e = destBuf.sprintf(" {0:d}", MailTableCnt[_i]);
             if (e != Error.TDR_NO_ERROR) return e;
             }
             // The trailing separator ends the array line.

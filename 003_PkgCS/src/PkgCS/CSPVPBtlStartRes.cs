@@ -306,7 +306,7 @@ namespace PkgCS
 
 		        for (int i0 = 0; i0 < this.wSltTowerCardCnt; i0++)
 		        {
-		            iRet = destBuf.sprintf("{0:d}" , this.SltTowerCardUniqIDList[i0]);
+		            iRet = destBuf.sprintf(" {0:d}" , this.SltTowerCardUniqIDList[i0]);
 		            if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		            {
 		                return iRet;

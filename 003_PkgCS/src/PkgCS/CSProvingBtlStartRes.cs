@@ -279,7 +279,7 @@ namespace PkgCS
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) return ret;
             for (int i = 0; i < bBtlCardCnt; i++)
             {
-                ret = destBuf.sprintf("{0:d}", BtlCardID[i]);
+                ret = destBuf.sprintf(" {0:d}", BtlCardID[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret) return ret;
             }
             // Ends the ID list so the type list starts on its own entry.

@@ -368,7 +368,7 @@ namespace PkgCS
             }
             for (int i = 0; i < iPageSize; i++)
             {
-                ret = destBuf.sprintf("{0:d}", new object[] { VIPLevList[i] });
+                ret = destBuf.sprintf(" {0:d}", new object[] { VIPLevList[i] });
                 if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                 {
                     return ret;

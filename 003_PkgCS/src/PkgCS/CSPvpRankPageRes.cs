@@ -653,7 +653,7 @@ public class CSPvpRankPageRes : tsf4g_csharp_interface
 
         for (int i0=0; i0 < iPageSize; ++i0)
         {
-            ret = destBuf.sprintf("{0:d}", VIPLevList[i0]);
+            ret = destBuf.sprintf(" {0:d}", VIPLevList[i0]);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;

@@ -570,7 +570,7 @@ namespace PkgCS
             
             for (ulong i0=0; i0<(ulong)(this.dwAtkCount); ++i0)
             {
-                ret = destBuf.sprintf("{0:d}", this.AttackPoints[i0]);
+                ret = destBuf.sprintf(" {0:d}", this.AttackPoints[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret)
                 {
                     return ret;
@@ -601,7 +601,7 @@ namespace PkgCS
             
             for (ulong i0=0; i0<(ulong)(this.dwDefendCount); ++i0)
             {
-                ret = destBuf.sprintf("{0:d}", this.DefendPoints[i0]);
+                ret = destBuf.sprintf(" {0:d}", this.DefendPoints[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret)
                 {
                     return ret;
@@ -632,7 +632,7 @@ namespace PkgCS
             
             for (ulong i0=0; i0<(ulong)(this.dwAtkPenetrationCount); ++i0)
             {
-                ret = destBuf.sprintf("{0:d}", this.AttackPenetration[i0]);
+                ret = destBuf.sprintf(" {0:d}", this.AttackPenetration[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret)
                 {
                     return ret;
@@ -669,7 +669,7 @@ namespace PkgCS
             
             for (ulong i0=0; i0<(ulong)(this.dwResistanceCount); ++i0)
             {
-                ret = destBuf.sprintf("{0:d}", this.Resistances[i0]);
+                ret = destBuf.sprintf(" {0:d}", this.Resistances[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret)
                 {
                     return ret;

@@ -564,7 +564,7 @@ public class CSRTPvpCallMonsterRes : tsf4g_csharp_interface
         for(int iterAttackPoints =0; iterAttackPoints<(int)dwAtkCount; ++iterAttackPoints)
         {
 
-            iRet = destBuf.sprintf("{0:d}", AttackPoints[iterAttackPoints]);
+            iRet = destBuf.sprintf(" {0:d}", AttackPoints[iterAttackPoints]);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
         }
@@ -589,7 +589,7 @@ public class CSRTPvpCallMonsterRes : tsf4g_csharp_interface
         for(int iterDefendPoints =0; iterDefendPoints<(int)dwDefendCount; ++iterDefendPoints)
         {
 
-            iRet = destBuf.sprintf("{0:d}", DefendPoints[iterDefendPoints]);
+            iRet = destBuf.sprintf(" {0:d}", DefendPoints[iterDefendPoints]);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
         }
@@ -613,7 +613,7 @@ public class CSRTPvpCallMonsterRes : tsf4g_csharp_interface
         for(int iterAttackPenetration =0; iterAttackPenetration<(int)dwAtkPenetrationCount; ++iterAttackPenetration)
         {
 
-            iRet = destBuf.sprintf("{0:d}", AttackPenetration[iterAttackPenetration]);
+            iRet = destBuf.sprintf(" {0:d}", AttackPenetration[iterAttackPenetration]);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
         }
@@ -642,7 +642,7 @@ public class CSRTPvpCallMonsterRes : tsf4g_csharp_interface
         for(int iterResistances =0; iterResistances<(int)dwResistanceCount; ++iterResistances)
         {
 
-            iRet = destBuf.sprintf("{0:d}", Resistances[iterResistances]);
+            iRet = destBuf.sprintf(" {0:d}", Resistances[iterResistances]);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
         }

@@ -258,7 +258,7 @@ namespace PkgCS
 		    // ends the line.
 		    for ( int i = 0; i < iCount; i++ )
 		    {
-		        ret = destBuf.sprintf("{0:d}", monsterids[i] ); 
+		        ret = destBuf.sprintf(" {0:d}", monsterids[i] ); 
 		        if ( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret )
 		        {
 		            return ret ;
@@ -647,7 +647,7 @@ namespace PkgCS
 		
 		    for ( int i = 0; i < iCount; i++ )
 		    {
-		        ret = destBuf.sprintf("{0:d}", monsterids[i] ); 
+		        ret = destBuf.sprintf(" {0:d}", monsterids[i] ); 
 		        if ( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret )
 		        {
 		            return ret ;

@@ -209,11 +209,11 @@ namespace PkgCS
 			ret = TdrBufUtil.printArray(ref destBuf, indent, separator,"[szStrData]", iBufflen);
 			if(ret != TdrError.ErrorType.TDR_NO_ERROR)
 				return ret;
-			// Each byte is printed in decimal with no separator between bytes; a single separator
-			// follows the whole array.
+			// Each byte is printed in decimal after a space; a single separator follows the whole
+			// array.
 			for(int i = 0; i < iBufflen; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", szStrData[i]);
+				ret = destBuf.sprintf(" {0:d}", szStrData[i]);
 				if(ret != TdrError.ErrorType.TDR_NO_ERROR)
 					return ret;
 			}

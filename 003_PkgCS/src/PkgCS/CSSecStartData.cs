@@ -504,7 +504,7 @@ namespace PkgCS
 			// whole array.
 			for (int i0 = 0; i0 < 6; i0++)
 			{
-				ret = destBuf.sprintf("{0:d}", ItemList[i0]);
+				ret = destBuf.sprintf(" {0:d}", ItemList[i0]);
 
 				if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{

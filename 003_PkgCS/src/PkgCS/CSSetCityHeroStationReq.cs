@@ -250,10 +250,10 @@ namespace PkgCS
 				return iRet;
 			}
 
-			// Ids are printed with no separator between them, only one separator after the last.
+			// Ids are printed each after a space, and only one separator after the last.
 			for (int i = 0; i < this.bHeroNum; ++i)
 			{
-				iRet = destBuf.sprintf("{0:d}", this.HeroID[i]);
+				iRet = destBuf.sprintf(" {0:d}", this.HeroID[i]);
 				if (!(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet))
 				{
 					return iRet;

@@ -233,7 +233,7 @@ namespace PkgCS
             }
             for (int i = 0; i < this.iTssSdkMsgLen; i++)
             {
-                returnValue = destBuf.sprintf("{0:d}", new object[] { this.szTssSdkMsg[i] });
+                returnValue = destBuf.sprintf(" {0:d}", new object[] { this.szTssSdkMsg[i] });
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != returnValue)
                 {
                     return returnValue;
@@ -491,7 +491,7 @@ namespace PkgCS
             }
             for (int i = 0; i < this.iTssSdkMsgLen; i++)
             {
-                returnValue = destBuf.sprintf("{0:d}", new object[] { this.szTssSdkMsg[i] });
+                returnValue = destBuf.sprintf(" {0:d}", new object[] { this.szTssSdkMsg[i] });
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != returnValue)
                 {
                     return returnValue;
@@ -698,7 +698,7 @@ namespace PkgCS
             }
             for (int i = 0; i < 10; i++)
             {
-                returnValue = destBuf.sprintf("{0:d}", new object[] { this.Tutorial[i] });
+                returnValue = destBuf.sprintf(" {0:d}", new object[] { this.Tutorial[i] });
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != returnValue)
                 {
                     return returnValue;

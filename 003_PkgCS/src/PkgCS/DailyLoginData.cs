@@ -365,7 +365,7 @@ Limit = new Int32[5];
 		// array appears as one entry in the output.
 		for(int i=0; i< 5; ++i)
 		{
-			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf("{0:d}", Item[i])))
+			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf(" {0:d}", Item[i])))
 			{
 				return ret;
 			}
@@ -380,7 +380,7 @@ Limit = new Int32[5];
 		}
 		for(int i=0; i< 5; ++i)
 		{
-			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf("{0:d}", Level[i])))
+			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf(" {0:d}", Level[i])))
 			{
 				return ret;
 			}
@@ -395,7 +395,7 @@ Limit = new Int32[5];
 		}
 		for(int i=0; i< 5; ++i)
 		{
-			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf("{0:d}", Limit[i])))
+			if (TdrError.ErrorType.TDR_NO_ERROR != (ret = destBuf.sprintf(" {0:d}", Limit[i])))
 			{
 				return ret;
 			}

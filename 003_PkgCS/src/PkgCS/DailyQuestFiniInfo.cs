@@ -259,7 +259,7 @@ namespace PkgCS
 			{
 				for(int i = 0;i < iAddValueCnt; i++)
 				{
-					iRet = destBuf.sprintf("{0:d}", AddValue[i]);
+					iRet = destBuf.sprintf(" {0:d}", AddValue[i]);
 					if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
 						return iRet;
 				}

@@ -440,7 +440,7 @@ namespace PkgCS
             }
             for (int i = 0; (i < this.wCardIDCnt); ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", this.CardIDs[i]);
+                iRet = destBuf.sprintf(" {0:d}", this.CardIDs[i]);
                 if ((iRet != TdrError.ErrorType.TDR_NO_ERROR))
                 {
                     return iRet;
@@ -468,7 +468,7 @@ namespace PkgCS
             }
             for (int i = 0; (i < this.wAssistCardIDCnt); ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", this.AssistCardIDs[i]);
+                iRet = destBuf.sprintf(" {0:d}", this.AssistCardIDs[i]);
                 if ((iRet != TdrError.ErrorType.TDR_NO_ERROR))
                 {
                     return iRet;

@@ -184,7 +184,7 @@ public class EndLessSaveTowerUid: tsf4g_csharp_interface {
       }
       // Only the used entries are printed, after the array header carrying the count.
       for(Int64 i0 = 0; i0<bSaveTowerUidCnt; ++i0){
-        __ret = destBuf.sprintf("{0:d}",SaveTowerUid[i0]);
+        __ret = destBuf.sprintf(" {0:d}",SaveTowerUid[i0]);
         if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != __ret){
           return __ret;
         }

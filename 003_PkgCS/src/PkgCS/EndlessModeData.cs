@@ -376,7 +376,7 @@ namespace PkgCS
 
    for(int i = 0; i< wBatchNum; ++i)
    {
-    ret = destBuf.sprintf("{0:d}", batchlist[i]);
+    ret = destBuf.sprintf(" {0:d}", batchlist[i]);
     if ( TdrError.ErrorType.TDR_NO_ERROR != ret) return ret;
    }
 
@@ -394,7 +394,7 @@ namespace PkgCS
    if ( TdrError.ErrorType.TDR_NO_ERROR != ret) return ret;
    for(int i = 0; i< wApearAwardMonsterNum; ++i)
    {
-    ret = destBuf.sprintf("{0:d}", ApearAwardMonsterIndex[i]);
+    ret = destBuf.sprintf(" {0:d}", ApearAwardMonsterIndex[i]);
     if ( TdrError.ErrorType.TDR_NO_ERROR != ret) return ret;
    }
 

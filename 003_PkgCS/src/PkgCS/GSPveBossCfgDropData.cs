@@ -407,7 +407,7 @@ namespace PkgCS
 
         for( int i=0; i<iCountDrop; i++ )
         {
-              ret = destBuf.sprintf("{0:d}", DropType[i]);
+              ret = destBuf.sprintf(" {0:d}", DropType[i]);
               if (TdrError.ErrorType.TDR_NO_ERROR != ret)
               {
                     return ret;
@@ -438,7 +438,7 @@ namespace PkgCS
 
         for( int i=0; i<iCountDrop; i++ )
         {
-              ret = destBuf.sprintf("{0:d}", DropValue[i]);
+              ret = destBuf.sprintf(" {0:d}", DropValue[i]);
               if (TdrError.ErrorType.TDR_NO_ERROR != ret)
               {
                     return ret;
@@ -467,7 +467,7 @@ namespace PkgCS
 
         for( int i=0; i<iCountDrop; i++ )
         {
-              ret = destBuf.sprintf("{0:d}", DropRate[i]);
+              ret = destBuf.sprintf(" {0:d}", DropRate[i]);
               if (TdrError.ErrorType.TDR_NO_ERROR != ret)
               {
                     return ret;

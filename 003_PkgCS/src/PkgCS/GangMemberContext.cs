@@ -542,7 +542,7 @@ namespace PkgCS
             }
             
             // The header tells the printer there are three elements; each value is then printed
-            // with no separator between values, and a single separator closes the line.
+            // after a space, and a single separator closes the line.
             iRet = TdrBufUtil.printArray(ref destBuf, indent, separator, "[RankExploit]", 3);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
@@ -551,7 +551,7 @@ namespace PkgCS
 
             for (int i4 = (int)0; i4 < 3; i4++) 
             {
-                iRet = destBuf.sprintf("{0:d}" , RankExploit[i4]);
+                iRet = destBuf.sprintf(" {0:d}" , RankExploit[i4]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

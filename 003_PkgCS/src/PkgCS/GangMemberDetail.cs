@@ -565,11 +565,11 @@ public class GangMemberDetail : tsf4g_csharp_interface
              return iRet;
         }
          
-        // The three values are printed back-to-back after the array header, and one separator is
-        // added after the last of them.
+        // The three values are printed after the array header, each after a space, and one
+        // separator is added after the last of them.
         for (int i_RankExploit = 0; i_RankExploit < 3; ++i_RankExploit)
         {
-            iRet = destBuf.sprintf( "{0:d}",RankExploit[i_RankExploit]);
+            iRet = destBuf.sprintf( " {0:d}",RankExploit[i_RankExploit]);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
                  return iRet;

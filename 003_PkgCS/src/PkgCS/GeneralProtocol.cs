@@ -196,7 +196,7 @@ namespace PkgCS
 			}
 			for (int i4 = 0; i4< bBtlCardCnt; ++i4)
 			{
-				if ((iRet = destBuf.sprintf("{0:d}", this.BtlCardID[i4])) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+				if ((iRet = destBuf.sprintf(" {0:d}", this.BtlCardID[i4])) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 				{
 					return iRet;
 				}
@@ -428,7 +428,7 @@ namespace PkgCS
 			}
 			for (int i4 = 0; i4< bBtlCardCnt; ++i4)
 			{
-				if ((iRet = destBuf.sprintf("{0:d}", this.BtlCardID[i4])) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+				if ((iRet = destBuf.sprintf(" {0:d}", this.BtlCardID[i4])) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 				{
 					return iRet;
 				}

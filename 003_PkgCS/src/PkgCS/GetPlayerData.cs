@@ -351,14 +351,13 @@ namespace PkgCS
             {
 
 
-                if ((ret = destBuf.sprintf("{0:d}", HeroID[i_2])) != TdrError.ErrorType.TDR_NO_ERROR)
+                if ((ret = destBuf.sprintf(" {0:d}", HeroID[i_2])) != TdrError.ErrorType.TDR_NO_ERROR)
                 {
                     return ret;
                 }
             }
 
-            // Ends the single line of IDs with the separator; each ID is written with no delimiter
-            // of its own.
+            // Ends the single line of IDs with the separator; each ID is written after a space.
             if ((ret =  destBuf.sprintf("{0}", separator)) != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return ret;

@@ -275,7 +275,7 @@ public ushort[] SkillUseTimes;
     }
     for (int i0 = 0; i0 < bSkillCnt; i0++)
     {
-        INextError = destBuf.sprintf("{0:d}",SkillCD[i0]);
+        INextError = destBuf.sprintf(" {0:d}",SkillCD[i0]);
         if (TdrError.ErrorType.TDR_NO_ERROR != INextError)
         {
             return INextError;
@@ -298,7 +298,7 @@ public ushort[] SkillUseTimes;
     }
     for (int i0 = 0; i0 < bSkillCnt; i0++)
     {
-        INextError = destBuf.sprintf("{0:d}",SkillUseTimes[i0]);
+        INextError = destBuf.sprintf(" {0:d}",SkillUseTimes[i0]);
         if (TdrError.ErrorType.TDR_NO_ERROR != INextError)
         {
             return INextError;

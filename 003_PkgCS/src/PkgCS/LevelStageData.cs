@@ -877,7 +877,7 @@ public class LevelStageData: tsf4g_csharp_interface {
 		{
 			return errCode;
 		}
-		// The array elements are printed back to back, and one separator closes the whole array.
+		// The array elements are printed each after a space, and one separator closes the whole array.
 		errCode = TdrBufUtil.printArray(ref destBuf, indent, separator, "[LevelCountEx]", 3);
 		if (errCode != TdrError.ErrorType.TDR_NO_ERROR) 
 		{
@@ -885,7 +885,7 @@ public class LevelStageData: tsf4g_csharp_interface {
 		}
 		for(int i0=0; i0<3; ++i0) 
         {
-			errCode = destBuf.sprintf("{0:d}",LevelCountEx[i0]);
+			errCode = destBuf.sprintf(" {0:d}",LevelCountEx[i0]);
 			if (errCode != TdrError.ErrorType.TDR_NO_ERROR) 
 			{
 				return errCode;

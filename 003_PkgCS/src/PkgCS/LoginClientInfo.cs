@@ -1960,8 +1960,8 @@ namespace PkgCS
             
             for (int i = 0; i < 48; i++)
             {
-                // Bytes are printed as decimal numbers with nothing between them.
-                _error = destBuf.sprintf( "{0:d}", this.szClientMd5[i]);
+                // Bytes are printed as decimal numbers, each after a space.
+                _error = destBuf.sprintf( " {0:d}", this.szClientMd5[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != _error)
                 {
                     return _error;

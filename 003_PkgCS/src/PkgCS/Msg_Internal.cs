@@ -582,7 +582,7 @@ namespace PkgCS
 			}
 			for(i=0;i<bSaveTowerIdCnt;i++)
 			{
-			    ret = destBuf.sprintf("{0:d}", SaveTowerIdList[i] );
+			    ret = destBuf.sprintf(" {0:d}", SaveTowerIdList[i] );
 			    if( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret ) 
                 { 
                     return ret;

@@ -696,7 +696,7 @@ public class skinlockdata: tsf4g_csharp_interface
 		}
 		for (int i0=0; i0<iCount; ++i0)
 		{
-			iRet = destBuf.sprintf("{0:d}", locklist[i0]);
+			iRet = destBuf.sprintf(" {0:d}", locklist[i0]);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;

@@ -337,14 +337,14 @@ namespace PkgCS
             }
             for (Int32 i0 = 0; i0 < bTowerCnt; ++i0)
             {
-                iRet = destBuf.sprintf ("{0:d}", TowerIds[i0]);
+                iRet = destBuf.sprintf (" {0:d}", TowerIds[i0]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;
                 }
             }
             // Ends the array line with the separator, because the ids themselves are printed with
-            // no separator between them.
+            // only a space before each.
             iRet = destBuf.sprintf ("{0}", separator);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {

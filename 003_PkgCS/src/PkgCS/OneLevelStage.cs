@@ -558,7 +558,7 @@ public tsf4g_tdr_csharp.TdrError.ErrorType visualize(
 
 	for(int i1 = 0; i1 < 3; ++i1)
 	{
-		iRet = destBuf.sprintf("{0:d}", ThroughNum[i1]);
+		iRet = destBuf.sprintf(" {0:d}", ThroughNum[i1]);
 		if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		{
 			return iRet;
@@ -581,7 +581,7 @@ public tsf4g_tdr_csharp.TdrError.ErrorType visualize(
 
 	for(int i1 = 0; i1 < 3; ++i1)
 	{
-		iRet = destBuf.sprintf("{0:d}", PlayTimes[i1]);
+		iRet = destBuf.sprintf(" {0:d}", PlayTimes[i1]);
 		if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		{
 			return iRet;
@@ -604,7 +604,7 @@ public tsf4g_tdr_csharp.TdrError.ErrorType visualize(
 
 	for(int i1 = 0; i1 < 3; ++i1)
 	{
-		iRet = destBuf.sprintf("{0:d}", MaxScore[i1]);
+		iRet = destBuf.sprintf(" {0:d}", MaxScore[i1]);
 		if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		{
 			return iRet;
@@ -627,7 +627,7 @@ public tsf4g_tdr_csharp.TdrError.ErrorType visualize(
 
 	for(int i1 = 0; i1 < 3; ++i1)
 	{
-		iRet = destBuf.sprintf("{0:d}", EverThroughNum[i1]);
+		iRet = destBuf.sprintf(" {0:d}", EverThroughNum[i1]);
 		if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		{
 			return iRet;

@@ -282,7 +282,7 @@ namespace PkgCS
             }
             for(int i0 = 0; i0 < wCardIDCnt; ++i0)
             {
-                iRet = destBuf.sprintf("{0:d}",CardIDs[i0]);
+                iRet = destBuf.sprintf(" {0:d}",CardIDs[i0]);
                 if(!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
                 {
                     return iRet;

@@ -597,7 +597,7 @@ namespace PkgCS
             }
             for(int i = 0; i < 3; i++)
             {
-                iRet = destBuf.sprintf("{0:d}", MaxStageEx[i]);
+                iRet = destBuf.sprintf(" {0:d}", MaxStageEx[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

@@ -279,11 +279,11 @@ namespace PkgCS
             {
                 return iRet;
             }
-            // Card IDs are printed one after another with no separator between them. A single
-            // separator is added only after the whole list.
+            // Card IDs are printed one after another, each after a space. A single separator is
+            // added only after the whole list.
             for (int i = 0; i < wCardIDCnt; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", CardIDs[i]);
+                iRet = destBuf.sprintf(" {0:d}", CardIDs[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet) { return iRet; }
             }
             iRet = destBuf.sprintf("{0}", separator);

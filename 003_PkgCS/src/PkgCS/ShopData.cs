@@ -386,7 +386,7 @@ namespace PkgCS
             
             for (int i = 0; i < 3; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", Price[i]);
+                iRet = destBuf.sprintf(" {0:d}", Price[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                    return iRet;
@@ -406,7 +406,7 @@ namespace PkgCS
             
             for (int i = 0; i < 2; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", Achievement[i]);
+                iRet = destBuf.sprintf(" {0:d}", Achievement[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                    return iRet;
@@ -426,7 +426,7 @@ namespace PkgCS
             
             for (int i = 0; i < 2; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", AchValue[i]);
+                iRet = destBuf.sprintf(" {0:d}", AchValue[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                    return iRet;
@@ -446,7 +446,7 @@ namespace PkgCS
             
             for (int i = 0; i < 2; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", Attribute[i]);
+                iRet = destBuf.sprintf(" {0:d}", Attribute[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                    return iRet;
@@ -466,7 +466,7 @@ namespace PkgCS
             
             for (int i = 0; i < 2; ++i)
             {
-                iRet = destBuf.sprintf("{0:d}", AttrValue[i]);
+                iRet = destBuf.sprintf(" {0:d}", AttrValue[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                    return iRet;

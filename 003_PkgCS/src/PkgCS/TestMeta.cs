@@ -532,7 +532,7 @@ namespace PkgCS
         int __i;
         for(__i = 0; __i < bTestArraySize; ++__i)
         {
-          ret = destBuf.sprintf("{0:d}", TestArray[__i]);
+          ret = destBuf.sprintf(" {0:d}", TestArray[__i]);
           if (TdrError.ErrorType.TDR_NO_ERROR != ret)
           {
             return ret;

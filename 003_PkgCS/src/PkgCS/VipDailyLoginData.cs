@@ -375,7 +375,7 @@ namespace PkgCS
 			int i_Item = 0;
 			for (; (i_Item < 5); i_Item = (i_Item + 1))
 			{
-				iRet = destBuf.sprintf("{0:d}", this.Item[i_Item]);
+				iRet = destBuf.sprintf(" {0:d}", this.Item[i_Item]);
 				if ((iRet != TdrError.ErrorType.TDR_NO_ERROR))
 				{
 					return iRet;
@@ -394,7 +394,7 @@ namespace PkgCS
 			int i_Level = 0;
 			for (; (i_Level < 5); i_Level = (i_Level + 1))
 			{
-				iRet = destBuf.sprintf("{0:d}", Level[i_Level]);
+				iRet = destBuf.sprintf(" {0:d}", Level[i_Level]);
 				if ((iRet != TdrError.ErrorType.TDR_NO_ERROR))
 				{
 					return iRet;
@@ -413,7 +413,7 @@ namespace PkgCS
 			int i_Limit = 0;
 			for (; (i_Limit < 5); i_Limit = (i_Limit + 1))
 			{
-				iRet = destBuf.sprintf("{0:d}", Limit[i_Limit]);
+				iRet = destBuf.sprintf(" {0:d}", Limit[i_Limit]);
 				if ((iRet != TdrError.ErrorType.TDR_NO_ERROR))
 				{
 					return iRet;

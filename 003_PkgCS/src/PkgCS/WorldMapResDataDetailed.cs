@@ -241,7 +241,7 @@ namespace PkgCS
 				return iRet;
 			for(int i=0;i<bLastResCnt;i++)
 			{
-				iRet = destBuf.sprintf("{0:d}", LastResNum[i]);
+				iRet = destBuf.sprintf(" {0:d}", LastResNum[i]);
 				if(TdrError.ErrorType.TDR_NO_ERROR != iRet)
 					return iRet;
 			}

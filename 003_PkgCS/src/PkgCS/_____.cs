@@ -532,7 +532,7 @@ namespace PkgCS
                 return iRet;
             }
             for (int i2=0;i2<2;i2++) {
-                iRet = destBuf.sprintf("{0:d}",this.score[i2]);
+                iRet = destBuf.sprintf(" {0:d}",this.score[i2]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet) {
                     return iRet;
                 }

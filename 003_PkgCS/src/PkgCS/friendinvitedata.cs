@@ -367,7 +367,7 @@ namespace PkgCS
             
             for (int i0 = 0; i0 < iAwardGetCount; i0++)
             {   
-                ret = destBuf.sprintf("{0:d}", AwardGet[i0]) ;   
+                ret = destBuf.sprintf(" {0:d}", AwardGet[i0]) ;   
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)   
                 {   
                     return ret; 
@@ -402,7 +402,7 @@ namespace PkgCS
             
             for (int i0 = 0; i0 < iAwardWaitGetCount; i0++)
             {   
-                ret = destBuf.sprintf("{0:d}", AwardWaitGet[i0]) ;   
+                ret = destBuf.sprintf(" {0:d}", AwardWaitGet[i0]) ;   
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)   
                 {   
                     return ret; 

@@ -209,7 +209,7 @@ namespace PkgCS
             if(TdrError.ErrorType.TDR_NO_ERROR != ret)
                 return ret;
             for ( int i = 0; i < this.iLevelcnt; ++ i ) {
-                ret = destBuf.sprintf("{0:d}", levellockstatus[i]);
+                ret = destBuf.sprintf(" {0:d}", levellockstatus[i]);
                 if(TdrError.ErrorType.TDR_NO_ERROR != ret)
                     return ret;
             }

@@ -249,7 +249,7 @@ namespace PkgCS{
 			// Elements are appended after the array header, and a single separator ends the list.
 			for (int i = 0;i < iCount;i ++)
 			{
-				iRet = destBuf.sprintf("{0:d}", currentcnt[i]);
+				iRet = destBuf.sprintf(" {0:d}", currentcnt[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;

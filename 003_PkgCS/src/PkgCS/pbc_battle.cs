@@ -504,7 +504,7 @@ namespace PkgCS
             }
             for (int i=0; i<6; i++) 
             {
-                iRet = destBuf.sprintf("{0:d}", ItemList[i]);
+                iRet = destBuf.sprintf(" {0:d}", ItemList[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

@@ -436,7 +436,7 @@ namespace PkgCS
         }
 
        	for ( int i=0;i< iCount; i++) {
-       		iRet = destBuf.sprintf( "{0:d}", item[i]);	       
+       		iRet = destBuf.sprintf( " {0:d}", item[i]);	       
         if (!(TdrError.ErrorType.TDR_NO_ERROR == iRet))
         {
             return iRet;

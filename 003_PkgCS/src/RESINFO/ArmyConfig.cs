@@ -829,7 +829,7 @@ namespace RESINFO
             // Only the used skill slots are printed.
             for (int i = 0; i < bSkillCnt; i++)
             {
-                iRet = destBuf.sprintf("{0:d}", Skills[i]);
+                iRet = destBuf.sprintf(" {0:d}", Skills[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

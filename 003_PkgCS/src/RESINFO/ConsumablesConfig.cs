@@ -599,8 +599,8 @@ namespace RESINFO{
             {
                 return iRet;
             }
-            // The array header carries the element count; the three values follow with no
-            // separator between them, then a single separator ends the field.
+            // The array header carries the element count; the three values follow, each after a
+            // space, then a single separator ends the field.
             iRet = TdrBufUtil.printArray(ref destBuf, indent, separator, "[Params]", 3);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
@@ -608,7 +608,7 @@ namespace RESINFO{
             }
             for (int i = 0; i < 3; i++)
             {
-                iRet = destBuf.sprintf("{0:d}", this.Params[i]);
+                iRet = destBuf.sprintf(" {0:d}", this.Params[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

@@ -673,7 +673,7 @@ namespace RESINFO
 			}
 			for (long i = 0; i < 5; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", Para[i]);
+				ret = destBuf.sprintf(" {0:d}", Para[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;
@@ -711,7 +711,7 @@ namespace RESINFO
 			}
 			for (long i = 0; i < iItemArrCnt; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", ItemId[i]);
+				ret = destBuf.sprintf(" {0:d}", ItemId[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;
@@ -741,7 +741,7 @@ namespace RESINFO
 			}
 			for (long i = 0; i < iItemArrCnt; i++)
 			{
-				ret = destBuf.sprintf("{0:d}", ItemCnt[i]);
+				ret = destBuf.sprintf(" {0:d}", ItemCnt[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != ret)
 				{
 					return ret;

@@ -1325,15 +1325,15 @@ public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char s
 	}
 
 
-    // printArray writes the label and count 4, then each entry follows without a separator of its
-    // own, and one separator closes the list.
+    // printArray writes the label and count 4, then each entry follows after a space, and one
+    // separator closes the list.
     Ret = TdrBufUtil.printArray(ref destBuf, indent, separator, "[SkillList]", (long)4);
     if (TdrError.ErrorType.TDR_NO_ERROR != Ret){
         return Ret ;
     }
     for (int i0=0; i0<4; ++i0)
     {
-		Ret = destBuf.sprintf("{0:d}", SkillList[i0]);
+		Ret = destBuf.sprintf(" {0:d}", SkillList[i0]);
 		if (TdrError.ErrorType.TDR_NO_ERROR != Ret) {
 			return Ret;
 		}

@@ -737,7 +737,7 @@ namespace RESINFO
                 return iRet;
             }
             for (int i = 0; i < 3; ++i) {
-                iRet = destBuf.sprintf("{0:d}", LevelTaskId[i]);
+                iRet = destBuf.sprintf(" {0:d}", LevelTaskId[i]);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
                     return iRet;
                 }

@@ -1884,7 +1884,7 @@ namespace RESINFO
 		
 			for(int i = 0; i < 5; ++i)
 			{
-				iRet = destBuf.sprintf("{0:d}", TargetParam[i]);
+				iRet = destBuf.sprintf(" {0:d}", TargetParam[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;

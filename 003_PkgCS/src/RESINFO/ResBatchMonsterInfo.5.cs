@@ -85,10 +85,9 @@ namespace RESINFO
                     return ret;
                 }
                 for (int j = 0; j < 3; j++) {
-                    // Elements are written with the bare format only. No label and no separator go
-                    // between them, so the values follow each other directly after the array
-                    // label.
-                    ret = destBuf.sprintf("{0:d}",Hp[j]);
+                    // Each element is written after a space, with no label and no separator, so the
+                    // values follow each other directly after the array label.
+                    ret = destBuf.sprintf(" {0:d}",Hp[j]);
                     if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret) {
                         return ret;
                     }

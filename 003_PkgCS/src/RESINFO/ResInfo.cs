@@ -847,7 +847,7 @@ public class ResResourceRegion : tsf4g_csharp_interface
 
 		for (int idx=0;idx<bPositionNum;idx++)
 		{
-			iRet = destBuf.sprintf("{0:d}",PositionID[idx]);
+			iRet = destBuf.sprintf(" {0:d}",PositionID[idx]);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;

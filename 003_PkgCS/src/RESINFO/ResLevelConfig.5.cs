@@ -93,9 +93,9 @@ namespace RESINFO
             for(i = 0; i < 8; i++)
             {
                 
-                // Elements are written straight into destBuf with no indent or separator of their
-                // own, and the single separator after the loop ends the line.
-                iRet = destBuf.sprintf("{0:d}",  TowerInfo[i]);
+                // Elements are written straight into destBuf, each after a space, with no indent or
+                // separator of their own, and the single separator after the loop ends the line.
+                iRet = destBuf.sprintf(" {0:d}",  TowerInfo[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;
@@ -216,7 +216,7 @@ namespace RESINFO
             for(i = 0; i < 3; i++)
             {
                 
-                iRet = destBuf.sprintf("{0:d}",  ItemHpAddition[i]);
+                iRet = destBuf.sprintf(" {0:d}",  ItemHpAddition[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;
@@ -770,7 +770,7 @@ namespace RESINFO
             for(i = 0; i < bPathEffectNum; i++)
             {
                 
-                iRet = destBuf.sprintf("{0:d}",  EffectPaths[i]);
+                iRet = destBuf.sprintf(" {0:d}",  EffectPaths[i]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

@@ -291,7 +291,7 @@ public class ResMonsterHpInfo : tsf4g_csharp_interface
 
         for (int i = 0; i < wValidCount; i++)
         {
-            ret = destBuf.sprintf("{0:d}", HpModulus[i]);
+            ret = destBuf.sprintf(" {0:d}", HpModulus[i]);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;

@@ -302,7 +302,7 @@ namespace RESINFO
                 for (int i0 = 0; i0 < 5; i0++)
                 {
                     {
-                        ret = destBuf.sprintf("{0:d}", this.HpIncParam[i0]);
+                        ret = destBuf.sprintf(" {0:d}", this.HpIncParam[i0]);
                         if (TdrError.ErrorType.TDR_NO_ERROR != ret)
                         {
                             return ret;

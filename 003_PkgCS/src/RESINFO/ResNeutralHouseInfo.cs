@@ -461,7 +461,7 @@ namespace RESINFO
 				}
 				for (int i=0; i<5; ++i)
 				{
-					iRet = destBuf.sprintf( "{0:d}", szEnemyFunc[i] );
+					iRet = destBuf.sprintf( " {0:d}", szEnemyFunc[i] );
 					if( TdrError.ErrorType.TDR_NO_ERROR != iRet )
 					{
 						return iRet;
@@ -482,7 +482,7 @@ namespace RESINFO
 				}
 				for (int i=0; i<5; ++i)
 				{
-					iRet = destBuf.sprintf( "{0:d}", szFriendFunc[i] );
+					iRet = destBuf.sprintf( " {0:d}", szFriendFunc[i] );
 					if( TdrError.ErrorType.TDR_NO_ERROR != iRet )
 					{
 						return iRet;

@@ -576,7 +576,7 @@ namespace RESINFO
 
 			for (int i0 = 0; i0 < 6; ++i0)
 			{
-				tRet = destBuf.sprintf("{0:d}",ExtParam[i0]);
+				tRet = destBuf.sprintf(" {0:d}",ExtParam[i0]);
 				if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != tRet)
 				{
 					return tRet;

@@ -504,8 +504,8 @@ namespace RESINFO
             {
             	return iRet;
 }
-            // printArray writes only the array header. The two elements follow as bare numbers
-            // from the loop below, ended by one separator.
+            // printArray writes only the array header. The two elements follow, each after a
+            // space, from the loop below, ended by one separator.
             iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[szPathIndex]", 2);
         
             if (!(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet))
@@ -513,7 +513,7 @@ namespace RESINFO
             	return iRet;
             }
             for (int i=0; i<2; i++) {
-                iRet = destBuf.sprintf("{0:d}",szPathIndex[i]);
+                iRet = destBuf.sprintf(" {0:d}",szPathIndex[i]);
         
                 if (!(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet))
                 {

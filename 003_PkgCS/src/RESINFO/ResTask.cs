@@ -724,7 +724,7 @@ namespace RESINFO
             if (((tsf4g_tdr_csharp.TdrError.ErrorType)0)!=iRet) return iRet;
             for(int i0 = 0; i0 < 4; i0++)
             {
-                iRet = destBuf.sprintf("{0:d}", this.Param[i0]);
+                iRet = destBuf.sprintf(" {0:d}", this.Param[i0]);
                 if (((tsf4g_tdr_csharp.TdrError.ErrorType)0)!=iRet) return iRet;
             }
             iRet = destBuf.sprintf("{0}", separator);

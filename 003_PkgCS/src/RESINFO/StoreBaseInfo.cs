@@ -535,7 +535,7 @@ namespace RESINFO
 
             for (i1 = 0; i1 < 6; i1++)
             {
-                error = destBuf.sprintf("{0:d}", RefreshPrices[i1]);
+                error = destBuf.sprintf(" {0:d}", RefreshPrices[i1]);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != error)
                 {
                     return error;

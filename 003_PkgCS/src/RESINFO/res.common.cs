@@ -778,7 +778,7 @@ public class ResEndlessLevelConfig : tsf4g_csharp_interface
                 for (UInt32 i = 0; i < 8; i++)
                 {
                     // Every slot is printed, including those at or past wLevelCount.
-                    iRet = destBuf.sprintf("{0:d}", LevelID[i]);
+                    iRet = destBuf.sprintf(" {0:d}", LevelID[i]);
                     if ( tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet )
                     {
                         break;
