@@ -211,6 +211,15 @@ public class CityTests : System.IDisposable
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_REPAIR, repair).iRet);
         Assert.False(items.BadItemList.ContainsKey(1001));
         Assert.Single(MonoSingleton<WearFixData>.Instance().LstItem);
+        // The login push (CS_WEARFIXDATAMGR_DATA_NTF) of a new login 30 s into the repair: the 30 s come off once.
+        ComDtWorkshop shop = server.World.Find("Account1").Roles[1].Workshop;
+        shop.dwTime -= 30;
+        LoginTests.Views("floatingtip");
+        WearFixData fix = MonoSingleton<WearFixData>.Instance();
+        fix.InitData(shop);
+        fix.Refresh();
+        int left = (int)shop.astEquipments[0].dwTime - ((int)HeartBeat.Instance.CurrentServerTime - (int)shop.dwTime);
+        Assert.InRange(Assert.Single(fix.LstItem).NeedTime, left - 1, left + 1);
         Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_REPAIR_FAST, repair).iRet);
         Assert.Equal(swords + 1, items.GetItemCount(1001));
     }
