@@ -290,12 +290,9 @@ public class SSNetwork : MonoSingleton<SSNetwork>
         {
             PkgCS.CSPKG ccnMsg = ssProtocolUtility.BuildCSPKG(PkgCS.CSCMDID.CS_COMPRESSED_NTF);
             ccnMsg.stHead.dwSequenceId = msg.stHead.dwSequenceId;
+            // The wrapper is a package of its own (BuildCSPKG constructs its stCSCompressedNtf),
+            // so the request kept for a resend is left as it was; msg is the wrapper from here on.
             msg = ccnMsg;
-            msg.stHead.dwCmd = (uint)(PkgCS.CSCMDID.CS_COMPRESSED_NTF);
-            // Reconstructing the body for the new command id is what makes stCSCompressedNtf
-            // available; msg now refers to a separate wrapper package, so it no longer describes
-            // the request after this point.
-            msg.stBody.construct(msg.stHead.dwCmd);
             PkgCS.CSCompressedNtf ccn = msg.stBody.stCSCompressedNtf;
 
             int cmprLeng = LZ4Sharp.LZ4.Compress(mTdrSendBufferWriter.getBeginPtr(), 0, buffLen, ccn.szBuff, 0);

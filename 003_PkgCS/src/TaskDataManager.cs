@@ -539,6 +539,12 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
     /// </summary>
     private void EnterMainCityCallBack()
     {
+        // The handler is removed here so that it does not run again on a later city entry.
+        if (SingleObj<CityMgr>.Inst.EnterCityCallBack != null)
+        {
+            SingleObj<CityMgr>.Inst.EnterCityCallBack -= EnterMainCityCallBack;
+        }
+
         TASKTARGET_TYPE type = (TASKTARGET_TYPE)currentTaskJump.wTargetType;
         CityMap cityMap = LevelInfoCenter.Instance().levelHandle as CityMap;
         if (cityMap != null)
@@ -547,15 +553,10 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
             string name = null;
             if (null != MainForm.Instance)
             {
-                // When MainForm moves the view to a free worker, the method unsubscribes and
-                // returns early.
+                // When MainForm moves the view to a free worker, the method returns early.
                 bool needMove = MainForm.Instance.MoveToFreeWork(1);
                 if (needMove)
-                {
-                    if (SingleObj<CityMgr>.Inst.EnterCityCallBack != null)
-                        SingleObj<CityMgr>.Inst.EnterCityCallBack -= EnterMainCityCallBack;
                     return;
-                }
             }
             switch (type)
             {
@@ -635,11 +636,6 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
                 // plot name, so it parses as Int16.
                 SingleObj<CityMgr>.Inst.MoveToBuild(Convert.ToInt16(name));
             }
-        }
-        // The handler is removed here so that it does not run again on a later city entry.
-        if (SingleObj<CityMgr>.Inst.EnterCityCallBack != null)
-        {
-            SingleObj<CityMgr>.Inst.EnterCityCallBack -= EnterMainCityCallBack;
         }
     }
 

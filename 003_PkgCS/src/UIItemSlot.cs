@@ -103,7 +103,6 @@ public class UIItemSlot : DirtyNode
             {
                 nItemData = null;
                 NGUITools.SetActive(gameObject, false);
-                return;
             }
             return;
         }
