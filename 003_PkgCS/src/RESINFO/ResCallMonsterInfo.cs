@@ -3,601 +3,231 @@ using tsf4g_tdr_csharp;
 namespace RESINFO
 {
 	public partial class ResCallMonsterInfo : tsf4g_csharp_interface
-	{ 
-		/// <summary>
-		/// Wraps a raw byte array for the stream loader. usedSize reports how far the reader got,
-		/// even when the load fails part way.
-		/// </summary>
-		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
-		{ 
-			// A null or empty array is rejected, and so is a size larger than the array. That
-			// keeps the reader from being told it may read past the end of the array.
-			if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
-			{ 
-			    return TdrError.ErrorType.TDR_ERR_INVALID_PARAM;
-			}
-
-		    TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-
-			TdrError.ErrorType ret = load(ref srcBuf, cutVer);
-
-		    // usedSize is set after the load whether it worked or not, so on failure it tells how
-		    // many bytes were taken before the stop.
-		    usedSize = srcBuf.getUsedSize();
-
-		    return ret;
-		}
-
-		/// <summary>
-		/// Fills this record from the current position of srcBuf and moves that position past the
-		/// fields it reads. A caller that reads several rows from one buffer depends on this
-		/// position being left at the next row.
-		/// </summary>
-		public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
-		{ 
-		    // The fields are read in the byte order the buffer was written in, with no byte
-		    // swapping, so the data must have been packed with the same endianness as the reading
-		    // machine.
-		    srcBuf.disableEndian();
-
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-			// A cutVer of zero, or one newer than this class knows, is treated as "read as the
-			// current version". Any other value is kept, so an older cutVer stays as asked.
-			if (0 == cutVer || CURRVERSION < cutVer)
-			{ 
-			    cutVer = CURRVERSION;
-			}
-			// Versions below BASEVERSION are refused before any byte is read, so the buffer and
-			// the fields stay untouched.
-			if (BASEVERSION > cutVer) 
-			{ 
-			    return TdrError.ErrorType.TDR_ERR_WRONG_VERSION;
-			}
-
-			// The read order below is the wire layout. Reordering, inserting or removing a read
-			// shifts every later field, so it must match the table's writer exactly.
-			ret = srcBuf.readUInt16(ref this.wGroupId);
-			// Each read stops the load at its first failure. Fields read before the failure keep
-			// their new values and later fields keep whatever they held before, so the object is
-			// only part-filled on error.
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readUInt16(ref this.wIndex);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iCallType);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iMonsterCnt);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fAliveTime);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fReliveTime);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iRoadID);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readUInt16(ref this.wEachGroupDelay);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readUInt16(ref this.wEachDelay);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fHpPercent);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fPropertyPercent);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// Each text field occupies a fixed-size slot in the record (64 here, 32 for the names
-			// further down). The reader is given that slot size, so a field with the wrong width
-			// throws every later offset out of line.
-			int szHpSize = 64;
-			ret = srcBuf.readCString(ref this.szHp, szHpSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fStrength);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fSpeed);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt16(ref this.nGetCoin);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readUInt8(ref this.bAttackBasePoint);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fAlertRange);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fAttackRange);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iMonsterCategory);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// The attack, penetration, crit, defence and status-resist values are stored as
-			// strings rather than numbers. Any parsing into numbers has to happen after loading.
-			int szChaosAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szChaosAttackPoint, szChaosAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPhysicalAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szPhysicalAttackPoint, szPhysicalAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szMagicAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szMagicAttackPoint, szMagicAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlameAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szFlameAttackPoint, szFlameAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szIceAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szIceAttackPoint, szIceAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szStormAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szStormAttackPoint, szStormAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlashAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szFlashAttackPoint, szFlashAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPureAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szPureAttackPoint, szPureAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPoisonAttackPointSize = 64;
-			ret = srcBuf.readCString(ref this.szPoisonAttackPoint, szPoisonAttackPointSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPhysicalPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szPhysicalPenetration, szPhysicalPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szMagicPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szMagicPenetration, szMagicPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlamePenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szFlamePenetration, szFlamePenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szIcePenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szIcePenetration, szIcePenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szStormPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szStormPenetration, szStormPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlashPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szFlashPenetration, szFlashPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPurePenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szPurePenetration, szPurePenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPoisonPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szPoisonPenetration, szPoisonPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szChaosPenetrationSize = 64;
-			ret = srcBuf.readCString(ref this.szChaosPenetration, szChaosPenetrationSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPhysicalCritSize = 64;
-			ret = srcBuf.readCString(ref this.szPhysicalCrit, szPhysicalCritSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szMagicCritSize = 64;
-			ret = srcBuf.readCString(ref this.szMagicCrit, szMagicCritSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPhysicalDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szPhysicalDefence, szPhysicalDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szMagicDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szMagicDefence, szMagicDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlameDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szFlameDefence, szFlameDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szIceDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szIceDefence, szIceDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szStormDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szStormDefence, szStormDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szFlashDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szFlashDefence, szFlashDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPureDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szPureDefence, szPureDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szPoisonDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szPoisonDefence, szPoisonDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szChaosDefenceSize = 64;
-			ret = srcBuf.readCString(ref this.szChaosDefence, szChaosDefenceSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szBuffHitSize = 64;
-			ret = srcBuf.readCString(ref this.szBuffHit, szBuffHitSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szStunDefenseSize = 64;
-			ret = srcBuf.readCString(ref this.szStunDefense, szStunDefenseSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szSlowDefenseSize = 64;
-			ret = srcBuf.readCString(ref this.szSlowDefense, szSlowDefenseSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szSilenceDefenseSize = 64;
-			ret = srcBuf.readCString(ref this.szSilenceDefense, szSilenceDefenseSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szConfusionDefenseSize = 64;
-			ret = srcBuf.readCString(ref this.szConfusionDefense, szConfusionDefenseSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szBanishDefenseSize = 64;
-			ret = srcBuf.readCString(ref this.szBanishDefense, szBanishDefenseSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// The mesh, texture, icon and AI names use 32-byte slots, half the width of the stat
-			// strings above.
-			int szMeshNameSize = 32;
-			ret = srcBuf.readCString(ref this.szMeshName, szMeshNameSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szTextureNameSize = 32;
-			ret = srcBuf.readCString(ref this.szTextureName, szTextureNameSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szIconNameSize = 32;
-			ret = srcBuf.readCString(ref this.szIconName, szIconNameSize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readFloat(ref this.fScale);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			int szAISize = 32;
-			ret = srcBuf.readCString(ref this.szAI, szAISize);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// The seven skill ids are read in a fixed order from iSkill0 to iSkill6, four bytes
-			// each, giving 28 bytes in all.
-			ret = srcBuf.readInt32(ref this.iSkill0);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill1);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill2);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill3);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill4);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill5);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iSkill6);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// Three groups of type, argument and probability follow, each group 12 bytes, for 36
-			// bytes in total. They are read group by group, not field by field.
-			ret = srcBuf.readInt32(ref this.iType1);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iArgument1);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iProb1);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iType2);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iArgument2);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iProb2);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iType3);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iArgument3);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iProb3);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt32(ref this.iFSMAI);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt16(ref this.nCallMonsterType);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			ret = srcBuf.readInt16(ref this.nCallMonsterBorn);
-			if (TdrError.ErrorType.TDR_NO_ERROR != ret)
-			{
-				return ret;
-			}
-
-			// On success ret is always TDR_NO_ERROR at this point, since every failure has already
-			// returned.
-			return ret;
-		}
+	{
+		public  ushort wGroupId ; 
+		public  ushort wIndex ; 
+		public  int iCallType ; 
+		public  int iMonsterCnt ; 
+		public  float fAliveTime ; 
+		public  float fReliveTime ; 
+		public  int iRoadID ; 
+		public  ushort wEachGroupDelay ; 
+		public  ushort wEachDelay ; 
+		public  float fHpPercent ; 
+		public  float fPropertyPercent ; 
+		public  byte[] szHp ; 
+		public  float fStrength ; 
+		public  float fSpeed ; 
+		public  short nGetCoin ; 
+		public  byte bAttackBasePoint ; 
+		public  float fAlertRange ; 
+		public  float fAttackRange ; 
+		public  int iMonsterCategory ; 
+		public  byte[] szChaosAttackPoint ; 
+		public  byte[] szPhysicalAttackPoint ; 
+		public  byte[] szMagicAttackPoint ; 
+		public  byte[] szFlameAttackPoint ; 
+		public  byte[] szIceAttackPoint ; 
+		public  byte[] szStormAttackPoint ; 
+		public  byte[] szFlashAttackPoint ; 
+		public  byte[] szPureAttackPoint ; 
+		public  byte[] szPoisonAttackPoint ; 
+		public  byte[] szPhysicalPenetration ; 
+		public  byte[] szMagicPenetration ; 
+		public  byte[] szFlamePenetration ; 
+		public  byte[] szIcePenetration ; 
+		public  byte[] szStormPenetration ; 
+		public  byte[] szFlashPenetration ; 
+		public  byte[] szPurePenetration ; 
+		public  byte[] szPoisonPenetration ; 
+		public  byte[] szChaosPenetration ; 
+		public  byte[] szPhysicalCrit ; 
+		public  byte[] szMagicCrit ; 
+		public  byte[] szPhysicalDefence ; 
+		public  byte[] szMagicDefence ; 
+		public  byte[] szFlameDefence ; 
+		public  byte[] szIceDefence ; 
+		public  byte[] szStormDefence ; 
+		public  byte[] szFlashDefence ; 
+		public  byte[] szPureDefence ; 
+		public  byte[] szPoisonDefence ; 
+		public  byte[] szChaosDefence ; 
+		public  byte[] szBuffHit ; 
+		public  byte[] szStunDefense ; 
+		public  byte[] szSlowDefense ; 
+		public  byte[] szSilenceDefense ; 
+		public  byte[] szConfusionDefense ; 
+		public  byte[] szBanishDefense ; 
+		public  byte[] szMeshName ; 
+		public  byte[] szTextureName ; 
+		public  byte[] szIconName ; 
+		public  float fScale ; 
+		public  byte[] szAI ; 
+		public  int iSkill0 ; 
+		public  int iSkill1 ; 
+		public  int iSkill2 ; 
+		public  int iSkill3 ; 
+		public  int iSkill4 ; 
+		public  int iSkill5 ; 
+		public  int iSkill6 ; 
+		public  int iType1 ; 
+		public  int iArgument1 ; 
+		public  int iProb1 ; 
+		public  int iType2 ; 
+		public  int iArgument2 ; 
+		public  int iProb2 ; 
+		public  int iType3 ; 
+		public  int iArgument3 ; 
+		public  int iProb3 ; 
+		public  int iFSMAI ; 
+		public  short nCallMonsterType ; 
+		public  short nCallMonsterBorn ; 
 
 		/// <summary>
-		/// Renders the record into text through a fresh visual buffer. The text is assigned to
-		/// buffer even when rendering reports an error, so a caller may get partial text together
-		/// with a failure code.
+		/// Slot sizes are fixed here: 64 bytes for stat texts, and 32 bytes for mesh, texture, icon
+		/// and AI names. The length checks in construct are measured against these arrays, so
+		/// changing a size changes how much text fits.
 		/// </summary>
-		public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		public ResCallMonsterInfo() 
 		{ 
-			TdrVisualBuf visualBuf = new TdrVisualBuf();
-
-			TdrError.ErrorType ret = visualize(ref visualBuf, indent, separator);
-
-			buffer = visualBuf.getVisualBuf();
-
-		    return ret;
+			szHp = new byte[64];
+			szChaosAttackPoint = new byte[64];
+			szPhysicalAttackPoint = new byte[64];
+			szMagicAttackPoint = new byte[64];
+			szFlameAttackPoint = new byte[64];
+			szIceAttackPoint = new byte[64];
+			szStormAttackPoint = new byte[64];
+			szFlashAttackPoint = new byte[64];
+			szPureAttackPoint = new byte[64];
+			szPoisonAttackPoint = new byte[64];
+			szPhysicalPenetration = new byte[64];
+			szMagicPenetration = new byte[64];
+			szFlamePenetration = new byte[64];
+			szIcePenetration = new byte[64];
+			szStormPenetration = new byte[64];
+			szFlashPenetration = new byte[64];
+			szPurePenetration = new byte[64];
+			szPoisonPenetration = new byte[64];
+			szChaosPenetration = new byte[64];
+			szPhysicalCrit = new byte[64];
+			szMagicCrit = new byte[64];
+			szPhysicalDefence = new byte[64];
+			szMagicDefence = new byte[64];
+			szFlameDefence = new byte[64];
+			szIceDefence = new byte[64];
+			szStormDefence = new byte[64];
+			szFlashDefence = new byte[64];
+			szPureDefence = new byte[64];
+			szPoisonDefence = new byte[64];
+			szChaosDefence = new byte[64];
+			szBuffHit = new byte[64];
+			szStunDefense = new byte[64];
+			szSlowDefense = new byte[64];
+			szSilenceDefense = new byte[64];
+			szConfusionDefense = new byte[64];
+			szBanishDefense = new byte[64];
+			szMeshName = new byte[32];
+			szTextureName = new byte[32];
+			szIconName = new byte[32];
+			szAI = new byte[32];
 		}
+		/// <summary>
+		/// Resets the record to its defaults. Numbers become zero and fScale becomes 1.0. Only
+		/// szPureDefence, szPoisonDefence, szChaosDefence and szAI get default text, and every
+		/// other byte slot is left untouched. An early return on an oversized text leaves the
+		/// fields after it unset, so the caller must check the result.
+		/// </summary>
+		public TdrError.ErrorType construct()
+		{
+			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+		 	wGroupId = 0;
+		 	wIndex = 0;
+		 	iCallType = 0;
+		 	iMonsterCnt = 0;
+		 	fAliveTime = 0;
+		 	fReliveTime = 0;
+		 	iRoadID = 0;
+		 	wEachGroupDelay = 0;
+		 	wEachDelay = 0;
+		 	fHpPercent = 0;
+		 	fPropertyPercent = 0;
+		 	fStrength = 0;
+		 	fSpeed = 0;
+		 	nGetCoin = 0;
+		 	bAttackBasePoint = 0;
+		 	fAlertRange = 0;
+		 	fAttackRange = 0;
+		 	iMonsterCategory = 0;
+		string szPureDefencetmp = "0";
+		byte[] szPureDefenceBytes = System.Text.Encoding.ASCII.GetBytes(szPureDefencetmp);
+		// Each text slot must keep its last byte free as a terminator, so a 64-byte slot holds at
+		// most 63 text bytes. "0" takes 1 byte and passes.
+		if (szPureDefenceBytes.GetLength(0) > szPureDefence.GetLength(0) - 1)
+			return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+		// Only the text bytes are copied. The rest of the array is left as it was, so reusing an
+		// object whose slot held a longer text leaves stale bytes after the new one unless a zero
+		// already follows.
+		for (int i = 0; i < szPureDefenceBytes.GetLength(0); i++)
+			szPureDefence[i] = szPureDefenceBytes[i];
+		string szPoisonDefencetmp = "0";
+		byte[] szPoisonDefenceBytes = System.Text.Encoding.ASCII.GetBytes(szPoisonDefencetmp);
+		if (szPoisonDefenceBytes.GetLength(0) > szPoisonDefence.GetLength(0) - 1)
+			return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+		for (int i = 0; i < szPoisonDefenceBytes.GetLength(0); i++)
+			szPoisonDefence[i] = szPoisonDefenceBytes[i];
+		string szChaosDefencetmp = "0";
+		byte[] szChaosDefenceBytes = System.Text.Encoding.ASCII.GetBytes(szChaosDefencetmp);
+		if (szChaosDefenceBytes.GetLength(0) > szChaosDefence.GetLength(0) - 1)
+			return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+		for (int i = 0; i < szChaosDefenceBytes.GetLength(0); i++)
+			szChaosDefence[i] = szChaosDefenceBytes[i];
+			fScale = (float)1.0;
+		string szAItmp = "baseai";
+		byte[] szAIBytes = System.Text.Encoding.ASCII.GetBytes(szAItmp);
+		// "baseai" is 6 ASCII bytes against a 31-byte limit in the 32-byte szAI slot.
+		if (szAIBytes.GetLength(0) > szAI.GetLength(0) - 1)
+			return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
+		for (int i = 0; i < szAIBytes.GetLength(0); i++)
+			szAI[i] = szAIBytes[i];
+		 	iSkill0 = 0;
+		 	iSkill1 = 0;
+		 	iSkill2 = 0;
+		 	iSkill3 = 0;
+		 	iSkill4 = 0;
+		 	iSkill5 = 0;
+		 	iSkill6 = 0;
+		 	iType1 = 0;
+		 	iArgument1 = 0;
+		 	iProb1 = 0;
+		 	iType2 = 0;
+		 	iArgument2 = 0;
+		 	iProb2 = 0;
+		 	iType3 = 0;
+		 	iArgument3 = 0;
+		 	iProb3 = 0;
+		 	iFSMAI = 0;
+		 	nCallMonsterType = 0;
+		 	nCallMonsterBorn = 0;
+		return iRet;
+		}
+		/// <summary>
+		/// Wraps the caller's byte array in a TdrWriteBuf and serializes through the overload that
+		/// takes a write buffer.
+		/// </summary>
+		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+         {
+             if(null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+                 return TdrError.ErrorType.TDR_ERR_ARG_BUF_NOT_ENOUGH;
+             TdrWriteBuf hsPack = new TdrWriteBuf(ref buffer, size);
+             TdrError.ErrorType iRet = pack(ref hsPack, cutVer);
+             if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
+             {
+                 // The buffer reference is reassigned from the write buffer's start, so callers
+                 // must use the returned array.
+                 buffer = hsPack.getBeginPtr();
+                 usedSize = hsPack.getUsedSize();
+             }
+             return iRet;
+		 }
 	}
 }
