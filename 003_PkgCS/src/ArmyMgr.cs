@@ -1217,10 +1217,3 @@ public class ArmyMgr : SingleObj<ArmyMgr>
     #endregion
 
 }
-
-public class ArmyMeshInfo
-{
-    public string MeshName;
-    public int MeshNum;
-    public int MeshSize;
-}
