@@ -1,13 +1,5 @@
 using UnityEngine;
 
-public class BuildInfoEx : MonoBehaviour
-{
-    public virtual void SetBuildInfo(BuildInfo info)
-    {
-
-    }
-}
-
 public class HospitaLvInfo : BuildInfoEx
 {
     int infoIndex = 0;

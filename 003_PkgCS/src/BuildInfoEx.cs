@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BuildInfoEx : MonoBehaviour
+{
+    public virtual void SetBuildInfo(BuildInfo info)
+    {
+
+    }
+}
