@@ -100,15 +100,4 @@ namespace Assets.Scripts.Info
             return null;
         }
     }
-
-    public class ProductInfo
-    {
-        public uint ID;
-        public string ProductName;
-        public uint CostType;
-        public uint CostCount;
-        public ProductType GainType;
-        public uint GainCount;
-        public string Desc;
-    }
 }
