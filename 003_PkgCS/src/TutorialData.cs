@@ -1,58 +1,50 @@
-using RESINFO;
-// 单条数据接口
-public class TutorialData {
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Common;
+using Assets.Scripts.Framework;
+using Assets.Scripts.Framework.ResDataModule;
 
+/// <summary>
+/// Plain copy of one ResTutorial row with byte strings decoded to UTF-8 text.
+/// </summary>
+public class TutorialData
+{
     public uint id;
     public uint nextId;
     public string command;
     public string desc;
-
     public int offsetX;
     public int offsetY;
-
     public string hint;
     public uint interupt;
     public uint recoverId;
     public uint free;
-
     public uint delay;
     public string excommand;
-
     public uint frozen;
     public uint sync;
-
     public uint audioActive;
     public string audioName;
+    public int showMask;
 
-    /// <summary>
-    /// Declared int while the other numeric flags are uint.
-    /// </summary>
-    public int showMask;  //表示一个教程是否显示遮罩。如果为0则不显示。
-    /// <summary>
-    /// Shallow copy. Strings are shared with the source record.
-    /// </summary>
-    public void CopyFrom(ResTutorial resInfo)
+    public void CopyFrom(RESINFO.ResTutorial config)
     {
-        id = resInfo.id;
-        nextId = resInfo.nextId;
-        command = resInfo.command;
-        desc = resInfo.desc;
-
-        offsetX = resInfo.offsetX;
-        offsetY = resInfo.offsetY;
-
-        hint = resInfo.hint;
-        interupt = resInfo.interupt;
-        recoverId = resInfo.recoverId;
-        free = resInfo.free;
-
-        delay = resInfo.delay;
-        excommand = resInfo.excommand;
-
-        frozen = resInfo.frozen;
-        sync = resInfo.sync;
-        audioActive = resInfo.audioActive;
-        audioName = resInfo.audioName;
-        showMask = resInfo.showMask;
+        id = config.dwId;
+        nextId = config.dwNextId;
+        command = StringUtility.UTF8BytesToString(config.szCommand);
+        desc = StringUtility.UTF8BytesToString(config.szDesc);
+        offsetX = config.iOffsetX;
+        offsetY = config.iOffsetY;
+        hint = StringUtility.UTF8BytesToString(config.szHint);
+        interupt = config.dwInterupt;
+        recoverId = config.dwRecoverId;
+        free = config.dwFree;
+        delay = config.dwDelay;
+        excommand = StringUtility.UTF8BytesToString(config.szExcommand);
+        frozen = config.dwFrozen;
+        sync = config.dwSync;
+        audioActive = config.dwAudioActive;
+        audioName = StringUtility.UTF8BytesToString(config.szAudioName);
+        showMask = config.iShowMask;
     }
 }
