@@ -4,7 +4,7 @@ namespace PkgCS
 {
     /// <summary>
     /// The union side of the body: the member that a command id selects is constructed, packed,
-    /// unpacked and printed here (load is in CSPKGBody.2.cs).
+    /// unpacked and printed here (load is in CSPKGBody.Load.cs).
     /// </summary>
     public partial class CSPKGBody
     {

@@ -2,7 +2,7 @@ using tsf4g_tdr_csharp;
 
 namespace PkgCS
 {
-    /// <summary>The wire form, the buffer load and the field printer of the PVP round statistics, in declaration order (load from a TdrReadBuf is in PvpSecRoundEndData.2.cs).</summary>
+    /// <summary>The wire form, the buffer load and the field printer of the PVP round statistics, in declaration order (load from a TdrReadBuf is in PvpSecRoundEndData.Load.cs).</summary>
     public partial class PvpSecRoundEndData
     {
         public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
