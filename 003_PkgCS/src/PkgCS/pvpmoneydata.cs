@@ -1,0 +1,150 @@
+using System;
+using tsf4g_tdr_csharp ;
+
+namespace PkgCS
+{
+	/// <summary>
+	/// Same 4-byte layout as moneydata and endlessmoneydata. Only the type identifies the record,
+	/// not the bytes.
+	/// </summary>
+	public  class pvpmoneydata:tsf4g_csharp_interface
+		{
+			public static readonly UInt32 BASEVERSION = 1;
+			public static readonly UInt32 CURRVERSION = 1;
+			public Int32 iValue;
+			public pvpmoneydata()
+			{
+				}
+			public TdrError.ErrorType construct()
+			{
+				TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+				return iRet;
+			}
+			public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+			{
+			if(null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+			return TdrError.ErrorType.TDR_ERR_INVALID_PARAM;
+			}
+				TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+				TdrError.ErrorType ret = pack(ref destBuf, cutVer);
+				if(ret == TdrError.ErrorType.TDR_NO_ERROR)
+				{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+				}
+				return ret;
+			}
+			public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, UInt32 cutVer)
+			{
+				TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+				if(cutVer == 0 || CURRVERSION < cutVer)
+				{
+				cutVer = CURRVERSION;
+				}
+				if(BASEVERSION > cutVer)
+				{
+				return TdrError.ErrorType.TDR_ERR_VERSION_BELOW_MIN;
+				}
+				iRet =  destBuf.writeInt32(this.iValue);
+				if(TdrError.ErrorType.TDR_NO_ERROR != iRet)
+				{
+				return iRet;
+				}
+				return iRet;
+			}
+			public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+			{
+			if(null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+			return TdrError.ErrorType.TDR_ERR_INVALID_PARAM;
+			}
+				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+				TdrError.ErrorType ret = unpack(ref srcBuf, cutVer);
+				usedSize = srcBuf.getUsedSize();
+				return ret;
+			}
+			public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, UInt32 cutVer)
+			{
+				TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+				if(cutVer == 0 || CURRVERSION < cutVer)
+				{
+				cutVer = CURRVERSION;
+				}
+				if(BASEVERSION > cutVer)
+				{
+				return TdrError.ErrorType.TDR_ERR_VERSION_BELOW_MIN;
+				}
+				iRet =  srcBuf.readInt32(ref this.iValue);
+				if(TdrError.ErrorType.TDR_NO_ERROR != iRet)
+				{
+				return iRet;
+				}
+				return iRet;
+			}
+			public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+			{
+			if(null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+			return TdrError.ErrorType.TDR_ERR_INVALID_PARAM;
+			}
+				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+				TdrError.ErrorType ret = load(ref srcBuf, cutVer);
+				usedSize = srcBuf.getUsedSize();
+				return ret;
+			}
+			public TdrError.ErrorType load(ref TdrReadBuf srcBuf, UInt32 cutVer)
+			{
+			// Raw byte order, the same as the other load methods.
+			srcBuf.disableEndian();
+				TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+				if(cutVer == 0 || CURRVERSION < cutVer)
+				{
+				cutVer = CURRVERSION;
+				}
+				if(BASEVERSION > cutVer)
+				{
+				return TdrError.ErrorType.TDR_ERR_VERSION_BELOW_MIN;
+				}
+				iRet =  srcBuf.readInt32(ref this.iValue);
+				if(TdrError.ErrorType.TDR_NO_ERROR != iRet)
+				{
+				return iRet;
+				}
+				return iRet;
+			}
+			public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+			{
+				TdrVisualBuf vBuf = new TdrVisualBuf();
+				TdrError.ErrorType ret = visualize(ref vBuf, indent, separator);
+				buffer = vBuf.getVisualBuf();
+				return ret;
+			}
+			public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+			{
+				TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+				iRet =  TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iValue]", "{0:d}", this.iValue);
+				if(TdrError.ErrorType.TDR_NO_ERROR != iRet)
+				{
+				return iRet;
+				}
+				return iRet;
+			}
+			public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref UInt32 sizeInfo)
+			{
+			if(0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+			return TdrError.ErrorType.TDR_ERR_INVALID_PARAM;
+			}
+				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+				TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
+				return ret;
+			}
+			public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
+			{
+			// Always returns the not-supported error, so callers cannot find the record length
+			// this way.
+			return TdrError.ErrorType.TDR_ERR_LIB_NOT_SUPPORTED_FUNCTION;
+			}
+		}
+}
