@@ -1,0 +1,186 @@
+using System;
+using tsf4g_tdr_csharp;
+namespace PkgCS
+{
+    /// <summary>
+    /// Request for the player's own troops on one map, picked by map UID and troop index.
+    /// </summary>
+    public class CSGetTroopsByMyselfReq : tsf4g_csharp_interface
+    {
+        public static readonly UInt32 BASEVERSION = 1;
+        public static readonly UInt32 CURRVERSION = 1;
+        public UInt32 dwMapUID;
+        public Byte bTroopIdx;
+        public CSGetTroopsByMyselfReq ()
+        {
+        }
+
+        public TdrError.ErrorType construct ()
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            return iRet;
+        }
+
+        public TdrError.ErrorType pack (ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength (0) || size > buffer.GetLength (0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+            }
+            TdrWriteBuf destBuf = new TdrWriteBuf (ref buffer, size);
+            TdrError.ErrorType iRet = pack (ref destBuf, cutVer);
+            if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
+            {
+                buffer = destBuf.getBeginPtr ();
+                usedSize = destBuf.getUsedSize ();
+            }
+            return iRet;
+        }
+
+        public TdrError.ErrorType pack (ref TdrWriteBuf destBuf, UInt32 cutVer)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer)
+            {
+                cutVer = CURRVERSION;
+            }
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_USER_CUTVER_ERROR;
+            }
+            // Wire layout is a 4-byte map UID then a 1-byte index, 5 bytes in total.
+            iRet = destBuf.writeUInt32 (dwMapUID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            iRet = destBuf.writeUInt8 (bTroopIdx);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+
+            return iRet;
+        }
+
+        public TdrError.ErrorType unpack (ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength (0) || size > buffer.GetLength (0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf (ref buffer, size);
+            TdrError.ErrorType iRet = unpack (ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize ();
+            return iRet;
+        }
+
+        public TdrError.ErrorType unpack (ref TdrReadBuf srcBuf, UInt32 cutVer)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer)
+            {
+                cutVer = CURRVERSION;
+            }
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_USER_CUTVER_ERROR;
+            }
+            iRet = srcBuf.readUInt32 (ref this.dwMapUID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            iRet = srcBuf.readUInt8 (ref this.bTroopIdx);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+
+            return iRet;
+        }
+
+        public TdrError.ErrorType load (ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+            if (null == buffer || 0 == buffer.GetLength (0) || size > buffer.GetLength (0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+            }
+            TdrReadBuf srcBuf = new TdrReadBuf (ref buffer, size);
+            TdrError.ErrorType iRet = load (ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize ();
+            return iRet;
+        }
+
+        public TdrError.ErrorType load (ref TdrReadBuf srcBuf, UInt32 cutVer)
+        {
+            // Raw byte order as in the other load methods, so this does not read what pack wrote
+            // unless the byte orders happen to match.
+            srcBuf.disableEndian ();
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            if (0 == cutVer || CURRVERSION < cutVer)
+            {
+                cutVer = CURRVERSION;
+            }
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_USER_CUTVER_ERROR;
+            }
+            iRet = srcBuf.readUInt32 (ref this.dwMapUID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            iRet = srcBuf.readUInt8 (ref this.bTroopIdx);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+
+            return iRet;
+        }
+
+        public TdrError.ErrorType visualize (ref String buffer, Int32 indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf ();
+            TdrError.ErrorType iRet = visualize (ref destBuf, indent, separator);
+
+            buffer = destBuf.getVisualBuf ();
+            return iRet;
+        }
+
+        public TdrError.ErrorType visualize (ref TdrVisualBuf destBuf, Int32 indent, char separator)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+            iRet = TdrBufUtil.printVariable (ref destBuf, indent, separator, "[dwMapUID]", "{0:d}", dwMapUID);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            // The index is printed as two hex digits, so index 10 shows as 0x0a.
+            iRet = TdrBufUtil.printVariable (ref destBuf, indent, separator, "[bTroopIdx]", "0x{0:x2}", bTroopIdx);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+
+            return iRet;
+        }
+
+        public TdrError.ErrorType getSizeInfo (Byte[] buffer, int size, ref UInt32 sizeInfo)
+        {
+            if (0 == buffer.GetLength (0) || size > buffer.GetLength (0))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+            }
+            TdrReadBuf refBuf = new TdrReadBuf (ref buffer, size);
+            TdrError.ErrorType iRet = getSizeInfo (refBuf, ref sizeInfo);
+            return iRet;
+        }
+
+        public TdrError.ErrorType getSizeInfo (TdrReadBuf srcBuf, ref UInt32 sizeInfo)
+        {
+            return TdrError.ErrorType.TDR_ERR_NO_IMPLEMENT_VALUE;
+        }
+    }
+}
