@@ -1,0 +1,191 @@
+using System;
+
+namespace PkgCS
+{
+/// <summary>
+/// Request with one reserved signed byte as its whole body, so a packed request is exactly 1 byte.
+/// </summary>
+public class CSGangDungeonListReq: tsf4g_csharp_interface
+{
+        public SByte chReserve;
+        
+	public CSGangDungeonListReq()
+        {
+        }
+
+        public tsf4g_tdr_csharp.TdrError.ErrorType construct()
+        {
+              tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+		return iRet;
+	}
+
+	public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+		if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+		{
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+		}
+		
+                tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+		
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
+		if (iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		{
+			buffer = destBuf.getBeginPtr();
+			usedSize = destBuf.getUsedSize();
+		}
+		
+		return iRet;
+        }
+        
+	public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref tsf4g_tdr_csharp.TdrWriteBuf destBuf, UInt32 cutVer)
+        {
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+            if ((cutVer == 0) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+            
+            if (BASEVERSION > cutVer)
+            {
+                return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+            }
+            
+            iRet = destBuf.writeInt8(chReserve);
+            if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            
+            
+            return iRet;
+        }
+	
+	public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+		if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+		{
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+		}
+		
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+		
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+		usedSize = srcBuf.getUsedSize();
+		
+		return iRet;
+        }
+        
+	public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, UInt32 cutVer)
+        {
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+            
+            if ((cutVer == 0) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+            
+            if (BASEVERSION > cutVer)
+            {
+                return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+            }
+            
+            
+            iRet = srcBuf.readInt8(ref chReserve);
+            if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            
+            return iRet;
+        }
+        
+	public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+        {
+		if(null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+		{
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+		}
+
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+		
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+		usedSize = srcBuf.getUsedSize();
+		return iRet;
+	}
+
+	public tsf4g_tdr_csharp.TdrError.ErrorType load(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf, UInt32 cutVer)
+        {
+		// Same byte-order switch as the other load methods; chReserve is one byte, but the call
+		// still changes the state of the shared buffer for any later reads.
+		srcBuf.disableEndian();
+            
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+            
+            if ((cutVer == 0) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+            
+            if (BASEVERSION > cutVer)
+            {
+                return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_VERSION;
+            }
+            
+            
+            iRet = srcBuf.readInt8(ref chReserve);
+            if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            
+            return iRet;
+        }
+	
+	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+	{
+		tsf4g_tdr_csharp.TdrVisualBuf destBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = visualize(ref destBuf, indent, separator);
+		buffer = destBuf.getVisualBuf();
+		return iRet;
+	}
+	
+	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator)
+	{
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+            
+            // The reserved byte is printed in two-digit hex, for example -1 prints as 0xff.
+            iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chReserve]", "0x{0:x2}",
+    chReserve);
+            
+            if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+            
+            return iRet;
+	}
+
+	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref UInt32 sizeInfo)
+	{
+		if(0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+		{
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_PARAMETER;
+		}
+
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+		
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
+		
+		return iRet;
+	}
+
+	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)
+	{
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_LIB_UNKOWN;
+	}
+	
+	public static readonly UInt32 BASEVERSION = 1;
+	public static readonly UInt32 CURRVERSION = 1;
+};
+}

@@ -1,0 +1,273 @@
+using System;
+using tsf4g_tdr_csharp;
+// +---------------------------------------------------------------------------------
+// CSAskLotteryInfoRes
+// +---------------------------------------------------------------------------------
+
+// +---------------------------------------------------------------------------------
+// CSTryRechargeInBattleReq
+// +---------------------------------------------------------------------------------
+
+namespace PkgCS
+{
+    /// <summary>
+    /// Request carrying the battle id for an in-battle recharge attempt. Its binary form is a
+    /// single 32-bit integer.
+    /// </summary>
+    public class CSTryRechargeInBattleReq : tsf4g_csharp_interface
+    {
+        public CSTryRechargeInBattleReq()
+        {
+        }
+
+        //
+        // VERSION
+        //
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
+
+
+        public TdrError.ErrorType construct()
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+            return iRet;
+        }
+
+        //
+        // API For Packing
+        //
+        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+
+            if ((null == buffer) || (0 == buffer.GetLength(0)) || (size > buffer.GetLength(0)))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER;
+            }
+
+            TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+
+            TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
+
+            if (iRet == TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                buffer = destBuf.getBeginPtr();
+                usedSize = destBuf.getUsedSize();
+            }
+
+            return iRet;
+        }
+
+        //
+        // API For Packing
+        //
+        public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+            if ((0 == cutVer) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_VSN_CUT_TO_ZERO_NOT_ALLOW;
+            }
+
+
+            do
+            {
+                // [iBattleid]
+                iRet = destBuf.writeInt32(iBattleid);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+                {
+                    break;
+                }
+
+            }
+            while (false);
+
+            return iRet;
+        }
+
+        //
+        // API For Unpacking
+        //
+        public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if ((null == buffer) || (0 == buffer.GetLength(0)) || (size > buffer.GetLength(0)))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER;
+            }
+
+
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+
+
+            TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+
+            return iRet;
+
+        }
+
+        //
+        // API For Unpacking
+        //
+        public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+            if ((0 == cutVer) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_VSN_CUT_TO_ZERO_NOT_ALLOW;
+            }
+
+
+            do
+            {
+                // [iBattleid]
+                iRet = srcBuf.readInt32(ref iBattleid);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+                {
+                    break;
+                }
+
+            }
+            while (false);
+
+            return iRet;
+        }
+
+
+        //
+        // API For Loading
+        //
+        public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+        {
+            if ((null == buffer) || (0 == buffer.GetLength(0)) || (size > buffer.GetLength(0)))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER;
+            }
+
+
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+
+
+            TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
+
+            return iRet;
+
+        }
+
+        //
+        // API For Loading
+        //
+        public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+        {
+
+            srcBuf.disableEndian();
+
+
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+            if ((0 == cutVer) || (CURRVERSION < cutVer))
+            {
+                cutVer = CURRVERSION;
+            }
+
+            if (BASEVERSION > cutVer)
+            {
+                return TdrError.ErrorType.TDR_ERR_VSN_CUT_TO_ZERO_NOT_ALLOW;
+            }
+
+
+            do
+            {
+                // [iBattleid]
+                iRet = srcBuf.readInt32(ref iBattleid);
+                if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+                {
+                    break;
+                }
+
+            }
+            while (false);
+
+            return iRet;
+        }
+
+
+        //
+        // API For Dumping
+        //
+        public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+        {
+            TdrVisualBuf destBuf = new TdrVisualBuf();
+
+            TdrError.ErrorType iRet = visualize(ref destBuf, indent, separator);
+            buffer = destBuf.getVisualBuf();
+
+            return iRet;
+        }
+
+        //
+        // API For Dumping
+        //
+        public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+        {
+
+            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+            // The battle id is printed as a signed decimal number.
+            iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBattleid]", "{0:d}", iBattleid);
+            if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+            {
+                return iRet;
+            }
+
+            return iRet;
+        }
+
+
+        //
+        // API For GetSizeInfo
+        // 
+        public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+        {
+
+            if ((buffer.GetLength(0) == 0) || (size > buffer.GetLength(0)))
+            {
+                return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER;
+            }
+
+
+            TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+
+
+            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
+            return iRet;
+
+        }
+
+        //
+        // API For GetSizeInfo
+        // 
+        public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+        {
+            // This type has no size field, so size lookup always reports that the offset cannot be
+            // found.
+            return TdrError.ErrorType.TDR_ERR_CANNOT_GET_OFFSET;
+        }
+
+        public Int32 iBattleid;
+
+    };
+}
