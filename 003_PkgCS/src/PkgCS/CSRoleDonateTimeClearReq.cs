@@ -1,0 +1,193 @@
+namespace PkgCS
+{
+	/// <summary>
+	/// CSRoleDonateTimeClearReq
+	/// </summary>
+	public class CSRoleDonateTimeClearReq : tsf4g_csharp_interface
+	{
+		public static readonly uint BASEVERSION = 1;
+		public static readonly uint CURRVERSION = 1;
+		public sbyte chReserve;
+
+		public CSRoleDonateTimeClearReq()
+		{
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType construct ()
+		{
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize,uint cutVer)
+		{
+			if( null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0) )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARG_INVALID_BUFFER_SIZ;
+			}
+
+			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+
+			tsf4g_tdr_csharp.TdrError.ErrorType ret =  pack(ref destBuf,cutVer);
+
+		 	if (ret == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+			{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+			}
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref tsf4g_tdr_csharp.TdrWriteBuf destBuf,uint cutVer)
+		{
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+
+			if( 0==cutVer || CURRVERSION<cutVer )
+			{
+				cutVer = CURRVERSION;
+			}
+
+			if( BASEVERSION > cutVer )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_NOT_SUPPORTED;
+			}
+
+			/* [chReserve] */
+			ret = destBuf.writeInt8(chReserve);
+			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
+			{
+				return ret;
+			}
+
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize,uint cutVer)
+		{
+			if( null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0) )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARG_INVALID_BUFFER_SIZ;
+			}
+
+			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+
+			tsf4g_tdr_csharp.TdrError.ErrorType ret =  unpack(ref srcBuf, cutVer);
+
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf,uint cutVer)
+		{
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+
+			if( 0==cutVer || CURRVERSION<cutVer )
+			{
+				cutVer = CURRVERSION;
+			}
+
+			if( BASEVERSION > cutVer )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_NOT_SUPPORTED;
+			}
+
+			/* [chReserve] */
+			ret = srcBuf.readInt8(ref chReserve);
+			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
+			{
+				return ret;
+			}
+
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize,uint cutVer)
+		{
+			if( null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0) )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARG_INVALID_BUFFER_SIZ;
+			}
+
+			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+
+			tsf4g_tdr_csharp.TdrError.ErrorType ret =  load(ref srcBuf,cutVer);
+
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		/// <summary>
+		/// With only one 1-byte field, disableEndian has no effect on the value read, but it still
+		/// changes the state of the buffer object.
+		/// </summary>
+		public tsf4g_tdr_csharp.TdrError.ErrorType load(ref tsf4g_tdr_csharp.TdrReadBuf srcBuf,uint cutVer)
+		{
+			srcBuf.disableEndian();
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+
+			if( 0==cutVer || CURRVERSION<cutVer )
+			{
+				cutVer = CURRVERSION;
+			}
+
+			if( BASEVERSION > cutVer )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VERSION_NOT_SUPPORTED;
+			}
+
+			/* [chReserve] */
+			ret = srcBuf.readInt8(ref chReserve);
+			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
+			{
+				return ret;
+			}
+
+			return ret;
+		}
+		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		{
+			tsf4g_tdr_csharp.TdrVisualBuf visualBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+		
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = visualize(ref visualBuf,indent,separator);
+
+			buffer = visualBuf.getVisualBuf();
+
+			return ret;
+		}
+
+		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator)
+		{
+			
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
+
+			/* [chReserve] */
+			ret = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf,indent,separator,"[chReserve]","0x{0:x2}", chReserve);
+			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
+			{
+				return ret;
+			}
+
+			return ret;
+		}
+		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer,int size,ref uint sizeInfo)
+		{
+			if( 0 == buffer.GetLength(0) || size > buffer.GetLength(0) )
+			{
+				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_ARG_INVALID_BUFFER_SIZ;
+			}
+
+			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+
+			tsf4g_tdr_csharp.TdrError.ErrorType ret =  getSizeInfo(srcBuf,ref sizeInfo);
+			return ret;
+		}
+	    /// <summary>
+	    /// Always returns this error; there is no size-reference field to follow.
+	    /// </summary>
+	    public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf,ref uint sizeInfo)
+		{
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NONE_REFER_FOR_VARIABLE;
+		}
+	}
+}
