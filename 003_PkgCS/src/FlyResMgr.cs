@@ -88,7 +88,7 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 	/// </summary>
 	public void ShowLabOnScene(GameObject target, string msg, ResLabelFormatCryptoInfo formatData, Vector3 offsetPos, bool randomPosition = false)
 	{
-		if (Assets.Scripts.Info.CurrentLevelInfo.GameMode == 7)
+		if (Assets.Scripts.Info.CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA)
 		{
 			return;
 		}
@@ -111,24 +111,24 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 		}
 		else
 		{
-			GameObject gameObject = null;
+			GameObject labelObject = null;
 			if (this.LabPrefab == null)
 			{
 				this.InitLabPrefab();
 			}
 			if (this.LabPrefab != null)
 			{
-				gameObject = (UnityEngine.Object.Instantiate(this.LabPrefab) as GameObject);
+				labelObject = (UnityEngine.Object.Instantiate(this.LabPrefab) as GameObject);
 			}
-			if (gameObject != null)
+			if (labelObject != null)
 			{
-				resourceLabelFly = gameObject.GetComponent<ResourceLabelFly>();
+				resourceLabelFly = labelObject.GetComponent<ResourceLabelFly>();
 			}
 			else
 			{
 				// With no prefab, Init builds the content, tween and label children itself.
-				gameObject = new GameObject();
-				resourceLabelFly = gameObject.AddComponent<ResourceLabelFly>();
+				labelObject = new GameObject();
+				resourceLabelFly = labelObject.AddComponent<ResourceLabelFly>();
 			}
 			resourceLabelFly.Init();
 			this.FlyRoot.gameObject.SetActive(true);
@@ -153,7 +153,7 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 	/// </summary>
 	public void ShowFlyLab(Vector3 postion, string msg, ResLabelFormatCryptoInfo formatData, Vector3 offsetPos, bool randomPosition = true)
 	{
-		if (Assets.Scripts.Info.CurrentLevelInfo.GameMode == 7)
+		if (Assets.Scripts.Info.CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA)
 		{
 			return;
 		}
@@ -215,9 +215,9 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 		}
 		else
 		{
-			GameObject gameObject = new GameObject();
-			Util.ChangeLayer(gameObject, LayerMask.NameToLayer("UILayer"));
-			resourceFly = gameObject.AddComponent<ResourceFly>();
+			GameObject iconObject = new GameObject();
+			Util.ChangeLayer(iconObject, LayerMask.NameToLayer("UILayer"));
+			resourceFly = iconObject.AddComponent<ResourceFly>();
 			this.AllIconSources.Add(resourceFly);
 		}
 		this.FlyRoot.gameObject.SetActive(true);
@@ -250,8 +250,8 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 	{
 		// The subtraction is done in long so that cur < before gives a negative value instead of
 		// wrapping around as uint.
-		long num = (long)cur - (long)before;
-		if (num <= 0L)
+		long gain = (long)cur - (long)before;
+		if (gain <= 0L)
 		{
 			return false;
 		}
@@ -261,17 +261,17 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 			ResDataSingleton<OreMgr>.Instance().GetResPostionList[type].RemoveAt(0);
 			GameObject buildingByPos = SingleObj<CityMgr>.Inst.GetBuildingByPos(buildInfo.Pos);
 			ResLabelFormatCryptoInfo resLabelFormatCryptoInfo = new ResLabelFormatCryptoInfo(ResDataSingleton<SkillDataManager>.Instance().GetResLabelFormatDataById(11u));
-			this.ShowLabOnScene(buildingByPos, "+" + num, resLabelFormatCryptoInfo, Vector3.zero, false);
+			this.ShowLabOnScene(buildingByPos, "+" + gain, resLabelFormatCryptoInfo, Vector3.zero, false);
 			RESINFO.ResOreConfig oreConfigByTypeAndLevel = ResDataSingleton<OreMgr>.Instance().GetOreConfigByTypeAndLevel(buildInfo.Type, buildInfo.Level);
 			// Each icon stands for a tenth of the ore's output, at least 1. With dwOutputNum 250,
 			// each icon carries 25.
-			int num2 = (int)(oreConfigByTypeAndLevel.dwOutputNum / 10u);
+			int amountPerIcon = (int)(oreConfigByTypeAndLevel.dwOutputNum / 10u);
 			// Converts from the world camera to the UI camera through screen space. Z is zeroed so
 			// the point lands on the UI plane.
 			Vector3 position = UnityEngine.Camera.main.WorldToScreenPoint(buildingByPos.transform.position);
 			position.z = 0f;
 			position = UICamera.mainCamera.ScreenToWorldPoint(position);
-			return this.FlyItemResIcon(spr, num, (num2 <= 0) ? 1 : num2, position, callback);
+			return this.FlyItemResIcon(spr, gain, (amountPerIcon <= 0) ? 1 : amountPerIcon, position, callback);
 		}
 		return false;
 	}
@@ -286,24 +286,24 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 		{
 			return false;
 		}
-		int num = (int)((float)changeCnt * 1f / (float)addNumOneTime);
-		if (num <= 0)
+		int iconCount = (int)((float)changeCnt / addNumOneTime);
+		if (iconCount <= 0)
 		{
-			num = 1;
+			iconCount = 1;
 		}
-		else if (num > 10)
+		else if (iconCount > 10)
 		{
-			num = 10;
+			iconCount = 10;
 		}
-		uint num2 = 0u;
-		uint num3 = (uint)((float)changeCnt * 1f / (float)num);
-		for (int i = 0; i < num; i++)
+		uint amountSent = 0u;
+		uint amountPerIcon = (uint)((float)changeCnt / iconCount);
+		for (int i = 0; i < iconCount; i++)
 		{
 			// The last icon carries the remainder, so the amounts always add up to exactly
 			// changeCnt.
-			uint num4 = (i + 1 != num) ? num3 : ((uint)(changeCnt - (long)((ulong)num2)));
-			this.SetFlyRes(num4, pos, spr, Vector3.one, 0.8f, (float)i * 0.2f, callback, ShakeType.ShakeType_Scale, null);
-			num2 += num4;
+			uint amount = (i + 1 != iconCount) ? amountPerIcon : ((uint)(changeCnt - amountSent));
+			this.SetFlyRes(amount, pos, spr, Vector3.one, 0.8f, i * 0.2f, callback, ShakeType.ShakeType_Scale, null);
+			amountSent += amount;
 		}
 		return true;
 	}
