@@ -210,7 +210,7 @@ public class ArenaForm : Form
         // main form is shown.
         if (UnityEngine.Application.loadedLevelName != "cjtest")
         {
-            CurrentLevelInfo.GameMode = 6;
+            CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
             SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
         }
         else

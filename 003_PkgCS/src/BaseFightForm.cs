@@ -388,7 +388,7 @@ public class BaseFightForm : Form
 		// Mode 7 played by the player (not a replay) reports through PvpDotaDataMgr; other modes
 		// above level 4 send CS_FINISH_CHALLENGE_REQ; anything else, including no login id, goes
 		// straight to the result panel.
-		if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) &&  CurrentLevelInfo.GameMode == 7 && !ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
+		if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) &&  CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA && !ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
 		{
 			//dota天梯   是自己打的	
 			NormalLevelEndEvent levelEndEvt = endEvt as NormalLevelEndEvent;
@@ -397,7 +397,7 @@ public class BaseFightForm : Form
                 ResDataSingleton<PvpDotaDataMgr>.Instance().CombatEnd(levelEndEvt.Result, OnPvpDotaEnd);
             }
 		}
-		else if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) && CurrentLevelInfo.CurrentLevel > 4 && CurrentLevelInfo.GameMode != 7)
+		else if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) && CurrentLevelInfo.CurrentLevel > 4 && CurrentLevelInfo.GameMode != (int)GAME_MODE.GAME_MODE_PVPDOTA)
 		{
 			CSPKG sendHeroReq = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_FINISH_CHALLENGE_REQ);
 
@@ -494,7 +494,7 @@ public class BaseFightForm : Form
 
 	private void ShowFigheEnd()
 	{
-		if (CurrentLevelInfo.GameMode == 7 && ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
+		if (CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA && ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
 		{
             MonoSingleton<FormManager>.Instance().PushForm("PvpDotaPlayEnd", true);
             NormalLevelEndEvent levelEndEvt = endEvt as NormalLevelEndEvent;
@@ -605,7 +605,7 @@ public class BaseFightForm : Form
 	///判断是否是出征关卡
 	public void IsExpedition(int GameMode, ref CSFinishChallengeReq req)
 	{
-		if (GameMode == 12)
+		if (GameMode == (int)GAME_MODE.GAME_MODE_EXPEDITION)
 		{
 			List<CardBase> cardInfoList = CardPack.GetAllOwnedCards();
 			int cardCnt = 0;

@@ -677,7 +677,7 @@ public class FightForm : BaseFightForm
         // cjtest itself it only returns.
         if (cryptoConfig == null && Application.loadedLevelName != "cjtest")
         {
-            CurrentLevelInfo.GameMode = 6;
+            CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
             SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null);
         }
         if (cryptoConfig == null)

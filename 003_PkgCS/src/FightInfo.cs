@@ -778,7 +778,7 @@ public class FightInfo : Form
 
                 // Levels with mode 1 return to the level map on the difficulty that was just
                 // played. The empty scene is loaded first unless it is already active.
-                if (configInfo != null && configInfo.wGameMode == 1)
+                if (configInfo != null && configInfo.wGameMode == (int)GameMode.Normal)
                 {
                     if (Application.loadedLevelName != "EmptyScene")
                     {
@@ -796,7 +796,7 @@ public class FightInfo : Form
                     if (Application.loadedLevelName == "EmptyScene")
                     {
                         // Mode 6 is set before loading the main scene, as OnClickHome also does.
-                        CurrentLevelInfo.GameMode = 6;
+                        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
                         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
                     }
                     else
@@ -846,7 +846,7 @@ public class FightInfo : Form
 
         // Mode 6 is set before loading the main scene. OnClickChooseLevel does the same on its
         // path back to cjtest.
-        CurrentLevelInfo.GameMode = 6;
+        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
     }
     #endregion

@@ -22,7 +22,7 @@ public class GamePlayState : MonoSingleton<GamePlayState>
     public void Enter3DMainTown()
     {
 
-        CurrentLevelInfo.GameMode = 6;
+        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
     }
 

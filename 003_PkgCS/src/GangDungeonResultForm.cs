@@ -137,7 +137,7 @@ public class GangDungeonResultForm : Form
         // Does nothing when the cjtest scene is already loaded.
         if (Application.loadedLevelName != "cjtest")
         {
-            CurrentLevelInfo.GameMode = 6;
+            CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
             SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", delegate(bool ret)
             {
                 MonoSingleton<FormManager>.Instance().PushForm("MainForm", true);

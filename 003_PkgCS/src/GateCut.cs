@@ -311,7 +311,7 @@ public class GateCut : Form
 			}
 		}
 		// Game mode 6 is set before LoadLevel so the town scene reads it during loading.
-		CurrentLevelInfo.GameMode = 6;
+		CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null);
 	}
 

@@ -403,7 +403,7 @@ public class LevelMgr : SingletonObj<LevelMgr>
         if (null != _dragBox && CurrentLevelInfo.CurrentLevel != 3)
         {
             //檢查是否有boss战斗
-            if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData[CurrentLevelInfo.CurrentLevel].IsBoss || (CurrentLevelInfo.GameMode == 7))
+            if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData[CurrentLevelInfo.CurrentLevel].IsBoss || (CurrentLevelInfo.GameMode == (int)COMMON_BATTLE_TYPE.COMBAT_TYPE_ACTIVE))
             {
                 if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData[CurrentLevelInfo.CurrentLevel].IsBoss)
                 {
@@ -1082,7 +1082,7 @@ public class LevelMgr : SingletonObj<LevelMgr>
     public  BaseLine GetPath(int index, BaseLevel level = null)
     {
         BaseLine line = null;
-        if (CurrentLevelInfo.GameMode == 7 && (index >= 4 && index <= 6))
+        if (CurrentLevelInfo.GameMode == (int)COMMON_BATTLE_TYPE.COMBAT_TYPE_ACTIVE && (index >= 4 && index <= 6))
         {
             if (level != null)
                 line = level.GetPathLine(index);    

@@ -205,7 +205,7 @@ namespace Assets.Scripts.Framework.ResDataModule
             // of the two calls decides which scores a mode-12 level gets.
             if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData.ContainsKey((ushort)l))
             {
-                if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData[(ushort)l].wGameMode == 12)
+                if (ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData[(ushort)l].wGameMode == BaseLevel.GameMode_Anabasis)
                 {
                     needAdjustScore = true;
                     // Game mode 12 replaces batch scores with 80% of the player level, rounded to
