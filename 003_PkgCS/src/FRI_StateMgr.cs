@@ -53,9 +53,9 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 	public void ClearAllState()
 	{
 		// Walks backwards so RemoveState can run on each group before the list is cleared.
-		for (int num = _states.Count; num > 0; num--)
+		for (int i = _states.Count; i > 0; i--)
 		{
-			StatesGroup states = _states[num - 1];
+			StatesGroup states = _states[i - 1];
 			if (!(null == states))
 			{
 				states.RemoveState(false);
@@ -81,16 +81,16 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 
 	public override void Tick()
 	{
-		int num = _states.Count;
+		int i = _states.Count;
 		// Runs backwards and rechecks Count because RemoveState can change the list during the
 		// loop.
-		while (num > 0)
+		while (i > 0)
 		{
 			if (_states.Count == 0)
 			{
 				break;
 			}
-			StatesGroup statesGroup = _states[num - 1];
+			StatesGroup statesGroup = _states[i - 1];
 			if (!(null == statesGroup))
 			{
 				statesGroup.DoTick(frameInterface.frame);
@@ -99,19 +99,19 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 					statesGroup.RemoveState(true);
 				}
 			}
-			num--;
+			i--;
 		}
 		// Second pass removes null or expired groups from the list, after every group has ticked.
-		for (num = _states.Count; num > 0; num--)
+		for (i = _states.Count; i > 0; i--)
 		{
-			StatesGroup statesGroup2 = _states[num - 1];
-			if (null == statesGroup2)
+			StatesGroup statesGroup = _states[i - 1];
+			if (null == statesGroup)
 			{
-				_states.RemoveAt(num - 1);
+				_states.RemoveAt(i - 1);
 			}
-			else if (statesGroup2.NeedDestory())
+			else if (statesGroup.NeedDestory())
 			{
-				_states.RemoveAt(num - 1);
+				_states.RemoveAt(i - 1);
 			}
 		}
 	}
@@ -179,18 +179,18 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 			return null;
 		}
 		StatesGroup statesGroup = new StatesGroup(statecontext, frameInterface.frame);
-		Type typeFromHandle = typeof(StateDataType);
+		Type stateTypeEnum = typeof(StateDataType);
 		// Must run before the states are built: it adds the new group to _states and decides
 		// whether the fly label shows.
 		bool processRepeat = ProcessRepeat(statesGroup);
-		StateDataType[] values = Enum.GetValues(typeFromHandle) as StateDataType[];
+		StateDataType[] values = Enum.GetValues(stateTypeEnum) as StateDataType[];
 		// BuffType is a bit mask, and one state is built for each set bit that has a creator. For
 		// example, a mask with both the Poison and SlowDown bits set yields two states in one
 		// group.
-		foreach (int num in values)
+		foreach (int stateBit in values)
 		{
-			StateDataType stateDataType = (StateDataType)num;
-			if ((buffType & num) != 0 && _stateDictionary.ContainsKey(stateDataType))
+			StateDataType stateDataType = (StateDataType)stateBit;
+			if ((buffType & stateBit) != 0 && _stateDictionary.ContainsKey(stateDataType))
 			{
 				StateDataInfo stateDataInfo = _stateDictionary[stateDataType]();
 				// Repeated buffs stacking onto an existing group do not show the fly label again.
@@ -211,7 +211,7 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 	/// </summary>
 	private bool ProcessRepeat(StatesGroup sg)
 	{
-		bool flag = false;
+		bool stacked = false;
 		if (sg != null && null != sg.data)
 		{
 			List<StatesGroup> existStateById = GetExistStateById(sg.data.BuffID);
@@ -231,7 +231,7 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 			}
 			if (list.Count > 0)
 			{
-				flag = true;
+				stacked = true;
 				// The newest equal-level copy passes its resource effect to the new group.
 				list[list.Count - 1].ReplaceResEffect(sg);
 			}
@@ -241,7 +241,7 @@ public class FRI_StateMgr : FrameRefreshItem<EffectComment>
 			}
 			_states.Add(sg);
 		}
-		return flag;
+		return stacked;
 	}
 
 	public List<StatesGroup> GetExistStateById(uint id)
