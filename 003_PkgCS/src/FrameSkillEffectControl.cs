@@ -81,15 +81,13 @@ public class FrameSkillEffectControl : UFrameInterface<EffectComment>
 	{
 		// Levels are set on all three collections: validSkills and invalidSkills return new
 		// arrays, and skills is the manager's own list.
-		SkillInfo[] array = validSkills;
-		foreach (SkillInfo skillInfo in array)
+		foreach (SkillInfo skillInfo in validSkills)
 		{
 			skillInfo.skillData.iSkillLevel = lv;
 		}
-		array = invalidSkills;
-		foreach (SkillInfo skillInfo2 in array)
+		foreach (SkillInfo skillInfo in invalidSkills)
 		{
-			skillInfo2.skillData.iSkillLevel = lv;
+			skillInfo.skillData.iSkillLevel = lv;
 		}
 		foreach (SkillInfo skill in skills)
 		{
@@ -148,8 +146,7 @@ public class FrameSkillEffectControl : UFrameInterface<EffectComment>
 
 	public void ActiveAllSkill()
 	{
-		SkillInfo[] array = invalidSkills;
-		foreach (SkillInfo info in array)
+		foreach (SkillInfo info in invalidSkills)
 		{
 			ActiveSkill(info);
 		}
@@ -204,41 +201,41 @@ public class FrameSkillEffectControl : UFrameInterface<EffectComment>
 			DoAnimationEffect(skillcontext, effectcontext);
 			return;
 		}
-		List<Actor3D> list = new List<Actor3D>();
-		List<Vector3> list2 = new List<Vector3>();
+		List<Actor3D> targetActors = new List<Actor3D>();
+		List<Vector3> targetPositions = new List<Vector3>();
 		// With a valid position, actors near it are targeted, or positions for non-target effects.
 		// If no actor is found, the effect plays once at the position itself.
 		if (Util.IsValidVector3(pos))
 		{
 			if (fxdata.targetType == EEffectTarget.eTarget)
 			{
-				list = SkillPointChose.GetRandomTargetByPos(skill, actor, pos, skill.skillData.iMaxValidPoint);
-				if (list.Count == 0)
+				targetActors = SkillPointChose.GetRandomTargetByPos(skill, actor, pos, skill.skillData.iMaxValidPoint);
+				if (targetActors.Count == 0)
 				{
-					list2.Add(pos);
+					targetPositions.Add(pos);
 				}
 			}
 			else
 			{
-				list2 = SkillPointChose.GetRandomPostion(skill, actor, pos, skill.skillData.iMaxValidPoint);
+				targetPositions = SkillPointChose.GetRandomPostion(skill, actor, pos, skill.skillData.iMaxValidPoint);
 			}
 		}
 		else
 		{
-			list = SkillPointChose.GetRandomTarget(skill, actor, tar, skill.skillData.iMaxValidPoint);
+			targetActors = SkillPointChose.GetRandomTarget(skill, actor, tar, skill.skillData.iMaxValidPoint);
 		}
 		// One effect is spawned for each chosen point and each chosen actor; the shared contexts
 		// are rewritten for every spawn.
-		foreach (Vector3 item in list2)
+		foreach (Vector3 targetPos in targetPositions)
 		{
-			skillcontext.location = item;
-			effectcontext.targetPos = item;
+			skillcontext.location = targetPos;
+			effectcontext.targetPos = targetPos;
 			DoAnimationEffect(skillcontext, effectcontext);
 		}
-		foreach (Actor3D item2 in list)
+		foreach (Actor3D targetActor in targetActors)
 		{
-			skillcontext.targetActor = item2;
-			effectcontext.targetActor = item2;
+			skillcontext.targetActor = targetActor;
+			effectcontext.targetActor = targetActor;
 			DoAnimationEffect(skillcontext, effectcontext);
 		}
 	}
