@@ -169,7 +169,7 @@ public class GangMemberDetailForm : Form
             uint ticks = System.Convert.ToUInt32((int)HeartBeat.Instance.CurrentServerSec - mb.LastLogoutTime);
             // One second is 10,000,000 TimeSpan ticks, so 90,000 seconds gives a TimeSpan of 1 day
             // 1 hour and the "days" branch shows 1.
-            TimeSpan ts = new TimeSpan((long)((ulong)ticks * 10000000uL));
+            TimeSpan ts = new TimeSpan((long)(ticks * 10000000uL));
             // Buckets are checked from largest to smallest and each uses a strict greater-than, so
             // exactly 365 days falls through to months (12) and exactly 30 days falls through to
             // days (30).
@@ -297,7 +297,7 @@ public class GangMemberDetailForm : Form
             // Same conversion as in RefreshMemberInfo; it is repeated every frame so the offline
             // age keeps counting up while the form stays open.
             uint ticks = System.Convert.ToUInt32((int)HeartBeat.Instance.CurrentServerSec - this._member.LastLogoutTime);
-            TimeSpan ts = new TimeSpan((long)((ulong)ticks * 10000000uL));
+            TimeSpan ts = new TimeSpan((long)(ticks * 10000000uL));
             if (ts.TotalDays > 365.0)
             {
                 this.lbl_status.text = string.Format("[FF4E4E]离线{0}年[-]", Mathf.FloorToInt((float)ts.TotalDays / 365f));
@@ -356,11 +356,11 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower1Level.text = "";
                     this.lbl_tower1Name.text = "";
-                    UISprite[] array = this.spr_stars1;
-                    for (int i = 0; i < array.Length; i++)
+                    UISprite[] stars = this.spr_stars1;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child = array[i];
-                        NGUITools.SetActive(child.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars1.repositionNow = true;
                     return;
@@ -382,11 +382,11 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower2Level.text = "";
                     this.lbl_tower2Name.text = "";
-                    UISprite[] array2 = this.spr_stars2;
-                    for (int i = 0; i < array2.Length; i++)
+                    UISprite[] stars = this.spr_stars2;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child2 = array2[i];
-                        NGUITools.SetActive(child2.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars2.repositionNow = true;
                     return;
@@ -404,11 +404,11 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower3Level.text = "";
                     this.lbl_tower3Name.text = "";
-                    UISprite[] array3 = this.spr_stars3;
-                    for (int i = 0; i < array3.Length; i++)
+                    UISprite[] stars = this.spr_stars3;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child3 = array3[i];
-                        NGUITools.SetActive(child3.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars3.repositionNow = true;
                     return;
