@@ -57,9 +57,9 @@ public class CityMap : BaseLevel// MonoBehaviour
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(screenPos);
             // Bit mask of the single "Default" layer. Only ground on that layer is hit when
             // working out the offset.
-            int num = 1 << UnityEngine.LayerMask.NameToLayer("Default");
+            int groundMask = 1 << UnityEngine.LayerMask.NameToLayer("Default");
             UnityEngine.RaycastHit hitInfo;
-            if (UnityEngine.Physics.Raycast(ray, out hitInfo, 3000f, num))
+            if (UnityEngine.Physics.Raycast(ray, out hitInfo, 3000f, groundMask))
             {
                 // It is measured at orthographic size 15 before the size is raised to 20. If the
                 // ray hits nothing, centerPos stays zero and later moves center the camera on the
@@ -248,8 +248,8 @@ public class CityMap : BaseLevel// MonoBehaviour
                 CityForm.Instance.OnClickClose(null);
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(clickpos);
             UnityEngine.RaycastHit hitInfo;
-            int num = 1 << UnityEngine.LayerMask.NameToLayer("Actor");
-            if (UnityEngine.Physics.Raycast(ray, out hitInfo, 3000f, num))
+            int actorMask = 1 << UnityEngine.LayerMask.NameToLayer("Actor");
+            if (UnityEngine.Physics.Raycast(ray, out hitInfo, 3000f, actorMask))
             {
                 pointTran = hitInfo.transform;
 
@@ -423,15 +423,15 @@ public class CityMap : BaseLevel// MonoBehaviour
                     {
                         curPos.y = Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().ScreenTopRightPos.y - 150f;
                     }
-                    float num4 = UnityEngine.Vector3.Distance(screenPos, curPos);
+                    float moveDistance = UnityEngine.Vector3.Distance(screenPos, curPos);
                     // If the point moved 5 px or less, the camera only zooms in if needed and does
                     // not pan.
-                    if (num4 > 5f)
+                    if (moveDistance > 5f)
                     {
                         UnityEngine.RaycastHit hitPoint;
                         UnityEngine.Ray ray2 = UnityEngine.Camera.main.ScreenPointToRay(curPos);
-                        int num5 = 1 << UnityEngine.LayerMask.NameToLayer("Default");
-                        if (UnityEngine.Physics.Raycast(ray2, out hitPoint, 3000f, num5))
+                        int groundMask = 1 << UnityEngine.LayerMask.NameToLayer("Default");
+                        if (UnityEngine.Physics.Raycast(ray2, out hitPoint, 3000f, groundMask))
                         {
                             SingleObj<CityMgr>.Inst.assSuggestType = BUILDING_TYPE_DEF.BUILDING_TYPE_INVALID;
                             // Pans so the building lands at the clamped screen point. The offset
