@@ -170,29 +170,29 @@ public class ItemComposeForm : Form
 
                     // Count of this item already reserved by earlier slots in the same recipe, so
                     // a material listed twice is not counted twice against the bag.
-                    int num1 = useItems.ContainsKey((uint)btn.Index) ? useItems[(uint)btn.Index] : 0;
-                    uint num2 = SingleObj<ItemMgr>.Inst.GetItemCount(btn.Index);
+                    int reservedCount = useItems.ContainsKey((uint)btn.Index) ? useItems[(uint)btn.Index] : 0;
+                    uint ownedCount = SingleObj<ItemMgr>.Inst.GetItemCount(btn.Index);
                     // A slot is satisfied when the owned count covers this slot plus what earlier
                     // slots reserved. Example: owning 5, earlier slot took 2, this slot needs 3,
                     // so 5 >= 3+2 and it shows "3/3".
-                    if (num2 >= (btn.Count + num1))
+                    if (ownedCount >= (btn.Count + reservedCount))
                     {
                         count++;
-                        item.SetItemNum(string.Format("{0}/{1}", num2 - num1, btn.Count));
+                        item.SetItemNum(string.Format("{0}/{1}", ownedCount - reservedCount, btn.Count));
                         // Reserve this slot's amount on top of earlier reservations, so later
                         // slots for the same item see less left over.
-                        useItems[(uint)btn.Index] = btn.Count + num1;
+                        useItems[(uint)btn.Index] = btn.Count + reservedCount;
                     }
                     else
                     {
-                        item.SetItemNum(string.Format("[FF0000]{0}[-]/{1}", num2 - num1, btn.Count));
+                        item.SetItemNum(string.Format("[FF0000]{0}[-]/{1}", ownedCount - reservedCount, btn.Count));
                         // When short, all owned copies are reserved, so later slots for the same
                         // item see none left.
-                        useItems[(uint)btn.Index] = (int)num2;
+                        useItems[(uint)btn.Index] = (int)ownedCount;
                         // A short slot still counts as met if ItemCanCompose says the missing
                         // amount can itself be combined, given what is already reserved in
                         // useItems.
-                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(btn.Count + num1 - num2)))
+                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(btn.Count + reservedCount - ownedCount)))
                             count++;
                     }
 
@@ -214,18 +214,18 @@ public class ItemComposeForm : Form
             itemIcon.spriteName = cell.ItemObj.Icon;
             itemNmae.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.ItemObj.Name);
 
-            uint num = cell.ItemObj.ConfigInfo.dwComposePrice;
+            uint composePrice = cell.ItemObj.ConfigInfo.dwComposePrice;
             // The gold check is made when the screen is shown, not when the button is pressed; the
             // cost is shown red when gold is short.
-            if (num > Singleton<PlayerGameInfo>.Instance().Money.Value)
+            if (composePrice > Singleton<PlayerGameInfo>.Instance().Money.Value)
             {
                 bMoneyCompose = false;
-                composeCost.text = "[FF0000]" + num + "[-]";
+                composeCost.text = "[FF0000]" + composePrice + "[-]";
             }
             else
             {
                 bMoneyCompose = true;
-                composeCost.text = "[FFFFFF]" + num + "[-]";
+                composeCost.text = "[FFFFFF]" + composePrice + "[-]";
             }
             objCompose.SetActive(true);
             objFrom.SetActive(false);
@@ -295,14 +295,14 @@ public class ItemComposeForm : Form
                 btn.name = i.wLevel.ToString();
                 btn.SetActive(true);
                 UIEventListener.Get(btn).onClick = OnClickLevelFrom;
-                string str1 = "[E3C48C]";
+                string chapterText = "[E3C48C]";
                 if (i.Difficulty == 1)
-                    str1 = str1 + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("普通[-]") + " ";
+                    chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("普通[-]") + " ";
                 else if (i.Difficulty == 2)
-                    str1 = str1 + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("噩梦[-]") + " ";
-                str1 += string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[AAAAAA]第{0}章[-]"), i.wArea);
+                    chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("噩梦[-]") + " ";
+                chapterText += string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[AAAAAA]第{0}章[-]"), i.wArea);
 
-                btn.transform.FindChild("TypeId").GetComponent<UILabel>().text = str1;
+                btn.transform.FindChild("TypeId").GetComponent<UILabel>().text = chapterText;
                 btn.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = i.LevelIcon;
                 // ReSharper disable once PossibleNullReferenceException
                 btn.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(i.DisplayName);
