@@ -532,7 +532,7 @@ public class CityMgr : SingleObj<CityMgr>
     {
         // Defaults to 1 when the current castle level has no row or that row does not list this
         // type.
-        uint num = 1;
+        uint createNum = 1;
         ushort lv = GetBuildingLevel(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY);
         CastleConfig config = null;
         if (mCastleConfigs.TryGetValue(lv, out config))
@@ -540,22 +540,22 @@ public class CityMgr : SingleObj<CityMgr>
             for (int i = 0; i < config.wUnlockNum; i++)
             {
                 if (config.astUnlockList[i].wKey == type)
-                    num = config.astUnlockList[i].dwValue;
+                    createNum = config.astUnlockList[i].dwValue;
             }
         }
 
-        return num;
+        return createNum;
     }
 
     public ushort GetBuildingNum(ushort type)
     {
-        ushort num = 0;
+        ushort count = 0;
         foreach (BuildInfo info in mBuildInfoList.Values)
         {
             if ((ushort)info.Type == type)
-                num++;
+                count++;
         }
-        return num;
+        return count;
     }
 
     public List<BuildConfig> GetAreaBuildList(CITY_AREA_DEF area)
@@ -589,10 +589,10 @@ public class CityMgr : SingleObj<CityMgr>
     public int GetBuildEmptyPos(uint dwID)
     {
         int pos = -1;
-        GameObject obj = GameObject.Find(SAConst.MainCityBuildRoot);
-        if (null == obj)
+        GameObject buildRoot = GameObject.Find(SAConst.MainCityBuildRoot);
+        if (null == buildRoot)
             return pos;
-        Transform tran = obj.transform;
+        Transform tran = buildRoot.transform;
         BuildConfig config = GetBuildConfig(dwID);
 
         if (null != config)
@@ -771,18 +771,18 @@ public class CityMgr : SingleObj<CityMgr>
         if (barObj.resObj != null)
             barObj.resObj.SetActive(false);
 
-        GameObject obj = GameObject.Find(SAConst.MainCityBuildRoot);
-        if (null == obj)
+        GameObject buildRoot = GameObject.Find(SAConst.MainCityBuildRoot);
+        if (null == buildRoot)
         {
             return;
         }
-        mBuildTransform = obj.transform;
+        mBuildTransform = buildRoot.transform;
 
-        ResDataSingleton<OreMgr>.Instance().FindAndRefreshLockLand(obj.transform);
+        ResDataSingleton<OreMgr>.Instance().FindAndRefreshLockLand(buildRoot.transform);
         Transform sub = null;
         foreach (var info in mBuildInfoList)
         {
-            sub = obj.transform.FindChild(info.Key.ToString());
+            sub = buildRoot.transform.FindChild(info.Key.ToString());
             if (sub != null)
             {
                 // Buildings that are levelling up or being destroyed pass level 0 so that no level
@@ -920,8 +920,8 @@ public class CityMgr : SingleObj<CityMgr>
 
     public void DeleteBuilding(ushort pos)
     {
-        GameObject obj = GameObject.Find(SAConst.MainCityBuildRoot);
-        if (null == obj)
+        GameObject buildRoot = GameObject.Find(SAConst.MainCityBuildRoot);
+        if (null == buildRoot)
         {
 
             return;
@@ -929,7 +929,7 @@ public class CityMgr : SingleObj<CityMgr>
         if (mBuildInfoList.ContainsKey(pos))
             mBuildInfoList.Remove(pos);
 
-        Transform sub = obj.transform.FindChild(pos.ToString());
+        Transform sub = buildRoot.transform.FindChild(pos.ToString());
         if (sub != null)
         {
             // Only the model children are removed; the numbered slot stays so it can be built on
@@ -955,12 +955,12 @@ public class CityMgr : SingleObj<CityMgr>
     {
         if (Application.loadedLevelName != "cjtest")
             return;
-        GameObject obj = GameObject.Find(SAConst.MainCityBuildRoot);
-        if (null == obj)
+        GameObject buildRoot = GameObject.Find(SAConst.MainCityBuildRoot);
+        if (null == buildRoot)
         {
             return;
         }
-        Transform sub = obj.transform.FindChild(pos.ToString());
+        Transform sub = buildRoot.transform.FindChild(pos.ToString());
         if (sub == null)
         {
             return;
@@ -1269,12 +1269,12 @@ public class CityMgr : SingleObj<CityMgr>
     }
     public void LvUpEffect(ushort pos)
     {
-        GameObject obj = GameObject.Find(SAConst.MainCityBuildRoot);
-        if (null == obj)
+        GameObject buildRoot = GameObject.Find(SAConst.MainCityBuildRoot);
+        if (null == buildRoot)
         {
             return;
         }
-        Transform tran = obj.transform.FindChild(pos.ToString());
+        Transform tran = buildRoot.transform.FindChild(pos.ToString());
         if (tran == null)
         {
             return;
@@ -1285,7 +1285,7 @@ public class CityMgr : SingleObj<CityMgr>
             BuildInfo info = mBuildInfoList[pos];
             if (info.Type == BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY)
             {
-                ResDataSingleton<OreMgr>.Instance().FindAndRefreshLockLand(obj.transform);
+                ResDataSingleton<OreMgr>.Instance().FindAndRefreshLockLand(buildRoot.transform);
                 // Above castle level 2 a full level-up form opens; at lower levels only a floating
                 // tip and a city boom value update are shown.
                 if (SingleObj<CityMgr>.Inst.GetBuildingLevel(BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY) > 2)
@@ -1658,7 +1658,7 @@ public class CityMgr : SingleObj<CityMgr>
     //当前维修数量
     public int GetWearFixCount()
     {
-        int num = 0;
+        int fixCount = 0;
         foreach (BuildInfo info in BuildInfoList.Values)
         {
             if (info.Type == BUILDING_TYPE_DEF.BUILDING_TYPE_WORKSHOP)
@@ -1667,13 +1667,13 @@ public class CityMgr : SingleObj<CityMgr>
                 {
                     if (cfg.dwLV == info.Level)
                     {
-                        num += cfg.wFix;
+                        fixCount += cfg.wFix;
                         break;
                     }
                 }
             }
         }
-        return num;
+        return fixCount;
     }
     //工坊最高等级
     public int GetWearFixMaxLv()
