@@ -55,7 +55,7 @@ public class CastleDetailForm : Form
         // A running SpringPanel would otherwise pull the list back to its old spot.
         if (infoObj.transform.parent.GetComponent<SpringPanel>())
             infoObj.transform.parent.GetComponent<SpringPanel>().target = infoObj.transform.parent.localPosition;
-        GameObject obj = null;
+        GameObject rowObj = null;
         ushort castleLv = buildInfo.Level;
         clgName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("城堡 Lv") + castleLv;
 
@@ -80,29 +80,29 @@ public class CastleDetailForm : Form
                 }
             }
         }
-        int num = 0;
+        int rowCount = 0;
         // Rows are cloned only on the first open; later opens reuse them and only move the marks.
         if (infoObj.transform.parent.childCount <= 2)
         foreach (RESINFO.CastleConfig config in CityMgr.Inst.CastleConfigs.Values)
         {
-            obj = Instantiate(infoObj) as GameObject;
-            obj.transform.parent = infoObj.transform.parent;
-            obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
-            obj.transform.localScale = Vector3.one;
-            // Rows are 26 units apart starting at y=177, so the fourth row (num=3) sits at
+            rowObj = Instantiate(infoObj) as GameObject;
+            rowObj.transform.parent = infoObj.transform.parent;
+            rowObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            rowObj.transform.localScale = Vector3.one;
+            // Rows are 26 units apart starting at y=177, so the fourth row (rowCount=3) sits at
             // 177-78=99.
-            obj.transform.localPosition = new Vector3(0f, 177 - 26 * num, 0f);
-            obj.name = config.wLevel.ToString();
-            obj.SetActive(true);
-            ++num;
+            rowObj.transform.localPosition = new Vector3(0f, 177 - 26 * rowCount, 0f);
+            rowObj.name = config.wLevel.ToString();
+            rowObj.SetActive(true);
+            ++rowCount;
 
-            obj.transform.FindChild("Mark").gameObject.SetActive(config.wLevel == castleLv);
-            obj.transform.FindChild("1").GetComponent<UILabel>().text = config.wLevel.ToString();
-            obj.transform.FindChild("2").GetComponent<UILabel>().text = config.dwWoodAdd.ToString();
+            rowObj.transform.FindChild("Mark").gameObject.SetActive(config.wLevel == castleLv);
+            rowObj.transform.FindChild("1").GetComponent<UILabel>().text = config.wLevel.ToString();
+            rowObj.transform.FindChild("2").GetComponent<UILabel>().text = config.dwWoodAdd.ToString();
 
             // The drag area grows with the rows, e.g. 10 levels give a height of 260, so the whole
             // list stays scrollable.
-            infoObj.transform.parent.FindChild("Drag").GetComponent<UISprite>().height = num * 26;
+            infoObj.transform.parent.FindChild("Drag").GetComponent<UISprite>().height = rowCount * 26;
         }
     }
 

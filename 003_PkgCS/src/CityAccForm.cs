@@ -225,37 +225,37 @@ public class CityAccForm : Form
         }
 
         item.SetActive(false);
-        int num = 0;
+        int itemCount = 0;
         selectCell = null;
         foreach (ItemCell cell in SingleObj<ItemMgr>.Inst.GetItemFromBagByType(ITEM_TYPE.ITEM_TYPE_CONSUMABLE, ITEM_FUNC_TYPE.ITEM_FUNC_BUILDING_SPEEDUP, true))
         {
             if (selectCell == null)
                 selectCell = cell;
 
-            GameObject obj = Instantiate(item) as GameObject;
-            obj.transform.parent = gItems.transform;
-            obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localPosition = new Vector3(num * 120, 0, 0);
-            obj.SetActive(true);
+            GameObject itemObj = Instantiate(item) as GameObject;
+            itemObj.transform.parent = gItems.transform;
+            itemObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            itemObj.transform.localScale = Vector3.one;
+            itemObj.transform.localPosition = new Vector3(itemCount * 120, 0, 0);
+            itemObj.SetActive(true);
 
             // The first item is preselected and highlighted.
-            if (num < 1)
+            if (itemCount < 1)
             {
-                gSelect.transform.parent = obj.transform;
+                gSelect.transform.parent = itemObj.transform;
                 gSelect.transform.localPosition = Vector3.zero;
                 gSelect.SetActive(true);
             }
-            num++;
+            itemCount++;
 
-            UIEventListener.Get(obj).onClick = OnClickItem;
-            BagItemSlot itemSlot = obj.AddComponent<BagItemSlot>();
+            UIEventListener.Get(itemObj).onClick = OnClickItem;
+            BagItemSlot itemSlot = itemObj.AddComponent<BagItemSlot>();
             itemSlot.Init();
             itemSlot.SetItemInfo(cell, cell.Index.ToString(), false);
         }
 
         // Scrolling is only on with more than two items.
-        if (num > 2)
+        if (itemCount > 2)
             gItems.GetComponent<UIScrollView>().enabled = true;
         else
             gItems.GetComponent<UIScrollView>().enabled = false;
