@@ -87,13 +87,13 @@ public class CityForm : Form
 
         btnDiamondBuild = gNeed.transform.FindChild("DiamondBuild").gameObject;
         btnTimeBuild = gNeed.transform.FindChild("TimeBuild").gameObject;
-        GameObject obj = transform.FindChild("Operate/allbg/Bg").gameObject;
-        UIEventListener.Get(obj).onClick = OnClickClose;
+        GameObject button = transform.FindChild("Operate/allbg/Bg").gameObject;
+        UIEventListener.Get(button).onClick = OnClickClose;
         UIEventListener.Get(btnDiamondBuild).onClick = OnClickDiamondBuild;
         UIEventListener.Get(btnTimeBuild).onClick = OnClickTimeBuild;
 
-        obj = transform.FindChild("Moving/Close").gameObject;
-        UIEventListener.Get(obj).onClick = OnClickCloseMove;
+        button = transform.FindChild("Moving/Close").gameObject;
+        UIEventListener.Get(button).onClick = OnClickCloseMove;
 
         outFiger = btnTimeBuild.transform.FindChild("out_finger").gameObject;
 
@@ -356,28 +356,28 @@ public class CityForm : Form
             if (100 > cfg.wType && null != SingleObj<CityMgr>.Inst.GetBuildInfo((PkgCS.BUILDING_TYPE_DEF)cfg.wType))//排除已建造的建筑
                 continue;
 
-            GameObject obj = Instantiate(goItem) as GameObject;
-            obj.transform.parent = goItem.transform.parent;
-            obj.name = bulidNum.ToString();
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            GameObject buildItem = Instantiate(goItem) as GameObject;
+            buildItem.transform.parent = goItem.transform.parent;
+            buildItem.name = bulidNum.ToString();
+            buildItem.transform.localScale = Vector3.one;
+            buildItem.transform.localRotation = Quaternion.Euler(Vector3.zero);
             // Entries are laid out on a 500-unit arc, 15 degrees apart, starting at the left
             // (-500, 0). Entry 1 goes to (-483, 129).
             float angle = 15.0f * 3.1415926f / 180 * bulidNum;
             Vector3 pos = new Vector3((float)Math.Cos(angle) * -500, (float)Math.Sin(angle) * 500, 0);
-            obj.transform.localPosition = pos;
-            obj.SetActive(true);
+            buildItem.transform.localPosition = pos;
+            buildItem.SetActive(true);
 
-            obj.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(cfg.szName));
+            buildItem.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(cfg.szName));
 
-            UIEventListener.Get(obj).onDrag = OnDragRound;
-            UIEventListener.Get(obj).onPress = OnPressRound;
-            UISprite sprite = obj.transform.GetComponent<UISprite>();
+            UIEventListener.Get(buildItem).onDrag = OnDragRound;
+            UIEventListener.Get(buildItem).onPress = OnPressRound;
+            UISprite sprite = buildItem.transform.GetComponent<UISprite>();
             RESINFO.BuildUpConfig upcfg = SingleObj<CityMgr>.Inst.GetBuildUpConfig((PkgCS.BUILDING_TYPE_DEF)cfg.wType, 1);
             sprite.spriteName = StringUtility.UTF8BytesToString(upcfg.szIcon);
 
             bool bIsLock = SingleObj<CityMgr>.Inst.GetBuildingIsLock((PkgCS.BUILDING_TYPE_DEF)cfg.wType, 1);
-            Util.SetButtonEnable(obj, !bIsLock, false);
+            Util.SetButtonEnable(buildItem, !bIsLock, false);
 
             mBuildUpCfgs.Add(bulidNum, upcfg);
 
@@ -411,8 +411,8 @@ public class CityForm : Form
             }
             else if (1 == bulidNum || 2 == bulidNum)
             {
-                obj.transform.localPosition = new Vector3(-500, 0, 0);
-                TweenPosition tw = obj.AddComponent<TweenPosition>();
+                buildItem.transform.localPosition = new Vector3(-500, 0, 0);
+                TweenPosition tw = buildItem.AddComponent<TweenPosition>();
                 tw.from = new Vector3(-500, 0, 0);
                 tw.to = pos;
                 tw.style = UITweener.Style.Once;
@@ -968,10 +968,10 @@ public class CityForm : Form
         btn128.SetActive(false); btn512.SetActive(false);
         btn2048.SetActive(false); btn256.SetActive(false);
 
-        // flag is a bitmask whose bit values match the numeric prefixes of the button names: 1
+        // buttonMask is a bitmask whose bit values match the numeric prefixes of the button names: 1
         // Detail, 2 Upgrade, 8 Done, 16 Fast, 32 diamond acc, 64 item acc, 128 Func, 256 Time, 512
         // FuncTwo, 1024 Cancel, 2048 Delete.
-        ushort flag = 0;
+        ushort buttonMask = 0;
         string spriteName = "interface_320";
         string funcDesc = "功能";
         switch (mBuildInfo.State)
@@ -981,27 +981,27 @@ public class CityForm : Form
 
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_LVUP:
                 // 25 = 1|8|16, which shows detail, finish now and speed-up during an upgrade.
-                flag = 25;
+                buttonMask = 25;
                 switch (mBuildInfo.Type)
                 {
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_DEPOT:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_382";
                         funcDesc = "仓库";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_TREVIFOUNTAIN:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_380";
                         funcDesc = "许愿池";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_EMBASSY:
                         // 640 = 128|512, which shows both function buttons.
-                        flag += 640;
+                        buttonMask += 640;
                         spriteName = "interface_628";
                         funcDesc = "援军";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_658";
                         funcDesc = "排行榜";
                         break;
@@ -1009,63 +1009,63 @@ public class CityForm : Form
                 break;
 
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_NORMAL:
-                flag = 1;
+                buttonMask = 1;
                 switch (mBuildInfo.Type)
                 {
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_SHOP:
-                        // Shop and tavern replace the base flag, so they show only the function
+                        // Shop and tavern replace the base buttonMask, so they show only the function
                         // button and no detail.
-                        flag = 128;
+                        buttonMask = 128;
                         spriteName = "interface_667";
                         funcDesc = "商店";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_TAVERN:
-                        flag = 128;
+                        buttonMask = 128;
                         spriteName = "interface_432";
                         funcDesc = "藏宝";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_658";
                         funcDesc = "排行榜";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_325";
                         funcDesc = "研究";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_FURNACE:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_326";
                         funcDesc = "锻造";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_DEPOT:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_382";
                         funcDesc = "仓库";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_TREVIFOUNTAIN:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_380";
                         funcDesc = "许愿池";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_HOSPITAL:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_503";
                         funcDesc = "训练";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_WARCOLLEGE:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_571"; //地图  
                         funcDesc = "地图";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_PLAYGROUND:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_442"; //营地
                         funcDesc = "营地";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_WORKSHOP:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_326";
                         funcDesc = "修理";
                         break;
@@ -1080,64 +1080,64 @@ public class CityForm : Form
                         // player owns that item.
                         if (mineral.dwOutputPlusExpireTime > HeartBeat.Instance.CurrentServerSec)
                         {
-                            flag += 128 + 256;
+                            buttonMask += 128 + 256;
                         }
                         else
                         {
                             ushort id = ResDataSingleton<OreMgr>.Instance().GetItemAccID(mBuildInfo.Type);
-                            uint num = SingleObj<ItemMgr>.Inst.GetItemCount(id);
-                            if (0 != num) flag += 128 + 64 + 32; else flag += 128 + 32;
+                            uint accItemCount = SingleObj<ItemMgr>.Inst.GetItemCount(id);
+                            if (0 != accItemCount) buttonMask += 128 + 64 + 32; else buttonMask += 128 + 32;
                         }
 
                         spriteName = ResDataSingleton<OreMgr>.Instance().GetOreSpriteName(mBuildInfo.Type);
                         funcDesc = "收取";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_WARFORTRESS:
-                        flag += 128;
+                        buttonMask += 128;
                         spriteName = "interface_639"; // sword
                         funcDesc = "战争信息";
                         break;
                     case PkgCS.BUILDING_TYPE_DEF.BUILDING_TYPE_EMBASSY:
-                        flag += 640;
+                        buttonMask += 640;
                         spriteName = "interface_628";
                         funcDesc = "援军";
                         break;
                     default:
-                        flag = 1;
+                        buttonMask = 1;
                         break;
                 }
                 // The upgrade button is added only below max level.
                 if (mBuildInfo.Level < mBuildInfo.MaxLv)
-                    flag += 2;
+                    buttonMask += 2;
                 break;
 
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_DESTROY:
-                flag = 1 | 8;
+                buttonMask = 1 | 8;
                 break;
 
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_STUDY:
                 funcDesc = "研究";
-                flag = 1 | 8 | 16 | 128;
+                buttonMask = 1 | 8 | 16 | 128;
                 spriteName = "interface_325";
                 break;
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_CURING:
                 funcDesc = "训练";
-                flag = 1 | 8 | 16 | 128;
+                buttonMask = 1 | 8 | 16 | 128;
                 spriteName = "interface_503";
                 break;
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_REPAIR:
                 funcDesc = "修理";
-                flag = 1 | 8 | 16 | 128;
+                buttonMask = 1 | 8 | 16 | 128;
                 spriteName = "interface_326";
                 break;
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_FORGING:
                 funcDesc = "锻造";
-                flag = 1 | 8 | 16 | 128;
+                buttonMask = 1 | 8 | 16 | 128;
                 spriteName = "interface_326";
                 break;
             case PkgCS.BUILDING_STATE_DEF.BUILDING_STATE_CAMPSITE_LVUP:
                 funcDesc = "营地";
-                flag = 1 | 8 | 16 | 128;
+                buttonMask = 1 | 8 | 16 | 128;
                 spriteName = "interface_442";
                 break;
         }
@@ -1146,34 +1146,34 @@ public class CityForm : Form
         btn128.transform.FindChild("Txt").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(funcDesc);
 
         byte idx = 0;
-        if ((flag & 0x0001) == 0x0001)
+        if ((buttonMask & 0x0001) == 0x0001)
         {
             btn1.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0002) == 0x0002)
+        if ((buttonMask & 0x0002) == 0x0002)
         {
             btn2.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0008) == 0x0008)
+        if ((buttonMask & 0x0008) == 0x0008)
         {
             btn8.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0010) == 0x0010)
+        if ((buttonMask & 0x0010) == 0x0010)
         {
             btn16.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0020) == 0x0020)
+        if ((buttonMask & 0x0020) == 0x0020)
         {
             btn32.SetActive(true);
             btn32.transform.FindChild("Label").gameObject.GetComponent<UILabel>().text = ResDataSingleton<OreMgr>.Instance().GetDtAccCost(mBuildInfo).ToString();
             btn32.transform.FindChild("Time").gameObject.GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("1天");
             idx++;
         }
-        if ((flag & 0x0040) == 0x0040)
+        if ((buttonMask & 0x0040) == 0x0040)
         {
             ushort itemId = ResDataSingleton<OreMgr>.Instance().GetItemAccID(mBuildInfo.Type);
             if (0 != itemId)
@@ -1190,31 +1190,31 @@ public class CityForm : Form
             btn64.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0080) == 0x0080)
+        if ((buttonMask & 0x0080) == 0x0080)
         {
             btn128.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0100) == 0x0100)
+        if ((buttonMask & 0x0100) == 0x0100)
         {
             btn256.transform.FindChild("Txt").gameObject.GetComponent<UILabel>().text =
                                             string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("提速还剩下:{0}"), ResDataSingleton<OreMgr>.Instance().GetAccRemainTime(mBuildInfo));
             btn256.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0200) == 0x0200)
+        if ((buttonMask & 0x0200) == 0x0200)
         {
             btn512.transform.FindChild("Txt").gameObject.GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("帮助");
             btn512.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = "interface_627";
             btn512.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0400) == 0x0400)
+        if ((buttonMask & 0x0400) == 0x0400)
         {
             btn1024.SetActive(true);
             idx++;
         }
-        if ((flag & 0x0800) == 0x0800)
+        if ((buttonMask & 0x0800) == 0x0800)
         {
             btn2048.SetActive(true);
             idx++;
@@ -2062,11 +2062,11 @@ public class CityForm : Form
                     try
                     {
                         ushort type = (ushort)int.Parse(sl[1]);
-                        ushort num = (ushort)int.Parse(sl[2]);
+                        ushort count = (ushort)int.Parse(sl[2]);
 
                         FormManager fMgr = MonoSingleton<FormManager>.Instance();
                         fMgr.PushForm("ItemShopForm", true);
-                        ItemShopForm.Instance.SetItemType(type, new ushort[]{ 1, 10, 100, 1000 }, num, ShowBuildInfo);
+                        ItemShopForm.Instance.SetItemType(type, new ushort[]{ 1, 10, 100, 1000 }, count, ShowBuildInfo);
                     }
                     catch (System.Exception)
                     { }
