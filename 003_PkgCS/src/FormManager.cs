@@ -218,11 +218,11 @@ public class FormManager : MonoSingleton<FormManager>
     public  UIAtlas GetAtlas(string sName)
     {
         if (string.IsNullOrEmpty(sName)) return null;
-        int num = sName.IndexOf('_');
+        int prefixLength = sName.IndexOf('_');
         // A name with no '_' or a leading '_' has no prefix to map, so there is no atlas.
-        if (num <= 0) return null;
+        if (prefixLength <= 0) return null;
 
-        string sAlasType = sName.Substring(0, num);
+        string sAlasType = sName.Substring(0, prefixLength);
         if (string.IsNullOrEmpty(sAlasType)) return null;
 
         ResAtlas atlase = null;
@@ -439,14 +439,14 @@ public class FormManager : MonoSingleton<FormManager>
         _mFormStack.Clear();
         for (int i = this._mCacheForms.Count - 1; i >= 0;i--)
         {
-            bool b = true;
+            bool notPersistent = true;
             // A cached form is kept only if its type is in the persist list; any match clears the
             // flag.
             foreach (FormType formType in SingleObj<PreLoadMgr>.Inst.GetPersistFormTypes().Where(formType => formType == _mCacheForms[i].GetFormType()))
             {
-                b = false;
+                notPersistent = false;
             }
-            if(b)
+            if(notPersistent)
             {
                 this._mCacheForms.RemoveAt(i);
             }
@@ -458,7 +458,7 @@ public class FormManager : MonoSingleton<FormManager>
         // Walks backward so that RemoveAt does not skip the next entry.
         for (int i = this.resPrefabUsed.Count - 1; i >= 0; i--)
         {
-            bool b = true;
+            bool notPersistent = true;
             // Entries that are not forms, such as shortcuts, are never destroyed here.
             if (resPrefabUsed[i].resObj == null || resPrefabUsed[i].resObj.GetComponent<Form>() == null)
             {
@@ -466,9 +466,9 @@ public class FormManager : MonoSingleton<FormManager>
             }
             foreach (FormType formType in SingleObj<PreLoadMgr>.Inst.GetPersistFormTypes().Where(formType => formType == resPrefabUsed[i].resObj.GetComponent<Form>().GetFormType()))
             {
-                b = false;
+                notPersistent = false;
             }
-            if (b)
+            if (notPersistent)
             {
                 
                 SingletonObj<ResManager>.Get().DestroyRes(resPrefabUsed[i], true);
