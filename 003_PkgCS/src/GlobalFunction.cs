@@ -259,31 +259,31 @@ using Assets.Scripts.Common;
     /// </summary>
     public static int GetResValue(ITEM_TYPE type)
     {
-      uint num = 0;
+      uint resValue = 0;
       PlayerGameInfo playerInfo = Singleton<PlayerGameInfo>.Instance();
       switch (type)
       {
         case ITEM_TYPE.ITEM_TYPE_GOLDCOIN:
-          num = playerInfo.Money.Value;
+          resValue = playerInfo.Money.Value;
           break;
         case ITEM_TYPE.ITEM_TYPE_DIAMOND:
-          num = playerInfo.Diamond.Value;
+          resValue = playerInfo.Diamond.Value;
           break;
         case ITEM_TYPE.ITEM_TYPE_WOOD:
-          num = playerInfo.Wood;
+          resValue = playerInfo.Wood;
           break;
         case ITEM_TYPE.ITEM_TYPE_IRON:
-          num = playerInfo.Iron;
+          resValue = playerInfo.Iron;
           break;
         case ITEM_TYPE.ITEM_TYPE_CRYSTAL:
-          num = playerInfo.Crystal;
+          resValue = playerInfo.Crystal;
           break;
         case ITEM_TYPE.ITEM_TYPE_GRAIN:
-          num = playerInfo.Food;
+          resValue = playerInfo.Food;
           break;
       }
 
-      return (int)num;
+      return (int)resValue;
     }
 
 

@@ -392,11 +392,11 @@ public class LevelMgr : SingletonObj<LevelMgr>
 
     /// <summary>
     /// Picks the active drag box. Level 3 skips camera setup. Boss levels play the scene's
-    /// "Sequence" cutscene, and with flag (restart) it is rewound to 0 first. Mode 7 does nothing
+    /// "Sequence" cutscene, and with restart set it is rewound to 0 first. Mode 7 does nothing
     /// here. Other levels get a DungeonCamera (added once) moved to its farthest position. Every
     /// numbered drag box except the active one is then disabled; the bare name is left alone.
     /// </summary>
-    void InitLevelCamera(bool flag = false)
+    void InitLevelCamera(bool restart = false)
     {
         string name = GetDragboxname();
         _dragBox = Util.FindObj(name);
@@ -413,9 +413,9 @@ public class LevelMgr : SingletonObj<LevelMgr>
 
                     Util.SetMainCameraLayerMask();
 
-                    if (seq != null && !flag)
+                    if (seq != null && !restart)
                         seq.Play();
-                    else if (seq != null && flag)
+                    else if (seq != null && restart)
                     {
                         seq.SetPlaybackTime(0.0f);
                         seq.Play();
@@ -437,9 +437,9 @@ public class LevelMgr : SingletonObj<LevelMgr>
             name = SAConst.DragBoxName + i;
             if (name == activeName)
                 continue;
-            GameObject obj = Util.FindObj(name);
-            if (null != obj)
-                obj.SetActive(false);
+            GameObject dragBox = Util.FindObj(name);
+            if (null != dragBox)
+                dragBox.SetActive(false);
         }
 
     }
@@ -496,9 +496,9 @@ public class LevelMgr : SingletonObj<LevelMgr>
 
     void DisableExtObj()
     {
-        GameObject obj = Util.FindObj(Const.AllPointName);
-        if (null != obj)
-            obj.SetActive(false);
+        GameObject allPoint = Util.FindObj(Const.AllPointName);
+        if (null != allPoint)
+            allPoint.SetActive(false);
     }
 
     public void InitSetting()
@@ -969,23 +969,23 @@ public class LevelMgr : SingletonObj<LevelMgr>
         Paths.Add(line);
     }
 
-    public BaseLine CombinPath(BaseLine line, CombinType cmtp,bool flag = false,Transform blockpath = null)
+    public BaseLine CombinPath(BaseLine line, CombinType cmtp,bool inSplitArea = false,Transform blockpath = null)
     {
-        BaseLine gfl = GetFitLine(line,flag,blockpath);
+        BaseLine gfl = GetFitLine(line,inSplitArea,blockpath);
         gfl.CombinLine(line, cmtp);
         return gfl;
     }
 
     /// <summary>
-    /// With flag set, indexes 4 to 6 map to sub-paths 1 to 3 under blockpath, so a monster in a
+    /// With inSplitArea set, indexes 4 to 6 map to sub-paths 1 to 3 under blockpath, so a monster in a
     /// split area takes its own branch. If that is not found, it falls back to the first registered
     /// path with the same index. That result is shared, not copied, so CombinPath changes the
     /// stored path.
     /// </summary>
-    BaseLine GetFitLine(BaseLine line,bool flag = false,Transform blockpath = null)
+    BaseLine GetFitLine(BaseLine line,bool inSplitArea = false,Transform blockpath = null)
     {
     	//怪物处于分线区时，随机走不同分线
-    	if(flag)
+    	if(inSplitArea)
     	{
     		if(line.index == 4)
     		{
