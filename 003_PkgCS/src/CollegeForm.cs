@@ -1318,13 +1318,13 @@ public class CollegeForm : Form
     /// </summary>
     IEnumerator OpenAndCls(GameObject obj, float time)
     {
-        float num = 0f;
+        float elapsed = 0f;
         var Frame = obj.transform.FindChild("Frame").gameObject;
         NGUITools.SetActive(Frame, true);
-        while (num < time)
+        while (elapsed < time)
         {
             yield return 0.1f;
-            num += Time.deltaTime;
+            elapsed += Time.deltaTime;
         }
         NGUITools.SetActive(Frame, false);
         yield break;

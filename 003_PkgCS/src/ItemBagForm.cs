@@ -81,12 +81,12 @@ public class ItemBagForm : Form
         itemWearObj = infoTransform.FindChild("lbl_Wear").GetComponent<UILabel>();
         itemWear = infoTransform.FindChild("lbl_Wear/Count").GetComponent<UILabel>();
 
-        GameObject obj = Instantiate(itemSlot) as GameObject;
-        obj.transform.parent = infoTransform;
-        obj.transform.localScale = Vector3.one * 0.9f;
-        obj.transform.localPosition = new Vector3(-90f, 195f, 0f);
-        obj.SetActive(true);
-        itemGrid = obj.GetComponent<UIEquipmentSlot>();
+        GameObject slotObj = Instantiate(itemSlot) as GameObject;
+        slotObj.transform.parent = infoTransform;
+        slotObj.transform.localScale = Vector3.one * 0.9f;
+        slotObj.transform.localPosition = new Vector3(-90f, 195f, 0f);
+        slotObj.SetActive(true);
+        itemGrid = slotObj.GetComponent<UIEquipmentSlot>();
 
         itemPrice = infoTransform.FindChild("lbl_Price").GetComponent<UILabel>();
         btn_Sale = infoTransform.FindChild("btn_Sale").gameObject;
@@ -599,24 +599,24 @@ public class ItemBagForm : Form
             Transform item = itemListGrid.transform.FindChild(cell.Index.ToString());
             if (item == null)
             {
-                GameObject obj = Instantiate(itemSlot) as GameObject;
-                if (obj != null)
+                GameObject slotObj = Instantiate(itemSlot) as GameObject;
+                if (slotObj != null)
                 {
-                    obj.transform.parent = itemListGrid.transform;
-                    obj.transform.localScale = Vector3.one;
-                    obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
-                    obj.name = cell.Index.ToString();
+                    slotObj.transform.parent = itemListGrid.transform;
+                    slotObj.transform.localScale = Vector3.one;
+                    slotObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+                    slotObj.name = cell.Index.ToString();
 
-                    UIDragScrollView dsv = obj.GetComponent<UIDragScrollView>();
+                    UIDragScrollView dsv = slotObj.GetComponent<UIDragScrollView>();
                     if (dsv == null)
                     {
-                        dsv = obj.AddComponent<UIDragScrollView>();
+                        dsv = slotObj.AddComponent<UIDragScrollView>();
                     }
                     if (scrollView != null)
                     {
                         dsv.scrollView = scrollView;
                     }
-                    item = obj.transform;
+                    item = slotObj.transform;
                 }
 
                 if (item != null)

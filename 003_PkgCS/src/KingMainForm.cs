@@ -107,28 +107,28 @@ public class KingMainForm : MonoBehaviour
             }
             // GCopy is the template panel under the grid; clones take the stage's model name so
             // later opens find them by name.
-            GameObject obj = UnityEngine.Object.Instantiate(GCopy) as GameObject;
-            if (null == obj)
+            GameObject panelObj = UnityEngine.Object.Instantiate(GCopy) as GameObject;
+            if (null == panelObj)
                 continue;
-            obj.transform.parent = m_Grid.transform;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            panelObj.transform.parent = m_Grid.transform;
+            panelObj.transform.localScale = Vector3.one;
+            panelObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
             // The component is added only if the clone has none; if the template already carries
             // one, that slot is never initialised or tracked.
-            if (null == obj.GetComponent<ModelPanelSlot>())
+            if (null == panelObj.GetComponent<ModelPanelSlot>())
             {
-                obj.name = copyDatas[i].m_ModelName;
-                obj.transform.localScale = Vector3.one;
-                obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
+                panelObj.name = copyDatas[i].m_ModelName;
+                panelObj.transform.localScale = Vector3.one;
+                panelObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
-                ModelPanelSlot model = obj.AddComponent<ModelPanelSlot>();
+                ModelPanelSlot model = panelObj.AddComponent<ModelPanelSlot>();
                 model.Init();
                 model.SetInit(copyDatas[i],i);
                 modelslots.Add(model);
             }
 
-            NGUITools.SetActive(obj, true);
+            NGUITools.SetActive(panelObj, true);
         }
         // Re-enabling the grid lets it reposition the panels that were just activated.
         m_Grid.enabled = true;
