@@ -943,24 +943,24 @@ public class ArmyMgr : SingleObj<ArmyMgr>
     {
         List<ArmyMeshInfo> infos = new List<ArmyMeshInfo>();
 
-        ushort num = 0;
+        ushort modelMask = 0;
         if (null == troopdata)
         {
             // With no troop data, bits 0..7 are all set, so every basic model 1..8 is shown.
             for (ushort i = 0; i < 8; i++)
             {
-                num |= (ushort)(1 << i);
+                modelMask |= (ushort)(1 << i);
             }
         }
-        else num = troopdata.wTroopModel;
+        else modelMask = troopdata.wTroopModel;
 
         // Bit 10 adds model 10 on top of whatever else is shown. Bit 9 replaces the eight basic
         // models with model 9, and bits 0..7 map to model ids 1..8, so bit i gives model i+1.
-        if ((num & (ushort)(1 << 10)) > 0)
+        if ((modelMask & (ushort)(1 << 10)) > 0)
         {
             PushArmyMeshInfo(10, ref infos);
         }
-        if ((num & (ushort)(1 << 9)) > 0)
+        if ((modelMask & (ushort)(1 << 9)) > 0)
         {
             PushArmyMeshInfo(9, ref infos);
         }
@@ -968,7 +968,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
         {
             for (ushort i = 0; i < 8; i++)
             {
-                if ((num & (ushort)(1 << i)) > 0)
+                if ((modelMask & (ushort)(1 << i)) > 0)
                 {
                     PushArmyMeshInfo((ushort)(i + 1), ref infos);
                 }

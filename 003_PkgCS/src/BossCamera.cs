@@ -238,9 +238,9 @@ public class BossCamera : UBehaviorEx
             }
             for (int i = 0; i < parent.transform.childCount; i++)
             {
-                GameObject obj = FindGameChildObject(parent.transform.GetChild(i).gameObject, targetName);
-                if (obj)
-                    return obj;
+                GameObject found = FindGameChildObject(parent.transform.GetChild(i).gameObject, targetName);
+                if (found)
+                    return found;
             }
         }
         return null;

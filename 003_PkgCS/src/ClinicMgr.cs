@@ -175,14 +175,14 @@ public class ClinicMgr : SingleObj<ClinicMgr>
     public int GetMaxCureNum()
     {
         // Defaults to one slot when the current hospital level has no config row.
-        int num = 1;
+        int cureNum = 1;
         ushort hospitalLevel = CityMgr.Inst.GetBuildingLevel(BUILDING_TYPE_DEF.BUILDING_TYPE_HOSPITAL);
         ClinicConfig config = null;
         if (mClinicConfigList.TryGetValue(hospitalLevel, out config))
         {
-            num = config.wNum;
+            cureNum = config.wNum;
         }
-        return num;
+        return cureNum;
     }
 
     /// <summary>

@@ -584,9 +584,9 @@ public class GangDungeonTowerSelectForm : Form
             }
             else
             {
-                uint num = (uint)chellengeres.stDropInfo.astDropItems[i].iItemCnt;
+                uint itemCount = (uint)chellengeres.stDropInfo.astDropItems[i].iItemCnt;
                 uint lv = chellengeres.stDropInfo.astDropItems[i].bLevel;
-                ItemCell itemcell = new ItemCell((ushort)tid, (ushort)num, lv);
+                ItemCell itemcell = new ItemCell((ushort)tid, (ushort)itemCount, lv);
                 ResDataSingleton<LevelDataManager>.Instance().DropItems.Add(itemcell);
             }
         }

@@ -66,16 +66,16 @@ public class ItemOriginForm : Form
     /// </summary>
     public void ShowItemOrigin(CardBase card)
     {
-        uint num = 0;
+        uint chipCount = 0;
         if (SingleObj<ItemMgr>.Inst.IsMyObtainTower(card))
 		{
-			num = card.GetStrenghNeedChipsCount();
+			chipCount = card.GetStrenghNeedChipsCount();
 		}
 		else
 		{
-			num = SingleObj<ItemMgr>.Inst.GetTowerCallChipCountByChipId(card.StrengthenMatResId);
+			chipCount = SingleObj<ItemMgr>.Inst.GetTowerCallChipCountByChipId(card.StrengthenMatResId);
 		}
-		ShowOrigin(card.StrengthenMatResId, num);
+		ShowOrigin(card.StrengthenMatResId, chipCount);
     }
     public void ShowOrigin(uint index,uint max)
     {
