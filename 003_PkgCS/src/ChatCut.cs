@@ -87,10 +87,10 @@ public class ChatCut:Form
     }
     void SetBtnDo(GameObject btn, bool enable)
     {
-        GameObject obj = btn.transform.FindChild("do").gameObject;
-        if (obj != null)
+        GameObject doObj = btn.transform.FindChild("do").gameObject;
+        if (doObj != null)
         {
-            obj.SetActive(enable);
+            doObj.SetActive(enable);
         }
     }
 

@@ -292,12 +292,12 @@ public class ChatManager
     /// </summary>
     public FightLogShareData GetShareData(ChatData data)
     {
-        string text = StringUtility.UTF8BytesToString(data.szContentMsg);
-        if (string.IsNullOrEmpty(text) || !text.StartsWith("{") || !text.Contains("FindUID"))
+        string content = StringUtility.UTF8BytesToString(data.szContentMsg);
+        if (string.IsNullOrEmpty(content) || !content.StartsWith("{") || !content.Contains("FindUID"))
             return null;
         try
         {
-            return JsonMapper.ToObject<FightLogShareData>(text);
+            return JsonMapper.ToObject<FightLogShareData>(content);
         }
         catch (Exception)
         {

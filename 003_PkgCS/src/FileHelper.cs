@@ -35,8 +35,7 @@ public class FileHelper : SingleObj<FileHelper> {
 			offset += read;
 		}
 		br.Close();
-		string text = Convert.ToBase64String(bytes);
-		return text;
+		return Convert.ToBase64String(bytes);
 	}
 	
 	/// <summary>

@@ -123,10 +123,10 @@ public class FrameAnimationControl : UFrameInterface<Animation>
 			return animationDictionary[animation];
 		}
 		// Falls back to a lowercase match, then to Idle for unknown names.
-		string text = animation.ToLower();
-		if (animationDictionary.ContainsKey(text))
+		string lowerName = animation.ToLower();
+		if (animationDictionary.ContainsKey(lowerName))
 		{
-			return animationDictionary[text];
+			return animationDictionary[lowerName];
 		}
 		return EAnimationType.Idle;
 	}
