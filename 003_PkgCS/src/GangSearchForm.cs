@@ -57,8 +57,8 @@ public class GangSearchForm : Form
             UnityEngine.Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(gangListDragPanel.panel.cachedTransform, gangListDragPanel.panel.cachedTransform);
             UnityEngine.Vector3 min = bounds.min;
             UnityEngine.Vector3 max = bounds.max;
-            UnityEngine.Vector3 vector3 = panel.CalculateConstrainOffset(min, max, true, true);
-            if (vector3.y<0)
+            UnityEngine.Vector3 constrainOffset = panel.CalculateConstrainOffset(min, max, true, true);
+            if (constrainOffset.y<0)
             {
                 // Pages hold 20 entries. With 45 results and page index 0, this appends 20..39;
                 // the next pull appends 40..44.

@@ -387,10 +387,10 @@ public class GridMapControl : UFrameInterface<GridMap>
             
             canBuild = CanBuild(_grids);
 
-            FRI_CellItem item1 = GetCellItem(coord);
-            if (null != UICamera.mainCamera && null != item1)
+            FRI_CellItem cellItem = GetCellItem(coord);
+            if (null != UICamera.mainCamera && null != cellItem)
             {
-                slgMaplevel.slgMapForm.SetNowCell(item1);
+                slgMaplevel.slgMapForm.SetNowCell(cellItem);
 
                 // Placing by coordinate ends the tutorial and triggers the move-city action
                 // directly, without waiting for a drag.

@@ -4,18 +4,18 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Draws a straight beam between two objects for extype seconds, then hides its own object.
+/// Draws a straight beam between two objects for duration seconds, then hides its own object.
 /// </summary>
 public class LinkEffectBase : UBehaviorEx
 {
     LineRenderer[] lineRenderers = null;
     int maxPointNum = 50;
 
-    public void StartEffect(float extype, GameObject obj1, GameObject obj2)
+    public void StartEffect(float duration, GameObject fromObj, GameObject toObj)
     {
         StartCoroutine(
             AysLink(
-            extype, obj1, obj2
+            duration, fromObj, toObj
             ));
     }
 
@@ -35,10 +35,10 @@ public class LinkEffectBase : UBehaviorEx
         }
     }
 
-    public IEnumerator AysLink(float extype, GameObject obj1, GameObject obj2)
+    public IEnumerator AysLink(float duration, GameObject fromObj, GameObject toObj)
     {
         float startTime = 0;
-        while (startTime < extype)        
+        while (startTime < duration)        
         {            
             startTime += Time.deltaTime;                
 
@@ -52,7 +52,7 @@ public class LinkEffectBase : UBehaviorEx
                     {
                         // Both ends are read every frame, so the beam follows the objects as they
                         // move.
-                        Vector3 point = obj1.transform.position + (obj2.transform.position - obj1.transform.position) * ((float)i / (float)maxPointNum); ;
+                        Vector3 point = fromObj.transform.position + (toObj.transform.position - fromObj.transform.position) * ((float)i / (float)maxPointNum); ;
                         lr.SetPosition(i-1, point);
                     }
                 }

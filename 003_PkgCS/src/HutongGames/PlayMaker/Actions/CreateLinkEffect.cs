@@ -29,31 +29,31 @@ namespace HutongGames.PlayMaker.Actions
 
         public override void OnEnter()
         {   
-            GameObject obj1 = GameObject.Find(Path1.Value);
-            GameObject obj2 = GameObject.Find(Path2.Value);
+            GameObject fromObj = GameObject.Find(Path1.Value);
+            GameObject toObj = GameObject.Find(Path2.Value);
 
             // If either path finds nothing, no effect is loaded, but the action still finishes.
-            if (obj1 != null && obj2 != null)
+            if (fromObj != null && toObj != null)
             {
                 SingletonObj<ResManager>.Get().LoadResObject(EffectName.Value, delegate(ResBundle bundle)
                 {
-                    ResBundle a1 = bundle;
+                    ResBundle initBundle = bundle;
                     // A cached effect is reused and its bundle is not passed to Init. Only a new
                     // effect is given the loaded bundle.
-                    ResEffect a = bundle.GetCachObj(EffectName.Value) as ResEffect;
-                    if (null == a)
-                        a = new ResEffect(EffectName.Value);
+                    ResEffect effect = bundle.GetCachObj(EffectName.Value) as ResEffect;
+                    if (null == effect)
+                        effect = new ResEffect(EffectName.Value);
                     else
-                        a1 = null;
-                    a.Init(a1, new Vector3(1, 1, 1));
-                    if (a._obj!=null)
+                        initBundle = null;
+                    effect.Init(initBundle, new Vector3(1, 1, 1));
+                    if (effect._obj!=null)
                     {
-                        a._obj.SetActive(true);
-                        LinkEffectBase b = a._obj.GetComponent<LinkEffectBase>();
-                        if (b == null)
-                            b = a._obj.AddComponent<LinkEffectBase>();
+                        effect._obj.SetActive(true);
+                        LinkEffectBase linkEffect = effect._obj.GetComponent<LinkEffectBase>();
+                        if (linkEffect == null)
+                            linkEffect = effect._obj.AddComponent<LinkEffectBase>();
 
-                        b.StartEffect(EffectTime.Value, obj1, obj2);
+                        linkEffect.StartEffect(EffectTime.Value, fromObj, toObj);
                         
                     }
 
