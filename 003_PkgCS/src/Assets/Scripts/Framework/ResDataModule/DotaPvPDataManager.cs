@@ -45,11 +45,11 @@ namespace Assets.Scripts.Framework.ResDataModule
             // An empty table or a zero count leaves mLevelIds as it was, possibly null.
             if (inData.Length > 0)
             {
-                int num = inData[0].nLevelNum;
-                if (num > 0)
+                int levelCount = inData[0].nLevelNum;
+                if (levelCount > 0)
                 {
-                    mLevelIds = new int[num];
-                    for (int i = 0; i < num; i++)
+                    mLevelIds = new int[levelCount];
+                    for (int i = 0; i < levelCount; i++)
                     {
                         mLevelIds[i] = inData[0].LevelID[i];
                     }

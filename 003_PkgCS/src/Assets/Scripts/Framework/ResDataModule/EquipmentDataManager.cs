@@ -276,19 +276,19 @@ namespace Assets.Scripts.Framework.ResDataModule
 		/// </summary>
 		public bool IsEquipmentPrivSpecial(int privType)
 		{
-			int num = 0;
+			int matchCount = 0;
 			// Keys are copied to a list so they can be indexed by position.
-			var array = new List<uint>(m_levelWithPriv.Keys);
+			var levels = new List<uint>(m_levelWithPriv.Keys);
 			for (int i = 0; i < m_levelWithPriv.Count; i++)
 			{
-				if (m_levelWithPriv[array[i]].nPrivType == privType)
+				if (m_levelWithPriv[levels[i]].nPrivType == privType)
 				{
-					num++;
+					matchCount++;
 				}
 			}
 			// True only when exactly one level uses this privilege type; none or several return
 			// false.
-			return num == 1;
+			return matchCount == 1;
 		}
     }
 }

@@ -208,14 +208,14 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
         //是否只攻击敌方防御塔
         public static bool OnlyAttackTower(Actor3D acr)
         {
-            bool flag = true;
+            bool onlyTower = true;
             foreach (SkillInfo s in acr.m_AvailablesKills)
             {
                 if (s == null) continue;
                 if (s.skillData == null) continue;
-                if (s.skillData.iFilter != 1) flag = false;
+                if (s.skillData.iFilter != 1) onlyTower = false;
             }
-            return flag;
+            return onlyTower;
         }
         //触发器
         public static List<FsmTrigger> AnalysisTrigger(List<FsmTrigger> SrcTri, FsmTrigger[] tar)
