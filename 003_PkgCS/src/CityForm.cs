@@ -612,15 +612,15 @@ public class CityForm : Form
             gNeed.transform.FindChild("Num").gameObject.SetActive(true);
             gNeed.transform.FindChild("Num").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("可建造：")
                                                                 + SingleObj<CityMgr>.Inst.GetBuildingNum(mConfig.wType) + "/" + canCreateNum;
-            ((UILabel)label.transform.FindChild("Need").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[b]建造需求");
-            ((UILabel)btnDiamondBuild.transform.FindChild("Desc").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("快速建造");
-            ((UILabel)btnTimeBuild.transform.FindChild("Desc").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("建  造");
+            label.transform.FindChild("Need").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[b]建造需求");
+            btnDiamondBuild.transform.FindChild("Desc").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("快速建造");
+            btnTimeBuild.transform.FindChild("Desc").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("建  造");
         }
         else if(buildOP == PkgCS.BUILDING_OP_DEF.BUILDING_OP_LVUP)
         {
-            ((UILabel)label.transform.FindChild("Need").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[b]升级需求");
-            ((UILabel)btnDiamondBuild.transform.FindChild("Desc").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("快速升级");
-            ((UILabel)btnTimeBuild.transform.FindChild("Desc").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("升  级");
+            label.transform.FindChild("Need").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[b]升级需求");
+            btnDiamondBuild.transform.FindChild("Desc").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("快速升级");
+            btnTimeBuild.transform.FindChild("Desc").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("升  级");
         }
 
         #endregion
@@ -630,7 +630,7 @@ public class CityForm : Form
         // of 0.8, so 1000s of build time shows as 800s.
         float rate = 1f - SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_SPEED_PLUS) / 10000f;
 
-        ((UILabel)gNeed.transform.FindChild("Time").GetComponent<UILabel>()).text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗时间:") + StringUtility.GetTimeString((int)(mConfig.dwBulidTime * rate));
+        gNeed.transform.FindChild("Time").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗时间:") + StringUtility.GetTimeString((int)(mConfig.dwBulidTime * rate));
 
         // Permanently overwrites the cached config's build time with the discounted value. A
         // second call on the same cached config applies the discount again. For example, 1000s at
@@ -1925,7 +1925,7 @@ public class CityForm : Form
             mTexture.enabled = false;
         }
 
-        float scale = mTexture.width * 1f / mTexture.GetAtlasSprite().width * 1f;
+        float scale = mTexture.width * 1f / mTexture.GetAtlasSprite().width;
         mTexture.height = (int)(scale * mTexture.GetAtlasSprite().height);
 
         if (Mark)

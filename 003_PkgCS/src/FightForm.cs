@@ -272,7 +272,7 @@ public class FightForm : BaseFightForm
     {
         NormalTowerBuildEvent armyA = new NormalTowerBuildEvent();
         armyA.towerGridIndex = 1;
-        armyA.buttonType = (uint)103;
+        armyA.buttonType = 103;
         armyA.costCoin = 0;
         // The build is free (costCoin 0) on grid 1. It is also recorded in the build list so the
         // progress count includes it.
@@ -334,7 +334,7 @@ public class FightForm : BaseFightForm
     {
         NormalTowerBuildEvent armyA = new NormalTowerBuildEvent();
         armyA.towerGridIndex = 2;
-        armyA.buttonType = (uint)102;
+        armyA.buttonType = 102;
         armyA.costCoin = 0;
         // Each scripted build is free and is not added to the build list, so these towers do not
         // raise the player's progress count.
@@ -342,19 +342,19 @@ public class FightForm : BaseFightForm
 
         NormalTowerBuildEvent rocketTower = new NormalTowerBuildEvent();
         rocketTower.towerGridIndex = 3;
-        rocketTower.buttonType = (uint)100;
+        rocketTower.buttonType = 100;
         rocketTower.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(rocketTower);
 
         NormalTowerBuildEvent LeifaTower = new NormalTowerBuildEvent();
         LeifaTower.towerGridIndex = 4;
-        LeifaTower.buttonType = (uint)105;
+        LeifaTower.buttonType = 105;
         LeifaTower.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(LeifaTower);
 
         NormalTowerBuildEvent huoyanTower = new NormalTowerBuildEvent();
         huoyanTower.towerGridIndex = 5;
-        huoyanTower.buttonType = (uint)101;
+        huoyanTower.buttonType = 101;
         huoyanTower.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(huoyanTower);
 
@@ -464,19 +464,19 @@ public class FightForm : BaseFightForm
     {
         NormalTowerBuildEvent armyA = new NormalTowerBuildEvent();
         armyA.towerGridIndex = 2;
-        armyA.buttonType = (uint)100;
+        armyA.buttonType = 100;
         armyA.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(armyA);
 
         NormalTowerBuildEvent rocketTower = new NormalTowerBuildEvent();
         rocketTower.towerGridIndex = 3;
-        rocketTower.buttonType = (uint)101;
+        rocketTower.buttonType = 101;
         rocketTower.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(rocketTower);
 
         NormalTowerBuildEvent recoverTower = new NormalTowerBuildEvent();
         recoverTower.towerGridIndex = 4;
-        recoverTower.buttonType = (uint)110;
+        recoverTower.buttonType = 110;
         recoverTower.costCoin = 0;
         MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(recoverTower);
     }

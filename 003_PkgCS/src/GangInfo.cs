@@ -6,7 +6,7 @@ public class GangMember : UIItemData                                    //公会
 {
     public uint PlayerId;                                               //玩家角色Id
     public string PlayerOpenId;                                         //玩家QQ/微信Id
-    public uint PlayerGangId = (uint)0;                                 //玩家公会Id
+    public uint PlayerGangId = 0;                                 //玩家公会Id
     public string PlayerName;                                           //玩家名
     public uint PlayerLevel;                                            //玩家等级
     public int LastLogoutTime = 0;                                      //上次离线时间

@@ -96,7 +96,7 @@ public class GetResouceTip : MonoBehaviour {
         }
         // Keeps the atlas sprite's aspect ratio at the fixed width. For example, a width of 60
         // with an 80x100 atlas sprite gives a height of 75.
-        float scale = spr_icon.width * 1f / (spr_icon.GetAtlasSprite().width * 1f);
+        float scale = spr_icon.width * 1f / spr_icon.GetAtlasSprite().width;
         spr_icon.height = (int)(scale * spr_icon.GetAtlasSprite().height);
         // Starts hidden until RefreshState confirms the cooldown has expired.
         SetEnabel(false);

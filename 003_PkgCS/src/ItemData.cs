@@ -232,6 +232,6 @@ public class ItemData : BaseItemData
                 return SingleObj<CityMgr>.Inst.CityConfig.fRatioFood;
         }
 
-        return (float)1;
+        return 1f;
     }
 }

@@ -41,7 +41,7 @@ public class LvUpLimitSlot : UIItemSlot {
 
         // Keeps the icon's aspect ratio: with a 40-wide widget and a 80x60 atlas sprite, the ratio
         // is 0.5 and the height becomes 30.
-        float atlasRatio = (float)sprResIcon.width * 1f / sprResIcon.GetAtlasSprite().width * 1f;
+        float atlasRatio = (float)sprResIcon.width / sprResIcon.GetAtlasSprite().width;
         sprResIcon.height = (int)(atlasRatio * sprResIcon.GetAtlasSprite().height);
 
         if (_itemData.IsResEnough())

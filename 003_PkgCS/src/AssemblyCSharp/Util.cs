@@ -40,7 +40,7 @@ namespace AssemblyCSharp
         /// </summary>
         public void SendGM(string gmString)
         {
-            if (null == gmString || ((uint)0 == gmString.Length))
+            if (null == gmString || (0 == gmString.Length))
             {
                 return;
             }

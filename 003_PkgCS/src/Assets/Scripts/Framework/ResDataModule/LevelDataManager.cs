@@ -288,7 +288,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 				}
 				else
 				{
-					mAreaLevelCount[cfg.wArea] = (int)1;
+					mAreaLevelCount[cfg.wArea] = 1;
 				}
 
 				List<ushort> tmpList;

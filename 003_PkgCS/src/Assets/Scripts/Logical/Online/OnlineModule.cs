@@ -898,7 +898,7 @@ namespace Assets.Scripts.Logical.Online
             {
                 for (int j = 31; j >= 0; --j)
                 {
-                    Singleton<PlayerGameInfo>.Instance().CurrentTutorialFlag += ((Singleton<PlayerGameInfo>.Instance().TutorialFlags[i] >> j & 1) == 0) ? (uint)0 : 1u;
+                    Singleton<PlayerGameInfo>.Instance().CurrentTutorialFlag += ((Singleton<PlayerGameInfo>.Instance().TutorialFlags[i] >> j & 1) == 0) ? 0u : 1u;
                 }
             }
 
