@@ -35,13 +35,13 @@ namespace BehaviorLibrary
         /// <summary>
         /// Every key of the root object becomes a child, in the order the keys are enumerated.
         /// </summary>
-        protected void CreateBTRoot( Composite root, JsonData obj )
+        protected void CreateBTRoot( Composite root, JsonData node )
         {
-            root._behaviors = new BehaviorComponent[obj.Keys.Count];
+            root._behaviors = new BehaviorComponent[node.Keys.Count];
             int index = 0;
-            foreach (string key in obj.Keys)
+            foreach (string key in node.Keys)
             {
-                root._behaviors[index] = CreateBTChild(obj[key], key);
+                root._behaviors[index] = CreateBTChild(node[key], key);
                 index++;
             }
         }
@@ -72,15 +72,15 @@ namespace BehaviorLibrary
             return bc;
         }
 
-        protected BehaviorComponent CreateBTChild(JsonData obj, string name)
+        protected BehaviorComponent CreateBTChild(JsonData node, string name)
         {
             BehaviorComponent bc = null;
-            if (null != obj && obj.IsObject)
+            if (null != node && node.IsObject)
             {
                 JsonData type = null;
                 try
                 {
-                    type = obj["type"];
+                    type = node["type"];
                 }
                 catch (Exception e)
                 {
@@ -108,13 +108,13 @@ namespace BehaviorLibrary
                         // Sized as one fewer than the key count, on the assumption that "type" is
                         // the only non-object key. Any other non-object key leaves trailing null
                         // slots, and a second object key beyond the limit overflows the array.
-                        cposite._behaviors = new BehaviorComponent[obj.Keys.Count-1];
+                        cposite._behaviors = new BehaviorComponent[node.Keys.Count-1];
                         int index = 0;
-                        foreach (string key in obj.Keys)
+                        foreach (string key in node.Keys)
                         {
-                            if (obj[key].IsObject)
+                            if (node[key].IsObject)
                             {
-                                cposite._behaviors[index] = CreateBTChild(obj[key], key);
+                                cposite._behaviors[index] = CreateBTChild(node[key], key);
                                 index++;
                             }
                         }
@@ -123,7 +123,7 @@ namespace BehaviorLibrary
                     {
 
                         // Function
-                        JsonData func = obj["func"];
+                        JsonData func = node["func"];
                         if (null != func)
                         {
                             string funName = func.ToString();
@@ -134,11 +134,11 @@ namespace BehaviorLibrary
 
                         // Only the first "param" array is read. Non-integer entries are logged and
                         // left as 0.
-                        foreach (string key in obj.Keys)
+                        foreach (string key in node.Keys)
                         {
-                            if (key == "param" && obj[key].IsArray)
+                            if (key == "param" && node[key].IsArray)
                             {
-                                JsonData param = obj[key];
+                                JsonData param = node[key];
                                 action.param = new int[param.Count];
 
                                 for (int index = 0; index < param.Count; index++)
@@ -157,7 +157,7 @@ namespace BehaviorLibrary
                     else if (null != eventAction)
                     {
                         // Function
-                        JsonData func = obj["func"];
+                        JsonData func = node["func"];
                         if (null != func)
                         {
                             string funName = func.ToString();
@@ -167,11 +167,11 @@ namespace BehaviorLibrary
                         else
                             Util.LogError("Error Function No function  " + name);
 
-                        foreach (string key in obj.Keys)
+                        foreach (string key in node.Keys)
                         {
-                            if (key == "param" && obj[key].IsArray)
+                            if (key == "param" && node[key].IsArray)
                             {
-                                JsonData param = obj[key];
+                                JsonData param = node[key];
                                 eventAction.param = new int[param.Count];
 
                                 for (int index = 0; index < param.Count; index++)
@@ -191,11 +191,11 @@ namespace BehaviorLibrary
                         // A decorator must have exactly one object child. If there are several,
                         // the last one wins and an error is logged.
                         int count = 0;
-                        foreach (string key in obj.Keys)
+                        foreach (string key in node.Keys)
                         {
-                            if (key == "param" && obj[key].IsArray)
+                            if (key == "param" && node[key].IsArray)
                             {
-                                JsonData param = obj[key];
+                                JsonData param = node[key];
                                 decorator.paramCount = param.Count;
                                 decorator.param = new int[param.Count];
 
@@ -217,9 +217,9 @@ namespace BehaviorLibrary
                                 decorator.Init();
                             }
 
-                            if (obj[key].IsObject)
+                            if (node[key].IsObject)
                             {
-                                decorator._Behavior = CreateBTChild(obj[key], key);
+                                decorator._Behavior = CreateBTChild(node[key], key);
                                 count++;
                             }
                         }
