@@ -225,8 +225,7 @@ public abstract class ActorInfo
 
     public string Serialize()
     {
-        string str = "";
-        return str;
+        return "";
     }
 
     public void Reset()

@@ -150,8 +150,7 @@ public class ArenaForm : Form
         int hour = seconds / 60 / 60;
         int min = seconds / 60 % 60;
         int sec = seconds % 60;
-        string ret = string.Format("{0}:{1}:{2}", hour > 9 ? hour.ToString() : "0" + hour, min > 9 ? min.ToString() : "0" + min, sec > 9 ? sec.ToString() : "0" + sec);
-        return ret;
+        return string.Format("{0}:{1}:{2}", hour > 9 ? hour.ToString() : "0" + hour, min > 9 ? min.ToString() : "0" + min, sec > 9 ? sec.ToString() : "0" + sec);
     }
 
     /// <summary>

@@ -459,8 +459,7 @@ public class DungeonCameraOrth:BaseCameraControl
         ray.origin = viewpoint;
         ray.direction *= -1;
         //离摄像机远的点
-        Vector3 result = ray.GetPoint(cameraDistance);
-        return result;
+        return ray.GetPoint(cameraDistance);
     }
 
     float CalOrthSize(RectRotInfo dragbox)

@@ -139,8 +139,7 @@ public class ForgingMgr : FunctionManager
 
     List<ForgingCfg> GetForgingCfgLevelOne()
     {
-        List<ForgingCfg> list = new List<ForgingCfg>();
-        return list;
+        return new List<ForgingCfg>();
     }
 
     public Dictionary<int, ForgingCfg> GetForgingCfgByLevel(int level)

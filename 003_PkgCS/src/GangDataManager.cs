@@ -500,8 +500,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
     public bool IsGangTechCanUpgrade(uint techIndex, uint techLevel, uint techExp) {
         GangDonateEntryConfig entryData = GetGangDonateEntryConfig(techIndex, techLevel);
         if (entryData == null) return false;
-        var result = techExp >= entryData.StarExp[0] + entryData.StarExp[1] + entryData.StarExp[2] + entryData.StarExp[3] + entryData.StarExp[4] && GetGangDonateEntryConfig(techIndex, techLevel + 1) != null;
-        return result;
+        return techExp >= entryData.StarExp[0] + entryData.StarExp[1] + entryData.StarExp[2] + entryData.StarExp[3] + entryData.StarExp[4] && GetGangDonateEntryConfig(techIndex, techLevel + 1) != null;
     }
     /// <summary>
     /// Only a tech whose current level exists can be at max. An unknown level returns false, not
@@ -510,8 +509,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
     public bool IsGangTechReachMaxLevel(uint techIndex, uint techLevel) {
         GangDonateEntryConfig entryData = GetGangDonateEntryConfig(techIndex, techLevel);
         if (entryData == null) return false;
-        var result = GetGangDonateEntryConfig(techIndex, techLevel + 1) == null;
-        return result;
+        return GetGangDonateEntryConfig(techIndex, techLevel + 1) == null;
     }
     /// <summary>
     /// Unlisted effect types get an empty label.

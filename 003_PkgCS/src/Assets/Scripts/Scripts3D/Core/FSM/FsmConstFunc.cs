@@ -570,8 +570,7 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
                         li[j + 1] = temp;
                     }
             }
-            Actor3D var = li[li.Count - 1];
-            return var;
+            return li[li.Count - 1];
         }
 
         public static void MonsterSelectEnemy(Actor3D src, List<Actor3D> li)
