@@ -34,7 +34,7 @@ public class ChatSlot : UITableSlot
 			return;
 
 		// Chat type 3 rows are skipped here, so the head icon requests no lord info for them.
-		if (data.chatData.bChatType == 3)
+		if (data.chatData.bChatType == (int)PkgCS.CHAT_TYPE.CHAT_TYPE_WHISPER)
 			return;
 
 		Singleton<PlayerGameInfo>.Instance().RequestLordInfo(data.chatData.szSenderId);
@@ -150,15 +150,15 @@ public class ChatSlot : UITableSlot
 		int xOffset = 0;
 		// Type 3 rows shift the mirrored layout 390 units left and narrow the content wrap limit
 		// to 883 - 390 = 493.
-		if(data.chatData.bChatType == 3)
+		if(data.chatData.bChatType == (int)PkgCS.CHAT_TYPE.CHAT_TYPE_WHISPER)
 			xOffset = -390;
 
 		// isWisperModel flips at the end of this method whenever the row's type 3 state differs
 		// from it, so the flag tracks the last row shown.
 		bool needReplaceTargetWisperField = false;
-		if(isWisperModel && data.chatData.bChatType != 3)
+		if(isWisperModel && data.chatData.bChatType != (int)PkgCS.CHAT_TYPE.CHAT_TYPE_WHISPER)
 			needReplaceTargetWisperField = true;
-		if(!isWisperModel && data.chatData.bChatType == 3)
+		if(!isWisperModel && data.chatData.bChatType == (int)PkgCS.CHAT_TYPE.CHAT_TYPE_WHISPER)
 			needReplaceTargetWisperField = true;
 
 		//vip

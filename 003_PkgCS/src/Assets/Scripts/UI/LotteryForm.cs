@@ -915,7 +915,7 @@ namespace Assets.Scripts.UI
                     item.SetInfo((PkgCS.ITEM_TYPE)res.astItems[0].bType, res.astItems[0].dwId, res.astItems[0].dwNum);
                     // Item type 3 is treated as a tower. Setting towerInfo here starts
                     // WaitShowTower below, which opens the summon screen.
-                    if (res.astItems[0].bType == 3)
+                    if (res.astItems[0].bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                     {
                         towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)res.astItems[0].dwId);
                     }
@@ -977,7 +977,7 @@ namespace Assets.Scripts.UI
             int index = 0;
             foreach (var grade in itemList)
             {
-                if (grade.bType == 3)
+                if (grade.bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                     item.Add(grade);
                 else
                 {
@@ -1140,7 +1140,7 @@ namespace Assets.Scripts.UI
                         UIEquipmentSlot slot = lotteryItem.GetComponent<UIEquipmentSlot>();
                         slot.SetInfo((PkgCS.ITEM_TYPE)itemList[showCount].bType, itemList[showCount].dwId, itemList[showCount].dwNum);
 
-                        if (itemList[showCount].bType == 3)
+                        if (itemList[showCount].bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                         {
                             towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)itemList[showCount].dwId);
                         }
