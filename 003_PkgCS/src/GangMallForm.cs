@@ -272,11 +272,11 @@ public class GangMallForm : Form
         // This shows how many of this good the guild holds, taken from the entry passed in.
         lbl_ownForBuyCount.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("联盟拥有:") + info.GroupNum;
         lbl_buyCount.text = _buyCount.ToString();
-        lbl_buyItemName.text = "[" + SingleObj<ItemMgr>.Inst.GetColorHex((ITEM_QUALITY)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor) + "]" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szName)) +
+        lbl_buyItemName.text = "[" + SingleObj<ItemMgr>.Inst.GetColorHex((ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor) + "]" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szName)) +
                                 "[-]";
-        spr_buyItemIcon.atlas = SingleObj<ItemMgr>.Inst.GetItemAtlas((ITEM_TYPE)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
+        spr_buyItemIcon.atlas = SingleObj<ItemMgr>.Inst.GetItemAtlas((ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
         spr_buyItemIcon.spriteName = StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szIcon);
-        spr_buyItemQuality.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((ITEM_QUALITY)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor, (ITEM_TYPE)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
+        spr_buyItemQuality.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor, (ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
         lbl_buyItemDesc.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szInfoDesc));
         var itemCost = ResDataSingleton<GangDataManager>.Instance().GetGangCommodityConfig(currentCommodity.ItemId).Cost;
         // The slider position is the count divided by the most this member can buy. That maximum
@@ -329,11 +329,11 @@ public class GangMallForm : Form
         // Catalogue entries carry GroupNum 0, so the guild's holding is read from the shop list.
         var held = GangInfo.GangMallCommodityInfoList.FirstOrDefault(c => c.ItemId == info.ItemId);
         lbl_ownForBuyCount2.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("联盟拥有:") + (held != null ? held.GroupNum : 0);
-        lbl_stockItemName.text = "[" + SingleObj<ItemMgr>.Inst.GetColorHex((ITEM_QUALITY)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor) + "]" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szName)) +
+        lbl_stockItemName.text = "[" + SingleObj<ItemMgr>.Inst.GetColorHex((ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor) + "]" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szName)) +
                                 "[-]";
-        spr_stockItemIcon.atlas = SingleObj<ItemMgr>.Inst.GetItemAtlas((ITEM_TYPE)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
+        spr_stockItemIcon.atlas = SingleObj<ItemMgr>.Inst.GetItemAtlas((ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
         spr_stockItemIcon.spriteName = StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szIcon);
-        spr_stockItemQuality.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((ITEM_QUALITY)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor, (ITEM_TYPE)(int)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
+        spr_stockItemQuality.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwColor, (ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).dwItemtpye);
         lbl_stockItemDesc.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(SingleObj<ItemMgr>.Inst.GetItemConfig(info.ItemId).szInfoDesc));
         // Stocking is capped only by the guild's merit, not by any stock count, because stocking
         // adds goods. Example: guild merit 1000, cost 300 gives floor(3.33) = 3, so a count of 1
