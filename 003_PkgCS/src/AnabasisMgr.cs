@@ -116,9 +116,9 @@ public class AnabasisMgr : SingleObj<AnabasisMgr>
         {
             num = config.dwCost;
 
-            if (config.wCostType == 1)
+            if (config.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_GOLD)
                 sIcon = "interface_054";
-            else if (config.wCostType == 2)
+            else if (config.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_DIAMOND)
                 sIcon = "interface_053";
         }
     }

@@ -2283,9 +2283,9 @@ public class CityForm : Form
                                 if (null == hire)
                                     return;
                                 string res = string.Empty;
-                                if (hire.wCostType == 1)
+                                if (hire.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_GOLD)
                                     res = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("金币");
-                                else if (hire.wCostType == 2)
+                                else if (hire.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_DIAMOND)
                                     res = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("钻石");
                                 long timedis = mConfig.dwBulidTime - endTime;
                                 // Extra days are rounded up with +1. For example, 90000s short
@@ -2313,9 +2313,9 @@ public class CityForm : Form
                     if (null == hire)
                         return;
                     string res = string.Empty;
-                    if (hire.wCostType == 1)
+                    if (hire.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_GOLD)
                         res = hire.dwCostNum + "金币";
-                    else if (hire.wCostType == 2)
+                    else if (hire.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_DIAMOND)
                         res = hire.dwCostNum + "钻石";
 
                     // A single worker is offered a new hire for the full configured term in whole
