@@ -296,9 +296,9 @@ public class ItemComposeForm : Form
                 btn.SetActive(true);
                 UIEventListener.Get(btn).onClick = OnClickLevelFrom;
                 string chapterText = "[E3C48C]";
-                if (i.Difficulty == 1)
+                if (i.Difficulty == (int)AreaLevelData.DifficultyType.Normal)
                     chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("普通[-]") + " ";
-                else if (i.Difficulty == 2)
+                else if (i.Difficulty == (int)AreaLevelData.DifficultyType.Nightmare)
                     chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("噩梦[-]") + " ";
                 chapterText += string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[AAAAAA]第{0}章[-]"), i.wArea);
 

@@ -242,7 +242,7 @@ public class LevelPrepareForm : Form
             objHavePower.text = PlayerGameInfo.Instance().Heart.HeartNumber + "/" + PlayerGameInfo.Instance().Heart.MaxHeartCount;
 
         uint passNumTemp;
-        if (levelConfig.Difficulty == 1)
+        if (levelConfig.Difficulty == (int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_NORMAL)
         {
             objNum.gameObject.SetActive(false);
 
@@ -288,9 +288,9 @@ public class LevelPrepareForm : Form
         objDiff .transform.FindChild("Diff1").gameObject.SetActive(false);
         objDiff .transform.FindChild("Diff2").gameObject.SetActive(false);
 
-        if(levelConfig.Difficulty==1)
+        if(levelConfig.Difficulty==(int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_NORMAL)
             objDiff .transform.FindChild("Diff1").gameObject.SetActive(true);
-        else if(levelConfig.Difficulty == 2)
+        else if(levelConfig.Difficulty == (int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_HARD)
             objDiff .transform.FindChild("Diff2").gameObject.SetActive(true);
 
         // When a copy mode flag is set, its own remaining count replaces the daily limit. This

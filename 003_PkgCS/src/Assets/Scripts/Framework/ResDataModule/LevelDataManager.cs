@@ -378,7 +378,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 				{
 					// For difficulty 2 the unlock also has to stay within the furthest open level
 					// reached from the fixed start level 10101, so ids above that stay locked.
-					if(levelData.Difficulty == 2)											// 当前关卡是第二难度
+					if(levelData.Difficulty == (int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_HARD)											// 当前关卡是第二难度
 					{
 						ushort level			=		10101;											//根据策划的说法
 						level							=		GetLevelNextId(level);              // 获取某一个关卡的下一个挑战关卡 
