@@ -42,7 +42,7 @@ public class LevelInfoCenter
                 {
                     MainCity handle = new MainCity();
                     this.levelHandle = handle;
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     CurrentLevelInfo.szBGM = "city_bgm";
                 }
                 break;
@@ -51,7 +51,7 @@ public class LevelInfoCenter
                 if (isBossLevel)
                 {
                     levelHandle = new BossLevel();
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     // Boss levels push FightForm with false and normal levels with true; keep this
                     // pairing when adding modes.
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
@@ -60,7 +60,7 @@ public class LevelInfoCenter
                 else
                 {
                     levelHandle = new NormalLevel(0);
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
                     levelHandle.fightForm = MonoSingleton<FormManager>.Instance().PushForm("FightForm", true) as BaseFightForm;
 
@@ -81,10 +81,10 @@ public class LevelInfoCenter
 
                         VDMath.ResetRandom(10);
                         levelHandle = new PVPLevelSelfReplay();
-                        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                        SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
 
                         extlevelHandle = new PVPLevelEnemy();
-                        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)extlevelHandle);
+                        SingletonObj<GameEventMgr>.Get().AddGameEvent(extlevelHandle);
                         MonoSingleton<ReplayMgr>.Instance().DispatchAllMsg();
                     }
                     else
@@ -93,10 +93,10 @@ public class LevelInfoCenter
 
                         VDMath.ResetRandom(10);
                         levelHandle = new PVPLevelSelf();
-                        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                        SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
 
                         extlevelHandle = new PVPLevelEnemy();
-                        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)extlevelHandle);
+                        SingletonObj<GameEventMgr>.Get().AddGameEvent(extlevelHandle);
 
                         // Only live PVP uses server time; replays leave the flag at its previous
                         // value.
@@ -109,14 +109,14 @@ public class LevelInfoCenter
                 {
                     CurrentLevelInfo.szBGM = "";
                     levelHandle = new LevelMap();
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                 }
                 break;
             case (int)GameMode.GAME_MODE_LOOTMAP:
                 {
                     CityMap handle = new CityMap();
                     this.levelHandle = handle;
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     CurrentLevelInfo.szBGM = "city_bgm";
                 }
                 break;
@@ -126,7 +126,7 @@ public class LevelInfoCenter
                 if (isBossLevel)
                 {
                     levelHandle = new EspeditionLevel();
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
                     levelHandle.fightForm = MonoSingleton<FormManager>.Instance().PushForm("FightForm", false) as BaseFightForm;
                     levelHandle.lvTp = LevelType.Espedlevel;
@@ -134,7 +134,7 @@ public class LevelInfoCenter
                 else
                 {
                     levelHandle = new EspeditionNormalLevel();
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
                     levelHandle.fightForm = MonoSingleton<FormManager>.Instance().PushForm("FightForm", true) as BaseFightForm;
                     levelHandle.lvTp = LevelType.Espedlevel;
@@ -157,14 +157,14 @@ public class LevelInfoCenter
                 if (isBossLevel)
                 {
                     levelHandle = new BossLevel();
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
                     levelHandle.fightForm = MonoSingleton<FormManager>.Instance().PushForm("FightForm", false) as BaseFightForm;
                 }
                 else
                 {
                     levelHandle = new NormalLevel(0);
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true);
                     levelHandle.fightForm = MonoSingleton<FormManager>.Instance().PushForm("FightForm", true) as BaseFightForm;
                 }
@@ -177,7 +177,7 @@ public class LevelInfoCenter
             case (int)GameMode.GAME_MODE_GANG_DUNGEON:
                 {
                     levelHandle = new GangLevel(0);
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     MonoSingleton<FormManager>.Instance().PushForm("HealthBarPrefab", true); //进度条
                     levelHandle.fightForm =
                         MonoSingleton<FormManager>.Instance().PushForm("GangDungeonFightForm", true) as
@@ -198,7 +198,7 @@ public class LevelInfoCenter
                     CurrentLevelInfo.szBGM = SLGMapLevel.nowMapType == PkgCS.eMapType.eMapTypeOpera ? "battle_bgm_0" : "city_bgm";
                     slgpvpmap.slgMapForm = MonoSingleton<FormManager>.Instance().PushForm("SLGMapForm", false) as SLGMapForm;
                     this.levelHandle = slgpvpmap;
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                 }
                 break;
 
@@ -207,7 +207,7 @@ public class LevelInfoCenter
                     CityMap handle = new CityMap();
                     handle.bLoginModel = true;
                     this.levelHandle = handle;
-                    SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
+                    SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
                     CurrentLevelInfo.szBGM = "city_bgm";
                 }
                 break;
@@ -257,8 +257,8 @@ public class LevelInfoCenter
         ((PVPDotaLevel)levelHandle).otherHandle = (PVPDotaLevel)extlevelHandle;
         ((PVPDotaLevel)extlevelHandle).otherHandle = (PVPDotaLevel)levelHandle;
 
-        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
-        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)extlevelHandle);
+        SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
+        SingletonObj<GameEventMgr>.Get().AddGameEvent(extlevelHandle);
         Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().PushForm("Pvpdotaui", true);
         Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().PushForm("PvpDotaFightForm", true);
         // Clears the flag so the next PVPDOTA load takes the attack path unless it is set again.
@@ -317,8 +317,8 @@ public class LevelInfoCenter
         ((PVPDotaLevel)levelHandle).otherHandle = (PVPDotaLevel)extlevelHandle;
         ((PVPDotaLevel)extlevelHandle).otherHandle = (PVPDotaLevel)levelHandle;
 
-        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)levelHandle);
-        SingletonObj<GameEventMgr>.Get().AddGameEvent((BaseLevel)extlevelHandle);
+        SingletonObj<GameEventMgr>.Get().AddGameEvent(levelHandle);
+        SingletonObj<GameEventMgr>.Get().AddGameEvent(extlevelHandle);
         Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().PushForm("Pvpdotaui", true);
         Assets.Scripts.Common.MonoSingleton<FormManager>.Instance().PushForm("PvpDotaFightForm", true);
 
