@@ -417,32 +417,32 @@ public class ResTowerCryptoInfo
         aszName = config.szName;
         // Config values are cast to uint without a range check; a negative source value would wrap
         // round to a large unsigned number.
-        dwMaxLevel = (uint)config.dwMaxLevel;
-        dwMaxHealth = (uint)config.dwMaxHealth;
+        dwMaxLevel = config.dwMaxLevel;
+        dwMaxHealth = config.dwMaxHealth;
         description = config.szTowerDescription;
-        dwMaxStarLevel = (uint)config.dwMaxStarLevel;
+        dwMaxStarLevel = config.dwMaxStarLevel;
         szIconBig = config.szIconBig;
 
         mBuildCost = config.iBuildCost;
         mSellWorth = config.iSellWorth;
-        wValidSkillCount = (uint)config.wValidSkillCount;
-        dwWayToGetMask = (uint)config.dwWayToGetMask;
+        wValidSkillCount = config.wValidSkillCount;
+        dwWayToGetMask = config.dwWayToGetMask;
         bOpenForUse = config.wOpenForUse;
 
-        mPropertyType = (uint)config.dwPropertyType;
+        mPropertyType = config.dwPropertyType;
 
-        dwStartingStarLevel = (uint)config.dwStartingStarLevel;
-        dwStartingStrengthLevel = (uint)config.dwStartingStrengthLevel;
+        dwStartingStarLevel = config.dwStartingStarLevel;
+        dwStartingStrengthLevel = config.dwStartingStrengthLevel;
 		
         wCategory = config.iCategory;
-        dwRank = (uint)config.dwRank;
+        dwRank = config.dwRank;
         szPrefabPath = config.szPrefabPath;
         fAlertRange = config.fAlertRange;
         fAttackRange = config.fAttackRange;
 
-        mMatId = (uint)config.dwMatID;
+        mMatId = config.dwMatID;
 
-        mCallCount = (uint)config.dwCallCount;
+        mCallCount = config.dwCallCount;
         PhysicalCrit = config.iPhysicalCrit;
 
         MagicalCrit = config.iMagicCrit;
@@ -553,7 +553,7 @@ public class ResTowerCryptoInfo
         Sex = config.wSex;
         // Explicit int cast; any fractional or out-of-range part of the source is dropped or
         // wrapped according to the C# conversion rules for its type.
-        CureAddition = (int)config.iCureAddition;
+        CureAddition = config.iCureAddition;
 
         // The raw config number is cast to the enum without validation; values with no matching
         // EFSMAI member are still stored.

@@ -199,7 +199,7 @@ public class GangConfigForm : Form {
 		lbl_gangMinRequiredLevel.text = GangInfo.MyGang.PlayerLevelLimit.ToString();
 		lbl_gangPermission.text = GetGangPermissionDesc( ( GANGPRIVILEGE )GangInfo.MyGang.ProvingType );
 		_gangRequiredMinLevel = GangInfo.MyGang.PlayerLevelLimit;
-		_gangPermission = ( uint )GangInfo.MyGang.ProvingType;
+		_gangPermission = GangInfo.MyGang.ProvingType;
 		// An icon id with no config row shows an empty sprite instead of sizing from a missing
 		// atlas sprite.
 		if( null != ResDataSingleton<GangDataManager>.Instance().GetGangIconData( GangInfo.MyGang.GangIcon ) ) {

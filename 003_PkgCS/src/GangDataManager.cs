@@ -53,7 +53,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
         if (inData.Length > 0) {
             foreach (var battleResConfig in inData) {
                 // wID is widened to uint for the key; a duplicate id keeps the last row.
-                _mBattleResConfigTable[(uint) battleResConfig.wID] = battleResConfig;
+                _mBattleResConfigTable[battleResConfig.wID] = battleResConfig;
             }
         }
     }
@@ -425,7 +425,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
         }
         switch (current) {
             case 0:
-                return (uint)(GetSingleTechTotalStarCount(techIndex, techLevel) > 0 ? exp : 0);
+                return GetSingleTechTotalStarCount(techIndex, techLevel) > 0 ? exp : 0;
             case 1:
                 return GetSingleTechTotalStarCount(techIndex, techLevel) > 1 ? exp - entryData.StarExp[0] : entryData.StarExp[0];
 
@@ -455,7 +455,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
         switch (star) {
             case 1:
                 // A tech with no stars reports 0 for star 1.
-                return (uint)(GetSingleTechTotalStarCount(techIndex, techLevel) >= 1 ? entryData.StarExp[0] : 0);
+                return GetSingleTechTotalStarCount(techIndex, techLevel) >= 1 ? entryData.StarExp[0] : 0;
             case 2:
                 return GetSingleTechTotalStarCount(techIndex, techLevel) >= 2 ? entryData.StarExp[1] : entryData.StarExp[0];
             case 3:
@@ -515,7 +515,7 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
     /// Unlisted effect types get an empty label.
     /// </summary>
     public string GetGangTechEffectTypeDesc(ABSKILL_FUNC_DEF effectType) {
-        switch ((ABSKILL_FUNC_DEF)effectType) {
+        switch (effectType) {
             case ABSKILL_FUNC_DEF.ABSKILL_FUNC_WOOD_PLUS:
                 return "木材产出加成";
 
@@ -712,11 +712,11 @@ public class GangDataManager : ResDataSingleton<GangDataManager> {
     /// </summary>
     public uint GetUnlockMediumTechLevel() {
         GangConfigData data = GetGangConfigData();
-        return (uint)(data != null ? data.DonateUnlockMediumTechLevel : 0);
+        return data != null ? data.DonateUnlockMediumTechLevel : 0;
     }
     public uint GetUnlockHighTechLevel() {
         GangConfigData data = GetGangConfigData();
-        return (uint)(data != null ? data.DonateUnlockHighTechLevel : 0);
+        return data != null ? data.DonateUnlockHighTechLevel : 0;
     }
     #endregion GangTechFuncs
     #region GangDungeonFuncs

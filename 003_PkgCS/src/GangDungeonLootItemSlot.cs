@@ -37,8 +37,8 @@ public class GangDungeonLootItemSlot : UIItemSlot
 
         spr_itemFrame.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
         spr_itemFrame.spriteName = SingleObj<ItemMgr>.Inst.GetFrame(
-            (ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig((uint)itemCfg.dwItemid, true).dwColor,
-            (ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig((uint)itemCfg.dwItemid, true).dwItemtpye);
+            (ITEM_QUALITY)SingleObj<ItemMgr>.Inst.GetItemConfig(itemCfg.dwItemid, true).dwColor,
+            (ITEM_TYPE)SingleObj<ItemMgr>.Inst.GetItemConfig(itemCfg.dwItemid, true).dwItemtpye);
         switch (itemCfg.dwItemtpye)
         {
             // The scroll background is turned on for item type 24 and turned off for every other

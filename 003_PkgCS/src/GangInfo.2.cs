@@ -2244,7 +2244,7 @@ public static class GangInfo
     {
         // Adds up the TechLevel of all entries rather than counting them; e.g. levels 2, 3 and 0
         // give 5.
-        return (uint)GangTechInfoList.Aggregate(0u, (current, info) => current + info.TechLevel);
+        return GangTechInfoList.Aggregate(0u, (current, info) => current + info.TechLevel);
     }
 
 

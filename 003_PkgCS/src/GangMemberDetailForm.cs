@@ -121,7 +121,7 @@ public class GangMemberDetailForm : Form
             if (GangInfo.CardShowInfo[i].wID != 0)
             {
                 // Each slot is drawn into the shared heroModel texture by index at scale 2.5.
-                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
+                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
                 this.ShowTowerInfo(GangInfo.CardShowInfo[i], i);
             }
             else
@@ -366,12 +366,12 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower1Level.text = "Lv " + info.wLevel;
-                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars1.Length; j++)
                 {
                     // Star j is shown only when bStar is greater than j; for example, bStar 3
                     // lights stars 0 to 2, and values above the array length light all of them.
-                    NGUITools.SetActive(this.spr_stars1[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars1[j].gameObject, info.bStar > j);
                 }
                 // The grid is repositioned so that the visible stars close up after some are
                 // hidden.
@@ -392,10 +392,10 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower2Level.text = "Lv " + info.wLevel;
-                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars2.Length; j++)
                 {
-                    NGUITools.SetActive(this.spr_stars2[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars2[j].gameObject, info.bStar > j);
                 }
                 this.grid_stars2.repositionNow = true;
                 break;
@@ -414,10 +414,10 @@ public class GangMemberDetailForm : Form
                     return;
                 }
                 this.lbl_tower3Level.text = "Lv " + info.wLevel;
-                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars3.Length; j++)
                 {
-                    NGUITools.SetActive(this.spr_stars3[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars3[j].gameObject, info.bStar > j);
                 }
                 this.grid_stars3.repositionNow = true;
                 break;

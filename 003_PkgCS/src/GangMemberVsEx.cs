@@ -154,7 +154,7 @@ public class GangMemberVsEx : UBehaviorEx
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
         // The jump always uses the personal map type, whatever the territory type.
         SLGMapLevel.EnterMapPos(PkgCS.eMapType.eMapTypePerson, _mapId,
-        new GridCoord( (int)_playerData.Pos.bPosX,(int) _playerData.Pos.bPosY));
+        new GridCoord( _playerData.Pos.bPosX,_playerData.Pos.bPosY));
     }
 
     private void btnAddClick(GameObject button)

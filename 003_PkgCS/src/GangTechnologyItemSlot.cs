@@ -34,7 +34,7 @@ public class GangTechnologyItemSlot : UIItemSlot
             lbl_techName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(Info.TechName);
             lbl_techLevel.text = "Lv " + Info.TechLevel;
             {
-                bool isMax = ResDataSingleton<GangDataManager>.Instance().IsGangTechReachMaxLevel((uint)Info.TechIndex, Info.TechLevel);
+                bool isMax = ResDataSingleton<GangDataManager>.Instance().IsGangTechReachMaxLevel(Info.TechIndex, Info.TechLevel);
                 NGUITools.SetActive(spr_maxLevel.gameObject, isMax);
 
                 spr_techIcon.spriteName = Info.TechIcon;

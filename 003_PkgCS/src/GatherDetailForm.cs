@@ -144,7 +144,7 @@ public class GatherDetailForm : Form
         lblTeamNum.text = string.Format("{0}/{1}", _dataProvider.Count, _maxPlayerContainNum);
         // The city model is looked up by the target city's level, which is used as the key into
         // CastleConfigs.
-        var cityTextureName = StringUtility.UTF8BytesToString(SingleObj<CityMgr>.Inst.CastleConfigs[(ushort)res.stCombatGatherDetailListInfo.bTargetCityLevel].szModel);
+        var cityTextureName = StringUtility.UTF8BytesToString(SingleObj<CityMgr>.Inst.CastleConfigs[res.stCombatGatherDetailListInfo.bTargetCityLevel].szModel);
 
         // Any texture loaded by an earlier Init is released before a new one is loaded, so that
         // repeated calls do not keep old city textures in memory.
