@@ -236,7 +236,7 @@ public class ItemAccelerateForm : Form
         List<UIItemData> itemDatas = new List<UIItemData>();
         foreach (ItemCell cell in accItems)
         {
-            itemDatas.Add((UIItemData)(SingleObj<ItemMgr>.Inst.GetBaseItemData(cell.ItemType, cell.Index, cell.Count)));
+            itemDatas.Add(SingleObj<ItemMgr>.Inst.GetBaseItemData(cell.ItemType, cell.Index, cell.Count));
         }
         gridItems.DataProvider = itemDatas;
     }

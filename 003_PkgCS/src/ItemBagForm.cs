@@ -159,7 +159,7 @@ public class ItemBagForm : Form
                     // The amount picker is shown only for stacks of more than one; a single item
                     // is used at once without any confirmation.
                     if(mItemCell.Count > 1)
-                        CountBox.PopBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("领主大人，你要使用{0}吗?"), mItemCell.ItemObj.Name), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("使用"), 1, (int)mItemCell.Count,
+                        CountBox.PopBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("领主大人，你要使用{0}吗?"), mItemCell.ItemObj.Name), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("使用"), 1, mItemCell.Count,
                                  1, (count) => { UseResItem(count); }, (int)useType, (int)mItemCell.ItemObj.Specification);
                     else
                         UseResItem(1);

@@ -121,7 +121,7 @@ public class ItemComposeForm : Form
             backBtn.transform.localScale = Vector3.one;
             backBtn.name = ic.Index.ToString();
             item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(backBtn, Vector3.zero, 0.65f);
-            item.SetInfo(ic.ItemType, (uint)ic.Index, (uint)ic.Count);
+            item.SetInfo(ic.ItemType, ic.Index, ic.Count);
             (backBtn.transform.FindChild("spr_Right")).gameObject.SetActive(true);
             (backBtn.transform.FindChild("spr_Bottom")).gameObject.SetActive(false);
             UIEventListener.Get(backBtn).onClick = OnClickBtns;
@@ -150,7 +150,7 @@ public class ItemComposeForm : Form
             useItems.Clear();
             foreach (ItemCell btn in goods)
             {
-                numList.Add((uint)btn.Count);
+                numList.Add(btn.Count);
                 if (slot < goodsBtn.transform.childCount)
                 {
                     GameObject tmp = goodsBtn.transform.GetChild(slot).gameObject;
@@ -166,11 +166,11 @@ public class ItemComposeForm : Form
                     for (int i = 0; i < tmp.transform.childCount; i++)
                         Destroy(tmp.transform.GetChild(0).gameObject);
                     item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(tmp, Vector3.zero, 0.72f);
-                    item.SetInfo(btn.ItemType, (uint)btn.Index, (uint)btn.Count);
+                    item.SetInfo(btn.ItemType, btn.Index, btn.Count);
 
                     // Count of this item already reserved by earlier slots in the same recipe, so
                     // a material listed twice is not counted twice against the bag.
-                    int reservedCount = useItems.ContainsKey((uint)btn.Index) ? useItems[(uint)btn.Index] : 0;
+                    int reservedCount = useItems.ContainsKey(btn.Index) ? useItems[btn.Index] : 0;
                     uint ownedCount = SingleObj<ItemMgr>.Inst.GetItemCount(btn.Index);
                     // A slot is satisfied when the owned count covers this slot plus what earlier
                     // slots reserved. Example: owning 5, earlier slot took 2, this slot needs 3,
@@ -181,14 +181,14 @@ public class ItemComposeForm : Form
                         item.SetItemNum(string.Format("{0}/{1}", ownedCount - reservedCount, btn.Count));
                         // Reserve this slot's amount on top of earlier reservations, so later
                         // slots for the same item see less left over.
-                        useItems[(uint)btn.Index] = btn.Count + reservedCount;
+                        useItems[btn.Index] = btn.Count + reservedCount;
                     }
                     else
                     {
                         item.SetItemNum(string.Format("[FF0000]{0}[-]/{1}", ownedCount - reservedCount, btn.Count));
                         // When short, all owned copies are reserved, so later slots for the same
                         // item see none left.
-                        useItems[(uint)btn.Index] = (int)ownedCount;
+                        useItems[btn.Index] = (int)ownedCount;
                         // A short slot still counts as met if ItemCanCompose says the missing
                         // amount can itself be combined, given what is already reserved in
                         // useItems.
@@ -248,7 +248,7 @@ public class ItemComposeForm : Form
         // The slot is created once and reused, because objFrom is shown again for each item.
         if (fromItem == null)
             fromItem = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(objFrom, new Vector3(-129f, 0), 0.65f);
-        fromItem.SetInfo(cell.ItemType, (uint)cell.Index, (uint)cell.Count);
+        fromItem.SetInfo(cell.ItemType, cell.Index, cell.Count);
         objFrom.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.ItemObj.Name);
         var fromBtn = objFrom.transform.FindChild("grid_From");
         // Reset the scroll list to its top, and aim the spring at the same point so it does not
@@ -321,7 +321,7 @@ public class ItemComposeForm : Form
                     {
                         labNum.gameObject.SetActive(true);
                         COMDT_LEVEL_INFO comdtLevelInfo;
-                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint) i.wLevel, out comdtLevelInfo);
+                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(i.wLevel, out comdtLevelInfo);
                         uint finishCnt = 0;
                         if (comdtLevelInfo != null)
                             finishCnt = comdtLevelInfo.dwFinishCnt;

@@ -535,7 +535,7 @@ public class ItemEctForm : Form
                 // Hides the delete button, which is named after the item id. It is shown again
                 // once a count is queued.
                 goConent.transform.FindChild(item.ToString()).gameObject.SetActive(false);
-                item_slot.SetInfo(cell.ItemType, (uint)cell.Index, (uint)cell.Count);
+                item_slot.SetInfo(cell.ItemType, cell.Index, cell.Count);
 
                 elementIndex++;
                 itemCount++;

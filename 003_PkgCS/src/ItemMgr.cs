@@ -359,7 +359,7 @@ public class ItemMgr : SingleObj<ItemMgr>
                         // must be crafted, and all 4 in the bag are marked used.
                         n = (uint)(it.Count * num + count - item.Count);
                         //仓库中该材料用完
-                        usedItem[it.Index] = (int)item.Count;
+                        usedItem[it.Index] = item.Count;
                     }
                     //更高一级根据不足数量递归
                     if (!ItemCanCompose(it.Index, usedItem, n))
