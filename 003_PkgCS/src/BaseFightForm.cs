@@ -466,7 +466,7 @@ public class BaseFightForm : Form
 			{
                 //更新玩家自己的关卡信息
                 COMDT_LEVEL_INFO levelInfo;
-                ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)CurrentLevelInfo.CurrentLevel, out levelInfo);
+                ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(CurrentLevelInfo.CurrentLevel, out levelInfo);
                 // A first record counts one finish only when at least one star was earned; an
                 // existing record keeps its best star count and adds one finish per starred
                 // result.
@@ -477,14 +477,14 @@ public class BaseFightForm : Form
                     if (starNum > 0) levelInfo.dwFinishCnt = 1;
                     else levelInfo.dwFinishCnt = 0;
                     levelInfo.dwResID = CurrentLevelInfo.CurrentLevel;
-                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.Add((uint)CurrentLevelInfo.CurrentLevel, levelInfo);
+                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.Add(CurrentLevelInfo.CurrentLevel, levelInfo);
                 }
                 else
                 {
                     if (starNum > levelInfo.bStar) levelInfo.bStar = starNum;
                     if (starNum > 0) levelInfo.dwFinishCnt += 1;
                     levelInfo.dwResID = CurrentLevelInfo.CurrentLevel;
-                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList[(uint)CurrentLevelInfo.CurrentLevel] = levelInfo;
+                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList[CurrentLevelInfo.CurrentLevel] = levelInfo;
                 }
 			}
 			//弹出战斗结算面板
@@ -642,7 +642,7 @@ public class BaseFightForm : Form
             {
                 for (int k = 0; k < friends.Count; k++)
                 {
-                    if (friends[k] != null && ID == (long)friends[k].actorInfo.GetID())
+                    if (friends[k] != null && ID == friends[k].actorInfo.GetID())
                     {
                         // Hp is sent as a fraction of max in units of 1/10000. Example: 350 of 500
                         // hp gives 7000. If more than one actor matches, the last one wins.

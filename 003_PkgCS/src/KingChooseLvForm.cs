@@ -136,7 +136,7 @@ public class KingChooseLvForm : MonoBehaviour
 
                         NGUITools.SetActive(section, true);
                         // Levels with no saved record count as zero stars.
-                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)(ushort)co.m_Lv[b], out info);
+                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((ushort)co.m_Lv[b], out info);
                         star = 0;
                         if (info != null)
                         {

@@ -1133,7 +1133,7 @@ public class LevelMgr : SingletonObj<LevelMgr>
             if( null != tg && null != tg.m_Tower)
             {
         	   TowerInfo info = tg.m_Tower.actorInfo as TowerInfo;
-               if (info != null && (long)info.GetID() == Wid)
+               if (info != null && info.GetID() == Wid)
                     return tg;
             }
         }        

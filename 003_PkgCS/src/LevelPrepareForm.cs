@@ -200,7 +200,7 @@ public class LevelPrepareForm : Form
         Assets.Scripts.Info.CurrentLevelInfo.SetCurrentLevel(mLevelId);
 
         COMDT_LEVEL_INFO comInfo;
-        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)mLevelId, out comInfo);
+        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(mLevelId, out comInfo);
 
         //已挑战次数
         uint passNum = 0;
@@ -556,7 +556,7 @@ public class LevelPrepareForm : Form
         MonoSingleton<LuaFramework.LuaManager>.Instance().TriggerTutorial(7, (int)this.GetFormType(), 0);
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
         COMDT_LEVEL_INFO comInfo;
-        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)mLevelId, out comInfo);
+        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(mLevelId, out comInfo);
 
         //已挑战次数
         uint passNum = 0;
@@ -729,7 +729,7 @@ public class LevelPrepareForm : Form
             StartCoroutine(Wait());
 
             COMDT_LEVEL_INFO comInfo;
-            ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)CurrentLevelInfo.CurrentLevel, out comInfo);
+            ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(CurrentLevelInfo.CurrentLevel, out comInfo);
             // Updates the local finish count so the ShowLevelForm call below shows the new
             // remaining count. This uses CurrentLevel, which ShowLevelForm set to mLevelId.
             comInfo.dwFinishCnt += wipeNum;

@@ -513,21 +513,21 @@ namespace Assets.Scripts.Info
         {
             TowerCard ret = null;
             // The id is cut to 16 bits before lookup, so for example 0x10005 looks up key 5.
-            PVPTowerCards.TryGetValue((uint)(ushort)cardid, out ret);
+            PVPTowerCards.TryGetValue((ushort)cardid, out ret);
             return ret;
         }
 
         public static TowerCard GetMyPVPTowerCard(uint cardid)
         {
             TowerCard ret = null;
-            PVPTowerCardsMy.TryGetValue((uint)(ushort)cardid, out ret);
+            PVPTowerCardsMy.TryGetValue((ushort)cardid, out ret);
             return ret;
         }
 
         public static TowerCard GetNewGuideCard(uint cardid)
         {
             TowerCard ret = null;
-            NewGuideCards.TryGetValue((uint)(ushort)cardid, out ret);
+            NewGuideCards.TryGetValue((ushort)cardid, out ret);
             return ret;
         }
 

@@ -369,9 +369,9 @@ namespace Assets.Scripts.Framework.ResDataModule
 				// With a predecessor set, the level unlocks once that predecessor is cleared;
 				// without one, the level must itself be cleared.
 				if(levelData.LastLevelId > 0)
-					ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)(levelData.LastLevelId),out levelPassData);
+					ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(levelData.LastLevelId,out levelPassData);
 				else
-					ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)id, out levelPassData);	// 当前关卡是否通关
+					ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(id, out levelPassData);	// 当前关卡是否通关
 
 
 				if(levelPassData != null && levelPassData.bStar > 0)						// 当前关卡已经通关
@@ -428,7 +428,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 						// itself.
 						if (config.NextLevelId==0) 							levelId = id;		// 下一个关卡是 0，则当前关卡就是下个关卡
 						else{
-							LevelInfoList.TryGetValue((ushort)config.NextLevelId, out levelInfo);
+							LevelInfoList.TryGetValue(config.NextLevelId, out levelInfo);
 							if (levelInfo!=null) {
 								// Recurses along the NextLevelId chain while each level is
 								// cleared; a chain that loops back to a cleared level would never
@@ -692,7 +692,7 @@ namespace Assets.Scripts.Framework.ResDataModule
 				ResLevelCryptoConfig 		config 		= 				GetLevelConfig(i);      
 				if(config != null)
 				{
-					ids.Add((int)config.wNewTowerId);
+					ids.Add(config.wNewTowerId);
 				}
 			}
 			return ids;
@@ -851,7 +851,7 @@ namespace Assets.Scripts.Framework.ResDataModule
                     Dictionary<ushort, TowerDataManager.TowerInfo> towerList = ResDataSingleton<TowerDataManager>.Instance().TowerInfoTable;
                     // Player-card and unlock-chip entries list only towers the player already owns
                     // a card for.
-                    IDictionaryEnumerator etor = (IDictionaryEnumerator)towerList.GetEnumerator();
+                    IDictionaryEnumerator etor = towerList.GetEnumerator();
                     while (etor.MoveNext())
                     {
                         uint tid = (ushort)etor.Key;
@@ -867,7 +867,7 @@ namespace Assets.Scripts.Framework.ResDataModule
                 case DROPITEM_TYPE.DROPITEM_TYPE_CFGCARD_TOWER:
                 case DROPITEM_TYPE.DROPITEM_TYPE_CHIP_TOWER_RAND:
                     towerList = ResDataSingleton<TowerDataManager>.Instance().TowerInfoTable;
-                    etor = (IDictionaryEnumerator)towerList.GetEnumerator();
+                    etor = towerList.GetEnumerator();
                     // Random and configured tower entries list every tower in the table, since any
                     // of them can come out.
                     while (etor.MoveNext())
