@@ -321,7 +321,7 @@ public class ActivityDataManager : ResDataSingleton<ActivityDataManager>
                         continue;
                     }
 
-                    RESINFO.AwardItem awardItem = ActivityResList[i].ProgressInfos[j].astAwards[(int)index];
+                    RESINFO.AwardItem awardItem = ActivityResList[i].ProgressInfos[j].astAwards[index];
                     var award = new ActivityAward
                     {
                         Type    = (ITEM_TYPE)awardItem.bType,

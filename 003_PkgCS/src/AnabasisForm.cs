@@ -606,7 +606,7 @@ public class AnabasisForm : Form
                             SingleObj<AnabasisMgr>.Inst.BoxActiveStep = stepOP = (byte)tempInfo.nStep;
 
                             boxIndex = 0;
-                            StepBoxIndex.TryGetValue((ushort)stepOP, out boxIndex);
+                            StepBoxIndex.TryGetValue(stepOP, out boxIndex);
                             tempTran = transform.FindChild("Top").FindChild(boxIndex.ToString());
                             if (tempTran.FindChild(stepOP.ToString()))
                                 MonoSingleton<FormManager>.Instance().SetButtonEnable(tempTran.FindChild(stepOP.ToString()).gameObject, false, true);

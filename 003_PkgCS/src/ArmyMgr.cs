@@ -764,7 +764,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
         if (myInfo.byTroopState == (byte)PkgCS.TROOP_STATE.TROOP_STATE_GETRES
                 && myInfo.byTroopProgress == (byte)PkgCS.TROOP_PROGRESS.TROOP_PROGRESS_DOING)
         {
-            var pos = new GridCoord((int)myInfo.stOverPos.bPosX, (int)myInfo.stOverPos.bPosY);
+            var pos = new GridCoord(myInfo.stOverPos.bPosX, myInfo.stOverPos.bPosY);
 
             if (null == SLGMapLevel.Instance)
                 return;
@@ -956,11 +956,11 @@ public class ArmyMgr : SingleObj<ArmyMgr>
 
         // Bit 10 adds model 10 on top of whatever else is shown. Bit 9 replaces the eight basic
         // models with model 9, and bits 0..7 map to model ids 1..8, so bit i gives model i+1.
-        if ((modelMask & (ushort)(1 << 10)) > 0)
+        if ((modelMask & (1 << 10)) > 0)
         {
             PushArmyMeshInfo(10, ref infos);
         }
-        if ((modelMask & (ushort)(1 << 9)) > 0)
+        if ((modelMask & (1 << 9)) > 0)
         {
             PushArmyMeshInfo(9, ref infos);
         }

@@ -566,7 +566,7 @@ public static class CardPack
                 case CARDUPD_TYPE.CARDUPD_ADD:
                     AddCard(cardUpdateData.stCardItem);
 				// New heroes are recorded by resource id in NewTowerList.
-				ResDataSingleton<TowerDataManager>.Instance().NewTowerList.Add((uint)cardUpdateData.stCardItem.stBaseInfo.wID);
+				ResDataSingleton<TowerDataManager>.Instance().NewTowerList.Add(cardUpdateData.stCardItem.stBaseInfo.wID);
                     break;
                 case CARDUPD_TYPE.CARDUPD_CHG:
                     RefreshCard(cardUpdateData.stCardItem);

@@ -2320,7 +2320,7 @@ public class CityForm : Form
 
                     // A single worker is offered a new hire for the full configured term in whole
                     // days.
-                    workDay = (uint)(hire.dwHireTime / 86400);
+                    workDay = hire.dwHireTime / 86400;
                     string textDesc = "是否确认花费[465AE1]" + res + "[-]雇佣该工人为你工作[465AE1]" + workDay + "[-]天！";
                     MessageBoxManager.Instance.PopMsgBox("", textDesc, "取消", null, "确定", AddWorker);
                     return;

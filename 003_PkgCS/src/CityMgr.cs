@@ -160,7 +160,7 @@ public class CityMgr : SingleObj<CityMgr>
             if (data.iLevel > 0)
                 bLvUp = true;
         }
-        info.ID = (uint)data.dwLandNumber;
+        info.ID = data.dwLandNumber;
         info.Pos = (ushort)data.iPostion;
         info.Level = (ushort)data.iLevel;
         info.Type = (BUILDING_TYPE_DEF)data.bBdType;
@@ -226,7 +226,7 @@ public class CityMgr : SingleObj<CityMgr>
 
         // This lookup matches the building type against wType and takes the first match, not the
         // land number stored in ID.
-        BuildConfig config = GetBuildConfig((ushort)data.bBdType);
+        BuildConfig config = GetBuildConfig(data.bBdType);
         if (config != null)
         {
             info.MaxLv = config.wMaxLevel;
@@ -1792,7 +1792,7 @@ public class CityMgr : SingleObj<CityMgr>
             BuildInfo info = GetBuildInfo(BUILDING_TYPE_DEF.BUILDING_TYPE_EMBASSY);
             if (info == null)
                 return;
-            MoveToBuild((int)info.Pos);
+            MoveToBuild(info.Pos);
             // The form opens one second later and the conversation two seconds later, so the
             // camera move, form and dialogue appear one after another.
             TimeHandle.Instance.PushTimeHandle(HeartBeat.Instance.CurrentServerSec + 1, delegate(object msg)

@@ -198,7 +198,7 @@ public class CollegeMgr : SingleObj<CollegeMgr>
                     SkillEffectConfig effect = upConfig.astEffectList[i];
                     if (effect.wKey == (ushort)ABSKILL_FUNC_DEF.ABSKILL_FUNC_ARMY_TEAM_NUM)
                     {
-                        return (uint)item.dwID;
+                        return item.dwID;
                     }
                 }
             }

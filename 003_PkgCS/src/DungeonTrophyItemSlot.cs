@@ -36,7 +36,7 @@ public class DungeonTrophyItemSlot : UIItemSlot {
         Scroll.spriteName = "";
         Mark.spriteName = "";
         
-        switch ((PkgCS.ITEM_TYPE)_info.ItemType)
+        switch (_info.ItemType)
         {
             case ITEM_TYPE.ITEM_TYPE_SCROLL:
                 // Scroll items draw a smaller 70x70 icon so the scroll background stays visible
@@ -69,7 +69,7 @@ public class DungeonTrophyItemSlot : UIItemSlot {
         Icon.spriteName = _info.ItemObj.Icon;
 
         Frame.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
-        Frame.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((ITEM_QUALITY)_info.ItemQuality, (ITEM_TYPE)_info.ItemType);
+        Frame.spriteName = SingleObj<ItemMgr>.Inst.GetFrame(_info.ItemQuality, _info.ItemType);
     }
 
     void OnPress(bool bPress)

@@ -465,7 +465,7 @@ public class FightInfo : Form
             // Item slots are spaced 100 units apart. Each one pops in 0.2s after the previous one.
             UIEquipmentSlot slot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(obj_items, new Vector3(index * 100, -64f, 0f), 0.9f, true, true, false);
             slot.name = item.Index.ToString();
-            slot.SetInfo(item.ItemType, (uint)item.Index, 1);
+            slot.SetInfo(item.ItemType, item.Index, 1);
             UIEventListener.Get(slot.gameObject).onPress = OnPressItem;
             slot.gameObject.SetActive(false);
 

@@ -180,7 +180,7 @@ public class FightTowerSlot : UIItemSlot
             // Star children are shown by index up to StarLevel - 1, so StarLevel 3 shows children
             // 0, 1 and 2. The subtraction is unsigned, so StarLevel 0 wraps to a huge value and
             // would show every star.
-            NGUITools.SetActive(gridStar.transform.GetChild(i).gameObject, (uint)(card.StarLevel - 1u) >= i);
+            NGUITools.SetActive(gridStar.transform.GetChild(i).gameObject, (card.StarLevel - 1u) >= i);
         }
 
         // Asks the grid to relayout on its next update, because hiding children leaves gaps
@@ -202,7 +202,7 @@ public class FightTowerSlot : UIItemSlot
 
         byte armyLevel = _itemData.ArmyLevel;
         // ArmyLevel indexes Const.RomeNumber directly, so it must stay inside that array's bounds.
-        lblArmyName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(armyConfigById.szName)) + Const.RomeNumber[(int)armyLevel];
+        lblArmyName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(armyConfigById.szName)) + Const.RomeNumber[armyLevel];
         i = 0;
         for (; i < gridStarArmy.transform.childCount; i++)
         {

@@ -227,7 +227,7 @@ public class ForgingMgr : FunctionManager
         if (config != null)
         {
             // Walks only the declared number of cost entries, capped by the array length.
-            int length = Mathf.Min(config.astForgingResCostList.Length, (int)config.wResTypeNum);
+            int length = Mathf.Min(config.astForgingResCostList.Length, config.wResTypeNum);
             for (int i = 0; i < length; i++)
             {
                 ItemResCost cost = config.astForgingResCostList[i];

@@ -112,7 +112,7 @@ public class gridArmySlot : UIItemSlot
         this.head_sprIcon.spriteName = StringUtility.UTF8BytesToString(data.armyConfig.szIcon);
         if (this.head_sprFrame != null)
         {
-            this.head_sprFrame.spriteName = SingleObj<ArmyMgr>.Inst.GetArmyFrameNameByLevel((byte)data.ArmyLevel);
+            this.head_sprFrame.spriteName = SingleObj<ArmyMgr>.Inst.GetArmyFrameNameByLevel(data.ArmyLevel);
         }
 
         if (this.head_gridStar != null)

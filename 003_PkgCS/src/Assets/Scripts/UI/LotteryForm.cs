@@ -439,15 +439,15 @@ namespace Assets.Scripts.UI
                         break;
                 }
             }
-            ((UIWidget)gInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)gInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)gInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)dInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)dInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)dInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (gInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (gInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (gInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (dInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (dInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (dInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
 
-            ((UIWidget)vInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)vInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (vInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (vInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
 
         }
 
@@ -743,7 +743,7 @@ namespace Assets.Scripts.UI
                 CSLotteryReq req = msgBdy.stBody.stCSLotteryReq;
                 req.bLotteryType = (byte)lotteryType;
                 req.bMoneyType = (byte)costType;
-                req.dwResID = (uint)lConfig.dwID;
+                req.dwResID = lConfig.dwID;
                 // The lottery request is sent with a waiting indicator. The result panel is opened
                 // straight away with every button hidden; the buttons come back after the reveal.
                 MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msgBdy, new CSMsgDelegate(OnLotteryItems));
@@ -787,17 +787,17 @@ namespace Assets.Scripts.UI
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[0].dwPrice.ToString();
                 buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>().text = lConfigs[2].dwPrice.ToString();
                 buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>().text = lConfigs[4].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-                ((UIWidget)buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-                ((UIWidget)buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[4], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[4], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
             }
             else if (costType == PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND)
             {
                 money = "interface_053";            //钻石
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[1].dwPrice.ToString();
                 buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>().text = lConfigs[3].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-                ((UIWidget)buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
             }
 
             // The premium chest reuses the "one" button, so its price overrides whatever the
@@ -805,7 +805,7 @@ namespace Assets.Scripts.UI
             if (lotteryType == PkgCS.LOTTERY_TYPE_DEF.LOTTERY_TYPE_SOULBOX)
             {
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[6].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
             }
 
             buyObj.transform.FindChild("one/Icon").GetComponent<UISprite>().spriteName = money;
@@ -1073,7 +1073,7 @@ namespace Assets.Scripts.UI
                 }
                 else
                 {
-                    slot.SetInfo(p.ItemType, (uint)p.Index, (uint)p.Count);
+                    slot.SetInfo(p.ItemType, p.Index, p.Count);
                 }
             }
         }

@@ -162,7 +162,7 @@ namespace Assets.Scripts.Framework.ResDataModule
                 for (int j = 0; j < mArrVipText.Length; ++j)
                 {
                     // A repeated type overwrites the earlier tip text.
-                    mDictVipText[(int)mArrVipText[j].nType] = StringUtility.UTF8BytesToString(mArrVipText[j].szTips);
+                    mDictVipText[mArrVipText[j].nType] = StringUtility.UTF8BytesToString(mArrVipText[j].szTips);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace Assets.Scripts.Info.Activity
                 return (State == ActivityState.PreNotice) ? PkgCS.ACTIVITYTAG.ACTIVITYTAG_COMMING : 
                     ((HasAward) ? PkgCS.ACTIVITYTAG.ACTIVITYTAG_REWAIDING: 
                     ((RecevieAllAward) ? PkgCS.ACTIVITYTAG.ACTIVITYTAG_FINISH
-                    : (PkgCS.ACTIVITYTAG)Res.Tag)); 
+                    : Res.Tag)); 
             }
         }
 

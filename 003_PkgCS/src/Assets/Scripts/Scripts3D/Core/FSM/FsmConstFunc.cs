@@ -642,7 +642,7 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
             foreach(CardBase card in cardList)
             {
                 // If several owned cards share the ResID, the last one found wins; 0 means none.
-                if ((long)card.ResID == ResID)
+                if (card.ResID == ResID)
                     TowerID = card.InstanceID;
             }
 
