@@ -226,7 +226,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 		if(PlayerGameInfo.Instance().CurrentTutorialId != 0 && PlayerGameInfo.Instance().CurrentTutorialId != 1000) return false;
 
 		GridCoord coord = ScreenToGrid(clickpos);
-		if(null != (coord as object))
+		if(null != coord)
 		{
 			FRI_CellItem item = GetCellItem(coord);
 			if(null != item)
@@ -335,7 +335,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 
             bool canBuild = false;
 
-            if (null != (coord as object))
+            if (null != coord)
             {
                 // The old footprint is hidden before the list is replaced, otherwise its cells
                 // would stay highlighted.
@@ -369,7 +369,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     public void SetBuildPos(GridCoord coord, bool tutorial = false)
     {
         bool canBuild = false;
-        if (null != (coord as object))
+        if (null != coord)
         {
             enableTutorial = tutorial;
             VisitorGrids(ref _grids, item =>

@@ -345,7 +345,7 @@ public class FSMS_UpdateMonsterGroups : FSM.FSMState
             bool[] wayPointFlags = new bool[10];
             foreach (var group in level.monsterGroups)
             {
-                MonsterGroupInfo info = group as MonsterGroupInfo;
+                MonsterGroupInfo info = group;
                 // All group delays count from one reset made on entering this state.
                 if (level.monsterGroupDelay.FramePass(info.groupDelay))
                 {
@@ -372,7 +372,7 @@ public class FSMS_UpdateMonsterGroups : FSM.FSMState
                     bool hasDelay = true;
                     foreach (var group in level.monsterGroups)
                     {
-                        MonsterGroupInfo info = group as MonsterGroupInfo;
+                        MonsterGroupInfo info = group;
                         if (info.monsterGroup.startWaypointIndex == i && !level.monsterGroupDelay.FramePass(info.groupDelay))
                         {
                             hasDelay = false;
@@ -549,7 +549,7 @@ public class FSMS_UpdatePvpDotaMonsterGroups : FSMS_UpdateMonsterGroups
         {
             foreach (var group in level.monsterGroups)
             {
-                MonsterGroupInfo info = group as MonsterGroupInfo;
+                MonsterGroupInfo info = group;
                 if (level.monsterGroupDelay.FramePass(info.groupDelay))
                 {
                     if (info.Tick()) isFinish = false;
