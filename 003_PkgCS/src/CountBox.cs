@@ -161,19 +161,19 @@ public class CountBox : Form
     /// <summary>
     /// Two type codes map to each resource; an unknown code gives an empty name.
     /// </summary>
-    public static string ChangeType(int num )
+    public static string ChangeType(int typeCode )
 	{
 		string materialName = "";
 				
-		if(num == 102 || num == 28)
+		if(typeCode == (int)PkgCS.ITEM_FUNC_TYPE.ITEM_FUNC_ADD_WOOD || typeCode == (int)PkgCS.ITEM_TYPE.ITEM_TYPE_WOOD)
 			materialName = "木材";
-		else if(num == 103 || num == 29)
+		else if(typeCode == (int)PkgCS.ITEM_FUNC_TYPE.ITEM_FUNC_ADD_IRON || typeCode == (int)PkgCS.ITEM_TYPE.ITEM_TYPE_IRON)
 			materialName = "铁" ;
-		else if(num == 104 || num == 30)
+		else if(typeCode == (int)PkgCS.ITEM_FUNC_TYPE.ITEM_FUNC_ADD_CRYSTAL || typeCode == (int)PkgCS.ITEM_TYPE.ITEM_TYPE_CRYSTAL)
 			materialName = "水晶";
-		else if(num == 106 || num == 1)
+		else if(typeCode == (int)PkgCS.ITEM_FUNC_TYPE.ITEM_FUNC_ADD_GOLDCOIN || typeCode == (int)PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN)
 			materialName = "金币" ;
-		else if(num == 107 || num == 32)
+		else if(typeCode == (int)PkgCS.ITEM_FUNC_TYPE.ITEM_FUNC_ADD_GRAIN || typeCode == (int)PkgCS.ITEM_TYPE.ITEM_TYPE_GRAIN)
 			materialName = "粮食";
 
 		return materialName;
