@@ -330,7 +330,7 @@ public class FightInfo : Form
 
     #region 显示结果
 
-    public void OnFightEnd(GameEventBase evt, byte num)
+    public void OnFightEnd(GameEventBase evt, byte stars)
     {
         NormalLevelEndEvent args = evt as NormalLevelEndEvent;
 
@@ -346,7 +346,7 @@ public class FightInfo : Form
             nowBatchIndex = args.nowBatchIndex;
             maxBatchCount = args.maxBatchCount;
             result = args.Result;
-            starNum = num;
+            starNum = stars;
         }
         // This runs even when evt is not a NormalLevelEndEvent. In that case result and starNum
         // keep their previous values.

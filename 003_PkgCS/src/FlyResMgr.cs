@@ -62,20 +62,20 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 		{
 			if (null == this.mFlyRoot)
 			{
-				Transform uIRoot = MonoSingleton<FormManager>.Instance().UIRoot.transform;
-				this.mFlyRoot = uIRoot.FindChild("FlyRoot");
+				Transform uiRoot = MonoSingleton<FormManager>.Instance().UIRoot.transform;
+				this.mFlyRoot = uiRoot.FindChild("FlyRoot");
 				if (this.mFlyRoot == null)
 				{
-					this.mFlyRoot = NGUITools.AddChild(uIRoot.gameObject).transform;
+					this.mFlyRoot = NGUITools.AddChild(uiRoot.gameObject).transform;
 					this.mFlyRoot.name = "FlyRoot";
-					UIPanel uIPanel = Util.Add<UIPanel>(this.mFlyRoot.transform);
-					uIPanel.depth = 9999;
+					UIPanel panel = Util.Add<UIPanel>(this.mFlyRoot.transform);
+					panel.depth = 9999;
 					this.mFlyRoot.transform.localPosition = Vector3.zero;
 					this.mFlyRoot.transform.localRotation = Quaternion.Euler(Vector3.zero);
 					this.mFlyRoot.transform.localScale = Vector3.one;
-					uIPanel.cullWhileDragging = false;
-					uIPanel.softBorderPadding = false;
-					uIPanel.showInPanelTool = false;
+					panel.cullWhileDragging = false;
+					panel.softBorderPadding = false;
+					panel.showInPanelTool = false;
 				}
 			}
 			return this.mFlyRoot;
