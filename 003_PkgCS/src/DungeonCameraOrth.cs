@@ -529,9 +529,9 @@ public class DungeonCameraOrth:BaseCameraControl
 
         // Scales the 5-unit sample by the ratio of the half-distance to its projection on the
         // origin line.
-        float b = (5 / ax) * j;
+        float distance = (5 / ax) * j;
 
-        return raya.GetPoint(b);
+        return raya.GetPoint(distance);
 
     }
     /// <summary>

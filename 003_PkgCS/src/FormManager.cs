@@ -173,16 +173,16 @@ public class FormManager : MonoSingleton<FormManager>
         // itself, as it is in GetShortcut.
         resPrefabUsed.Add(res);
         lists.Add(res);
-        var obj = res.resObj;
+        var shortcut = res.resObj;
         // A failed load is still stored, and the null check in the lookup means it is retried on
         // the next call.
-        if (obj == null)
+        if (shortcut == null)
             return null;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = Vector3.zero;
-        obj.name = shortcutName;
-        NGUITools.SetActive(obj, false);
-        return obj;
+        shortcut.transform.localScale = Vector3.one;
+        shortcut.transform.localPosition = Vector3.zero;
+        shortcut.name = shortcutName;
+        NGUITools.SetActive(shortcut, false);
+        return shortcut;
     }
 
     //加入一个物体到栈,弹出之前的栈顶(隐藏)物体

@@ -48,11 +48,11 @@ using Assets.Scripts.Common;
     /// </summary>
     public static bool GetWishPoolResIconByItemType(ITEM_TYPE itemType, out UIAtlas atlas, out string spName)
     {
-      var obj = Util.LoadAtlasImmediate("fight");
+      var fightAtlas = Util.LoadAtlasImmediate("fight");
       atlas = null;
-      if (obj != null)
+      if (fightAtlas != null)
       {
-        atlas = obj.atlas;
+        atlas = fightAtlas.atlas;
       }
 
       spName = "";

@@ -74,9 +74,9 @@ namespace Assets.Scripts.Framework.ResDataModule
             // only after the next data update.
             string strFormat = Localization.Get("PVP_AwardRankText_Rank_Single");
             string secondStrFormat = Localization.Get("PVP_AwardRankText_Rank_Double");
-            var num = inData.Length;
-            mRewardData = new DotaPVPReward[num];
-            for (int i = 0; i < num; i++)
+            var rewardCount = inData.Length;
+            mRewardData = new DotaPVPReward[rewardCount];
+            for (int i = 0; i < rewardCount; i++)
             {
                 var item = inData[i];
                 var pvpItem = new DotaPVPReward();
