@@ -41,10 +41,10 @@ public class LinkEffect : BaseEffect
     {
         // Starts from time already elapsed since the effect began, so a late start shortens the
         // beam's life instead of extending it.
-        float startTime = SingletonObj<LevelMgr>.Get().nowLevelTime - info.startTime;
-        while (startTime < fxdata.fLastTime)
+        float elapsed = SingletonObj<LevelMgr>.Get().nowLevelTime - info.startTime;
+        while (elapsed < fxdata.fLastTime)
         {
-            startTime += Time.deltaTime;
+            elapsed += Time.deltaTime;
             Vector3 enPos = Vector3.zero;
             // NaN marks a missing target; the beam is then left where it was for that frame.
             enPos.x = float.NaN;

@@ -37,10 +37,10 @@ public class LinkEffectBase : UBehaviorEx
 
     public IEnumerator AysLink(float duration, GameObject fromObj, GameObject toObj)
     {
-        float startTime = 0;
-        while (startTime < duration)        
+        float elapsed = 0;
+        while (elapsed < duration)        
         {            
-            startTime += Time.deltaTime;                
+            elapsed += Time.deltaTime;                
 
             if (null != lineRenderers)
             {
