@@ -14,9 +14,9 @@ public class CItemGrid
     private UISprite Scroll = null;                         //滚轴
     private UILabel Num = null;
 	
-	public CItemGrid(GameObject obj, Vector3 vPos, float fScale, int depth, bool bBox = true)
+	public CItemGrid(GameObject parent, Vector3 vPos, float fScale, int depth, bool bBox = true)
 	{
-		ItemObj = NGUITools.AddChild(obj);
+		ItemObj = NGUITools.AddChild(parent);
         if (bBox)
         {
             BoxCollider boxColl = ItemObj.AddComponent<BoxCollider>();
@@ -133,14 +133,14 @@ public class CItemGrid
     }
 
     /// <summary>
-    /// Reuses an existing drag component. The scroll view is only bound if obj actually has one.
+    /// Reuses an existing drag component. The scroll view is only bound if scrollViewObj actually has one.
     /// </summary>
-    public void SetDrag(GameObject obj)
+    public void SetDrag(GameObject scrollViewObj)
     {
         UIDragScrollView dragScroolView = ItemObj.GetComponent<UIDragScrollView>();
         if (dragScroolView == null)
             dragScroolView = ItemObj.AddComponent<UIDragScrollView>();
-        UIScrollView scroollView = obj.GetComponent<UIScrollView>();
+        UIScrollView scroollView = scrollViewObj.GetComponent<UIScrollView>();
         if (scroollView != null)
             dragScroolView.scrollView = scroollView;
     }

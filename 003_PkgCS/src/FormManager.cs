@@ -715,25 +715,25 @@ public class FormManager : MonoSingleton<FormManager>
         return go;
     }
 
-    public void SetButtonEnable(GameObject obj, bool b, bool bBox = true)
+    public void SetButtonEnable(GameObject button, bool enable, bool bBox = true)
     {
-        BoxCollider col = obj.GetComponent<BoxCollider>();
+        BoxCollider col = button.GetComponent<BoxCollider>();
         if (col != null)
         {
-            if (bBox) col.enabled = b;
+            if (bBox) col.enabled = enable;
             else col.enabled = true;
         }
-        UISprite sprite = obj.GetComponent<UISprite>();
+        UISprite sprite = button.GetComponent<UISprite>();
         // A disabled button is shown by tinting it black, and bBox false keeps it clickable.
         if (sprite != null)
-            sprite.color = b ? Color.white : Color.black;
-        UITexture tex = obj.GetComponent<UITexture>();
+            sprite.color = enable ? Color.white : Color.black;
+        UITexture tex = button.GetComponent<UITexture>();
         if (tex != null)
-            tex.color = b ? Color.white : Color.black;
-        UISprite[] sp = obj.GetComponentsInChildren<UISprite>(true);
-        foreach (UISprite sp1 in sp)
+            tex.color = enable ? Color.white : Color.black;
+        UISprite[] childSprites = button.GetComponentsInChildren<UISprite>(true);
+        foreach (UISprite childSprite in childSprites)
         {
-            sp1.color = b ? Color.white : Color.black;
+            childSprite.color = enable ? Color.white : Color.black;
         }
     }
 

@@ -599,13 +599,13 @@ public class GangDungeonTowerSelectForm : Form
     /// A disabled button loses its collider and all its sprites turn black. Enabling it turns them
     /// white again.
     /// </summary>
-    void EnabelBtn(GameObject obj, bool enabel)
+    void EnabelBtn(GameObject button, bool enable)
     {
-        BoxCollider collider = obj.GetComponent<BoxCollider>();
-        collider.enabled = enabel;
-        UISprite[] childSprite = obj.GetComponentsInChildren<UISprite>();
-        Color color = !enabel ? Color.black : Color.white;
-        foreach (UISprite sprite in childSprite)
+        BoxCollider collider = button.GetComponent<BoxCollider>();
+        collider.enabled = enable;
+        UISprite[] childSprites = button.GetComponentsInChildren<UISprite>();
+        Color color = !enable ? Color.black : Color.white;
+        foreach (UISprite sprite in childSprites)
         {
             sprite.color = color;
         }

@@ -345,13 +345,13 @@ public class ItemComposeForm : Form
         scroll.enabled = count > 3;
     }
 
-    private bool RefreshForgingInfo(GameObject obj, int itemId)
+    private bool RefreshForgingInfo(GameObject template, int itemId)
     {
         var cfg = SingleObj<FunctionMgrFactory>.Inst.GetMgr<ForgingMgr>().GetForgingCfgByItemID(itemId);
         if (cfg == null)
             return false;
-        var btn = Instantiate(obj) as GameObject;
-        btn.transform.parent = obj.transform.parent;
+        var btn = Instantiate(template) as GameObject;
+        btn.transform.parent = template.transform.parent;
         btn.transform.localRotation = Quaternion.Euler(Vector3.zero);
         btn.transform.localScale = Vector3.one;
         btn.transform.localPosition = new Vector3(0, 0, 0);
