@@ -557,12 +557,12 @@ public class ArmyMgr : SingleObj<ArmyMgr>
     /// <summary>
     /// 处理获取到的部队信息列表
     /// </summary>
-    public void PushTroopsListInfo(int num, SendTroopsData[] list, ulong mapid)
+    public void PushTroopsListInfo(int troopCount, SendTroopsData[] list, ulong mapid)
     {
         if (SLGMapLevel.slgMapData == null)
             ssLogger.LogError("PushTroopsListInfo check SLGMapLevel.slgMapData is NULL ..");
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < troopCount; i++)
         {
             TroopsInfo info = new TroopsInfo();
             info.Init(mapid, list[i]);
