@@ -388,7 +388,7 @@ public class BaseFightForm : Form
 		// Mode 7 played by the player (not a replay) reports through PvpDotaDataMgr; other modes
 		// above level 4 send CS_FINISH_CHALLENGE_REQ; anything else, including no login id, goes
 		// straight to the result panel.
-		if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) &&  CurrentLevelInfo.GameMode == 7 && !ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
+		if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) &&  CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA && !ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
 		{
 			//dota天梯   是自己打的	
 			NormalLevelEndEvent levelEndEvt = endEvt as NormalLevelEndEvent;
@@ -397,7 +397,7 @@ public class BaseFightForm : Form
                 ResDataSingleton<PvpDotaDataMgr>.Instance().CombatEnd(levelEndEvt.Result, OnPvpDotaEnd);
             }
 		}
-		else if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) && CurrentLevelInfo.CurrentLevel > 4 && CurrentLevelInfo.GameMode != 7)
+		else if (!String.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) && CurrentLevelInfo.CurrentLevel > 4 && CurrentLevelInfo.GameMode != (int)GAME_MODE.GAME_MODE_PVPDOTA)
 		{
 			CSPKG sendHeroReq = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_FINISH_CHALLENGE_REQ);
 
@@ -466,7 +466,7 @@ public class BaseFightForm : Form
 			{
                 //更新玩家自己的关卡信息
                 COMDT_LEVEL_INFO levelInfo;
-                ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)CurrentLevelInfo.CurrentLevel, out levelInfo);
+                ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(CurrentLevelInfo.CurrentLevel, out levelInfo);
                 // A first record counts one finish only when at least one star was earned; an
                 // existing record keeps its best star count and adds one finish per starred
                 // result.
@@ -477,14 +477,14 @@ public class BaseFightForm : Form
                     if (starNum > 0) levelInfo.dwFinishCnt = 1;
                     else levelInfo.dwFinishCnt = 0;
                     levelInfo.dwResID = CurrentLevelInfo.CurrentLevel;
-                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.Add((uint)CurrentLevelInfo.CurrentLevel, levelInfo);
+                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.Add(CurrentLevelInfo.CurrentLevel, levelInfo);
                 }
                 else
                 {
                     if (starNum > levelInfo.bStar) levelInfo.bStar = starNum;
                     if (starNum > 0) levelInfo.dwFinishCnt += 1;
                     levelInfo.dwResID = CurrentLevelInfo.CurrentLevel;
-                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList[(uint)CurrentLevelInfo.CurrentLevel] = levelInfo;
+                    ResDataSingleton<LevelDataManager>.Instance().LevelInfoList[CurrentLevelInfo.CurrentLevel] = levelInfo;
                 }
 			}
 			//弹出战斗结算面板
@@ -494,7 +494,7 @@ public class BaseFightForm : Form
 
 	private void ShowFigheEnd()
 	{
-		if (CurrentLevelInfo.GameMode == 7 && ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
+		if (CurrentLevelInfo.GameMode == (int)GAME_MODE.GAME_MODE_PVPDOTA && ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay)
 		{
             MonoSingleton<FormManager>.Instance().PushForm("PvpDotaPlayEnd", true);
             NormalLevelEndEvent levelEndEvt = endEvt as NormalLevelEndEvent;
@@ -605,7 +605,7 @@ public class BaseFightForm : Form
 	///判断是否是出征关卡
 	public void IsExpedition(int GameMode, ref CSFinishChallengeReq req)
 	{
-		if (GameMode == 12)
+		if (GameMode == (int)GAME_MODE.GAME_MODE_EXPEDITION)
 		{
 			List<CardBase> cardInfoList = CardPack.GetAllOwnedCards();
 			int cardCnt = 0;
@@ -642,7 +642,7 @@ public class BaseFightForm : Form
             {
                 for (int k = 0; k < friends.Count; k++)
                 {
-                    if (friends[k] != null && ID == (long)friends[k].actorInfo.GetID())
+                    if (friends[k] != null && ID == friends[k].actorInfo.GetID())
                     {
                         // Hp is sent as a fraction of max in units of 1/10000. Example: 350 of 500
                         // hp gives 7000. If more than one actor matches, the last one wins.

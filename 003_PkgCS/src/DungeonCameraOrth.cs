@@ -459,8 +459,7 @@ public class DungeonCameraOrth:BaseCameraControl
         ray.origin = viewpoint;
         ray.direction *= -1;
         //离摄像机远的点
-        Vector3 result = ray.GetPoint(cameraDistance);
-        return result;
+        return ray.GetPoint(cameraDistance);
     }
 
     float CalOrthSize(RectRotInfo dragbox)
@@ -530,9 +529,9 @@ public class DungeonCameraOrth:BaseCameraControl
 
         // Scales the 5-unit sample by the ratio of the half-distance to its projection on the
         // origin line.
-        float b = (5 / ax) * j;
+        float distance = (5 / ax) * j;
 
-        return raya.GetPoint(b);
+        return raya.GetPoint(distance);
 
     }
     /// <summary>

@@ -330,7 +330,7 @@ public class FightInfo : Form
 
     #region 显示结果
 
-    public void OnFightEnd(GameEventBase evt, byte num)
+    public void OnFightEnd(GameEventBase evt, byte stars)
     {
         NormalLevelEndEvent args = evt as NormalLevelEndEvent;
 
@@ -346,7 +346,7 @@ public class FightInfo : Form
             nowBatchIndex = args.nowBatchIndex;
             maxBatchCount = args.maxBatchCount;
             result = args.Result;
-            starNum = num;
+            starNum = stars;
         }
         // This runs even when evt is not a NormalLevelEndEvent. In that case result and starNum
         // keep their previous values.
@@ -465,7 +465,7 @@ public class FightInfo : Form
             // Item slots are spaced 100 units apart. Each one pops in 0.2s after the previous one.
             UIEquipmentSlot slot = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(obj_items, new Vector3(index * 100, -64f, 0f), 0.9f, true, true, false);
             slot.name = item.Index.ToString();
-            slot.SetInfo(item.ItemType, (uint)item.Index, 1);
+            slot.SetInfo(item.ItemType, item.Index, 1);
             UIEventListener.Get(slot.gameObject).onPress = OnPressItem;
             slot.gameObject.SetActive(false);
 
@@ -778,7 +778,7 @@ public class FightInfo : Form
 
                 // Levels with mode 1 return to the level map on the difficulty that was just
                 // played. The empty scene is loaded first unless it is already active.
-                if (configInfo != null && configInfo.wGameMode == 1)
+                if (configInfo != null && configInfo.wGameMode == (int)GameMode.Normal)
                 {
                     if (Application.loadedLevelName != "EmptyScene")
                     {
@@ -796,7 +796,7 @@ public class FightInfo : Form
                     if (Application.loadedLevelName == "EmptyScene")
                     {
                         // Mode 6 is set before loading the main scene, as OnClickHome also does.
-                        CurrentLevelInfo.GameMode = 6;
+                        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
                         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
                     }
                     else
@@ -846,7 +846,7 @@ public class FightInfo : Form
 
         // Mode 6 is set before loading the main scene. OnClickChooseLevel does the same on its
         // path back to cjtest.
-        CurrentLevelInfo.GameMode = 6;
+        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
     }
     #endregion

@@ -173,16 +173,16 @@ public class FormManager : MonoSingleton<FormManager>
         // itself, as it is in GetShortcut.
         resPrefabUsed.Add(res);
         lists.Add(res);
-        var obj = res.resObj;
+        var shortcut = res.resObj;
         // A failed load is still stored, and the null check in the lookup means it is retried on
         // the next call.
-        if (obj == null)
+        if (shortcut == null)
             return null;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = Vector3.zero;
-        obj.name = shortcutName;
-        NGUITools.SetActive(obj, false);
-        return obj;
+        shortcut.transform.localScale = Vector3.one;
+        shortcut.transform.localPosition = Vector3.zero;
+        shortcut.name = shortcutName;
+        NGUITools.SetActive(shortcut, false);
+        return shortcut;
     }
 
     //加入一个物体到栈,弹出之前的栈顶(隐藏)物体
@@ -218,11 +218,11 @@ public class FormManager : MonoSingleton<FormManager>
     public  UIAtlas GetAtlas(string sName)
     {
         if (string.IsNullOrEmpty(sName)) return null;
-        int num = sName.IndexOf('_');
+        int prefixLength = sName.IndexOf('_');
         // A name with no '_' or a leading '_' has no prefix to map, so there is no atlas.
-        if (num <= 0) return null;
+        if (prefixLength <= 0) return null;
 
-        string sAlasType = sName.Substring(0, num);
+        string sAlasType = sName.Substring(0, prefixLength);
         if (string.IsNullOrEmpty(sAlasType)) return null;
 
         ResAtlas atlase = null;
@@ -439,14 +439,14 @@ public class FormManager : MonoSingleton<FormManager>
         _mFormStack.Clear();
         for (int i = this._mCacheForms.Count - 1; i >= 0;i--)
         {
-            bool b = true;
+            bool notPersistent = true;
             // A cached form is kept only if its type is in the persist list; any match clears the
             // flag.
             foreach (FormType formType in SingleObj<PreLoadMgr>.Inst.GetPersistFormTypes().Where(formType => formType == _mCacheForms[i].GetFormType()))
             {
-                b = false;
+                notPersistent = false;
             }
-            if(b)
+            if(notPersistent)
             {
                 this._mCacheForms.RemoveAt(i);
             }
@@ -458,7 +458,7 @@ public class FormManager : MonoSingleton<FormManager>
         // Walks backward so that RemoveAt does not skip the next entry.
         for (int i = this.resPrefabUsed.Count - 1; i >= 0; i--)
         {
-            bool b = true;
+            bool notPersistent = true;
             // Entries that are not forms, such as shortcuts, are never destroyed here.
             if (resPrefabUsed[i].resObj == null || resPrefabUsed[i].resObj.GetComponent<Form>() == null)
             {
@@ -466,9 +466,9 @@ public class FormManager : MonoSingleton<FormManager>
             }
             foreach (FormType formType in SingleObj<PreLoadMgr>.Inst.GetPersistFormTypes().Where(formType => formType == resPrefabUsed[i].resObj.GetComponent<Form>().GetFormType()))
             {
-                b = false;
+                notPersistent = false;
             }
-            if (b)
+            if (notPersistent)
             {
                 
                 SingletonObj<ResManager>.Get().DestroyRes(resPrefabUsed[i], true);
@@ -715,25 +715,25 @@ public class FormManager : MonoSingleton<FormManager>
         return go;
     }
 
-    public void SetButtonEnable(GameObject obj, bool b, bool bBox = true)
+    public void SetButtonEnable(GameObject button, bool enable, bool bBox = true)
     {
-        BoxCollider col = obj.GetComponent<BoxCollider>();
+        BoxCollider col = button.GetComponent<BoxCollider>();
         if (col != null)
         {
-            if (bBox) col.enabled = b;
+            if (bBox) col.enabled = enable;
             else col.enabled = true;
         }
-        UISprite sprite = obj.GetComponent<UISprite>();
+        UISprite sprite = button.GetComponent<UISprite>();
         // A disabled button is shown by tinting it black, and bBox false keeps it clickable.
         if (sprite != null)
-            sprite.color = b ? Color.white : Color.black;
-        UITexture tex = obj.GetComponent<UITexture>();
+            sprite.color = enable ? Color.white : Color.black;
+        UITexture tex = button.GetComponent<UITexture>();
         if (tex != null)
-            tex.color = b ? Color.white : Color.black;
-        UISprite[] sp = obj.GetComponentsInChildren<UISprite>(true);
-        foreach (UISprite sp1 in sp)
+            tex.color = enable ? Color.white : Color.black;
+        UISprite[] childSprites = button.GetComponentsInChildren<UISprite>(true);
+        foreach (UISprite childSprite in childSprites)
         {
-            sp1.color = b ? Color.white : Color.black;
+            childSprite.color = enable ? Color.white : Color.black;
         }
     }
 

@@ -121,7 +121,7 @@ public class GangMemberDetailForm : Form
             if (GangInfo.CardShowInfo[i].wID != 0)
             {
                 // Each slot is drawn into the shared heroModel texture by index at scale 2.5.
-                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
+                SingleObj<UIModelMgr>.Inst.DrawGangHeroModel(this.heroModel, ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(GangInfo.CardShowInfo[i].wID).BaseInfo.PrefabPath, i, 2.5f);
                 this.ShowTowerInfo(GangInfo.CardShowInfo[i], i);
             }
             else
@@ -169,7 +169,7 @@ public class GangMemberDetailForm : Form
             uint ticks = System.Convert.ToUInt32((int)HeartBeat.Instance.CurrentServerSec - mb.LastLogoutTime);
             // One second is 10,000,000 TimeSpan ticks, so 90,000 seconds gives a TimeSpan of 1 day
             // 1 hour and the "days" branch shows 1.
-            TimeSpan ts = new TimeSpan((long)((ulong)ticks * 10000000uL));
+            TimeSpan ts = new TimeSpan((long)(ticks * 10000000uL));
             // Buckets are checked from largest to smallest and each uses a strict greater-than, so
             // exactly 365 days falls through to months (12) and exactly 30 days falls through to
             // days (30).
@@ -297,7 +297,7 @@ public class GangMemberDetailForm : Form
             // Same conversion as in RefreshMemberInfo; it is repeated every frame so the offline
             // age keeps counting up while the form stays open.
             uint ticks = System.Convert.ToUInt32((int)HeartBeat.Instance.CurrentServerSec - this._member.LastLogoutTime);
-            TimeSpan ts = new TimeSpan((long)((ulong)ticks * 10000000uL));
+            TimeSpan ts = new TimeSpan((long)(ticks * 10000000uL));
             if (ts.TotalDays > 365.0)
             {
                 this.lbl_status.text = string.Format("[FF4E4E]离线{0}年[-]", Mathf.FloorToInt((float)ts.TotalDays / 365f));
@@ -356,22 +356,22 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower1Level.text = "";
                     this.lbl_tower1Name.text = "";
-                    UISprite[] array = this.spr_stars1;
-                    for (int i = 0; i < array.Length; i++)
+                    UISprite[] stars = this.spr_stars1;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child = array[i];
-                        NGUITools.SetActive(child.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars1.repositionNow = true;
                     return;
                 }
                 this.lbl_tower1Level.text = "Lv " + info.wLevel;
-                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower1Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars1.Length; j++)
                 {
                     // Star j is shown only when bStar is greater than j; for example, bStar 3
                     // lights stars 0 to 2, and values above the array length light all of them.
-                    NGUITools.SetActive(this.spr_stars1[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars1[j].gameObject, info.bStar > j);
                 }
                 // The grid is repositioned so that the visible stars close up after some are
                 // hidden.
@@ -382,20 +382,20 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower2Level.text = "";
                     this.lbl_tower2Name.text = "";
-                    UISprite[] array2 = this.spr_stars2;
-                    for (int i = 0; i < array2.Length; i++)
+                    UISprite[] stars = this.spr_stars2;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child2 = array2[i];
-                        NGUITools.SetActive(child2.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars2.repositionNow = true;
                     return;
                 }
                 this.lbl_tower2Level.text = "Lv " + info.wLevel;
-                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower2Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars2.Length; j++)
                 {
-                    NGUITools.SetActive(this.spr_stars2[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars2[j].gameObject, info.bStar > j);
                 }
                 this.grid_stars2.repositionNow = true;
                 break;
@@ -404,20 +404,20 @@ public class GangMemberDetailForm : Form
                 {
                     this.lbl_tower3Level.text = "";
                     this.lbl_tower3Name.text = "";
-                    UISprite[] array3 = this.spr_stars3;
-                    for (int i = 0; i < array3.Length; i++)
+                    UISprite[] stars = this.spr_stars3;
+                    for (int i = 0; i < stars.Length; i++)
                     {
-                        UISprite child3 = array3[i];
-                        NGUITools.SetActive(child3.gameObject, false);
+                        UISprite star = stars[i];
+                        NGUITools.SetActive(star.gameObject, false);
                     }
                     this.grid_stars3.repositionNow = true;
                     return;
                 }
                 this.lbl_tower3Level.text = "Lv " + info.wLevel;
-                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)info.wID).BaseInfo.aszName));
+                this.lbl_tower3Name.text = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelName(info.wStrengLevel, StringUtility.UTF8BytesToString(ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo(info.wID).BaseInfo.aszName));
                 for (int j = 0; j < this.spr_stars3.Length; j++)
                 {
-                    NGUITools.SetActive(this.spr_stars3[j].gameObject, (int)info.bStar > j);
+                    NGUITools.SetActive(this.spr_stars3[j].gameObject, info.bStar > j);
                 }
                 this.grid_stars3.repositionNow = true;
                 break;

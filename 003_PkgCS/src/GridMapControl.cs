@@ -226,7 +226,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 		if(PlayerGameInfo.Instance().CurrentTutorialId != 0 && PlayerGameInfo.Instance().CurrentTutorialId != 1000) return false;
 
 		GridCoord coord = ScreenToGrid(clickpos);
-		if(null != (coord as object))
+		if(null != coord)
 		{
 			FRI_CellItem item = GetCellItem(coord);
 			if(null != item)
@@ -335,7 +335,7 @@ public class GridMapControl : UFrameInterface<GridMap>
 
             bool canBuild = false;
 
-            if (null != (coord as object))
+            if (null != coord)
             {
                 // The old footprint is hidden before the list is replaced, otherwise its cells
                 // would stay highlighted.
@@ -369,7 +369,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     public void SetBuildPos(GridCoord coord, bool tutorial = false)
     {
         bool canBuild = false;
-        if (null != (coord as object))
+        if (null != coord)
         {
             enableTutorial = tutorial;
             VisitorGrids(ref _grids, item =>
@@ -387,10 +387,10 @@ public class GridMapControl : UFrameInterface<GridMap>
             
             canBuild = CanBuild(_grids);
 
-            FRI_CellItem item1 = GetCellItem(coord);
-            if (null != UICamera.mainCamera && null != item1)
+            FRI_CellItem cellItem = GetCellItem(coord);
+            if (null != UICamera.mainCamera && null != cellItem)
             {
-                slgMaplevel.slgMapForm.SetNowCell(item1);
+                slgMaplevel.slgMapForm.SetNowCell(cellItem);
 
                 // Placing by coordinate ends the tutorial and triggers the move-city action
                 // directly, without waiting for a drag.

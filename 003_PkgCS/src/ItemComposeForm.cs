@@ -121,7 +121,7 @@ public class ItemComposeForm : Form
             backBtn.transform.localScale = Vector3.one;
             backBtn.name = ic.Index.ToString();
             item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(backBtn, Vector3.zero, 0.65f);
-            item.SetInfo(ic.ItemType, (uint)ic.Index, (uint)ic.Count);
+            item.SetInfo(ic.ItemType, ic.Index, ic.Count);
             (backBtn.transform.FindChild("spr_Right")).gameObject.SetActive(true);
             (backBtn.transform.FindChild("spr_Bottom")).gameObject.SetActive(false);
             UIEventListener.Get(backBtn).onClick = OnClickBtns;
@@ -150,7 +150,7 @@ public class ItemComposeForm : Form
             useItems.Clear();
             foreach (ItemCell btn in goods)
             {
-                numList.Add((uint)btn.Count);
+                numList.Add(btn.Count);
                 if (slot < goodsBtn.transform.childCount)
                 {
                     GameObject tmp = goodsBtn.transform.GetChild(slot).gameObject;
@@ -166,33 +166,33 @@ public class ItemComposeForm : Form
                     for (int i = 0; i < tmp.transform.childCount; i++)
                         Destroy(tmp.transform.GetChild(0).gameObject);
                     item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(tmp, Vector3.zero, 0.72f);
-                    item.SetInfo(btn.ItemType, (uint)btn.Index, (uint)btn.Count);
+                    item.SetInfo(btn.ItemType, btn.Index, btn.Count);
 
                     // Count of this item already reserved by earlier slots in the same recipe, so
                     // a material listed twice is not counted twice against the bag.
-                    int num1 = useItems.ContainsKey((uint)btn.Index) ? useItems[(uint)btn.Index] : 0;
-                    uint num2 = SingleObj<ItemMgr>.Inst.GetItemCount(btn.Index);
+                    int reservedCount = useItems.ContainsKey(btn.Index) ? useItems[btn.Index] : 0;
+                    uint ownedCount = SingleObj<ItemMgr>.Inst.GetItemCount(btn.Index);
                     // A slot is satisfied when the owned count covers this slot plus what earlier
                     // slots reserved. Example: owning 5, earlier slot took 2, this slot needs 3,
                     // so 5 >= 3+2 and it shows "3/3".
-                    if (num2 >= (btn.Count + num1))
+                    if (ownedCount >= (btn.Count + reservedCount))
                     {
                         count++;
-                        item.SetItemNum(string.Format("{0}/{1}", num2 - num1, btn.Count));
+                        item.SetItemNum(string.Format("{0}/{1}", ownedCount - reservedCount, btn.Count));
                         // Reserve this slot's amount on top of earlier reservations, so later
                         // slots for the same item see less left over.
-                        useItems[(uint)btn.Index] = btn.Count + num1;
+                        useItems[btn.Index] = btn.Count + reservedCount;
                     }
                     else
                     {
-                        item.SetItemNum(string.Format("[FF0000]{0}[-]/{1}", num2 - num1, btn.Count));
+                        item.SetItemNum(string.Format("[FF0000]{0}[-]/{1}", ownedCount - reservedCount, btn.Count));
                         // When short, all owned copies are reserved, so later slots for the same
                         // item see none left.
-                        useItems[(uint)btn.Index] = (int)num2;
+                        useItems[btn.Index] = (int)ownedCount;
                         // A short slot still counts as met if ItemCanCompose says the missing
                         // amount can itself be combined, given what is already reserved in
                         // useItems.
-                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(btn.Count + num1 - num2)))
+                        if (SingleObj<ItemMgr>.Inst.ItemCanCompose(btn.Index, useItems, (uint)(btn.Count + reservedCount - ownedCount)))
                             count++;
                     }
 
@@ -214,18 +214,18 @@ public class ItemComposeForm : Form
             itemIcon.spriteName = cell.ItemObj.Icon;
             itemNmae.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.ItemObj.Name);
 
-            uint num = cell.ItemObj.ConfigInfo.dwComposePrice;
+            uint composePrice = cell.ItemObj.ConfigInfo.dwComposePrice;
             // The gold check is made when the screen is shown, not when the button is pressed; the
             // cost is shown red when gold is short.
-            if (num > Singleton<PlayerGameInfo>.Instance().Money.Value)
+            if (composePrice > Singleton<PlayerGameInfo>.Instance().Money.Value)
             {
                 bMoneyCompose = false;
-                composeCost.text = "[FF0000]" + num + "[-]";
+                composeCost.text = "[FF0000]" + composePrice + "[-]";
             }
             else
             {
                 bMoneyCompose = true;
-                composeCost.text = "[FFFFFF]" + num + "[-]";
+                composeCost.text = "[FFFFFF]" + composePrice + "[-]";
             }
             objCompose.SetActive(true);
             objFrom.SetActive(false);
@@ -248,7 +248,7 @@ public class ItemComposeForm : Form
         // The slot is created once and reused, because objFrom is shown again for each item.
         if (fromItem == null)
             fromItem = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(objFrom, new Vector3(-129f, 0), 0.65f);
-        fromItem.SetInfo(cell.ItemType, (uint)cell.Index, (uint)cell.Count);
+        fromItem.SetInfo(cell.ItemType, cell.Index, cell.Count);
         objFrom.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.ItemObj.Name);
         var fromBtn = objFrom.transform.FindChild("grid_From");
         // Reset the scroll list to its top, and aim the spring at the same point so it does not
@@ -295,14 +295,14 @@ public class ItemComposeForm : Form
                 btn.name = i.wLevel.ToString();
                 btn.SetActive(true);
                 UIEventListener.Get(btn).onClick = OnClickLevelFrom;
-                string str1 = "[E3C48C]";
-                if (i.Difficulty == 1)
-                    str1 = str1 + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("普通[-]") + " ";
-                else if (i.Difficulty == 2)
-                    str1 = str1 + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("噩梦[-]") + " ";
-                str1 += string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[AAAAAA]第{0}章[-]"), i.wArea);
+                string chapterText = "[E3C48C]";
+                if (i.Difficulty == (int)AreaLevelData.DifficultyType.Normal)
+                    chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("普通[-]") + " ";
+                else if (i.Difficulty == (int)AreaLevelData.DifficultyType.Nightmare)
+                    chapterText = chapterText + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("噩梦[-]") + " ";
+                chapterText += string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[AAAAAA]第{0}章[-]"), i.wArea);
 
-                btn.transform.FindChild("TypeId").GetComponent<UILabel>().text = str1;
+                btn.transform.FindChild("TypeId").GetComponent<UILabel>().text = chapterText;
                 btn.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = i.LevelIcon;
                 // ReSharper disable once PossibleNullReferenceException
                 btn.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(i.DisplayName);
@@ -321,7 +321,7 @@ public class ItemComposeForm : Form
                     {
                         labNum.gameObject.SetActive(true);
                         COMDT_LEVEL_INFO comdtLevelInfo;
-                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint) i.wLevel, out comdtLevelInfo);
+                        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(i.wLevel, out comdtLevelInfo);
                         uint finishCnt = 0;
                         if (comdtLevelInfo != null)
                             finishCnt = comdtLevelInfo.dwFinishCnt;
@@ -345,13 +345,13 @@ public class ItemComposeForm : Form
         scroll.enabled = count > 3;
     }
 
-    private bool RefreshForgingInfo(GameObject obj, int itemId)
+    private bool RefreshForgingInfo(GameObject template, int itemId)
     {
         var cfg = SingleObj<FunctionMgrFactory>.Inst.GetMgr<ForgingMgr>().GetForgingCfgByItemID(itemId);
         if (cfg == null)
             return false;
-        var btn = Instantiate(obj) as GameObject;
-        btn.transform.parent = obj.transform.parent;
+        var btn = Instantiate(template) as GameObject;
+        btn.transform.parent = template.transform.parent;
         btn.transform.localRotation = Quaternion.Euler(Vector3.zero);
         btn.transform.localScale = Vector3.one;
         btn.transform.localPosition = new Vector3(0, 0, 0);

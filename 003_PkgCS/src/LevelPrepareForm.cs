@@ -200,7 +200,7 @@ public class LevelPrepareForm : Form
         Assets.Scripts.Info.CurrentLevelInfo.SetCurrentLevel(mLevelId);
 
         COMDT_LEVEL_INFO comInfo;
-        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)mLevelId, out comInfo);
+        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(mLevelId, out comInfo);
 
         //已挑战次数
         uint passNum = 0;
@@ -242,7 +242,7 @@ public class LevelPrepareForm : Form
             objHavePower.text = PlayerGameInfo.Instance().Heart.HeartNumber + "/" + PlayerGameInfo.Instance().Heart.MaxHeartCount;
 
         uint passNumTemp;
-        if (levelConfig.Difficulty == 1)
+        if (levelConfig.Difficulty == (int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_NORMAL)
         {
             objNum.gameObject.SetActive(false);
 
@@ -288,9 +288,9 @@ public class LevelPrepareForm : Form
         objDiff .transform.FindChild("Diff1").gameObject.SetActive(false);
         objDiff .transform.FindChild("Diff2").gameObject.SetActive(false);
 
-        if(levelConfig.Difficulty==1)
+        if(levelConfig.Difficulty==(int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_NORMAL)
             objDiff .transform.FindChild("Diff1").gameObject.SetActive(true);
-        else if(levelConfig.Difficulty == 2)
+        else if(levelConfig.Difficulty == (int)CAMPAIGN_DIFFICULTY.CAMPAIGN_DIFFICULTY_HARD)
             objDiff .transform.FindChild("Diff2").gameObject.SetActive(true);
 
         // When a copy mode flag is set, its own remaining count replaces the daily limit. This
@@ -556,7 +556,7 @@ public class LevelPrepareForm : Form
         MonoSingleton<LuaFramework.LuaManager>.Instance().TriggerTutorial(7, (int)this.GetFormType(), 0);
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
         COMDT_LEVEL_INFO comInfo;
-        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)mLevelId, out comInfo);
+        ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(mLevelId, out comInfo);
 
         //已挑战次数
         uint passNum = 0;
@@ -729,7 +729,7 @@ public class LevelPrepareForm : Form
             StartCoroutine(Wait());
 
             COMDT_LEVEL_INFO comInfo;
-            ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue((uint)CurrentLevelInfo.CurrentLevel, out comInfo);
+            ResDataSingleton<LevelDataManager>.Instance().LevelInfoList.TryGetValue(CurrentLevelInfo.CurrentLevel, out comInfo);
             // Updates the local finish count so the ShowLevelForm call below shows the new
             // remaining count. This uses CurrentLevel, which ShowLevelForm set to mLevelId.
             comInfo.dwFinishCnt += wipeNum;

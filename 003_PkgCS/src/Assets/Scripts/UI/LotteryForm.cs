@@ -75,36 +75,36 @@ namespace Assets.Scripts.UI
             lGold = transform.FindChild("Gold").gameObject;
             gInfo = lGold.transform.FindChild("detail/info").gameObject;
             gInfo.transform.localPosition = Vector3.zero;
-            var obj = gInfo.transform.FindChild("ShowGold").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickShow;
-            obj = gInfo.transform.FindChild("Back").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickBack;
-            obj = gInfo.transform.FindChild("one/BuyOneGold").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickOneG;
-            obj = gInfo.transform.FindChild("ten/BuyTenGold").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickTenG;
+            var button = gInfo.transform.FindChild("ShowGold").gameObject;
+            UIEventListener.Get(button).onClick = OnClickShow;
+            button = gInfo.transform.FindChild("Back").gameObject;
+            UIEventListener.Get(button).onClick = OnClickBack;
+            button = gInfo.transform.FindChild("one/BuyOneGold").gameObject;
+            UIEventListener.Get(button).onClick = OnClickOneG;
+            button = gInfo.transform.FindChild("ten/BuyTenGold").gameObject;
+            UIEventListener.Get(button).onClick = OnClickTenG;
 
             lDiamonds = transform.FindChild("Diamonds").gameObject;
             dInfo = lDiamonds.transform.FindChild("detail/info").gameObject;
             dInfo.transform.localPosition = Vector3.zero;
-            obj = dInfo.transform.FindChild("ShowDiamond").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickShow;
-            obj = dInfo.transform.FindChild("Back").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickBack;
-            obj = dInfo.transform.FindChild("one/BuyOneDiamond").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickOneD;
-            obj = dInfo.transform.FindChild("ten/BuyTenDiamond").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickTenD;
+            button = dInfo.transform.FindChild("ShowDiamond").gameObject;
+            UIEventListener.Get(button).onClick = OnClickShow;
+            button = dInfo.transform.FindChild("Back").gameObject;
+            UIEventListener.Get(button).onClick = OnClickBack;
+            button = dInfo.transform.FindChild("one/BuyOneDiamond").gameObject;
+            UIEventListener.Get(button).onClick = OnClickOneD;
+            button = dInfo.transform.FindChild("ten/BuyTenDiamond").gameObject;
+            UIEventListener.Get(button).onClick = OnClickTenD;
 
             lVip = transform.FindChild("Vip").gameObject;
             vInfo = lVip.transform.FindChild("detail/info").gameObject;
             vInfo.transform.localPosition = Vector3.zero;
-            obj = vInfo.transform.FindChild("ShowVip").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickShow;
-            obj = vInfo.transform.FindChild("Back").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickBack;
-            obj = vInfo.transform.FindChild("BuyOneVip").gameObject;
-            UIEventListener.Get(obj).onClick = OnClickOneV;
+            button = vInfo.transform.FindChild("ShowVip").gameObject;
+            UIEventListener.Get(button).onClick = OnClickShow;
+            button = vInfo.transform.FindChild("Back").gameObject;
+            UIEventListener.Get(button).onClick = OnClickBack;
+            button = vInfo.transform.FindChild("BuyOneVip").gameObject;
+            UIEventListener.Get(button).onClick = OnClickOneV;
 
             buyObj = transform.FindChild("BuyInfo").gameObject;
             buyObj.SetActive(false);
@@ -439,15 +439,15 @@ namespace Assets.Scripts.UI
                         break;
                 }
             }
-            ((UIWidget)gInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)gInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)gInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-            ((UIWidget)dInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)dInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)dInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (gInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (gInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (gInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+            (dInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (dInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (dInfo.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
 
-            ((UIWidget)vInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-            ((UIWidget)vInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (vInfo.transform.FindChild("Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+            (vInfo.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
 
         }
 
@@ -743,7 +743,7 @@ namespace Assets.Scripts.UI
                 CSLotteryReq req = msgBdy.stBody.stCSLotteryReq;
                 req.bLotteryType = (byte)lotteryType;
                 req.bMoneyType = (byte)costType;
-                req.dwResID = (uint)lConfig.dwID;
+                req.dwResID = lConfig.dwID;
                 // The lottery request is sent with a waiting indicator. The result panel is opened
                 // straight away with every button hidden; the buttons come back after the reveal.
                 MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msgBdy, new CSMsgDelegate(OnLotteryItems));
@@ -787,17 +787,17 @@ namespace Assets.Scripts.UI
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[0].dwPrice.ToString();
                 buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>().text = lConfigs[2].dwPrice.ToString();
                 buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>().text = lConfigs[4].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-                ((UIWidget)buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
-                ((UIWidget)buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[4], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[0], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[2], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
+                (buyObj.transform.FindChild("hundred/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[4], PkgCS.ITEM_TYPE.ITEM_TYPE_GOLDCOIN);
             }
             else if (costType == PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND)
             {
                 money = "interface_053";            //钻石
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[1].dwPrice.ToString();
                 buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>().text = lConfigs[3].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
-                ((UIWidget)buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[1], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("ten/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[3], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
             }
 
             // The premium chest reuses the "one" button, so its price overrides whatever the
@@ -805,7 +805,7 @@ namespace Assets.Scripts.UI
             if (lotteryType == PkgCS.LOTTERY_TYPE_DEF.LOTTERY_TYPE_SOULBOX)
             {
                 buyObj.transform.FindChild("one/Num").GetComponent<UILabel>().text = lConfigs[6].dwPrice.ToString();
-                ((UIWidget)buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
+                (buyObj.transform.FindChild("one/Num").GetComponent<UILabel>()).color = GetMoneyColor(lConfigs[6], PkgCS.ITEM_TYPE.ITEM_TYPE_DIAMOND);
             }
 
             buyObj.transform.FindChild("one/Icon").GetComponent<UISprite>().spriteName = money;
@@ -915,7 +915,7 @@ namespace Assets.Scripts.UI
                     item.SetInfo((PkgCS.ITEM_TYPE)res.astItems[0].bType, res.astItems[0].dwId, res.astItems[0].dwNum);
                     // Item type 3 is treated as a tower. Setting towerInfo here starts
                     // WaitShowTower below, which opens the summon screen.
-                    if (res.astItems[0].bType == 3)
+                    if (res.astItems[0].bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                     {
                         towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)res.astItems[0].dwId);
                     }
@@ -977,7 +977,7 @@ namespace Assets.Scripts.UI
             int index = 0;
             foreach (var grade in itemList)
             {
-                if (grade.bType == 3)
+                if (grade.bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                     item.Add(grade);
                 else
                 {
@@ -1073,7 +1073,7 @@ namespace Assets.Scripts.UI
                 }
                 else
                 {
-                    slot.SetInfo(p.ItemType, (uint)p.Index, (uint)p.Count);
+                    slot.SetInfo(p.ItemType, p.Index, p.Count);
                 }
             }
         }
@@ -1140,7 +1140,7 @@ namespace Assets.Scripts.UI
                         UIEquipmentSlot slot = lotteryItem.GetComponent<UIEquipmentSlot>();
                         slot.SetInfo((PkgCS.ITEM_TYPE)itemList[showCount].bType, itemList[showCount].dwId, itemList[showCount].dwNum);
 
-                        if (itemList[showCount].bType == 3)
+                        if (itemList[showCount].bType == (byte)PkgCS.ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
                         {
                             towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)itemList[showCount].dwId);
                         }

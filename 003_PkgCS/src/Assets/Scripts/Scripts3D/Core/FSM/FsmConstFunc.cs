@@ -208,14 +208,14 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
         //是否只攻击敌方防御塔
         public static bool OnlyAttackTower(Actor3D acr)
         {
-            bool flag = true;
+            bool onlyTower = true;
             foreach (SkillInfo s in acr.m_AvailablesKills)
             {
                 if (s == null) continue;
                 if (s.skillData == null) continue;
-                if (s.skillData.iFilter != 1) flag = false;
+                if (s.skillData.iFilter != 1) onlyTower = false;
             }
-            return flag;
+            return onlyTower;
         }
         //触发器
         public static List<FsmTrigger> AnalysisTrigger(List<FsmTrigger> SrcTri, FsmTrigger[] tar)
@@ -570,8 +570,7 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
                         li[j + 1] = temp;
                     }
             }
-            Actor3D var = li[li.Count - 1];
-            return var;
+            return li[li.Count - 1];
         }
 
         public static void MonsterSelectEnemy(Actor3D src, List<Actor3D> li)
@@ -643,7 +642,7 @@ namespace Assets.Scripts.Scripts3D.Core.FSM
             foreach(CardBase card in cardList)
             {
                 // If several owned cards share the ResID, the last one found wins; 0 means none.
-                if ((long)card.ResID == ResID)
+                if (card.ResID == ResID)
                     TowerID = card.InstanceID;
             }
 
