@@ -43,12 +43,12 @@ public class SkillButtonItemSlot : DirtyNode
 
 	private void OnHpValueChange()
 	{
-		UISprite component = this.sld_Hp.gameObject.GetComponent<UISprite>();
+		UISprite hpSprite = this.sld_Hp.gameObject.GetComponent<UISprite>();
 		// The trailing background bar tweens toward the filled width of the main bar, so lost
 		// health shows as a shrinking strip over half a second.
-		int num = (int)((float)component.width * this.sld_Hp.value);
+		int targetWidth = (int)(hpSprite.width * this.sld_Hp.value);
 		this.sld_HpBg.gameObject.SetActive(true);
-		TweenWidth tweenWidth = TweenWidth.Begin(this.sld_HpBg, 0.5f, num);
+		TweenWidth tweenWidth = TweenWidth.Begin(this.sld_HpBg, 0.5f, targetWidth);
 		// onFinished is cleared before adding the callback because TweenWidth.Begin reuses the
 		// same tween component, and handlers would otherwise pile up on every health change.
 		tweenWidth.onFinished.Clear();
@@ -338,7 +338,7 @@ public class SkillButtonItemSlot : DirtyNode
 		}
 	}
 
-	public void EnableBtn(bool b)
+	public void EnableBtn(bool enable)
 	{
 		// While an EnableSkillBtn event has taken control, normal coin and cooldown refreshes must
 		// not change the cover or the collider.
@@ -346,11 +346,11 @@ public class SkillButtonItemSlot : DirtyNode
 		{
 			return;
 		}
-		this.Cover.gameObject.SetActive(!b);
-		BoxCollider component = base.gameObject.GetComponent<BoxCollider>();
-		if (component != null)
+		this.Cover.gameObject.SetActive(!enable);
+		BoxCollider boxCollider = base.gameObject.GetComponent<BoxCollider>();
+		if (boxCollider != null)
 		{
-			component.enabled = b;
+			boxCollider.enabled = enable;
 		}
 	}
 
@@ -416,33 +416,33 @@ public class SkillButtonItemSlot : DirtyNode
 			return;
 		}
 		Transform parent = base.gameObject.transform.parent;
-		bool flag = false;
+		bool fingerShown = false;
 		// Only one finger hint is shown among sibling buttons; if any sibling already shows it,
 		// nothing changes.
 		for (int i = parent.childCount - 1; i >= 0; i--)
 		{
-			SkillButtonItemSlot component = parent.GetChild(i).gameObject.GetComponent<SkillButtonItemSlot>();
-			if (component != null)
+			SkillButtonItemSlot sibling = parent.GetChild(i).gameObject.GetComponent<SkillButtonItemSlot>();
+			if (sibling != null)
 			{
-				if (component.GetIsShowFinger())
+				if (sibling.GetIsShowFinger())
 				{
-					flag = true;
+					fingerShown = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!fingerShown)
 		{
 			for (int j = parent.childCount - 1; j >= 0; j--)
 			{
-				SkillButtonItemSlot component2 = parent.GetChild(j).gameObject.GetComponent<SkillButtonItemSlot>();
-				if (!(component2 == null))
+				SkillButtonItemSlot candidate = parent.GetChild(j).gameObject.GetComponent<SkillButtonItemSlot>();
+				if (!(candidate == null))
 				{
 					// shouldShowFinger is read from this slot, not from the candidate, so a hint
 					// appears only when this slot has been allowed by AllowShowFinger.
-					if (component2._moneyOk && !component2.bNeedDrawCd && component2._isCanUse && this.shouldShowFinger)
+					if (candidate._moneyOk && !candidate.bNeedDrawCd && candidate._isCanUse && this.shouldShowFinger)
 					{
-						component2.ShowFinger(true);
+						candidate.ShowFinger(true);
 						return;
 					}
 				}
@@ -473,8 +473,8 @@ public class SkillButtonItemSlot : DirtyNode
 		}
 		// A one second gap between casts stops double taps from casting twice; OnPress keeps its
 		// own separate timestamp.
-		float num = Time.time - this.m_castTimeF;
-		if (num < 1f)
+		float sinceLastCast = Time.time - this.m_castTimeF;
+		if (sinceLastCast < 1f)
 		{
 			return;
 		}
@@ -508,8 +508,8 @@ public class SkillButtonItemSlot : DirtyNode
 		}
 		if (bPress)
 		{
-			float num = Time.time - this.m_castTimeT;
-			if (num < 1f)
+			float sinceLastCast = Time.time - this.m_castTimeT;
+			if (sinceLastCast < 1f)
 			{
 				return;
 			}

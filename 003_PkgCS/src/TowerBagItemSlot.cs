@@ -79,43 +79,43 @@ public class TowerBagItemSlot : UIItemSlot
                 // step needs.
                 if (SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1) != null)
                 {
-                    ushort num2 = 0;
-                    foreach (ushort num3 in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
+                    ushort slotIndex = 0;
+                    foreach (ushort equipId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
                     {
                         EquipData data = new EquipData();
                         // Extra equipment entries beyond the child slots under go_equipment are
                         // dropped.
-                        if (num2 >= this.go_equipment.transform.childCount)
+                        if (slotIndex >= this.go_equipment.transform.childCount)
                         {
                             break;
                         }
-                        UISprite component = this.go_equipment.transform.GetChild(num2).FindChild("Equip").GetComponent<UISprite>();
-                        UISprite sprite = this.go_equipment.transform.GetChild(num2).FindChild("State").GetComponent<UISprite>();
+                        UISprite equipIcon = this.go_equipment.transform.GetChild(slotIndex).FindChild("Equip").GetComponent<UISprite>();
+                        UISprite sprite = this.go_equipment.transform.GetChild(slotIndex).FindChild("State").GetComponent<UISprite>();
                         // Both icons start hidden; a slot with no equipped info for this card
                         // stays blank.
-                        component.gameObject.SetActive(false);
+                        equipIcon.gameObject.SetActive(false);
                         sprite.gameObject.SetActive(false);
                         data.eInfoFrom = ItemInfoFrom.IIF_Unkonw;
                         if (SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID) != null)
                         {
-                            if (num3 > 0)
+                            if (equipId > 0)
                             {
                                 EQUIP_ENCHANT_ATTR equip_enchant_attr;
-                                // The equipped map is keyed by slot index, not item id, so num2
+                                // The equipped map is keyed by slot index, not item id, so slotIndex
                                 // must match the list position.
-                                SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(num2, out equip_enchant_attr);
+                                SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(slotIndex, out equip_enchant_attr);
                                 if (equip_enchant_attr != null)
                                 {
-                                    component.gameObject.SetActive(true);
-                                    ItemCell cell = new ItemCell(num3, 1, 0, 0, ITEM_TYPE.ITEM_TYPE_NONE);
-                                    component.spriteName = cell.ItemObj.Icon;
+                                    equipIcon.gameObject.SetActive(true);
+                                    ItemCell cell = new ItemCell(equipId, 1, 0, 0, ITEM_TYPE.ITEM_TYPE_NONE);
+                                    equipIcon.spriteName = cell.ItemObj.Icon;
                                 }
                                 else
                                 {
                                     sprite.gameObject.SetActive(true);
                                     // Sprite choice depends on whether the item's use level
                                     // exceeds the tower's level.
-                                    if (SingleObj<ItemMgr>.Inst.GetItemConfig(num3, true).dwUseLevel > card.Level)
+                                    if (SingleObj<ItemMgr>.Inst.GetItemConfig(equipId, true).dwUseLevel > card.Level)
                                     {
                                         sprite.spriteName = "interface_090";
                                     }
@@ -126,10 +126,10 @@ public class TowerBagItemSlot : UIItemSlot
                                     // When the item is not in the bag, the state mark stays only
                                     // if it can be composed and the player has the compose price
                                     // in money.
-                                    if (SingleObj<ItemMgr>.Inst.GetItemFromBag(num3) == null)
+                                    if (SingleObj<ItemMgr>.Inst.GetItemFromBag(equipId) == null)
                                     {
-                                        uint dwComposePrice = new ItemCell(num3, 1, 0, 0, ITEM_TYPE.ITEM_TYPE_NONE).ItemObj.ConfigInfo.dwComposePrice;
-                                        if (!SingleObj<ItemMgr>.Inst.ItemCanCompose(num3, new Dictionary<uint, int>(), 1) || (dwComposePrice > Singleton<PlayerGameInfo>.Instance().Money.Value))
+                                        uint dwComposePrice = new ItemCell(equipId, 1, 0, 0, ITEM_TYPE.ITEM_TYPE_NONE).ItemObj.ConfigInfo.dwComposePrice;
+                                        if (!SingleObj<ItemMgr>.Inst.ItemCanCompose(equipId, new Dictionary<uint, int>(), 1) || (dwComposePrice > Singleton<PlayerGameInfo>.Instance().Money.Value))
                                         {
                                             sprite.gameObject.SetActive(false);
                                         }
@@ -138,11 +138,11 @@ public class TowerBagItemSlot : UIItemSlot
                             }
                             else
                             {
-                                component.gameObject.SetActive(true);
-                                component.spriteName = "equipment_icon_02";
+                                equipIcon.gameObject.SetActive(true);
+                                equipIcon.spriteName = "equipment_icon_02";
                             }
                         }
-                        num2 = (ushort) (num2 + 1);
+                        slotIndex = (ushort) (slotIndex + 1);
                     }
                 }
             }

@@ -408,75 +408,75 @@ public class TowerCard : TCard<TowerCard>
     //属性值(力量、敏捷、智力)
     public int GetAttribute(EAttributeType type)
     {
-        float num = 0.0f;
+        float attributeValue = 0.0f;
         switch (type)
         {
             case EAttributeType.eStrength:
-                num = (float)((long)this.MCfg.mStrength + (long)this.dwEnhanceStrength + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eStrength));
+                attributeValue = (float)((long)this.MCfg.mStrength + (long)this.dwEnhanceStrength + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eStrength));
                 if (this.EquipAttr != null)
-                    num += (float)this.EquipAttr.Strength;
+                    attributeValue += this.EquipAttr.Strength;
                 if (this.EnchantAttr != null)
-                    num += (float)this.EnchantAttr.Strength;
+                    attributeValue += this.EnchantAttr.Strength;
 
                 //加成学校的属性
                 if(SingleObj<CollegeMgr>.Inst!=null&&PropertyType==CardPropertyType.Single)
                 {
-                    num+=SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_STRENGTH_PLUS);
+                    attributeValue+=SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_STRENGTH_PLUS);
                 }
 
                 break;
             case EAttributeType.eAgility:
-                num = (float)((long)this.MCfg.mAgility + (long)this.dwEnhanceAgility + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eAgility));
+                attributeValue = (float)((long)this.MCfg.mAgility + (long)this.dwEnhanceAgility + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eAgility));
                 if (this.EquipAttr != null)
-                    num += (float)this.EquipAttr.Agile;
+                    attributeValue += this.EquipAttr.Agile;
                 if (this.EnchantAttr != null)
-                    num += (float)this.EnchantAttr.Agile;
+                    attributeValue += this.EnchantAttr.Agile;
 
                 //加成学校的属性
                 if (SingleObj<CollegeMgr>.Inst != null && PropertyType == CardPropertyType.Aoe)
                 {
-                    num += SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_AGILITY_PLUS);
+                    attributeValue += SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_AGILITY_PLUS);
                 }
 
                 break;
             case EAttributeType.eIntelligence:
-                num = (float)((long)this.MCfg.mIntellect + (long)this.dwEnhanceIntellect + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eIntelligence));
+                attributeValue = (float)((long)this.MCfg.mIntellect + (long)this.dwEnhanceIntellect + (double)this.Level * (double)ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease((ushort)this.MCfg.wId, this.StarLevel, EAttributeType.eIntelligence));
                 if (this.EquipAttr != null)
-                    num += (float)this.EquipAttr.Intellect;
+                    attributeValue += this.EquipAttr.Intellect;
                 if (this.EnchantAttr != null)
-                    num += (float)this.EnchantAttr.Intellect;
+                    attributeValue += this.EnchantAttr.Intellect;
 
                 //加成学校的属性
                 if (SingleObj<CollegeMgr>.Inst != null && PropertyType == CardPropertyType.Slow)
                 {
-                    num += SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_INTELLECT_PLUS);
+                    attributeValue += SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_INTELLECT_PLUS);
                 }
 
                 break;
         }
         // Rounded to the nearest integer, so fractional per-level growth only shows once it
         // crosses .5.
-        return Mathf.RoundToInt(num);
+        return Mathf.RoundToInt(attributeValue);
     }
 
     //塔卡战力计算 -- D-7-6 = SUM（1级塔卡生命力、物理强度、物理强度+值、法术强度、法术强度+值、第1~n个技能星级所加战力值）+塔卡强化阶段技能所加战力值+n级技能战力值
     public int GetTowerFighting()
     {
-        float num = 0.0f;
+        float fighting = 0.0f;
         var entryList = ResDataSingleton<TowerDataManager>.Instance().GetTowerFightingEntry(MCfg.wId);
         if (entryList == null)
-            return Mathf.CeilToInt(num);
+            return Mathf.CeilToInt(fighting);
 
         // Only fighting entries whose EnhanceLevel equals the card's current enhancement level
         // count. With no match the result is 0, and every extra match adds its full set of terms
         // again, including the equipment and skill sums inside the loop.
         foreach (var entry in entryList.Where(entry => entry.EnhanceLevel == this.EnhanceLevel))
         {
-            num += entry.BaseFighting;
+            fighting += entry.BaseFighting;
 
             //exp formula: ( FightBase + ( TowerLvl * FactorPerLvl ) ) * ( StarLevel + 1 ) * ( GaapLvl / 2 ) + Accumulate
-            num += entry.LevelFactor * Level * (StarLevel + 1) * 0.5f;
-            num += entry.LevelAccumulate;
+            fighting += entry.LevelFactor * Level * (StarLevel + 1) * 0.5f;
+            fighting += entry.LevelAccumulate;
 
             var towerEquip = SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(this.InstanceID);
             if (towerEquip != null)
@@ -489,18 +489,18 @@ public class TowerCard : TCard<TowerCard>
                     towerEquip.TryGetValue((ushort)j, out equip);
                     if (equip != null)
                     {
-                        num += ResDataSingleton<TowerDataManager>.Instance().GetTowerEquipmentEnchantFighting(this.ResID, this.EnhanceLevel, (uint)j, equip.bLevel);
+                        fighting += ResDataSingleton<TowerDataManager>.Instance().GetTowerEquipmentEnchantFighting(this.ResID, this.EnhanceLevel, (uint)j, equip.bLevel);
                     }
                 }
             }
 
             // Each non-zero skill adds its level times 4. An id missing from the list resolves to
             // slot 0 through GetSkillIndex, so it reads SkillLevels[0].
-            num = GetAllSkillList().Where(id => id != 0).Aggregate(num, (current, id) => current + SkillLevels[(int) GetSkillIndex(id)]*4);
+            fighting = GetAllSkillList().Where(id => id != 0).Aggregate(fighting, (current, id) => current + SkillLevels[(int) GetSkillIndex(id)]*4);
         }
 
         // The fractional total is rounded up, so 75.2 becomes 76.
-        return Mathf.CeilToInt(num);
+        return Mathf.CeilToInt(fighting);
     }
 
     //主属性类型(1：力量 2：敏捷 3：智力)
