@@ -33,8 +33,7 @@ public class MailDataMgr : ResDataSingleton<MailDataMgr>
     private void ResetMailConfigDataInfo(MailConfigData[] inData)
     {
         _mMailConfigDatas.Clear();
-        MailConfigData[] array = inData;
-        foreach (MailConfigData mailConfigData in array)
+        foreach (MailConfigData mailConfigData in inData)
         {
             // Later rows with the same iType overwrite earlier ones, so the last one wins.
             _mMailConfigDatas[mailConfigData.iType] = mailConfigData;
@@ -88,8 +87,7 @@ public class MailDataMgr : ResDataSingleton<MailDataMgr>
     private void ResetMailTableDataInfo(MailTableData[] inData)
     {
         _mMailTableDatas.Clear();
-        MailTableData[] array = inData;
-        foreach (MailTableData mailTableData in array)
+        foreach (MailTableData mailTableData in inData)
         {
             _mMailTableDatas[(CSMailTable)mailTableData.bTable] = mailTableData;
         }

@@ -112,16 +112,16 @@ public class OnScreenSign
 	{
 		Vector3 direction = dst - src;
 		Ray ray = new Ray(src, direction);
-		float num = 0f;
+		float hitDistance = 0f;
 		bool result = false;
 		point = Vector3.zero;
-		if (plane.Raycast(ray, out num))
+		if (plane.Raycast(ray, out hitDistance))
 		{
-			// Rejects hits beyond the target or beyond the corner distance. With num = 5 and
+			// Rejects hits beyond the target or beyond the corner distance. With hitDistance = 5 and
 			// scaleOffset = 0 the arrow sits at distance 4, inside the edge.
-			if (num < direction.magnitude && num < max)
+			if (hitDistance < direction.magnitude && hitDistance < max)
 			{
-				point = ray.GetPoint(num * (0.8f + scaleOffset));
+				point = ray.GetPoint(hitDistance * (0.8f + scaleOffset));
 				result = true;
 			}
 		}

@@ -68,15 +68,15 @@ public class PvpChooseForm : Form
     public static List<UIItemData> GetMyTeam(List<uint> teamList)
     {
         List<UIItemData> list = new List<UIItemData>();
-        foreach (uint num in teamList)
+        foreach (uint towerId in teamList)
         {
-            if (num == 0)
+            if (towerId == 0)
             {
                 list.Add(new TowerCard());
             }
             else
             {
-                TowerCard item = CardPack.GetOwnedTowerCard(num);
+                TowerCard item = CardPack.GetOwnedTowerCard(towerId);
                 if (item == null)
                 {
                     list.Add(new TowerCard());
@@ -163,8 +163,7 @@ public class PvpChooseForm : Form
         // current map even if ChooseMap rejects it.
         this.ChooseMapIndex = this.selectIndex;
         this.ChooseMap();
-        int num = (int) ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoDefend.mapIndex;
-        ResDotaPvPMapConfig mapConfigById = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById((uint) num);
+        ResDotaPvPMapConfig mapConfigById = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoDefend.mapIndex);
         this.InitAtb(this.GetMapConfigId(this.selectIndex));
         this.EnemyMapID = ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoDefend.mapIndex;
         if (mapConfigById != null)
@@ -310,16 +309,16 @@ public class PvpChooseForm : Form
     /// </summary>
     private int GetMapConfigIndex(uint mapId)
     {
-        int num = 0;
+        int index = 0;
         foreach (ResStudyMap map in this.mapCofig)
         {
             if (map.dwID == mapId)
             {
                 break;
             }
-            num++;
+            index++;
         }
-        return num;
+        return index;
     }
 
     private ResStudyMap GetMapConfig(uint mapId)
@@ -364,17 +363,17 @@ public class PvpChooseForm : Form
     /// </summary>
     private void RefreahBtnOK(int index)
     {
-        UISprite component = this.btn_ok.gameObject.transform.FindChild("spr_OK").GetComponent<UISprite>();
+        UISprite okSprite = this.btn_ok.gameObject.transform.FindChild("spr_OK").GetComponent<UISprite>();
         BoxCollider collider = this.btn_ok.gameObject.GetComponent<BoxCollider>();
         ResStudyMap map = this.mapCofig[index];
         if ((index == this.ChooseMapIndex) || ((map != null) && !ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapIsEnabel(this._buildInfo, map)))
         {
-            component.color = Color.black;
+            okSprite.color = Color.black;
             collider.enabled = false;
         }
         else
         {
-            component.color = Color.white;
+            okSprite.color = Color.white;
             collider.enabled = true;
         }
     }

@@ -289,16 +289,16 @@ public class PvpDotaVsForm : Form {
         RESINFO.ResDotaPvPMapConfig mapconfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(config.wMapID);
 
         // Counts only slots holding a real tower, which is id not 0.
-        int num = 0;
+        int towerCount = 0;
         foreach(UIItemData data in myTeamGrid.DataProvider)
         {
             TowerCard card = data as TowerCard;
             if (card!=null && card.GetTowerId() != 0)
             {
-                num++;
+                towerCount++;
             }
         }
-        if (num < mapconfig.bTowerCount)
+        if (towerCount < mapconfig.bTowerCount)
         {
             MessageBoxManager.Instance.PopMsgBox("",
                 string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("你的英雄不足{0}人，是否继续？"),mapconfig.bTowerCount),

@@ -186,12 +186,12 @@ public class ResourceLabelFly : UBehaviorEx
 	{
 		if (this._alwaysFollow)
 		{
-			Vector3 vector = this._targetPos;
+			Vector3 followPos = this._targetPos;
 			if (this._targetObj != null)
 			{
-				vector = this._targetObj.transform.position;
+				followPos = this._targetObj.transform.position;
 			}
-			Vector3 position = UnityEngine.Camera.main.WorldToScreenPoint(vector + this._offsetPosition);
+			Vector3 position = UnityEngine.Camera.main.WorldToScreenPoint(followPos + this._offsetPosition);
 			position.z = 0f;
 			position = UICamera.mainCamera.ScreenToWorldPoint(position);
 			base.transform.position = position;
@@ -261,16 +261,16 @@ public class ResourceLabelFly : UBehaviorEx
 			if (this._objBg == null)
 			{
 				this._objBg = this.CreateGameObject(this._contentObj.transform, "Bg");
-				GameObject gameObject = this.CreateGameObject(this._objBg.transform, "sprLeft");
-				this._sprLeft = gameObject.AddComponent<UISprite>();
+				GameObject leftObj = this.CreateGameObject(this._objBg.transform, "sprLeft");
+				this._sprLeft = leftObj.AddComponent<UISprite>();
 				this._sprLeft.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
 				this._sprLeft.pivot = UIWidget.Pivot.Left;
 				this._sprLeft.spriteName = "interface_016_005";
 				this._sprLeft.depth = 1;
 				this._sprLeft.transform.localScale = new Vector3(1f, 1f, 1f);
 				this._sprLeft.transform.localPosition = new Vector3(-0.5f, 0f, 0f);
-				GameObject gameObject2 = this.CreateGameObject(this._objBg.transform, "sprRight");
-				this._sprRight = gameObject2.AddComponent<UISprite>();
+				GameObject rightObj = this.CreateGameObject(this._objBg.transform, "sprRight");
+				this._sprRight = rightObj.AddComponent<UISprite>();
 				this._sprRight.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
 				this._sprRight.pivot = UIWidget.Pivot.Left;
 				this._sprRight.spriteName = "interface_016_005";

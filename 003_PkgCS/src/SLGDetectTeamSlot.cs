@@ -127,21 +127,21 @@ public class SLGDetectTeamSlot : UITableSlot
         _tweentPlaying = true;
         // The panel is active exactly when it is expanded, because OnReset and OnTweenFinish
         // deactivate it when collapsed.
-        bool flag = goDetail.gameObject.activeSelf;
+        bool wasExpanded = goDetail.gameObject.activeSelf;
 
         // The arrow is flipped vertically while the panel is open.
-        sprArrow.transform.localScale = new Vector3(1f, (flag ? 1 : -1), 1f);
+        sprArrow.transform.localScale = new Vector3(1f, (wasExpanded ? 1 : -1), 1f);
         // Activated even when closing so the collapse tween can play; OnTweenFinish hides it
         // again.
         goDetail.gameObject.SetActive(true);
-        if (!flag)
+        if (!wasExpanded)
         {
             RefreshGrid();
         }
 
         // Scales Y to 0 to collapse or to 1 to expand over 0.2 seconds; updateTable lets the
         // enclosing table relayout as the height changes.
-        var tween = TweenScale.Begin(goDetail.gameObject, 0.2f, new Vector3(1f, flag ? 0 : 1, 1f));
+        var tween = TweenScale.Begin(goDetail.gameObject, 0.2f, new Vector3(1f, wasExpanded ? 0 : 1, 1f));
         tween.updateTable = true;
         tween.ResetToBeginning();
         // Clearing first keeps only one finish callback, since the same tween component is reused

@@ -57,17 +57,17 @@ public class StatesGroup
         existFrame = frame - _beginFrame;
         for (int i = _states.Count; i > 0; i--)
         {
-            StateDataInfo index = _states[i - 1];
-            if (null != index)
-                index.DoState(existFrame);
+            StateDataInfo state = _states[i - 1];
+            if (null != state)
+                state.DoState(existFrame);
             if (0 == _states.Count)
                 return;
             // Runs once per state in the loop; the _triggered flag in AttackUseSkill keeps the
             // skill from firing twice.
             TimeTrigger(existFrame);
-            if (index.DoStateBreak())
+            if (state.DoStateBreak())
             {
-                BreakTrigger( index);
+                BreakTrigger( state);
             }
         }
     }
@@ -80,8 +80,8 @@ public class StatesGroup
             return true;
         for (int i = _states.Count; i > 0; i--)
         {
-            StateDataInfo index = _states[i - 1];
-            if (index.DoStateBreak())
+            StateDataInfo state = _states[i - 1];
+            if (state.DoStateBreak())
                 return true;
         }
         return false;
@@ -170,10 +170,10 @@ public class StatesGroup
             {
                 // Picks one of the first four random buff slots; an empty id or level means no
                 // buff.
-                int num = VDMath.Random(0, 4);
+                int buffIndex = VDMath.Random(0, 4);
 
-                int ID = _stateContext.data.iRandBuffId[num];
-                int Lvl = _stateContext.data.iRandBuffLv[num];
+                int ID = _stateContext.data.iRandBuffId[buffIndex];
+                int Lvl = _stateContext.data.iRandBuffLv[buffIndex];
                 if (ID == 0 || Lvl == 0)
                     return;
 

@@ -340,7 +340,7 @@ public class StoreForm : Form
 
 	void OnClickRefresh(GameObject button)
 	{
-		uint num = 0;
+		uint refreshPrice = 0;
 		uint curNum = SingleObj<StoreMgr>.Inst.GetStoreRefreshNum(storeIndex);
 
 		RESINFO.StoreBaseInfo storeInfo = ResDataSingleton<StoreDataManager>.Instance().GetStoreBaseInfoById(storeIndex);
@@ -355,10 +355,10 @@ public class StoreForm : Form
 		// already used; once the count reaches nRefreshPriceNum no more refreshes are offered.
 		if(curNum < storeInfo.nRefreshPriceNum)
 		{
-			num = storeInfo.RefreshPrices[curNum];
+			refreshPrice = storeInfo.RefreshPrices[curNum];
 
 			MessageBoxManager.Instance.PopMsgBox("", 
-				string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("显示一批新的商品需要消耗[FF0000]{0}[-]{1},是否继续（今日已刷新{2}次）"), num, 
+				string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("显示一批新的商品需要消耗[FF0000]{0}[-]{1},是否继续（今日已刷新{2}次）"), refreshPrice, 
 				              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(costType[(int)storeInfo.nRefreshCostType]), curNum),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, 
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), Refresh);

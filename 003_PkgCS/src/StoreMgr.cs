@@ -119,9 +119,9 @@ public class StoreMgr : SingleObj<StoreMgr>
     /// <param name="id"></param>
     public bool GetStoreRefresh(uint id)
     {
-        bool flag = false;
+        bool needRefresh = false;
         if (!StoreList.ContainsKey(id))
-            flag = true;
+            needRefresh = true;
 
         else
         {
@@ -130,10 +130,10 @@ public class StoreMgr : SingleObj<StoreMgr>
                 RefreashTime.TryGetValue(id, out time);
 
             if (HeartBeat.Instance.CurrentServerDateTime > time)
-                flag = true;
+                needRefresh = true;
         }
 
-        return flag;
+        return needRefresh;
     }
 
 

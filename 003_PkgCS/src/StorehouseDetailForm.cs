@@ -86,8 +86,8 @@ public class StorehouseDetailForm : Form
             RESINFO.StoreResConfig[] resList = data._cfg.astResList;
             // Uses the shorter of the list and the column count, e.g. five resources give three
             // labels and two give two.
-            int num = UI_RES_MAX < resList.Length ? UI_RES_MAX : resList.Length;
-            for (int i = 0; i < num; ++i)
+            int shownCount = UI_RES_MAX < resList.Length ? UI_RES_MAX : resList.Length;
+            for (int i = 0; i < shownCount; ++i)
             {
                 // Resource labels are children named "2", "3" and "4"; child "1" holds the level.
                 slot.transform.FindChild((i + 2).ToString()).GetComponent<UILabel>().text = resList[i].dwStoreNum.ToString();

@@ -235,8 +235,8 @@ public class StorehouseMgr : FunctionManager
         newitem._index=cfg.iID;
         // szColor is parsed as hex RGB; for example "FF8000" gives 0xFF8000, so r=1, g=128/255,
         // b=0. A non-hex string makes Convert.ToInt32 throw.
-        Int32 num=Convert.ToInt32(StringUtility.UTF8BytesToString(cfg.szColor),16);
-        newitem._backColor=new Color((float)(num>>16)/255f,(float)(num>>8 & 255)/255f,(float)(num & 255)/255f);
+        Int32 rgb=Convert.ToInt32(StringUtility.UTF8BytesToString(cfg.szColor),16);
+        newitem._backColor=new Color((rgb>>16)/255f,(rgb>>8 & 255)/255f,(rgb & 255)/255f);
         newitem._resName=StringUtility.UTF8BytesToString(cfg.szName);
         UIAtlas atlas=null;
         string resname;

@@ -125,9 +125,9 @@ public class TowerSkillForm : Form
 
         // Projects the tile from the game camera into screen space, then into the UI camera's
         // world; z is zeroed so the point lands on the UI plane.
-        Vector3 vector = Camera.main.WorldToScreenPoint(hudEvent.UpgradeTilePosition);
-        vector.z = 0;
-        Vector3 vector2 = vector;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(hudEvent.UpgradeTilePosition);
+        screenPos.z = 0;
+        Vector3 uiPos = screenPos;
         Camera uICamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
         if (uICamera == null)
         {
@@ -136,9 +136,9 @@ public class TowerSkillForm : Form
             return;
         }
 
-        vector2 = uICamera.ScreenToWorldPoint(vector);
+        uiPos = uICamera.ScreenToWorldPoint(screenPos);
 
-        BackgroundSprite.transform.position = vector2;
+        BackgroundSprite.transform.position = uiPos;
         Vector3 oldPos = BackgroundSprite.transform.localPosition;
         // Local x is clamped to -275..340 so the pop-up stays on screen near the edges.
         if (BackgroundSprite.transform.localPosition.x < -275f)

@@ -171,25 +171,25 @@ public class TroopDetailForm : Form
                     string key = armyId + "_" + level;
                     // ArmyNums is read at the same index as TowerIds, so the two arrays have to
                     // line up.
-                    uint num = _troopInfo.extInfo.ArmyNums[i];
+                    uint armyNum = _troopInfo.extInfo.ArmyNums[i];
 
                     // Every owned card counts toward the total, merged or not; cards that are not
                     // owned add nothing.
-                    totalNum += num;
+                    totalNum += armyNum;
 
                     if (!_armyInfos.ContainsKey(key))
                     {
                         ArmyInfoByTowersInfo info = new ArmyInfoByTowersInfo();
                         info.ArmyId = armyId;
                         info.ArmyLevel = level;
-                        info.ArmyNum = num;
+                        info.ArmyNum = armyNum;
                         info.InitArmyBaseInfo();
                         _armyInfos[key] = info;
                     }
                     else
                     {
                         ArmyInfoByTowersInfo info = _armyInfos[key];
-                        info.ArmyNum += num;
+                        info.ArmyNum += armyNum;
                     }
                     _armyInfos[key].LeadCards.Add(towerInfo);
                 }

@@ -20,10 +20,10 @@ public class TweenScaleUpdateTable : TweenScale
 					return;
 				}
 			}
-			UITable[] array = this.mTables;
-			for (int i = 0; i < array.Length; i++)
+			UITable[] tables = this.mTables;
+			for (int i = 0; i < tables.Length; i++)
 			{
-				UITable uITable = array[i];
+				UITable uITable = tables[i];
 				// Flagged every frame so the tables re-lay out around the changing size.
 				uITable.repositionNow = true;
 			}

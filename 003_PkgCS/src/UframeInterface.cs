@@ -33,16 +33,16 @@ public class UFrameInterface<T> where T : class
 	{
 		FrameStep();
 		// Iterates backwards so finished items can be removed in place.
-		int num = refeshItem.Count - 1;
-		while (num >= 0)
+		int index = refeshItem.Count - 1;
+		while (index >= 0)
 		{
-			FrameRefreshItem<T> frameRefreshItem = refeshItem[num];
+			FrameRefreshItem<T> frameRefreshItem = refeshItem[index];
 			frameRefreshItem.Tick();
 			if (frameRefreshItem.NeedDestroy())
 			{
-				refeshItem.RemoveAt(num);
+				refeshItem.RemoveAt(index);
 			}
-			num--;
+			index--;
 		}
 	}
 

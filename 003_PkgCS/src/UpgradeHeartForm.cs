@@ -87,20 +87,20 @@ public class UpgradeHeartForm : Form
         NGUITools.SetActive(m_quitButton, true);
         NGUITools.SetActive(gameObject, true);
 
-        Vector3 vector = Camera.main.WorldToScreenPoint(hudEvent.UpgradeTilePosition);
-        vector.z = 0;
-        Vector3 vector2 = vector;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(hudEvent.UpgradeTilePosition);
+        screenPos.z = 0;
+        Vector3 uiPos = screenPos;
         
         Camera uICamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
         int height = Screen.height;
 
         // The panel goes 130 px above the tile when at least 246 px of screen remain above that
         // point, otherwise 100 px below; the chosen side also sets where the tip appears.
-        if ((height - (vector.y + 130)) >= 246)
+        if ((height - (screenPos.y + 130)) >= 246)
         {
             if (uICamera != null)
             {
-                vector2 = uICamera.ScreenToWorldPoint(new Vector3(vector.x, vector.y + 130, vector.z));
+                uiPos = uICamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y + 130, screenPos.z));
                 sts = SkillTipStyle.eTopStyle;
             }
 
@@ -109,12 +109,12 @@ public class UpgradeHeartForm : Form
         {
             if (uICamera != null)
             {
-                vector2 = uICamera.ScreenToWorldPoint(new Vector3(vector.x, vector.y - 100, vector.z));
+                uiPos = uICamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y - 100, screenPos.z));
                 sts = SkillTipStyle.eBottomStyle;
             }
         }
 
-        content.transform.position = vector2;
+        content.transform.position = uiPos;
 
 
         // Local x is clamped to -380..390 to keep the panel on screen.

@@ -431,14 +431,14 @@ public class UpgradeTowerForm : Form
         }
         // The target is lifted 0.1 units above the hit point. The range check and the effect use
         // this lifted point, but summonFlagPos stores the raw hit.
-        Vector3 vector = hit.point + Vector3.up * 0.1f;
-        if ((vector - selectedActor.cashTransform.position).magnitude < selectedActor.actorInfo.GetAttackDistance())
+        Vector3 flagPos = hit.point + Vector3.up * 0.1f;
+        if ((flagPos - selectedActor.cashTransform.position).magnitude < selectedActor.actorInfo.GetAttackDistance())
         {
             selectedActor.summonFlagPos = hit.point;
             m_SettingFlag = false;
             HideHudPanel();
             var evt1 = new SetSummonFlagEvent();
-            evt1.position = vector;
+            evt1.position = flagPos;
             evt1.tower = selectedActor;
             MonoSingleton<VD>.Instance().Processor.gameEventManager.Dispatch(evt1);
             if (selectedActor.childs != null)
@@ -446,18 +446,18 @@ public class UpgradeTowerForm : Form
                 Actor3D actor = selectedActor.childs[0];
                 if (actor != null)
                 {
-                    float distance = Vector3.Distance(actor.transform.position, vector);
+                    float distance = Vector3.Distance(actor.transform.position, flagPos);
                     // The flag effect is delayed by how long the first child needs to walk there
                     // at its nav speed. For example, 6 units at speed 3 gives a 2 s delay.
                     float delay = distance / actor.navAgent.speed;
-                    SingletonObj<LevelMgr>.Get().DoEffect("summonflag", "summonflag", vector, delay);
+                    SingletonObj<LevelMgr>.Get().DoEffect("summonflag", "summonflag", flagPos, delay);
                 }
             }
             MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip01");
         }
         else
         {
-            SingletonObj<LevelMgr>.Get().DoEffect("summonflagfail", "summonflagfail", vector, -1);
+            SingletonObj<LevelMgr>.Get().DoEffect("summonflagfail", "summonflagfail", flagPos, -1);
         }
         // Returns true for any ground hit, whether it was in range or not. False means the input
         // was not handled.

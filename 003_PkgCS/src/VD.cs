@@ -158,16 +158,16 @@ public class VD : MonoSingleton<VD>
 
 	public void IgexinMessage(string str)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'='
 		});
 		// Accepts only a message of the form "cid=<value>"; a value containing '=' splits into
 		// more parts and is ignored.
-		if (array.Length == 2 && array[0] == "cid")
+		if (parts.Length == 2 && parts[0] == "cid")
 		{
-			LoginState.igeXinId = array[1];
-			Debug.Log("cid : " + array[1]);
+			LoginState.igeXinId = parts[1];
+			Debug.Log("cid : " + parts[1]);
 		}
 	}
 

@@ -74,10 +74,10 @@ public class WearStruct
                 {
                     // Widened to long before scaling so large configured amounts do not overflow
                     // int, e.g. 1000 * 5000 / 10000 = 500.
-                    float num = (long)mItem.ItemObj.ConfigInfo.astForgingResCostList[i].dwNum * 
+                    float resCost = (long)mItem.ItemObj.ConfigInfo.astForgingResCostList[i].dwNum * 
                         MonoSingleton<WearFixData>.Instance().WearUseScale / 10000L;
                     float wearpercent = (mMaxWear - mCurrentWear) / mMaxWear;
-                    return (int)(num * wearpercent);
+                    return (int)(resCost * wearpercent);
                 }
             }
             // -1 means the item has no forging cost of this resource type.
