@@ -203,16 +203,16 @@ namespace GameRes.Launcher
                 _serverVersionFile.Parse(Encoding.Default.GetString(wwwVersionFile.bytes));
                 _serverAssetPath = _serverVersionFile.ServerUrl + "/" + _serverVersionFile.StrVersion;
 
-                EUpdateFlag flag = CheckVersion(_localVersionFile.IntVersion, _serverVersionFile.IntVersion);
-                if (flag == EUpdateFlag.eNotNeedUpdate)
+                EUpdateFlag updateFlag = CheckVersion(_localVersionFile.IntVersion, _serverVersionFile.IntVersion);
+                if (updateFlag == EUpdateFlag.eNotNeedUpdate)
                 {
                     SetState(EUpdateState.EComplete);
                 }
-                else if (flag == EUpdateFlag.eUpdateApk)
+                else if (updateFlag == EUpdateFlag.eUpdateApk)
                 {
                     SetState(EUpdateState.ENeedUpdateApk);
                 }
-                else if (flag == EUpdateFlag.eForceUpdateAsset)
+                else if (updateFlag == EUpdateFlag.eForceUpdateAsset)
                 {
                     string wwwMD5FileUrl = _serverAssetPath + "/" + _serverMD5File.GetType().Name + ".bytes";
                     SetState(EUpdateState.EUpdatingMd5);
@@ -348,8 +348,8 @@ namespace GameRes.Launcher
                 VersionFile exVersionFile = new VersionFile();
                 exVersionFile.Parse(OpenText(latestExVersionPath));
 
-                EUpdateFlag flag = CheckVersion(_localVersionFile.IntVersion, _serverVersionFile.IntVersion);
-                if (flag == EUpdateFlag.eNotNeedUpdate)
+                EUpdateFlag updateFlag = CheckVersion(_localVersionFile.IntVersion, _serverVersionFile.IntVersion);
+                if (updateFlag == EUpdateFlag.eNotNeedUpdate)
                 {
                     ClearExternalDirectory();
                 }

@@ -335,31 +335,31 @@ public class Marchs : UBehaviorEx
     
     public bool InitLineRender()
     {
-        bool b = false;
+        bool lineSet = false;
 
         if (_srccell != null && null != _destcell)
         {
-            UnityEngine.Vector3 v1 = GetPostion(_srccell);
-            UnityEngine.Vector3 v2 = GetPostion(_destcell);
+            UnityEngine.Vector3 srcPoint = GetPostion(_srccell);
+            UnityEngine.Vector3 destPoint = GetPostion(_destcell);
 			// Lifts the line 0.2 units off the ground.
-			_lir.SetPosition(0, v1 + Vector3.up * 0.2f);
-			_lir.SetPosition(1, v2 + Vector3.up * 0.2f);
+			_lir.SetPosition(0, srcPoint + Vector3.up * 0.2f);
+			_lir.SetPosition(1, destPoint + Vector3.up * 0.2f);
             _lir.SetColors(LineColor, LineColor);
             _lir.SetWidth(0.35f, 0.35f);
 
             // Tiles the texture three times per world unit so the pattern density does not depend
             // on the path length.
-            _lir.material.mainTextureScale = new Vector2((v1 - v2).magnitude*3f,1);
+            _lir.material.mainTextureScale = new Vector2((srcPoint - destPoint).magnitude*3f,1);
 
 
-            float dist = (v1 - v2).magnitude;
+            float dist = (srcPoint - destPoint).magnitude;
 
             // The UV scroll speed scales with length over EndTime so the line's motion matches the
             // march speed.
             _uvAnimation.speedU = -5f*dist/ EndTime ;
-            b = true;
+            lineSet = true;
         }
-        return b;
+        return lineSet;
     }
 
     void CaleAngle()

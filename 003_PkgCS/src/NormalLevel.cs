@@ -1356,8 +1356,7 @@ public class NormalLevel : BaseLevel
                         m_control.ResetToStartPoint();
                         if (cnt * i > 0)
                         {
-                            Vector3 v3 = EffRoot.transform.TransformPoint(Vector3.back * cnt*i);
-                            EffRoot.transform.position = v3;
+                            EffRoot.transform.position = EffRoot.transform.TransformPoint(Vector3.back * cnt*i);
                         }
                         m_control.Run = true;
 

@@ -294,12 +294,12 @@ public abstract class PVPLevel: NormalLevel
 
                     Vector3 vpos = new Vector3(summonInfo.fPositonx, summonInfo.fPositony, summonInfo.fPositonz);
 
-                    SetSummonFlagServerEvent flag = new SetSummonFlagServerEvent();
-                    flag.postion = vpos;
-                    flag.towerIndex = summonInfo.wTowerindex;
+                    SetSummonFlagServerEvent summonEvent = new SetSummonFlagServerEvent();
+                    summonEvent.postion = vpos;
+                    summonEvent.towerIndex = summonInfo.wTowerindex;
                     ulong frame = Const.secondToFrame(action.ullEffecttime/1000f);
 
-                    manager.DispatchDelayAction(flag, frame);
+                    manager.DispatchDelayAction(summonEvent, frame);
 
                     // The flag effect plays at once, not at the delayed effect frame.
                     SingletonObj<LevelMgr>.Get().DoEffect("summonflag", "summonflag", vpos, -1, 1);

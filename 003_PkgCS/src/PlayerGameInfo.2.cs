@@ -613,23 +613,23 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         // Only gains produce a popup. Losses and unchanged values are ignored. Store types have no
         // label, so they never show one.
         if (delt <= 0) return;
-        string text = "";
+        string resName = "";
         switch (attr)
         {
             case ATTRDATATYPE.ATTR_MONEY:
-                text = "金币";
+                resName = "金币";
                 break;
             case ATTRDATATYPE.ATTR_WOOD:
-                text = "木材";
+                resName = "木材";
                 break;
             case ATTRDATATYPE.ATTR_IRON:
-                text = "铁矿";
+                resName = "铁矿";
                 break;
             case ATTRDATATYPE.ATTR_CRYSTAL:
-                text = "水晶";
+                resName = "水晶";
                 break;
             case ATTRDATATYPE.ATTR_GRAIN:
-                text = "粮食";
+                resName = "粮食";
                 break;
             case ATTRDATATYPE.ATTR_WOOD_STORE:
                 break;
@@ -638,10 +638,10 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
             case ATTRDATATYPE.ATTR_CRYSTAL_STORE:
                 break;
         }
-        if (string.IsNullOrEmpty(text) == false)
+        if (string.IsNullOrEmpty(resName) == false)
         {
             // The popup also needs the static EnableResPopMsg switch, which starts off.
-            if(EnableResPopMsg) FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("恭喜你获得{0}{1}"), text, delt), null);
+            if(EnableResPopMsg) FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("恭喜你获得{0}{1}"), resName, delt), null);
         }
     }
     public void RequestGetAttrByKeyword(ATTRDATATYPE attrType)

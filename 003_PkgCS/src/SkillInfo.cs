@@ -567,14 +567,14 @@ public class SkillInfo
     }
 
     /// <summary>
-    /// Order matters: states and effects first, then damage, then summons. When flag is set, only
+    /// Order matters: states and effects first, then damage, then summons. When targetOnly is set, only
     /// context.targetActor is hit.
     /// </summary>
-    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata = null, bool flag = false)
+    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata = null, bool targetOnly = false)
     {
         try
         {
-            List<Actor3D> targetActors = flag ? new List<Actor3D>() { context.targetActor } : SkillTargetChose.GetTargets(context);
+            List<Actor3D> targetActors = targetOnly ? new List<Actor3D>() { context.targetActor } : SkillTargetChose.GetTargets(context);
             DoStateAndEffect(context, fxdata, targetActors);
 
             DoDamage(context, targetActors);

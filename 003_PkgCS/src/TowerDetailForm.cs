@@ -199,8 +199,8 @@ public class TowerDetailForm : TableForm
 		for (int iEquipCount = 0; iEquipCount < 6; iEquipCount++)
 		{
 			var equipItem = equipList.transform.GetChild(iEquipCount);
-			GameObject flag = equipItem.FindChild("Frame/UI_kuang").gameObject;
-			NGUITools.SetActive(flag, false);
+			GameObject frameHighlight = equipItem.FindChild("Frame/UI_kuang").gameObject;
+			NGUITools.SetActive(frameHighlight, false);
 		}
 
 		// These handlers are unsubscribed in OnClose. Each open must pair with a close, or the
@@ -412,14 +412,14 @@ public class TowerDetailForm : TableForm
 	{
 		Transform item = equipList.transform.GetChild(mPos);
 
-		GameObject flag = item.Find("Frame/UI_kuang").gameObject;
+		GameObject frameHighlight = item.Find("Frame/UI_kuang").gameObject;
 
 		// Turning the frame highlight off and then on restarts its effect even when it is already
 		// showing.
-		NGUITools.SetActive(flag, false);
-		NGUITools.SetActive(flag, true);
+		NGUITools.SetActive(frameHighlight, false);
+		NGUITools.SetActive(frameHighlight, true);
 
-		flag.gameObject.transform.parent.gameObject.GetComponent<SetRenderQueue>().ResetRenderQueue();
+		frameHighlight.gameObject.transform.parent.gameObject.GetComponent<SetRenderQueue>().ResetRenderQueue();
 	}
 
 	/// <summary>

@@ -759,42 +759,42 @@ public class UIForgingForm : Form
         Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(ScrollView.panel.cachedTransform, target);
         Vector3 min = bounds.min;
         Vector3 max = bounds.max;
-        float num = 1f;
-        if (num != 1f)
+        float pixelScale = 1f;
+        if (pixelScale != 1f)
         {
-            min /= num;
-            max /= num;
+            min /= pixelScale;
+            max /= pixelScale;
         }
-        Vector3 vector = ScrollView.panel.CalculateConstrainOffset(min, max) * num;
+        Vector3 offset = ScrollView.panel.CalculateConstrainOffset(min, max) * pixelScale;
         // Keeps only the axes the scroll view can move along.
         if (ScrollView.movement == UIScrollView.Movement.Horizontal)
         {
-            vector = new Vector3(vector.x, 0f, 0f);
+            offset = new Vector3(offset.x, 0f, 0f);
         }
         else if (ScrollView.movement == UIScrollView.Movement.Vertical)
         {
-            vector = new Vector3(0f, vector.y, 0f);
+            offset = new Vector3(0f, offset.y, 0f);
         }
         else
         {
-            vector = new Vector3(vector.x, vector.y, 0f);
+            offset = new Vector3(offset.x, offset.y, 0f);
         }
         // Skips offsets too small to matter, so a target that is already visible does not start a
         // spring.
-        if (vector.sqrMagnitude > 0.1f)
+        if (offset.sqrMagnitude > 0.1f)
         {
             if (ScrollView.dragEffect == UIScrollView.DragEffect.MomentumAndSpring)
             {
                 // With a spring effect, the panel eases to a rounded target position. Whole pixels
                 // avoid blurry widgets once it stops.
-                Vector3 localPosition = ScrollView.transform.localPosition + vector;
+                Vector3 localPosition = ScrollView.transform.localPosition + offset;
                 localPosition.x = Mathf.Round(localPosition.x);
                 localPosition.y = Mathf.Round(localPosition.y);
                 SpringPanel.Begin(ScrollView.panel.gameObject, localPosition, 13f).strength = 8f;
             }
             else
             {
-                ScrollView.MoveRelative(vector);
+                ScrollView.MoveRelative(offset);
             }
         }
     }

@@ -973,20 +973,20 @@ public static class Util
     /// <summary>
     /// 按钮是否可点击,
     /// </summary>
-    /// <param name="b">是否启用</param>
+    /// <param name="enable">是否启用</param>
     /// <param name="bBox">是否启用碰撞盒</param>
-    public static void SetButtonEnable(GameObject obj, bool b, bool bBox = true)
+    public static void SetButtonEnable(GameObject obj, bool enable, bool bBox = true)
     {
         BoxCollider box = obj.GetComponent<BoxCollider>();
         if (box != null)
         {
             if (bBox)
-                box.enabled = b;
+                box.enabled = enable;
             else
                 box.enabled = true;           
         }
         UISprite sprite = obj.GetComponent<UISprite>();
-        Color color = b ? Color.white : Color.black;
+        Color color = enable ? Color.white : Color.black;
         if (sprite != null)
             sprite.color = color;
 
@@ -1000,13 +1000,13 @@ public static class Util
         {
             tweenColor.to = color;
             tweenColor.ResetToBeginning();
-            tweenColor.enabled = b;
+            tweenColor.enabled = enable;
         }
 
         UISprite[] uiSprite = obj.GetComponentsInChildren<UISprite>(true);
         foreach (UISprite uis in uiSprite)
         {           
-            uis.color = b ? Color.white : Color.black;
+            uis.color = enable ? Color.white : Color.black;
         }
     }
 
@@ -1155,17 +1155,17 @@ public static class Util
 
     public static string intToZH(int i)
     {
-        string[] str1 = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
+        string[] digitNames = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
         // These are place-value units indexed by digit position from the right: positions 4 and 8
         // are the ten-thousand and hundred-million units, and the units after them repeat.
-        string[] str2 = { "", "十", "百", "千", "万", "十", "百", "千", "亿", "十" };
+        string[] unitNames = { "", "十", "百", "千", "万", "十", "百", "千", "亿", "十" };
         string newValue = "";
         string val = i.ToString();
         int j, k;
         j = 0;
         k = 0;
 
-        // pos counts digit positions from the right and is used as an index into str2. The output
+        // pos counts digit positions from the right and is used as an index into unitNames. The output
         // is built by prepending; k is the next lower digit.
         for (int pos = 0; pos < val.Length; pos++)
         {
@@ -1177,25 +1177,25 @@ public static class Util
                 // A zero units digit is written only for the single digit 0, so intToZH(0) gives
                 // the zero numeral.
                 if (j != 0 || val.Length == 1)
-                    newValue = str1[j];
+                    newValue = digitNames[j];
             }
             else if (pos == 1 || pos == 2 || pos == 3 || pos == 5 || pos == 6 || pos == 7 || pos == 9)
             {
                 if (j != 0)
-                    newValue = str1[j] + str2[pos] + newValue;
+                    newValue = digitNames[j] + unitNames[pos] + newValue;
                 else if (k != 0)
-                    newValue = str1[j] + newValue;
+                    newValue = digitNames[j] + newValue;
             }
             else if (pos == 4 || pos == 8)
             {
 
                 // Positions 4 and 8 always emit their unit, even when that digit is zero, so that
                 // the group marker is kept.
-                newValue = str2[pos] + newValue;
+                newValue = unitNames[pos] + newValue;
                 if (k != 0 && j == 0)
-                    newValue = str1[j] + newValue;
+                    newValue = digitNames[j] + newValue;
                 else if (j != 0)
-                    newValue = str1[j] + newValue;
+                    newValue = digitNames[j] + newValue;
             }
         }
         return newValue;

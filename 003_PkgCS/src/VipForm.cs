@@ -306,15 +306,15 @@ public class VipForm : Form
         objFinger.SetActive(true);
     }
 
-    void HideLeft(bool flag)
+    void ShowLeft(bool show)
     {
-        btnLeft.SetActive(flag);
-        TextLeft.SetActive(flag);
+        btnLeft.SetActive(show);
+        TextLeft.SetActive(show);
     }
-    void HideRight(bool flag)
+    void ShowRight(bool show)
     {
-        btnRight.SetActive(flag);
-        TextRight.SetActive(flag);
+        btnRight.SetActive(show);
+        TextRight.SetActive(show);
 
     }
     /// <summary>
@@ -333,14 +333,14 @@ public class VipForm : Form
         SetVipbaseinfo(ChooseVipLv);
 
         if (ChooseVipLv > 1)
-            HideLeft(true);
+            ShowLeft(true);
         else
-            HideLeft(false);
+            ShowLeft(false);
 
         if (ChooseVipLv < (MaxLv - 1))
-            HideRight(true);
+            ShowRight(true);
         else
-            HideRight(false);
+            ShowRight(false);
 
         Bottom_NextVipLv.text = (ChooseVipLv + 1).ToString();
         Bottom_LastVipLv.text = (ChooseVipLv - 1).ToString();
