@@ -96,7 +96,7 @@ public class Marchspr : UBehaviorEx
             // Clones share the template's parent and inherit its sprite name and size set above,
             // so those must be set before this loop.
             this.allSprits[index] = UnityEngine.Object.Instantiate((Object)this.sprits_spr) as UISprite;
-            this.allSprits[index].name = "spr" + (object)index;
+            this.allSprits[index].name = "spr" + index;
             this.allSprits[index].transform.parent = this.allSprits[0].transform.parent;
             this.allSprits[index].transform.localPosition = Vector3.zero;
             this.allSprits[index].transform.localScale = Vector3.one;

@@ -88,9 +88,9 @@ public class PvpDotaFightForm : BaseFightForm
 
     protected override void RefreshUI(int hp)
     {
-        if ((UnityEngine.Object) null != (UnityEngine.Object) sld_self)
+        if (null != sld_self)
         {
-            sld_self.value = (float) hp * 1f / (float) totallobohp;
+            sld_self.value = (float) hp / totallobohp;
         }
     }
 
@@ -412,7 +412,7 @@ public class PvpDotaFightForm : BaseFightForm
         {
             // max must be non-zero; with zero the float division gives Infinity or NaN for the
             // slider.
-            sld_rival.value = (float)curent * 1f / (float)max;
+            sld_rival.value = (float)curent / max;
         }
     }
 

@@ -145,29 +145,29 @@ public class ResourceLabelFly : UBehaviorEx
 			float scaleTo = formatData.fStartScaleTo;
 			this._mTweenScale.from = new Vector3(scaleFrom, scaleFrom, 1f);
 			this._mTweenScale.to = new Vector3(scaleTo, scaleTo, 1f);
-			this._mTweenScale.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenScale.duration = formatData.dwStartDuration / 1000f;
 			this._mTweenScale.ResetToBeginning();
 			this._mTweenScale.enabled = true;
 		}
 		else if (formatData.bStartTweenType == 2)
 		{
-			this._contentObj.transform.localPosition = new Vector3(0f, (float)(-(float)formatData.dwStartMoveDistance), 0f);
+			this._contentObj.transform.localPosition = new Vector3(0f, -(float)formatData.dwStartMoveDistance, 0f);
 			this._mTweenPosition.to = Vector3.zero;
-			this._mTweenPosition.from = new Vector3(0f, (float)(-(float)formatData.dwStartMoveDistance), 0f);
-			this._mTweenPosition.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenPosition.from = new Vector3(0f, -(float)formatData.dwStartMoveDistance, 0f);
+			this._mTweenPosition.duration = formatData.dwStartDuration / 1000f;
 			// Clears finish handlers left from an earlier use, so the intro tween cannot recycle
 			// the label early.
 			this._mTweenPosition.onFinished.Clear();
 			this._mTweenPosition.ResetToBeginning();
 			this._mTweenPosition.enabled = true;
 			this._contentObj.GetComponent<UIWidget>().alpha = 0f;
-			this._mTweenAlpha.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenAlpha.duration = formatData.dwStartDuration / 1000f;
 			this._mTweenAlpha.from = 0f;
 			this._mTweenAlpha.to = 1f;
 			this._mTweenAlpha.ResetToBeginning();
 			this._mTweenAlpha.enabled = true;
 		}
-		yield return new WaitForSeconds((float)formatData.dwStayTimes * 1f / 1000f);
+		yield return new WaitForSeconds(formatData.dwStayTimes / 1000f);
 		this.RefreshTween(formatData);
 		yield break;
 	}
@@ -219,7 +219,7 @@ public class ResourceLabelFly : UBehaviorEx
 		// astColors indexes: 0 is the main colour, 1 and 2 are the gradient top and bottom, 3 is
 		// the effect colour. The channels are 0 to 255 and become 0 to 1 here.
 		RESINFO.ResColorData resColorData = style.astColors[0];
-		this._mLabel.color = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+		this._mLabel.color = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		this._mLabel.overflowMethod = (UILabel.Overflow)style.bOverflow;
 		this._mLabel.alignment = (NGUIText.Alignment)style.bAlignment;
 		this._mLabel.width = (int)style.wWidth;
@@ -227,15 +227,15 @@ public class ResourceLabelFly : UBehaviorEx
 		if (style.bGradient == 1)
 		{
 			resColorData = style.astColors[1];
-			this._mLabel.gradientTop = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.gradientTop = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 			resColorData = style.astColors[2];
-			this._mLabel.gradientBottom = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.gradientBottom = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		}
 		this._mLabel.effectStyle = (UILabel.Effect)style.wEffectType;
 		if (this._mLabel.effectStyle != UILabel.Effect.None)
 		{
 			resColorData = style.astColors[3];
-			this._mLabel.effectColor = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.effectColor = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		}
 		this._mLabel.applyGradient = (style.bGradient == 1);
 		// The NGUI [b] tag makes the text bold when bBold is 1.
@@ -295,12 +295,12 @@ public class ResourceLabelFly : UBehaviorEx
 		this._contentObj.transform.localPosition = Vector3.zero;
 		this._mTweenPosition.from = this._contentObj.transform.localPosition;
 		this._mTweenPosition.to = this._contentObj.transform.localPosition + new Vector3(0f, (float)formatData.dwMoveDistance, 0f);
-		this._mTweenPosition.duration = (float)formatData.dwDuration * 1f / 1000f;
+		this._mTweenPosition.duration = formatData.dwDuration / 1000f;
 		this._mTweenPosition.ResetToBeginning();
 		this._mTweenPosition.enabled = true;
 		this._mTweenPosition.onFinished.Clear();
 		EventDelegate.Add(this._mTweenPosition.onFinished, new EventDelegate.Callback(this.OnFinish));
-		this._mTweenAlpha.duration = (float)formatData.dwDuration * 1f / 1000f;
+		this._mTweenAlpha.duration = formatData.dwDuration / 1000f;
 		this._mTweenAlpha.from = 1f;
 		this._mTweenAlpha.to = 0f;
 		this._mTweenAlpha.ResetToBeginning();

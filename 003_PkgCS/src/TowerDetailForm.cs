@@ -1374,7 +1374,7 @@ public class TowerDetailForm : TableForm
 			// Exp bar fraction for the current level, for example 300 exp toward 1200 gives 0.25.
 			// This is skipped when the tower config is missing. A need of 0 would give infinity or
 			// NaN.
-			sl_exp.value = (float)(m_card.CurExp * 1.0f / needExp);
+			sl_exp.value = m_card.CurExp * 1.0f / needExp;
 		}
 		lbl_expLab.text = "";
 	}

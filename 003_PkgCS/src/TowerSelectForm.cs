@@ -1077,12 +1077,12 @@ public class TowerSelectForm : Form
     public Vector3 GetFlyDestinationByReinforcementCount()
     {
         Vector3 pos = Vector3.zero;
-        if ((UnityEngine.Object)heroModel != (UnityEngine.Object)null)
+        if (heroModel != null)
         {
             // Points at the slot the next pick will fill. Read after SelectCount is incremented,
             // so SelectCount - 1 is that slot. It returns zero when the slot is missing.
             Transform father = heroModel.transform.FindChild((SelectCount - 1).ToString());
-            if ((UnityEngine.Object)father != (UnityEngine.Object)null)
+            if (father != null)
                 pos = father.position;
         }
 

@@ -172,7 +172,7 @@ public class UIForgingDetailForm : Form
 
         msg.bOp = (byte)PkgCS.BUILDING_OP_DEF.BUILDING_OP_CANCLE_UP;
         PkgCS.CSLandBlock block = new PkgCS.CSLandBlock();
-        block.bLandType = (byte)(int)Info.Type;
+        block.bLandType = (byte)Info.Type;
         block.iLandPostion = Info.Pos;
         msg.stLandInfo.stLandBlock = block;
         MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref pkg);

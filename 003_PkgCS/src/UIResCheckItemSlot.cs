@@ -35,7 +35,7 @@ public class UIResCheckItemSlot : UIResItemSlot
             _spResIcon.spriteName = StringUtility.UTF8BytesToString(itemCfg.szIcon);
             // Keeps the sprite's aspect ratio at the current width, e.g. width 80 over a 40x50
             // sprite gives height 100.
-            float stretchAmount = _spResIcon.width * 1.0f / _spResIcon.GetAtlasSprite().width * 1.0f;
+            float stretchAmount = _spResIcon.width * 1.0f / _spResIcon.GetAtlasSprite().width;
             _spResIcon.height = (int)(stretchAmount * _spResIcon.GetAtlasSprite().height);
             _spResIconFrame.spriteName = SingleObj<ItemMgr>.Inst.GetFrame((PkgCS.ITEM_QUALITY)(int)itemCfg.dwColor, PkgCS.ITEM_TYPE.ITEM_TYPE_CHIP_EQUIPMENT);
 

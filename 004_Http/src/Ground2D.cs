@@ -9,8 +9,7 @@ public class Ground2D : MonoBehaviour
     {
         if (null != Camera.main)
         {
-            Vector3 camForward = Camera.main.transform.forward * 1.0f;
-            this.transform.forward = camForward;
+            this.transform.forward = Camera.main.transform.forward;
         }
     }
 
@@ -18,8 +17,7 @@ public class Ground2D : MonoBehaviour
     {
         if (null != Camera.main)
         {
-            Vector3 camForward = Camera.main.transform.forward * 1.0f;
-            this.transform.forward = camForward;
+            this.transform.forward = Camera.main.transform.forward;
         }
     } 
 

@@ -14,8 +14,7 @@ public class PVPMap2D : MonoBehaviour
     {
         if (null != Camera.main)
         {
-            Vector3 camForward = Camera.main.transform.forward * 1.0f;
-            this.transform.forward = camForward;
+            this.transform.forward = Camera.main.transform.forward;
 
             Init();
         }
@@ -25,8 +24,7 @@ public class PVPMap2D : MonoBehaviour
     {
         if (null != Camera.main)
         {
-            Vector3 camForward = Camera.main.transform.forward * 1.0f;
-            this.transform.forward = camForward;
+            this.transform.forward = Camera.main.transform.forward;
         }
     }
 
