@@ -906,7 +906,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         // Bit n of bBanJoinRankType marks rank type n as banned. The ban is only in effect while
         // the stored end time is later than the server time. Rank types of 8 or more never match,
         // because the mask is a byte.
-        if (((bBanJoinRankType >> rankType) & 1) == (byte)1)
+        if (((bBanJoinRankType >> rankType) & 1) == 1)
         {
             if (BanJoinRankEndTimeList[rankType] > (uint)HeartBeat.Instance.CurrentServerSec )
             {

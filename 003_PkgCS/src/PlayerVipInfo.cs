@@ -427,7 +427,7 @@ public class PlayerVipInfo
         }
         else
         {
-            RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, (int)1);
+            RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, 1);
             if (CurrentVipLv >= minLv)
             {
                 if (raidsPrivilegeCfg == null)
@@ -479,10 +479,10 @@ public class PlayerVipInfo
         VipCheckReturnType retType = VipCheckReturnType.Invalid;
         outTips = "";
         int minLv = ResDataSingleton<VipDataManager>.Instance().getVipMinPrivilegeLvByType(eType);
-        RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, (int)1);
+        RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, 1);
         if (raidsPrivilegeCfg == null)
         {
-            outTips = string.Format("快速扫荡配置数据异常,错误码: {0}", (int)1);
+            outTips = string.Format("快速扫荡配置数据异常,错误码: {0}", 1);
             return retType;
         }
 

@@ -510,7 +510,7 @@ public class PvpHero : Form
             {
                 if ((result == CSMsgResult.SUCCESS) && (rspMsg != null))
                 {
-                    if (rspMsg.stBody.stDotaPVPStartCombatRes.bResult == (sbyte)1)
+                    if (rspMsg.stBody.stDotaPVPStartCombatRes.bResult == 1)
                     {
                         ResDataSingleton<PvpDotaDataMgr>.Instance().GeneralFightInfo();
                         ResDataSingleton<PvpDotaDataMgr>.Instance().isReplay = false;

@@ -91,7 +91,7 @@ public class PvpTowerSelectForm : Form
     private Dictionary<uint, TowerCard> myTeam = new Dictionary<uint, TowerCard>();
     private CSRTPvpMatchNtf matchInfo = null;
     short seletState = -1;
-    private int _mTowerSelectTime = (int)8;
+    private int _mTowerSelectTime = 8;
     private bool _myTurnToSelect = false;
     /// <summary>
     /// Seconds elapsed in the current turn; starts at int.MaxValue so the countdown in Update stays
@@ -119,7 +119,7 @@ public class PvpTowerSelectForm : Form
             _isSelectTimeOut = false;
             // Picks alternate 1, 2, 2, 2, 2, 1: one pick when the opponent has 0 or 5 towers,
             // otherwise two.
-            if (otherTeam.Keys.Count == (int)0 || otherTeam.Keys.Count == 5)
+            if (otherTeam.Keys.Count == 0 || otherTeam.Keys.Count == 5)
                 requirseletCnt = 1;
             else
                 requirseletCnt = 2;
@@ -497,7 +497,7 @@ public class PvpTowerSelectForm : Form
                 {
                     SoundManager.Instance().PlayAudioEffect(ResDataSingleton<TowerDataManager>.Instance().
                         GetTowerInfo((ushort)towerslot.GetTowerCardData().ResID).BaseInfo.GetVoiceValue(3));
-                    if (ntf.nState == (short)1)
+                    if (ntf.nState == 1)
                     {
                         SelectCount += 1;
                         towerslot.IsSelected = true;
@@ -516,7 +516,7 @@ public class PvpTowerSelectForm : Form
                         if(requirseletCnt == currentSelected.Count || SelectCount == mAllList.Count)
                             enabelBtn(btn_startlevel, true);
                     }
-                    else if (ntf.nState == (short)0)
+                    else if (ntf.nState == 0)
                     {
                         SelectCount -= 1;
                         towerslot.IsSelected = false;
@@ -539,7 +539,7 @@ public class PvpTowerSelectForm : Form
             else
             {
                 TowerCard tTower = null;
-                if (ntf.nState == (short)1)
+                if (ntf.nState == 1)
                 {
 
                     // The opponent's towers are built at max level too, so both strength totals
@@ -549,7 +549,7 @@ public class PvpTowerSelectForm : Form
                     otherTeam.Add(ntf.dwTowerId, tTower);
                     _otherFighting += tTower.GetTowerFighting();
                 }
-                else if (ntf.nState == (short)0)
+                else if (ntf.nState == 0)
                 {
                     // An unpick for a tower not in otherTeam throws KeyNotFoundException.
                     tTower = otherTeam[ntf.dwTowerId];

@@ -735,7 +735,7 @@ public static class TaskInfo
             if (msgResult != CSMsgResult.NoError)
                 return;
 
-            if (result == (int)0)
+            if (result == 0)
             {
                 // Any running tutorial is ended before the reward form is shown.
                 MonoSingleton<LuaManager>.Instance().EndTutorial();

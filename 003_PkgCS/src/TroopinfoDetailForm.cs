@@ -179,8 +179,8 @@ public class TroopinfoDetailForm : Form
                     {
                         var reduceSpeed = preCell.config.wResGather;
 
-                        var leftTime = (long)0;
-                        var reduceTime = (long)0;
+                        long leftTime = 0;
+                        long reduceTime = 0;
                         var points = 0;
                         // Ticks once a second and refreshes the "have" label until the server
                         // clock reaches the over time, then stops on its own.

@@ -297,13 +297,13 @@ public class WordSvrManager{
         string[] results = !string.IsNullOrEmpty(qqSvr) ? qqSvr.Split(':') : new string[0];
         forceAssignedSvrCfg.QSURL = results.Length > 0 ? results[0] : string.Empty;
         // A string without a ':' yields port 0. A non-numeric port makes int.Parse throw.
-        forceAssignedSvrCfg.QSPort = results.Length > 1 ? int.Parse(results[1]) : (int)0;
+        forceAssignedSvrCfg.QSPort = results.Length > 1 ? int.Parse(results[1]) : 0;
         //创建硬编码的发送端口
         forceQQSvr = new UrlPort(forceAssignedSvrCfg.ConfigName, forceAssignedSvrCfg.QSURL, forceAssignedSvrCfg.QSPort);
 
         results = !string.IsNullOrEmpty(wxSvr) ? wxSvr.Split(':') : new string[0];
         forceAssignedSvrCfg.WXSURL = results.Length > 0 ? results[0] : string.Empty;
-        forceAssignedSvrCfg.WXSPort = results.Length > 1 ? int.Parse(results[1]) : (int)0;
+        forceAssignedSvrCfg.WXSPort = results.Length > 1 ? int.Parse(results[1]) : 0;
         //创建硬编码的发送端口
         forceWxSvr = new UrlPort(forceAssignedSvrCfg.ConfigName, forceAssignedSvrCfg.WXSURL, forceAssignedSvrCfg.WXSPort);
        

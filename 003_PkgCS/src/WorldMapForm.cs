@@ -218,7 +218,7 @@ public class WorldMapForm : Form
             {
                 float height = 0f;
                 // The three boss points are raised by 1 so their stars sit above the boss model.
-                if (childId == (ushort)403 || childId == (ushort)407 || childId == (ushort)505)
+                if (childId == 403 || childId == 407 || childId == 505)
                     height = 1f;
 
                 GameObject starGo = new GameObject();
@@ -263,7 +263,7 @@ public class WorldMapForm : Form
 
             //组织冒
 
-            if(childId == (ushort)403 || childId == (ushort)407 || childId == (ushort)505)
+            if(childId == 403 || childId == 407 || childId == 505)
             {
                 // Boss models load only once per point, yet the list grows each time one is
                 // created so OnClose can reset it.
