@@ -532,7 +532,7 @@ public class MainCityLvUpForm : Form
         // attrValue holds the reward count as written by ToString, so it must parse as an int
         // here.
         int attrnum = int.Parse(attritem.attrValue);
-        int value2 = 0;
+        int perSpriteValue = 0;
         int flycout = GetFlyCout(attrnum);
         int spritecout = 0;
         if (Mathf.Pow(10, flycout) > attrnum)
@@ -548,18 +548,18 @@ public class MainCityLvUpForm : Form
         // remainder left over by the integer division flies as one extra sprite. A value of 0
         // would give zero here and fail the division, so reward counts are expected to be
         // positive.
-        value2 = Mathf.FloorToInt(attrnum / spritecout);
-        int lastvalue = attrnum - value2 * spritecout;
+        perSpriteValue = Mathf.FloorToInt(attrnum / spritecout);
+        int lastvalue = attrnum - perSpriteValue * spritecout;
         int flyvaluenum = 0;
         for (int j = 0; j < spritecout; j++)
         {
-            flyvaluenum = value2 * (j + 1);
+            flyvaluenum = perSpriteValue * (j + 1);
             FlySprite(flytargetdata, attritem, flyvaluenum, j);
         }
 
         if (lastvalue > 0)
         {
-            flyvaluenum = value2 * 4 + lastvalue;
+            flyvaluenum = perSpriteValue * 4 + lastvalue;
             FlySprite(flytargetdata, attritem, flyvaluenum, 4);
         }
         

@@ -393,10 +393,10 @@ public class NormalLevel : BaseLevel
                         // Drag follows the pointer with a fixed (-1.5, 0.1, 1.5) offset.
                         // SetFlagPos adds the same x/z offset when bDrag is set, so the flag that
                         // is placed matches the one shown during the drag.
-                        Vector3 temp = rayHit.point + new Vector3(-1.5f, 0.1f, 1.5f);
-                        flagObj.transform.position = temp;
-                        flagFail.transform.position = temp;
-                        distance = Vector3.Distance(temp, monsterHost.transform.position);
+                        Vector3 dragPos = rayHit.point + new Vector3(-1.5f, 0.1f, 1.5f);
+                        flagObj.transform.position = dragPos;
+                        flagFail.transform.position = dragPos;
+                        distance = Vector3.Distance(dragPos, monsterHost.transform.position);
                         float range = monsterHost.actorInfo.GetAttackDistance();
                         if (distance < range)
                         {
@@ -408,7 +408,7 @@ public class NormalLevel : BaseLevel
 
                             Vector3 center = monsterHost.transform.position;
                             //点距离圆心过远，则靠近。
-                            flagObj.transform.position = Vector3.Lerp(Vector3.zero, temp - center, range / (temp - center).magnitude) + center;
+                            flagObj.transform.position = Vector3.Lerp(Vector3.zero, dragPos - center, range / (dragPos - center).magnitude) + center;
                             flagObj.SetActive(true);
                         }
                     }
@@ -480,9 +480,9 @@ public class NormalLevel : BaseLevel
                         }
                         SingletonObj<LevelMgr>.Get().HideRange();
                         LuaFramework.LuaManager.Instance().EndTutorial();
-                        Vector3 temp = rayHit.point + Vector3.up * 0.1f;
+                        Vector3 tapPos = rayHit.point + Vector3.up * 0.1f;
                         if (bDrag)
-                            temp += new Vector3(-1.5f, 0, 1.5f);
+                            tapPos += new Vector3(-1.5f, 0, 1.5f);
                         if (monsterHost != null)
                         {
                             if (DoneObj == null)
@@ -493,35 +493,35 @@ public class NormalLevel : BaseLevel
                                 DoneObj.transform.localScale = Vector3.one;
                             }
                             distance = monsterHost.actorInfo.GetAttackDistance();
-                            float distance2 = Vector3.Distance(temp, monsterHost.transform.position);
+                            float tapDistance = Vector3.Distance(tapPos, monsterHost.transform.position);
 
-                            Vector3 temp3 = temp;
-                            if (distance2 > distance)
+                            Vector3 flagPos = tapPos;
+                            if (tapDistance > distance)
                             {
                                 Vector3 center = this.monsterHost.transform.position;
                                 // Same clamp as in DragFlag: the target is pulled back to the
                                 // host's attack radius, so summons never get a rally point they
                                 // cannot reach inside the range.
-                                temp3 = Vector3.Lerp(Vector3.zero, temp - center, distance / (temp - center).magnitude) + center;
+                                flagPos = Vector3.Lerp(Vector3.zero, tapPos - center, distance / (tapPos - center).magnitude) + center;
                             }
 
                             if (monsterSummon != null)
                             {
-                                //用temp3和召唤物的cur位置来判断，不用分母是因为表现上offset会很小，从而直接无动作
-                                distance = Vector3.Distance(monsterSummon.transform.position, temp3);
+                                //用flagPos和召唤物的cur位置来判断，不用分母是因为表现上offset会很小，从而直接无动作
+                                distance = Vector3.Distance(monsterSummon.transform.position, flagPos);
                                 // Only a move of more than 0.5 units raises SetSummonFlagEvent.
                                 // Smaller moves return false and the summon does not move.
                                 if (distance > 0.5f)
                                 {
                                     //estimate arrive time:
                                     float moveTime = distance / monsterSummon.navAgent.speed;
-                                    monsterHost.summonFlagPos = temp3;
+                                    monsterHost.summonFlagPos = flagPos;
                                     SetSummonFlagEvent setFlagEvent = new SetSummonFlagEvent();
-                                    setFlagEvent.position = temp3;
+                                    setFlagEvent.position = flagPos;
                                     setFlagEvent.tower = monsterHost;
                                     setFlagEvent.towerIndex = SingletonObj<LevelMgr>.Get().GetTowerIndex(monsterHost.actorInfo.GetID());
                                     VD.Instance().Processor.gameEventManager.Dispatch(setFlagEvent);
-                                    DoneObj.transform.position = temp3;
+                                    DoneObj.transform.position = flagPos;
                                     // DoneRes is kept so that the next SetRally can stop this
                                     // marker before it starts a new one.
                                     DoneRes = SingletonObj<LevelMgr>.Get().DoEffect("summonflag", "summonflag", DoneObj.transform, moveTime, 1);
@@ -629,8 +629,7 @@ public class NormalLevel : BaseLevel
         var e = evt as NormalRefreshBigSkillUIEvent;
         if (e != null && null != e.slot)
         {
-            var temp = e.slot._isCanUse;
-            if (temp)
+            if (e.slot._isCanUse)
                 e.slot.EnableBtn(true);
             else
                 e.slot.EnableBtn(false);
@@ -1133,9 +1132,9 @@ public class NormalLevel : BaseLevel
 
     private void InitBornUI(int index, Vector3 pos, Transform parent)
     {
-        Transform temp = parent.FindChild(index.ToString());
-        if (temp != null)
-            Object.Destroy(temp.gameObject);
+        Transform oldBornUI = parent.FindChild(index.ToString());
+        if (oldBornUI != null)
+            Object.Destroy(oldBornUI.gameObject);
 
         GameObject tmp = Object.Instantiate(bornObj.resObj) as GameObject;
         tmp.transform.parent = parent;

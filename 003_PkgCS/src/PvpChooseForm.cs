@@ -118,8 +118,7 @@ public class PvpChooseForm : Form
             }
             else
             {
-                TowerCard card2 = CardPack.GetTowerCardByCardItem(item);
-                list.Add(card2);
+                list.Add(CardPack.GetTowerCardByCardItem(item));
             }
         }
         return AddEnoughCnt(list);
@@ -191,10 +190,10 @@ public class PvpChooseForm : Form
             };
             this.myMapSimple.OnRefreshData(data);
             PvpConstFunc.MapChange((int) data.config.wMapID, this.MapList);
-            ResDotaPvPMapConfig config2 = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(config.wMapID);
-            // Assumes every study map has a matching map config; a null config2 throws here.
-            this.MapName.text = StringUtility.UTF8BytesToString(config2.szDescription);
-            this.mymapname = StringUtility.UTF8BytesToString(config2.szIconNameBig);
+            ResDotaPvPMapConfig mapConfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(config.wMapID);
+            // Assumes every study map has a matching map config; a null mapConfig throws here.
+            this.MapName.text = StringUtility.UTF8BytesToString(mapConfig.szDescription);
+            this.mymapname = StringUtility.UTF8BytesToString(mapConfig.szIconNameBig);
         }
     }
 
@@ -259,8 +258,8 @@ public class PvpChooseForm : Form
         {
             ResStudyMap map = this.mapCofig[this.selectIndex];
             ResDotaPvPMapConfig config = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(map.wMapID);
-            ResDotaPvPMapConfig config2 = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(this.EnemyMapID);
-            PvpHero.Instance.refrashmap(this.enemymapname, this.mymapname, StringUtility.UTF8BytesToString(config.szDescription), StringUtility.UTF8BytesToString(config2.szDescription));
+            ResDotaPvPMapConfig enemyMapConfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(this.EnemyMapID);
+            PvpHero.Instance.refrashmap(this.enemymapname, this.mymapname, StringUtility.UTF8BytesToString(config.szDescription), StringUtility.UTF8BytesToString(enemyMapConfig.szDescription));
         }
     }
 

@@ -393,11 +393,11 @@ _sprIcon = Util.Get<UISprite>(gameObject, "center/head/out_sprIcon");
                 // The first match wins: the flag breaks the outer loop too, so later camp levels
                 // are not checked.
                 isBreak = true;
-                var config2 = ResDataSingleton<MilitaryDataMgr>.Instance()
+                var campConfig = ResDataSingleton<MilitaryDataMgr>.Instance()
                     .GetMilitaryCampConfigId(_armyConfig.bRace);
-                if (config2 != null)
+                if (campConfig != null)
                 {
-                    var nameStr = StringUtility.UTF8BytesToString(config2.szName);
+                    var nameStr = StringUtility.UTF8BytesToString(campConfig.szName);
                     lblUpgradCondition.text = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("{0} Lv.{1} 解锁"), nameStr, config.wLevel);
                     var lv = SingleObj<MilitaryMgr>.Inst.GetCampLevelById(config.wID);
                     sprUpgradeStateOne.spriteName = lv >= config.wLevel ? "interface_021_yuren" : "interface_021_xukong";

@@ -188,13 +188,13 @@ public class TowerSkillInfoItemSlot : UIItemSlot
             return 0;
         }
         var startPos = 0;
-        int temp1 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
-        int temp2 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
-        int temp3 = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
+        int squareFactor = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
+        int linearFactor = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
+        int constantTerm = Util.GetIntByte(ref effectString, out startPos, startPos, (byte)'|');
 
         // The factor bytes hold three '|'-separated ints a|b|c, and the value is a*L^2 + b*L + c.
         // For example, "2|3|1" at level 4 gives 32+12+1 = 45.
-        return temp1 * (int)Mathf.Pow(skillLevel, 2) + temp2 * skillLevel + temp3;
+        return squareFactor * (int)Mathf.Pow(skillLevel, 2) + linearFactor * skillLevel + constantTerm;
     }
 
     public TowerSkillInfoItemData GetSkillInfo()
@@ -243,11 +243,11 @@ public class TowerSkillInfoItemSlot : UIItemSlot
         // The level is read from the label, not from the item data, so repeated clicks before a
         // server sync step past levels already queued. If the label does not parse, the cap and
         // money checks are skipped.
-        if (int.TryParse(lbl_skilllevel.text, out var temp))
+        if (int.TryParse(lbl_skilllevel.text, out var shownLevel))
         {
-		    ssLogger.LogError(temp);
+		    ssLogger.LogError(shownLevel);
             // Stop when the next level would pass the cap.
-            if (temp + 1 > GetLevelLimit(belongTower, _skillinfo.SkillIndex))
+            if (shownLevel + 1 > GetLevelLimit(belongTower, _skillinfo.SkillIndex))
             {
                 Assets.Scripts.Common.MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_upgrade_fail");
                 FloatingTipManager.Instance.PopMsgBox("已经升级到最高级", null);
@@ -256,16 +256,16 @@ public class TowerSkillInfoItemSlot : UIItemSlot
             
 		    // These visuals are updated ahead of the data so the button dims as soon as this click
 		    // reaches the cap.
-		    NGUITools.SetActive(spr_dark, temp + 1 >= GetLevelLimit(belongTower, _skillinfo.SkillIndex));
-		    NGUITools.SetActive(spr_light, temp + 1 < GetLevelLimit(belongTower, _skillinfo.SkillIndex));
-		    btn_plsu.GetComponent<BoxCollider>().size = temp + 1 < GetLevelLimit(belongTower, _skillinfo.SkillIndex) ? new Vector3(70f, 70f, 0f) : Vector3.zero;
+		    NGUITools.SetActive(spr_dark, shownLevel + 1 >= GetLevelLimit(belongTower, _skillinfo.SkillIndex));
+		    NGUITools.SetActive(spr_light, shownLevel + 1 < GetLevelLimit(belongTower, _skillinfo.SkillIndex));
+		    btn_plsu.GetComponent<BoxCollider>().size = shownLevel + 1 < GetLevelLimit(belongTower, _skillinfo.SkillIndex) ? new Vector3(70f, 70f, 0f) : Vector3.zero;
             // The upgrade cost table is keyed by the current level. A missing row is treated as
             // the top level.
-            var temp2 = ResDataSingleton<SkillDataManager>.Instance().GetSkillUpgradeCostDataById((uint)temp);
-            if (temp2 != null)
+            var costData = ResDataSingleton<SkillDataManager>.Instance().GetSkillUpgradeCostDataById((uint)shownLevel);
+            if (costData != null)
             {
-                var temp3 = temp2.GetSkillUpgradeCostValue(_skillinfo.SkillIndex);
-                if (TowerSkillTableForm.Instance.GetCurrentClientMoneyBeforeUpgradeSkillSync() < temp3)
+                var upgradeCost = costData.GetSkillUpgradeCostValue(_skillinfo.SkillIndex);
+                if (TowerSkillTableForm.Instance.GetCurrentClientMoneyBeforeUpgradeSkillSync() < upgradeCost)
                 {
                     Assets.Scripts.Common.MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_upgrade_fail");
                     MessageBoxManager.Instance.PopMsgBox(
@@ -291,13 +291,13 @@ public class TowerSkillInfoItemSlot : UIItemSlot
                 bIndex = (byte) SkillIndex,
                 wLevel = (ushort) (_skillinfo.Skilllevel + 1)
             };
-            // temp stays 0 when the label does not parse, so the cost for level 0 is used.
-            var temp2 = ResDataSingleton<SkillDataManager>.Instance().GetSkillUpgradeCostDataById((uint)temp);
-            if (temp2 != null)
+            // shownLevel stays 0 when the label does not parse, so the cost for level 0 is used.
+            var costData = ResDataSingleton<SkillDataManager>.Instance().GetSkillUpgradeCostDataById((uint)shownLevel);
+            if (costData != null)
             {
-                var temp3 = temp2.GetSkillUpgradeCostValue(_skillinfo.SkillIndex);
+                var upgradeCost = costData.GetSkillUpgradeCostValue(_skillinfo.SkillIndex);
                 TowerSkillTableForm.Instance.AddSkillToUpgradeArray(TowerDetailForm.Instance.m_card.InstanceID, info,
-                    temp3);
+                    upgradeCost);
             }
         }
         var skillconfig = ResDataSingleton<SkillDataManager>.Instance().GetResSkillGroupConfigById(_skillinfo.GroupId);
