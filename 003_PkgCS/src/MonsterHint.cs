@@ -113,8 +113,7 @@ public class MonsterHint : UBehaviorEx
     //得到该箭头应该指向的角度
     public double GetAngle(Vector2 a, Vector2 b)
     {
-        double MM = Vector2.Angle(a, b);
-        return MM;
+        return Vector2.Angle(a, b);
     }
 
 }

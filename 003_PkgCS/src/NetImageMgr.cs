@@ -35,15 +35,13 @@ public class NetImageMgr : Singleton<NetImageMgr>
     public static string UrlToFileName(string url)
     {
         var data = Encoding.UTF8.GetBytes(url);
-        string name = Convert.ToBase64String(data);
-        return name;
+        return Convert.ToBase64String(data);
     }
 
     public static string FileNameToUrl(string fileName)
     {
         var data = Convert.FromBase64String(fileName);
-        string url = Encoding.UTF8.GetString(data);
-        return url;
+        return Encoding.UTF8.GetString(data);
     }
 
     /// <summary>

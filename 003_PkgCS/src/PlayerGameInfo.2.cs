@@ -807,8 +807,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     {
         VipDataManager vipManager = ResDataSingleton<VipDataManager>.Instance();
         int vipLevel = (int)PlayerVipInfo.CurrentVipLv;
-        int maxTimes = vipManager.getVipPrivilegeTimes(vipLevel, privType);
-        return maxTimes;
+        return vipManager.getVipPrivilegeTimes(vipLevel, privType);
     }
 
     public void LoadOpenForUse(CSGetPlayerInfoRes rsp)

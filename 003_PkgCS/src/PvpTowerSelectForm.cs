@@ -166,8 +166,7 @@ public class PvpTowerSelectForm : Form
     private TowerCard CreateMaxTower(uint id, uint starLevel)
     {
         CardItem cardItem = CardCreator.BuildCardData(1, id, 1, starLevel);
-        var tTower = CardCreator.CreateCard(cardItem) as TowerCard;
-        return tTower;
+        return CardCreator.CreateCard(cardItem) as TowerCard;
     }
     protected override void OnOpen()
     {

@@ -390,8 +390,7 @@ public class ResManager : SingletonObj<ResManager>
         }
         else
             path = UrlNetPath + request._resBundle.bundleName;
-        WWW handler = new WWW(path);
-        return handler;
+        return new WWW(path);
     }
     /// <summary>
     /// Drains the queue one request at a time. Callbacks run through BundleOk whether loading

@@ -387,8 +387,7 @@ public class SkillInfo
             //怪物构造参数
 
             MonsterCreateInfo info = new MonsterCreateInfo(monsterParam, EActorCamp.ePlayerSummonCamp, -1, 0f, "");
-            Actor3D monster3d = Actor3D.CreateMonster(context.srcActor, info);
-            return monster3d;
+            return Actor3D.CreateMonster(context.srcActor, info);
         }
         return null;
     }
@@ -511,8 +510,7 @@ public class SkillInfo
         if (null != monster)
         {
             MonsterCreateInfo info = new MonsterCreateInfo(monsterParam, EActorCamp.eMonsterCamp, -1, 0f, "");
-            Actor3D monster3d = Actor3D.CreateMonster(context.srcActor, info);
-            return monster3d;
+            return Actor3D.CreateMonster(context.srcActor, info);
 
         }
         return null;

@@ -56,8 +56,7 @@ public class BaseTroopInfo
     /// </summary>
     public static ulong MakeTroopId(ushort cityid,byte index)
     {
-        ulong result = ((ulong)cityid << 8 | index);
-        return result;
+        return ((ulong)cityid << 8 | index);
     }
 
     /// <summary>

@@ -76,8 +76,7 @@ public class TestLevelScene : Form
 
         if (_lableDisplay != null)
         {
-            LevelKey _lableDisplay_Key = _lableDisplay.GetComponent<LevelKey>();
-            return _lableDisplay_Key;
+            return _lableDisplay.GetComponent<LevelKey>();
         }
         return null;
     }

@@ -123,8 +123,7 @@ public class UIForgingItemSlot : UIItemSlot
             return null;
 
         // Throws if _fgCfg is null; callers must set it before the slot resets.
-        RESINFO.ResItemConfig itemCfg = SingleObj<ItemMgr>.Inst.GetItemConfig((uint)data._fgCfg.iItemID);
-        return itemCfg;
+        return SingleObj<ItemMgr>.Inst.GetItemConfig((uint)data._fgCfg.iItemID);
     }
 
     private void CheckGetForgingItem()

@@ -608,16 +608,14 @@ public static class Util
     public static T CreateUObj<T>() where T : Component
     {
         GameObject go = new GameObject("_" + typeof(T).ToString());
-        T t = go.AddComponent<T>();
-        return t;
+        return go.AddComponent<T>();
     }
 
     public static T CreateUObj<T>(Transform parent) where T : Component
     {
         GameObject go = new GameObject("_" + typeof(T).ToString());
         go.transform.parent = parent;
-        T t = go.AddComponent<T>();
-        return t;
+        return go.AddComponent<T>();
     }
 
     public static void DestroyUObj<T>(T obj) where T : UBehaviorEx

@@ -370,8 +370,7 @@ public class WgPlatform : MonoBehaviour
 	
 	public string GetLoginRecordInfo()
 	{
-		string recordInfo = "";
-		return recordInfo;
+		return "";
 	}
 	
 	public bool HandleWakeUpMsg()
@@ -586,8 +585,7 @@ public class WgPlatform : MonoBehaviour
 	
 	public string GetWakeUpNotify()
 	{
-		string ret = "";
-		return ret;
+		return "";
 	}
 	
 	public WakeupRet deserializeWakeup(string msg)

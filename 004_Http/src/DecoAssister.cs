@@ -105,8 +105,7 @@ public class DecoAssister : MonoBehaviour
 
     public float RandomFloat(float a, float b)
     {
-        float product = Random.Range(a, b);
-        return product;
+        return Random.Range(a, b);
     }
 
     public Vector3 RandomVector3(float a, float b)
@@ -117,7 +116,6 @@ public class DecoAssister : MonoBehaviour
 
     public int RandomInt(int a, int b)
     {
-        int product = Random.Range(a, b);
-        return product;
+        return Random.Range(a, b);
     }
 }
