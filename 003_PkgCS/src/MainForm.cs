@@ -238,7 +238,7 @@ public class MainForm : Form
             var buildCfg = buildCfgList[i];
             // Configs with operation flag 16 set, and buildings still locked at level 1, are never
             // suggested.
-            if ((buildCfg.wOperType & (ushort)16) > 0 || SingleObj<CityMgr>.Inst.GetBuildingIsLock((BUILDING_TYPE_DEF)buildCfg.wType, 1)) continue;
+            if ((buildCfg.wOperType & 16) > 0 || SingleObj<CityMgr>.Inst.GetBuildingIsLock((BUILDING_TYPE_DEF)buildCfg.wType, 1)) continue;
             if (SingleObj<CityMgr>.Inst.GetCanCreateNum(buildCfg.wType) > SingleObj<CityMgr>.Inst.GetBuildingNum(buildCfg.wType))
             {
                 //还可建造该建筑时移动到空地

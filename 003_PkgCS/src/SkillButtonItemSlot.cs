@@ -436,7 +436,7 @@ public class SkillButtonItemSlot : DirtyNode
 			for (int j = parent.childCount - 1; j >= 0; j--)
 			{
 				SkillButtonItemSlot candidate = parent.GetChild(j).gameObject.GetComponent<SkillButtonItemSlot>();
-				if (!(candidate == null))
+				if (candidate != null)
 				{
 					// shouldShowFinger is read from this slot, not from the candidate, so a hint
 					// appears only when this slot has been allowed by AllowShowFinger.

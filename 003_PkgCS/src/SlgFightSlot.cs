@@ -264,7 +264,7 @@ public class SlgFightSlot : UITableSlot
         }
         this._tweentPlaying = true;
         bool activeSelf = this.goDetail.gameObject.activeSelf;
-        this.btnArrow.transform.localScale = new Vector3(1f, (float)(activeSelf ? 1 : -1), 1f);
+        this.btnArrow.transform.localScale = new Vector3(1f, activeSelf ? 1 : -1, 1f);
         // The panel is activated before either tween direction, because a collapse needs it
         // visible to animate down to 0.
         this.goDetail.gameObject.SetActive(true);
@@ -272,7 +272,7 @@ public class SlgFightSlot : UITableSlot
         {
             this.RefreshGrid();
         }
-        TweenScaleUpdateTable tweenScaleUpdateTable = TweenScaleUpdateTable.Begin(this.goDetail.gameObject, 0.2f, new Vector3(1f, (float)(activeSelf ? 0 : 1), 1f));
+        TweenScaleUpdateTable tweenScaleUpdateTable = TweenScaleUpdateTable.Begin(this.goDetail.gameObject, 0.2f, new Vector3(1f, activeSelf ? 0 : 1, 1f));
         tweenScaleUpdateTable.updateTable = true;
         tweenScaleUpdateTable.ResetToBeginning();
         // Callbacks are cleared before OnTweenFinish is added, so the reused tween component never

@@ -173,13 +173,13 @@ public class SlgMonsterFightSlot : UITableSlot
         }
         this._tweentPlaying = true;
         bool activeSelf = this.goDetail.gameObject.activeSelf;
-        this.btnArrow.transform.localScale = new Vector3(1f, (float)(activeSelf ? 1 : -1), 1f);
+        this.btnArrow.transform.localScale = new Vector3(1f, activeSelf ? 1 : -1, 1f);
         this.goDetail.gameObject.SetActive(true);
         if (!activeSelf)
         {
             this.RefreshGrid();
         }
-        TweenScaleUpdateTable tweenScaleUpdateTable = TweenScaleUpdateTable.Begin(this.goDetail.gameObject, 0.2f, new Vector3(1f, (float)(activeSelf ? 0 : 1), 1f));
+        TweenScaleUpdateTable tweenScaleUpdateTable = TweenScaleUpdateTable.Begin(this.goDetail.gameObject, 0.2f, new Vector3(1f, activeSelf ? 0 : 1, 1f));
         tweenScaleUpdateTable.updateTable = true;
         tweenScaleUpdateTable.ResetToBeginning();
         tweenScaleUpdateTable.onFinished.Clear();
