@@ -308,7 +308,7 @@ public class Marchs : UBehaviorEx
         return srcPos + dir.normalized * ms;
     }
 
-    public Marchspr CreateMarchSpr(string meshname, int num, float offset, int meshsize)
+    public Marchspr CreateMarchSpr(string meshname, int count, float offset, int meshsize)
     {
         GameObject goSpr = GameObject.Instantiate(_marchSprTemplate.gameObject) as GameObject;
         CityInfo mycity = SLGMapLevel.slgMapData.MyCity;
@@ -326,7 +326,7 @@ public class Marchs : UBehaviorEx
         goSpr.SetActive(true);
         spr.meshSize = meshsize;
         spr.offSet = offset;
-        spr.Show(_angle, meshname, num);
+        spr.Show(_angle, meshname, count);
         spr.troopId = uid;
         spr.name = meshname +"_"+uid;
         marchSprs.Add(spr);

@@ -64,14 +64,14 @@ public class Marchspr : UBehaviorEx
     }
 
     /// <summary>
-    /// num must be at least 1: index 0 is always written, and with 0 the array is empty and that
+    /// count must be at least 1: index 0 is always written, and with 0 the array is empty and that
     /// write throws.
     /// </summary>
-    public void Show(float angel, string name, int num)
+    public void Show(float angle, string name, int count)
     {
-        this._angle = angel;
+        this._angle = angle;
         this.Reset();
-        this.allSprits = new UISprite[num];
+        this.allSprits = new UISprite[count];
         this.allSprits[0] = this.sprits_spr;
         this.allSprits[0].name = "spr0";
         // A positive angle mirrors the sprite on X so the art faces the other way; zero or
@@ -90,8 +90,8 @@ public class Marchspr : UBehaviorEx
         this.allSprits[0].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, this._angle * -1f);
         // Grid cells are half the mesh size wide; for example meshSize 40 gives cells 20 wide, so
         // copies overlap.
-        this.sprits.cellWidth = (float)this.meshSize / 2f;
-        for (int index = 1; index < num; ++index)
+        this.sprits.cellWidth = this.meshSize / 2f;
+        for (int index = 1; index < count; ++index)
         {
             // Clones share the template's parent and inherit its sprite name and size set above,
             // so those must be set before this loop.
@@ -101,7 +101,7 @@ public class Marchspr : UBehaviorEx
             this.allSprits[index].transform.localPosition = Vector3.zero;
             this.allSprits[index].transform.localScale = Vector3.one;
             this.allSprits[index].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, this._angle * -1f);
-            if ((double)this._angle > 0.0)
+            if (this._angle > 0f)
                 this.allSprits[index].transform.localScale = new Vector3(-1f, 1f, 1f);
         }
     }

@@ -70,15 +70,15 @@ public class ResourceLabelFly : UBehaviorEx
 			this._mTweenScale = this._contentObj.gameObject.AddComponent<TweenScale>();
 		}
 		this._mTweenScale.enabled = false;
-		Transform transform = this._contentObj.transform.FindChild("lab");
-		if (transform == null)
+		Transform labelTrans = this._contentObj.transform.FindChild("lab");
+		if (labelTrans == null)
 		{
-			transform = this.CreateGameObject(this._contentObj.transform, "lab").transform;
+			labelTrans = this.CreateGameObject(this._contentObj.transform, "lab").transform;
 		}
-		this._mLabel = transform.GetComponent<UILabel>();
+		this._mLabel = labelTrans.GetComponent<UILabel>();
 		if (this._mLabel == null)
 		{
-			this._mLabel = transform.gameObject.AddComponent<UILabel>();
+			this._mLabel = labelTrans.gameObject.AddComponent<UILabel>();
 		}
 		this._mLabel.overflowMethod = UILabel.Overflow.ResizeFreely;
 		this._mLabel.depth = 10;

@@ -651,9 +651,9 @@ public class StoreForm : Form
 			// Hides leftover children named with higher indices after the cells just drawn.
 			for(; n < storeItem.transform.parent.childCount; n ++)
 			{
-				Transform transform = storeItem.transform.parent.FindChild(n.ToString());
-				if(transform != null)
-					transform.gameObject.SetActive(false);
+				Transform child = storeItem.transform.parent.FindChild(n.ToString());
+				if(child != null)
+					child.gameObject.SetActive(false);
 			}
 
 			DateTime dt = SingleObj<StoreMgr>.Inst.GetStpreRefreshTime(storeIndex);

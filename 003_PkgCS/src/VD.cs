@@ -68,12 +68,12 @@ public class VD : MonoSingleton<VD>
 			name = "MonoSingletonRoot"
 		});
 		SingletonObj<ResManager>.Get().ExtractLuaResource();
-		GameObject gameObject = GameObject.Find("UI Root");
+		GameObject uiRoot = GameObject.Find("UI Root");
 		// The form manager and form dependencies are only set up when a "UI Root" object exists in
 		// the scene.
-		if (null != gameObject)
+		if (null != uiRoot)
 		{
-			gameObject.AddComponent<FormManager>();
+			uiRoot.AddComponent<FormManager>();
 			FormDependSetting.RegisterFormDepends();
 		}
 		SingleObj<FunctionMgrFactory>.Inst.Init();
@@ -144,8 +144,7 @@ public class VD : MonoSingleton<VD>
 
 	public void DestoryObjectByName(string gameObjectName)
 	{
-		GameObject gameObject = GameObject.Find(gameObjectName);
-		this.Destory(gameObject);
+		this.Destory(GameObject.Find(gameObjectName));
 	}
 
 	private void OnApplicationPause(bool pause)
