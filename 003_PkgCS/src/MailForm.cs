@@ -1236,13 +1236,13 @@ public class MailForm : Form
         // The type codes are 7 for fight, 6 for scout, 9 for monster scout, 10 for monster fight,
         // 12 for monster attack and 14 for alliance invite. Everything else is shown as normal
         // mail.
-        if (_mSelectMail.bType == 7)
+        if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_FIGHT)
         {
             tbFightResult.gameObject.SetActive(true);
             RefreshFightMailContent();
             tbFightResult.repositionNow = true;
         }
-        else if (_mSelectMail.bType == 6)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_DETECT)
         {
             string theme = StringUtility.UTF8BytesToString(_mSelectMail.szTheme);
             lblTitleRight.text = theme;
@@ -1259,7 +1259,7 @@ public class MailForm : Form
                     break;
             }
         }
-        else if (_mSelectMail.bType == 9)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_MONDETECT)
         {
             string theme = StringUtility.UTF8BytesToString(_mSelectMail.szTheme);
             lblTitleRight.text = theme;
@@ -1267,7 +1267,7 @@ public class MailForm : Form
             RefreshDetectMonsterMailContent();
             tbMonsterDetect.repositionNow = true;
         }
-        else if (_mSelectMail.bType == 10)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_MONFIGHT)
         {
             string theme = StringUtility.UTF8BytesToString(_mSelectMail.szTheme);
             lblTitleRight.text = theme;
@@ -1276,14 +1276,14 @@ public class MailForm : Form
             // sets the recover labels and the win and lose labels it needs.
             RefreshFightWithMonsterMailContent();
         }
-        else if (_mSelectMail.bType == 12)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_MON_ATTACK)
         {
             string theme = StringUtility.UTF8BytesToString(_mSelectMail.szTheme);
             lblTitleRight.text = theme;
             tbMonsterFightResult.gameObject.SetActive(true);
             RefreshMonsterAttackMailContent();
         }
-        else if (_mSelectMail.bType == 14)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_GANG_INVITE)
         {
             lblTitleRight.text = "联盟邀请函";
             tbGangInvite.gameObject.SetActive(true);
@@ -2210,7 +2210,7 @@ public class MailForm : Form
     private void btnFunClick(GameObject button)
     {
         if (_mSelectMail == null) return;
-        if (_mSelectMail.bType == 7)
+        if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_FIGHT)
         {
             MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
             // A sequence of 0 is treated as having no server-side detail, so no request is sent.
@@ -2223,7 +2223,7 @@ public class MailForm : Form
             req.bTableType = (byte)CurrentSelectTable;
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, OnMailFightDetailRes);
         }
-        else if (_mSelectMail.bType == 10)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_MONFIGHT)
         {
             MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
             if (_mSelectMail.dwSeq == 0) return;
@@ -2233,7 +2233,7 @@ public class MailForm : Form
             req.bTableType = (byte)CurrentSelectTable;
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, OnMailFightWithMonsterDetailFRes);
         }
-        else if (_mSelectMail.bType == 12)
+        else if (_mSelectMail.bType == (byte)PkgCS.CSMailType.CS_MAIL_TYPE_MON_ATTACK)
         {
             MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_button");
             if (_mSelectMail.dwSeq == 0) return;
