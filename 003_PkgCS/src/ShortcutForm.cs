@@ -594,8 +594,8 @@ public class ShortcutForm : Form
 
     void RefreshTaskRedTog()
     {
-        bool b = TaskInfo.GetTaskCanGetRewards(TASK_TYPE.TASK_TYPE_MIN);
-        SetMenuReddot(btn_Menu3, b);
+        bool canGetRewards = TaskInfo.GetTaskCanGetRewards(TASK_TYPE.TASK_TYPE_MIN);
+        SetMenuReddot(btn_Menu3, canGetRewards);
         TopMenuReddot();
     }
 

@@ -128,15 +128,15 @@ public class TowerSkillForm : Form
         Vector3 screenPos = Camera.main.WorldToScreenPoint(hudEvent.UpgradeTilePosition);
         screenPos.z = 0;
         Vector3 uiPos = screenPos;
-        Camera uICamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
-        if (uICamera == null)
+        Camera uiCamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
+        if (uiCamera == null)
         {
             // Without a UI camera the pop-up stays where it was, and the skills and tutorial steps
             // below are skipped.
             return;
         }
 
-        uiPos = uICamera.ScreenToWorldPoint(screenPos);
+        uiPos = uiCamera.ScreenToWorldPoint(screenPos);
 
         BackgroundSprite.transform.position = uiPos;
         Vector3 oldPos = BackgroundSprite.transform.localPosition;

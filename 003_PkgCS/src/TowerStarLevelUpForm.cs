@@ -88,19 +88,19 @@ public class TowerStarLevelUpForm : Form
             (ushort) cardBefore.ResID, cardBefore.StarLevel, EAttributeType.eIntelligence).ToString("F");
         // The right labels start at the old value and tween linearly to the new one over 0.4
         // seconds; the closure variable holds the current tweened value.
-        var t = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
+        var strength = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
             (ushort)cardBefore.ResID, cardBefore.StarLevel, EAttributeType.eStrength);
-        DOTween.To(() => t, value => { t = value; lbl_strength_right.text = t.ToString("F"); },
+        DOTween.To(() => strength, value => { strength = value; lbl_strength_right.text = strength.ToString("F"); },
             ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
             (ushort)card.ResID, card.StarLevel, EAttributeType.eStrength), 0.4f).SetEase(Ease.Linear);
-        var p = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
+        var agility = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
             (ushort)cardBefore.ResID, cardBefore.StarLevel, EAttributeType.eAgility);
-        DOTween.To(() => p, value => { p = value; lbl_agility_right.text = p.ToString("F"); },
+        DOTween.To(() => agility, value => { agility = value; lbl_agility_right.text = agility.ToString("F"); },
             ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
             (ushort)card.ResID, card.StarLevel, EAttributeType.eAgility), 0.4f).SetEase(Ease.Linear);
-        var v = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
+        var intellect = ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
            (ushort)cardBefore.ResID, cardBefore.StarLevel, EAttributeType.eIntelligence);
-        DOTween.To(() => v, value => { v = value; lbl_intellegence_right.text = v.ToString("F"); },
+        DOTween.To(() => intellect, value => { intellect = value; lbl_intellegence_right.text = intellect.ToString("F"); },
             ResDataSingleton<TowerDataManager>.Instance().GetTowerAttributeIncrease(
             (ushort)card.ResID, card.StarLevel, EAttributeType.eIntelligence), 0.4f).SetEase(Ease.Linear);
     }

@@ -23,9 +23,9 @@ public class TweenScaleUpdateTable : TweenScale
 			UITable[] tables = this.mTables;
 			for (int i = 0; i < tables.Length; i++)
 			{
-				UITable uITable = tables[i];
+				UITable table = tables[i];
 				// Flagged every frame so the tables re-lay out around the changing size.
-				uITable.repositionNow = true;
+				table.repositionNow = true;
 			}
 		}
 	}

@@ -91,25 +91,25 @@ public class UpgradeHeartForm : Form
         screenPos.z = 0;
         Vector3 uiPos = screenPos;
         
-        Camera uICamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
+        Camera uiCamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("UILayer"));
         int height = Screen.height;
 
         // The panel goes 130 px above the tile when at least 246 px of screen remain above that
         // point, otherwise 100 px below; the chosen side also sets where the tip appears.
         if ((height - (screenPos.y + 130)) >= 246)
         {
-            if (uICamera != null)
+            if (uiCamera != null)
             {
-                uiPos = uICamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y + 130, screenPos.z));
+                uiPos = uiCamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y + 130, screenPos.z));
                 sts = SkillTipStyle.eTopStyle;
             }
 
         }
         else
         {
-            if (uICamera != null)
+            if (uiCamera != null)
             {
-                uiPos = uICamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y - 100, screenPos.z));
+                uiPos = uiCamera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y - 100, screenPos.z));
                 sts = SkillTipStyle.eBottomStyle;
             }
         }
