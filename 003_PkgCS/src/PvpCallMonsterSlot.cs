@@ -214,12 +214,12 @@ public class PvpCallMonsterSlot : DirtyNode
         }
     }
 
-    public void EnableBtn(bool b)
+    public void EnableBtn(bool enable)
     {
         BoxCollider bc = gameObject.GetComponent<BoxCollider> ();
         if(bc != null)
         {
-            bc.enabled = b;
+            bc.enabled = enable;
         }
     }
 

@@ -1733,7 +1733,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         });
     }
 
-    private List<uint> BuildTeamListByHeroEasyData(uint mapId, uint num, HeroEasyData[] arr)
+    private List<uint> BuildTeamListByHeroEasyData(uint mapId, uint heroCount, HeroEasyData[] heroes)
     {
         List<uint> team = new List<uint>();
         int maxCnt = GetMapMaxTowerCnt(mapId);
@@ -1741,11 +1741,11 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         {
             team.Add(0);
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < heroCount; i++)
         {
-            int pagodaIndex = arr[i].bPagodaIndex;
+            int pagodaIndex = heroes[i].bPagodaIndex;
             if (pagodaIndex <= team.Count)
-                team[pagodaIndex - 1] = arr[i].dwID;
+                team[pagodaIndex - 1] = heroes[i].dwID;
         }
         return team;
     }

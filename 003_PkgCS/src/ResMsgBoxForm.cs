@@ -68,30 +68,30 @@ public class ResMsgBoxForm : Form
         sureCall = sCall;
     }
 
-    public void ShowMsg(string str, int w, int i, int c, int g,int f)
+    public void ShowMsg(string msg, int wood, int iron, int crystal, int gold,int food)
     {
-        transform.FindChild("Info/Text").GetComponent<UILabel>().text = str;
+        transform.FindChild("Info/Text").GetComponent<UILabel>().text = msg;
 
 	    UILabel res = transform.FindChild("Info/list/Res/Wood").GetComponent<UILabel>();
-	    res.text = w.ToString();
+	    res.text = wood.ToString();
 	    // Zero and negative amounts hide their label, so only costs above zero appear.
-	    res.gameObject.SetActive(w > 0);
+	    res.gameObject.SetActive(wood > 0);
 
 	    res = transform.FindChild("Info/list/Res/Iron").GetComponent<UILabel>();
-	    res.text = i.ToString();
-	    res.gameObject.SetActive(i > 0);
+	    res.text = iron.ToString();
+	    res.gameObject.SetActive(iron > 0);
 
 	    res = transform.FindChild("Info/list/Res/Crystal").GetComponent<UILabel>();
-	    res.text = c.ToString();
-	    res.gameObject.SetActive(c > 0);
+	    res.text = crystal.ToString();
+	    res.gameObject.SetActive(crystal > 0);
 
 	    res = transform.FindChild("Info/list/Res/Gold").GetComponent<UILabel>();
-	    res.text = g.ToString();
-	    res.gameObject.SetActive(g > 0);
+	    res.text = gold.ToString();
+	    res.gameObject.SetActive(gold > 0);
 
 	    res = transform.FindChild("Info/list/Res/Food").GetComponent<UILabel>();
-	    res.text = f.ToString();
-	    res.gameObject.SetActive(f > 0);
+	    res.text = food.ToString();
+	    res.gameObject.SetActive(food > 0);
 
         // Re-enabling the grid makes it lay out again around the labels that are still shown.
         transform.FindChild("Info/list/Res").GetComponent<UIGrid>().enabled = true;
