@@ -61,7 +61,7 @@ public class StateSlowdown : StateDataInfo
             }
             // Undoes the speed by dividing by factor^AddLevel, which assumes the speed was
             // multiplied that many times.
-            _target.SetSpeed(_target.navAgent.speed / (float)System.Math.Pow(stateHash,(double)AddLevel));
+            _target.SetSpeed(_target.navAgent.speed / (float)System.Math.Pow(stateHash,AddLevel));
             _target.animationControl.nowAnimationSpeed = Const.AnimationSpeed;
         }
     }
@@ -75,14 +75,14 @@ public class StateSlowdown : StateDataInfo
             {
                 if (t == null) continue;
                 // Rescaled from the base skill values by factor^num.
-                t.durationEx = (ulong)Mathf.RoundToInt(Const.secondToFrame(t.skillData.iActionTime / 1000f) / (float)System.Math.Pow(stateHash, (double)num));
-                t.coolDownEx = (ulong)Mathf.RoundToInt(Const.secondToFrame(t.skillData.iCooldown / 1000f) / (float)System.Math.Pow(stateHash, (double)num));
+                t.durationEx = (ulong)Mathf.RoundToInt(Const.secondToFrame(t.skillData.iActionTime / 1000f) / (float)System.Math.Pow(stateHash, num));
+                t.coolDownEx = (ulong)Mathf.RoundToInt(Const.secondToFrame(t.skillData.iCooldown / 1000f) / (float)System.Math.Pow(stateHash, num));
             }
-            float speed = _target.navAgent.speed * (float)System.Math.Pow(stateHash, (double)num);
+            float speed = _target.navAgent.speed * (float)System.Math.Pow(stateHash, num);
             if (speed != _target.navAgent.speed)
                 _target.navAgent.speed = speed;
 
-			_target.animationControl.nowAnimationSpeed = Const.AnimationSpeed * (float)System.Math.Pow(stateHash, (double)num);//动作状态配制的时候已经换算
+			_target.animationControl.nowAnimationSpeed = Const.AnimationSpeed * (float)System.Math.Pow(stateHash, num);//动作状态配制的时候已经换算
         }
     }
 

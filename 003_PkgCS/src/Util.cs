@@ -35,7 +35,7 @@ public static class Util
     {
         // The value is rounded to 2 decimal places, so 1.235 and 1.2349 can come back differently
         // from the raw input.
-        return (float)Math.Round((double)Convert.ToSingle(o), 2);
+        return (float)Math.Round(Convert.ToSingle(o), 2);
     }
 
     public static long Long(object o)
