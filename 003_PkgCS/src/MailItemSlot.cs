@@ -157,7 +157,7 @@ public class MailItemSlot : UIItemSlot
                 string wonStr = mail.stDetail.stMonAttack.bResult == 1 ? "[00FF00]" + "胜利" + "[-]" : "[FF0000]" + "失败" + "[-]";
                 int percent = Mathf.CeilToInt(mail.stDetail.stMonAttack.wKillScale / 100.0f);
                 uint score = ResDataSingleton<ActivityDataManager>.Instance().GetDarkKnightResInfo(mail.stDetail.stMonAttack.bWave).EachWaveScore;
-                strTheme = wonStr + " " + string.Format("击杀{0}%", percent) + " " + string.Format("获得积分:{0}", mail.stDetail.stMonAttack.bPunish == 1 ? 0 : (ulong)score * (ulong)percent / 100);
+                strTheme = wonStr + " " + string.Format("击杀{0}%", percent) + " " + string.Format("获得积分:{0}", mail.stDetail.stMonAttack.bPunish == 1 ? 0 : score * (ulong)percent / 100);
 
                 byte wave = mail.stDetail.stMonAttack.bWave;
                 if (mail.stDetail.stMonAttack.bType == (byte)MON_REPORT_TYPE.MON_REPORT_FORCE)

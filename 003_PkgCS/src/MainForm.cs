@@ -138,7 +138,7 @@ public class MainForm : Form
         {
             BuildInfo binfo = levelUpInfos[iIndex];
 
-            MonoSingleton<LuaManager>.Instance().TriggerTutorial(22,(int)binfo.Type, (int)binfo.Level);					
+            MonoSingleton<LuaManager>.Instance().TriggerTutorial(22,(int)binfo.Type, binfo.Level);					
         }
     }
 
@@ -266,7 +266,7 @@ public class MainForm : Form
                 List<UpdateConfigTips> tips = SingleObj<CityMgr>.Inst.GetUpdateConditionTips(buildInfo);
                 if (SingleObj<CityMgr>.Inst.CanUpdate(tips))
                 {
-                    SingleObj<CityMgr>.Inst.MoveToBuild((int)buildInfo.Pos);
+                    SingleObj<CityMgr>.Inst.MoveToBuild(buildInfo.Pos);
                     break;
                 }
             }

@@ -336,11 +336,11 @@ public class MapDetailForm : Form
 
         // An unset defend or combat id (0 or less) counts as map 1, so map 1 is marked current
         // until the player picks another.
-        uint defId = (uint)(ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdDefend > 0
+        uint defId = (ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdDefend > 0
             ? ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdDefend
             : 1);
         bool isDefMap = mapConfig.dwID == defId;
-        uint combatId = (uint)(ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdCombat > 0
+        uint combatId = (ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdCombat > 0
             ? ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpMapIdCombat
             : 1);
         bool isCombatMap = mapConfig.dwID == combatId;

@@ -709,7 +709,7 @@ public class SLGGOInfo
                 float protectPos = cosCameraY * resBuildTexture.texture.height / 100.0f;
                 protectPos -= 0.7f * cosCameraY * resBuildTexture.texture.height / 100.0f;
                 tx.transform.localPosition = new Vector3(0.0f, protectPos, 0);
-                tx.transform.localScale = Vector3.one * (float)Mathf.Max(resBuildTexture.texture.width, resBuildTexture.texture.height) / 100.0f * 1.5f;
+                tx.transform.localScale = Vector3.one * Mathf.Max(resBuildTexture.texture.width, resBuildTexture.texture.height) / 100.0f * 1.5f;
             }
         }
 

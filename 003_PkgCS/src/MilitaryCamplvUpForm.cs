@@ -271,7 +271,7 @@ public class MilitaryCamplvUpForm : Form
 
             // The instant price starts from the upgrade time: 600 seconds at a ratio of 0.5 gives
             // 300 diamonds, rounded up, before any resource shortage is added.
-            _lvUpNowCost = Mathf.CeilToInt((float)data.dwUpgradeTime * SingleObj<CityMgr>.Inst.CityConfig.fRatioDiamond);
+            _lvUpNowCost = Mathf.CeilToInt(data.dwUpgradeTime * SingleObj<CityMgr>.Inst.CityConfig.fRatioDiamond);
             for (int i = 0; i < data.wCostResNum; i++)
             {
                 ItemData tItemData = (ItemData)SingleObj<ItemMgr>.Inst.GetBaseItemData((PkgCS.ITEM_TYPE)data.astResDatas[i].bResType, 0, (uint)data.astResDatas[i].iResNum);
@@ -455,7 +455,7 @@ public class MilitaryCamplvUpForm : Form
         // top-up then goes through the normal timed upgrade request.
         if (_lvUpCost>0)
         {
-            _isDiamondEnough = _lvUpCost <= (long)Singleton<PlayerGameInfo>.Instance().Diamond.Value;
+            _isDiamondEnough = _lvUpCost <= Singleton<PlayerGameInfo>.Instance().Diamond.Value;
             string msg = string.Format("你的资源不足以升级该营地，花费[465AE1]{0}钻石[-]可以补齐资源，是否确认这样做？\n缺少以下资源:", _lvUpCost);
 
             FormManager.Instance().PushForm("ResMsgBoxForm");
@@ -501,7 +501,7 @@ public class MilitaryCamplvUpForm : Form
         // A zero cost skips the confirm dialog and sends the request directly.
         if (_lvUpNowCost>0)
         {
-            _isDiamondEnough = _lvUpNowCost <= (long)Singleton<PlayerGameInfo>.Instance().Diamond.Value;
+            _isDiamondEnough = _lvUpNowCost <= Singleton<PlayerGameInfo>.Instance().Diamond.Value;
             OnConfirmToLvup(PkgCS.BUILDING_OP_DEF.BUILDING_OP_CAMPSITE_IMMD_LVUP, string.Format("立即完成升级，需要花费[465AE1]{0}钻石[-]，是否确认？", _lvUpNowCost), OnLvUpImdRes);
 
             return;

@@ -814,7 +814,7 @@ public class NormalLevel : BaseLevel
                 actorMgr.DoBigSkill(castEvent.towerId, castEvent.postion);
                 if (null != buttonItem)
                 {
-                    buttonItem.DrawSkillCd(Time.time, (float)bigSkill.coolDownEx);
+                    buttonItem.DrawSkillCd(Time.time, bigSkill.coolDownEx);
                     buttonItem.ShowFinger(false);
                     buttonItem.RefreshBtn();
                     buttonItem.RefreshSkillHint();

@@ -192,7 +192,7 @@ public class OreAreaOpenForm : Form
         // Any single unaffordable cost blocks unlocking.
         if (!Mark) mCanUnlockLand = false;
         GameObject obj = transform.FindChild("BuildInfo/Need/List").FindChild("Icon").gameObject;
-        GameObject go = (GameObject)GameObject.Instantiate(obj);
+        GameObject go = GameObject.Instantiate(obj);
         go.transform.parent = obj.transform.parent;
         go.transform.localRotation = Quaternion.Euler(Vector3.zero);
         go.transform.localPosition = new Vector3(0, index * -50, 0);

@@ -139,7 +139,7 @@ public class OutMarchItemSlot : UIItemSlot
         }
         // The icon shows count 1 when none is owned, so the price button still has an item
         // picture.
-        itemslot.SetInfo(PkgCS.ITEM_TYPE.ITEM_TYPE_CONSUMABLE, id, (uint)(count > 0 ? count : 1));
+        itemslot.SetInfo(PkgCS.ITEM_TYPE.ITEM_TYPE_CONSUMABLE, id, count > 0 ? count : 1);
     }
 
     //消耗道具返回

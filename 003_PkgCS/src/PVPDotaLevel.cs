@@ -427,7 +427,7 @@ public class PVPDotaLevel : NormalLevel
                     if (item.GetTowerId() == evt.actor.actorInfo.GetID())
                     {
                         SkillInfo skill = actorMgr.GetBigSkill(item.GetTowerId());
-                        item.DrawSkillCd(Time.time, (float)skill.coolDownEx);
+                        item.DrawSkillCd(Time.time, skill.coolDownEx);
                         break;
                     }
                 }
@@ -522,7 +522,7 @@ public class PVPDotaLevel : NormalLevel
                 {
                     SkillInfo skill = actorMgr.GetBigSkill(item.GetTowerId());
                     if (skill != null)
-                        item.DrawSkillCd(Time.time, (float)skill.coolDownEx);
+                        item.DrawSkillCd(Time.time, skill.coolDownEx);
                 }
             }
         }

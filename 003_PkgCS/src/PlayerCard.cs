@@ -45,7 +45,7 @@ public class PlayerCard
         // index is unsigned, so the lower-bound test is always true; only the upper bound filters.
         if ((index >= 0) && (index < CARD_PACKAGE_MAX_GRID_NUM))
         {
-            return (Card)m_cards[index];
+            return m_cards[index];
         }
 
         return null;

@@ -323,7 +323,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     }
     public void UpdateZeroProfitCdTime(uint leftTime)
     {
-        RecoverFromNoProfitTime = Time.realtimeSinceStartup + (float)leftTime;
+        RecoverFromNoProfitTime = Time.realtimeSinceStartup + leftTime;
         // A leftTime of 0 clears the mode. The deadline is then now, so IsInNoProfitMode is false
         // as well.
         if (leftTime != 0)
@@ -338,7 +338,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 
     public void UpdateActiveBanCdTime(uint leftTime, int type)
     {
-        mRecoverBanTime[type] = Time.realtimeSinceStartup + (float)leftTime;
+        mRecoverBanTime[type] = Time.realtimeSinceStartup + leftTime;
     }
 
     void UpdateAttribute(CSAttrdata attr)
@@ -532,7 +532,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 				// derived from VipExp.
 				if(attr.stValue.stVip.stSpeVipAttr != null && attr.stValue.stVip.stSpeVipAttr.dwEndTime > (int)HeartBeat.Instance.CurrentServerTime)
 				{
-					vipLevel = (int)attr.stValue.stVip.stSpeVipAttr.wLevel;
+					vipLevel = attr.stValue.stVip.stSpeVipAttr.wLevel;
 					PlayerVipInfo.sprVip = attr.stValue.stVip.stSpeVipAttr;
 				}
 				// The VIP level is written before ReflashVipUI, which indexes the free-time table
@@ -806,7 +806,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     public int GetBuyTimesMaxByPriv(int privType)
     {
         VipDataManager vipManager = ResDataSingleton<VipDataManager>.Instance();
-        int vipLevel = (int)PlayerVipInfo.CurrentVipLv;
+        int vipLevel = PlayerVipInfo.CurrentVipLv;
         return vipManager.getVipPrivilegeTimes(vipLevel, privType);
     }
 
@@ -819,7 +819,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         {
             CSGameModeCanUse data = rsp.astGamemodeCanUseList[i];
             bool bOpen = data.bCanUse > 0;
-            mGameModeOpenForUse.Add((int)data.wGameMode, new BoolCryptoWrapper(bOpen));
+            mGameModeOpenForUse.Add(data.wGameMode, new BoolCryptoWrapper(bOpen));
         }
     }
 

@@ -839,7 +839,7 @@ public class PlayerStoreInfo
             if (rsp != null && rsp.iResult == (int)CS_RESULT.RES_SUCCESS)
             {
                 // wMarketInfoCnt is used as the count of valid entries in astMarketInfoList.
-                UpdateStoreInfo((uint)rsp.wMarketInfoCnt, rsp.astMarketInfoList);
+                UpdateStoreInfo(rsp.wMarketInfoCnt, rsp.astMarketInfoList);
             }
             else
             {

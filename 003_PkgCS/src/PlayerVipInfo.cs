@@ -182,10 +182,10 @@ public class PlayerVipInfo
     {
 		// Returns 0 when the level grants none of this privilege or when the used count already
 		// exceeds the maximum, so the result is never negative. Example: max 5, used 3 gives 2.
-		int maxTimes = ResDataSingleton<VipDataManager>.Instance().getVipPrivilegeTimes(CurrentVipLv, (int)ePriType);
+		int maxTimes = ResDataSingleton<VipDataManager>.Instance().getVipPrivilegeTimes(CurrentVipLv, ePriType);
 		if (maxTimes > 0)
 		{
-			int usedTimes = PlayerVipInfo.GetVipPriUsedTimesByType((int)ePriType);
+			int usedTimes = PlayerVipInfo.GetVipPriUsedTimesByType(ePriType);
 			if (usedTimes <= maxTimes)
 			{
 				return maxTimes - usedTimes;
@@ -427,7 +427,7 @@ public class PlayerVipInfo
         }
         else
         {
-            RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, 1);
+            RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow(eType, 1);
             if (CurrentVipLv >= minLv)
             {
                 if (raidsPrivilegeCfg == null)
@@ -479,7 +479,7 @@ public class PlayerVipInfo
         VipCheckReturnType retType = VipCheckReturnType.Invalid;
         outTips = "";
         int minLv = ResDataSingleton<VipDataManager>.Instance().getVipMinPrivilegeLvByType(eType);
-        RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow((VIP_PRIVILEGE_TYPE)eType, 1);
+        RESINFO.PrivilegeCfg raidsPrivilegeCfg = ResDataSingleton<VipDataManager>.Instance().getPrivilegeCfgRow(eType, 1);
         if (raidsPrivilegeCfg == null)
         {
             outTips = string.Format("快速扫荡配置数据异常,错误码: {0}", 1);

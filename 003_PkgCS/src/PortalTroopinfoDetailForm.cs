@@ -33,7 +33,7 @@ public class PortalTroopinfoDetailForm : Form
 
     public override FormType GetFormType()
     {
-        return (FormType)FormType.FORM_TYPE_PORTALTROOP;
+        return FormType.FORM_TYPE_PORTALTROOP;
     }
 
     void OnDestroy()

@@ -189,7 +189,7 @@ public class PvpChooseForm : Form
                 IsEnable = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapIsEnabel(this._buildInfo, config)
             };
             this.myMapSimple.OnRefreshData(data);
-            PvpConstFunc.MapChange((int) data.config.wMapID, this.MapList);
+            PvpConstFunc.MapChange(data.config.wMapID, this.MapList);
             ResDotaPvPMapConfig mapConfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(config.wMapID);
             // Assumes every study map has a matching map config; a null mapConfig throws here.
             this.MapName.text = StringUtility.UTF8BytesToString(mapConfig.szDescription);

@@ -1035,7 +1035,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
 	        {
 	            foreach (ResStudyMap node in Result)
 	            {
-                    ResStudyMap info = (ResStudyMap)node;
+                    ResStudyMap info = node;
                     result.Add(info);
 	            }	        
 	        }  
@@ -1045,7 +1045,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         List<System.Object> listData = new List<System.Object>();
         foreach (ResStudyMap node in result)
         {
-            ResStudyMap info = (ResStudyMap)node;
+            ResStudyMap info = node;
             UIMapData data = new UIMapData();
             data.config = info;
             data.IsEnable = nowLevel >= info.bStudyMapLevel;
@@ -1466,7 +1466,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in PvpDotaTeamInfoAttake.cardsInfo)
                 {
                     if (node != null)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node.stBaseInfo.wID);
+                        CurrentLevelInfo.TowersForBattle.Add(node.stBaseInfo.wID);
                 }
             }
             else if (ResDataSingleton<PvpDotaDataMgr>.Instance().isSetDefend)
@@ -1474,7 +1474,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpTeamDefend)
                 {
                     if (node != 0)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node);
+                        CurrentLevelInfo.TowersForBattle.Add(node);
                 }
             }
             else
@@ -1482,7 +1482,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpTeamCombat)
                 {
                     if (node != 0)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node);
+                        CurrentLevelInfo.TowersForBattle.Add(node);
                 }
             }
             #endregion
@@ -1589,7 +1589,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         req.stVedioOther.szRankerUrl1 = StringUtility.StringToUTF8Bytes(PvpDotaTeamInfoAttake.headUrl);
         req.stVedioOther.szRankerUrl2 = StringUtility.StringToUTF8Bytes(PvpDotaTeamInfoDefend.headUrl);
         req.stVedioOther.wAtkLevel = (ushort)Singleton<PlayerGameInfo>.Instance().Level.Value;
-        req.stVedioOther.wDefLevel = (ushort)ChallengePlayerInfo.bLevel;
+        req.stVedioOther.wDefLevel = ChallengePlayerInfo.bLevel;
         req.stVedioOther.bAtkHeroNum = (byte)PvpDotaTeamInfoAttake.cardsInfo.Count;
         req.stVedioOther.bDefHeroNum = (byte)PvpDotaTeamInfoDefend.cardsInfo.Count;
 

@@ -487,7 +487,7 @@ public class PvpDotaFightForm : BaseFightForm
         PvpDotaLevelSelf level = LevelInfoCenter.Instance().levelHandle as PvpDotaLevelSelf;
         // The line-up is read from PvpDfdHeroForm's grid, so that form's instance must still exist
         // when this is confirmed.
-        ResDataSingleton<PvpDotaDataMgr>.Instance().RequsesSetTeamDatas(PvpDotaMapType.map_defend, (uint)level.MapID, PvpDfdHeroForm.Instance.grid_my.DataProvider, (Action)null);
+        ResDataSingleton<PvpDotaDataMgr>.Instance().RequsesSetTeamDatas(PvpDotaMapType.map_defend, (uint)level.MapID, PvpDfdHeroForm.Instance.grid_my.DataProvider, null);
         PvpDotaForm.PopPvpDotaForm();
     }
 

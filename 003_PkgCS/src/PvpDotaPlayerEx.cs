@@ -239,7 +239,7 @@ public class PvpDotaPlayerEx : MonoBehaviour
                 lbl_score.text = score.ToString();
             }
         }
-        ResDotaPvPMapConfig mapConfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById((uint)playerData.wUsedMapIDDefine);
+        ResDotaPvPMapConfig mapConfig = ResDataSingleton<PvpDotaDataMgr>.Instance().GetMapConfigById(playerData.wUsedMapIDDefine);
         if (mapConfig != null)
             spr_map.spriteName = StringUtility.UTF8BytesToString(mapConfig.szIconName);
     }

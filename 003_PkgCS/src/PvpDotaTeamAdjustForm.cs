@@ -110,7 +110,7 @@ public class PvpDotaTeamAdjustForm : Form
         {
             TowerIconTableSlot comp = child.gameObject.GetComponent<TowerIconTableSlot>();
             if (comp!=null)
-                datas.Add((UIItemData)comp.GetItemData<TowerCard>());
+                datas.Add(comp.GetItemData<TowerCard>());
         }
 
         return datas;

@@ -444,7 +444,7 @@ public class PvpTowerSelectForm : Form
         CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_RTPVP_TOWERSELECT_CONFIRM_REQ);
         CSRTPvpTowerSelectConfirmReq req = msg.stBody.stCSRTPvpTowerSelectConfirmReq;
         // A value of 1 confirms the selection.
-        req.chResult = (sbyte)1;
+        req.chResult = 1;
         MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg,PVPHeroSelectConfirmResponse);
         enabelBtn(btn_startlevel, false);
         obj_warnning.SetActive(false);
@@ -453,13 +453,13 @@ public class PvpTowerSelectForm : Form
     private void selectTower()
     {
         // State 1 is a pick and 0 is an unpick, and the same codes come back in the notification.
-        seletState = (short)1;
+        seletState = 1;
         towerSelectReport(towerslot.GetTowerCardData().GetTowerId(), towerslot.GetTowerCardData().StarLevel, seletState);
     }
 
     private void cancelSelectTower()
     {
-        seletState = (short)0;
+        seletState = 0;
         towerSelectReport(towerslot.GetTowerCardData().GetTowerId(), towerslot.GetTowerCardData().StarLevel, seletState);
     }
 

@@ -94,7 +94,7 @@ public class ReplayMgr : Assets.Scripts.Common.MonoSingleton<ReplayMgr>
         FightEndInfo fightEndInfo = nowReplayData.fightEndInfo;
         // ullEffecttime is read as milliseconds, so for example 90000 gives the frame count for 90
         // seconds.
-        fightEndInfo.endFrame = Const.secondToFrame((float)fightend.ullEffecttime / 1000.0f);
+        fightEndInfo.endFrame = Const.secondToFrame(fightend.ullEffecttime / 1000.0f);
         fightEndInfo.endEvent = fightend;
     }
 
@@ -282,7 +282,7 @@ public class ReplayMgr : Assets.Scripts.Common.MonoSingleton<ReplayMgr>
                     COMDT_CAMP_INFO campinfoFromServer = briefInfo.stBrief.astCampInfo[j];
                     campinfo.szOpenId = StringUtility.UTF8BytesToString(campinfoFromServer.szOpenId);
 
-                    for (int k = 0; k < (int)campinfoFromServer.bCnt; ++k)
+                    for (int k = 0; k < campinfoFromServer.bCnt; ++k)
                     {
                         ReplayCardInfo cardInfo = new ReplayCardInfo();
                         cardInfo.towerId = campinfoFromServer.astTowerInfo[k].stBaseInfo.wID;
@@ -362,7 +362,7 @@ public class ReplayMgr : Assets.Scripts.Common.MonoSingleton<ReplayMgr>
                 CSRTPvpActionNtf msgAction = new CSRTPvpActionNtf();
 
                 // Each record is unpacked from its own buffer, limited to its wLen bytes.
-                tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref getVedioDataRes.stVedio.astVedio[i].szData, (int)getVedioDataRes.stVedio.astVedio[i].wLen);
+                tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref getVedioDataRes.stVedio.astVedio[i].szData, getVedioDataRes.stVedio.astVedio[i].wLen);
                 var ret = msgAction.unpack(ref srcBuf, CSPKG.CURRVERSION);
 
                 PushAction(msgAction);
@@ -370,7 +370,7 @@ public class ReplayMgr : Assets.Scripts.Common.MonoSingleton<ReplayMgr>
 
             // 最后一个数据是战斗结束数据
             CSRTPvpBtlReportNtf msgEnd = new CSRTPvpBtlReportNtf();
-            tsf4g_tdr_csharp.TdrReadBuf srcBufEnd = new tsf4g_tdr_csharp.TdrReadBuf(ref getVedioDataRes.stVedio.astVedio[vedioLen-1].szData, (int)getVedioDataRes.stVedio.astVedio[vedioLen - 1].wLen);
+            tsf4g_tdr_csharp.TdrReadBuf srcBufEnd = new tsf4g_tdr_csharp.TdrReadBuf(ref getVedioDataRes.stVedio.astVedio[vedioLen-1].szData, getVedioDataRes.stVedio.astVedio[vedioLen - 1].wLen);
             var retEnd = msgEnd.unpack(ref srcBufEnd, CSPKG.CURRVERSION);
 
             PushAction(msgEnd);

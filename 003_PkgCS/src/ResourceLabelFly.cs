@@ -215,15 +215,15 @@ public class ResourceLabelFly : UBehaviorEx
 
 	private void RefreshLabel(string msg, ResLabelFormatCryptoInfo style)
 	{
-		this._mLabel.fontSize = (int)style.wSize;
+		this._mLabel.fontSize = style.wSize;
 		// astColors indexes: 0 is the main colour, 1 and 2 are the gradient top and bottom, 3 is
 		// the effect colour. The channels are 0 to 255 and become 0 to 1 here.
 		RESINFO.ResColorData resColorData = style.astColors[0];
 		this._mLabel.color = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		this._mLabel.overflowMethod = (UILabel.Overflow)style.bOverflow;
 		this._mLabel.alignment = (NGUIText.Alignment)style.bAlignment;
-		this._mLabel.width = (int)style.wWidth;
-		this._mLabel.depth = (int)style.wDepth;
+		this._mLabel.width = style.wWidth;
+		this._mLabel.depth = style.wDepth;
 		if (style.bGradient == 1)
 		{
 			resColorData = style.astColors[1];
@@ -294,7 +294,7 @@ public class ResourceLabelFly : UBehaviorEx
 	{
 		this._contentObj.transform.localPosition = Vector3.zero;
 		this._mTweenPosition.from = this._contentObj.transform.localPosition;
-		this._mTweenPosition.to = this._contentObj.transform.localPosition + new Vector3(0f, (float)formatData.dwMoveDistance, 0f);
+		this._mTweenPosition.to = this._contentObj.transform.localPosition + new Vector3(0f, formatData.dwMoveDistance, 0f);
 		this._mTweenPosition.duration = formatData.dwDuration / 1000f;
 		this._mTweenPosition.ResetToBeginning();
 		this._mTweenPosition.enabled = true;

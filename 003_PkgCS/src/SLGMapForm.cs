@@ -726,7 +726,7 @@ public class SLGMapForm : Form
             leaving.gameObject.SetActive(true);
             // Progress runs from 0 to 1 over the exit duration. Starting at 100 s with a duration
             // of 30 s, at 112 s the slider shows 0.4 and the label shows 18.
-            leaving_slider.value = (float)(UnityEngine.Time.unscaledTime - exitBattleStart) / (float)exitBattleTime;
+            leaving_slider.value = (float)(UnityEngine.Time.unscaledTime - exitBattleStart) / exitBattleTime;
             leaving_timelb.text = (exitBattleTime - (ulong)(UnityEngine.Time.unscaledTime - exitBattleStart)).ToString();
         }
         else

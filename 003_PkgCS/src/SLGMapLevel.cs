@@ -140,7 +140,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null)
         {
-            CSGetWorldMapNtf rsp = (CSGetWorldMapNtf)msg.stBody.stCSGetWorldMapNtf;
+            CSGetWorldMapNtf rsp = msg.stBody.stCSGetWorldMapNtf;
             SLGMapLevel.PushWorldMapData(rsp);
 
 
@@ -182,7 +182,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null)
         {
-            CSDelWorldMapDataNtf ntf = (CSDelWorldMapDataNtf)msg.stBody.stCSDelWorldMapDataNtf;
+            CSDelWorldMapDataNtf ntf = msg.stBody.stCSDelWorldMapDataNtf;
             if (slgMapData != null)
                 if (slgMapData.mapId == ntf.dwMapUID)
                     slgMapData.DeleMapData(ntf.wObjectUID);
@@ -248,7 +248,7 @@ public class SLGMapLevel : BaseLevel
         // callback, is ignored.
         if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1504u)
         {
-            CSCastleMoveRes res = (CSCastleMoveRes)msg.stBody.stCSCastleMoveRes;
+            CSCastleMoveRes res = msg.stBody.stCSCastleMoveRes;
             switch ((CSUpdateWorldMapPosResult)res.nResult)
             {
                 case CSUpdateWorldMapPosResult.e_Not_Move_Error_No_Diamond:
@@ -346,7 +346,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1469u)
         {
-            CSGetWorldMapRes res = (CSGetWorldMapRes)msg.stBody.stCSGetWorldMapRes;
+            CSGetWorldMapRes res = msg.stBody.stCSGetWorldMapRes;
             SLGMapLevel.EnterSLGMap(res);
         }
         else
@@ -621,7 +621,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1510u)
         {
-            CSExitCombatMapRes res = (CSExitCombatMapRes)msg.stBody.stCSExitCombatMapRes;
+            CSExitCombatMapRes res = msg.stBody.stCSExitCombatMapRes;
             if (res.nResult == 0)
             {
                 MonoSingleton<LuaFramework.LuaManager>.Instance().EndTutorial();
@@ -657,7 +657,7 @@ public class SLGMapLevel : BaseLevel
             if (null == slgMapData)
                 return;
 
-            ExitMapNtf ntf = (ExitMapNtf)msg.stBody.stExitMapNtf;
+            ExitMapNtf ntf = msg.stBody.stExitMapNtf;
             if (null != ntf && ntf.dwMapUID == slgMapData.mapId)
             {
                 if (null != slgMapData.MyCity && ntf.wObjectID == slgMapData.MyCity.wObjectID)
@@ -681,7 +681,7 @@ public class SLGMapLevel : BaseLevel
             if (null == slgMapData)
                 return;
 
-            var ntf = (CancleExitMapNtf)msg.stBody.stCancleExitMapNtf;
+            var ntf = msg.stBody.stCancleExitMapNtf;
             if (null == ntf)
                 return;
 
@@ -710,7 +710,7 @@ public class SLGMapLevel : BaseLevel
             if (null != cityInfo)
             {
                 cityInfo.SetExitTime(exitntf.dwTime);
-                cityInfo.ShowExitEffect((float)exitntf.dwTime);
+                cityInfo.ShowExitEffect(exitntf.dwTime);
                 if (SLGMapForm.Instance != null)
                     SLGMapForm.Instance.SetExitTime(exitntf.dwTime);
             }
@@ -745,7 +745,7 @@ public class SLGMapLevel : BaseLevel
             if (null != cityInfo)
             {
                 cityInfo.SetExitTime(exitntf.dwTime);
-                cityInfo.ShowExitEffect((float)exitntf.dwTime);
+                cityInfo.ShowExitEffect(exitntf.dwTime);
             }
         }
         else

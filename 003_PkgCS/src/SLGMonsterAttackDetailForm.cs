@@ -133,7 +133,7 @@ public class SLGMonsterAttackDetailForm : Form
     private void GeneralMyListData(List<UIItemData> list, FIGHT_DETAIL details)
     {
         list.Clear();
-        for (int i = 0; i < (int)details.bNameCnt; i++)
+        for (int i = 0; i < details.bNameCnt; i++)
         {
             FIGHT_NAME_SET sDetailInfo = details.astNameInfo[i];
             SlgPlayerFightInfo slgPlayerFightInfo = new SlgPlayerFightInfo
@@ -151,7 +151,7 @@ public class SLGMonsterAttackDetailForm : Form
         }
         // Troops are attached in a second pass, so every name entry must already be in the list
         // before any bNameIdx is resolved.
-        for (int j = 0; j < (int)details.bTroopsCnt; j++)
+        for (int j = 0; j < details.bTroopsCnt; j++)
         {
             FIGHT_TROOPS_INFO mInfo = details.astTroopsInfo[j];
             // Entries with hero id 0 are skipped, so they add nothing to the player totals or the
@@ -159,9 +159,9 @@ public class SLGMonsterAttackDetailForm : Form
             if (mInfo.wHeroId != 0)
             {
                 // An out-of-range bNameIdx drops the troop entry without an error.
-                if (list.Count > (int)mInfo.bNameIdx)
+                if (list.Count > mInfo.bNameIdx)
                 {
-                    SlgPlayerFightInfo slgPlayerFightInfo = list[(int)mInfo.bNameIdx] as SlgPlayerFightInfo;
+                    SlgPlayerFightInfo slgPlayerFightInfo = list[mInfo.bNameIdx] as SlgPlayerFightInfo;
                     if (slgPlayerFightInfo != null)
                     {
                         SlgTowerFightInfo slgTowerFightInfo = new SlgTowerFightInfo();
@@ -194,7 +194,7 @@ public class SLGMonsterAttackDetailForm : Form
     private void GeneralMonsterListData(List<UIItemData> list, FIGHT_DETAIL details)
     {
         list.Clear();
-        for (int i = 0; i < (int)details.bNameCnt; i++)
+        for (int i = 0; i < details.bNameCnt; i++)
         {
             FIGHT_NAME_SET sDetailInfo = details.astNameInfo[i];
             DarkKnightMonsterFightInfo darkKnightMonsterFightInfo = new DarkKnightMonsterFightInfo
@@ -208,12 +208,12 @@ public class SLGMonsterAttackDetailForm : Form
             };
             list.Add(darkKnightMonsterFightInfo);
         }
-        for (int j = 0; j < (int)details.bTroopsCnt; j++)
+        for (int j = 0; j < details.bTroopsCnt; j++)
         {
             FIGHT_TROOPS_INFO mInfo = details.astTroopsInfo[j];
-            if (list.Count > (int)mInfo.bNameIdx)
+            if (list.Count > mInfo.bNameIdx)
             {
-                DarkKnightMonsterFightInfo darkKnightMonsterFightInfo = list[(int)mInfo.bNameIdx] as DarkKnightMonsterFightInfo;
+                DarkKnightMonsterFightInfo darkKnightMonsterFightInfo = list[mInfo.bNameIdx] as DarkKnightMonsterFightInfo;
                 if (darkKnightMonsterFightInfo != null)
                 {
                     DarkKnightMonsterTowerInfo darkKnightMonsterTowerInfo = new DarkKnightMonsterTowerInfo();

@@ -136,7 +136,7 @@ public class SLGTowerArmySlot : UIItemSlot
         }
         byte armyLevel = itemData.ArmyLevel;
         // ArmyLevel indexes Const.RomeNumber directly, so it must be inside that array's bounds.
-        this.lblArmyName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(armyConfigById.szName)) + Const.RomeNumber[(int)armyLevel];
+        this.lblArmyName.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(armyConfigById.szName)) + Const.RomeNumber[armyLevel];
         this.lblArmyNum.text = itemData.ArmyNum.ToString();
         for (int i = 0; i < this.gridStarArmy.transform.childCount; i++)
         {

@@ -166,7 +166,7 @@ public class ShortcutForm : Form
         var valueInfo = ResDataSingleton<OreMgr>.Instance().GetOreConfigByTypeAndLevel(buildInfo.Type, buildInfo.Level);
         // Per-step amount for the count animation, using integer division: an output of 250 gives
         // 25 per step. Any output below 10 gives 0.
-        int minusCnt = (int)(valueInfo.dwOutputNum / (uint)10);//插值刷新次数改为10次
+        int minusCnt = (int)(valueInfo.dwOutputNum / 10);//插值刷新次数改为10次
         // Building world position goes to screen space, then into the NGUI camera's world space.
         // The z is zeroed so the point lands on the UI plane rather than at the building's depth.
         var roleMainCityPos = Camera.main.WorldToScreenPoint(targetMainCityBuildingGo.transform.position);

@@ -165,7 +165,7 @@ public class SkillButtonItemSlot : DirtyNode
 		EnableSkillBtnEvent enableSkillBtnEvent = evt as EnableSkillBtnEvent;
 		// Only the event for this slot's tower applies; the forced state stays in place until
 		// another such event arrives.
-		if (enableSkillBtnEvent != null && (int)this.towerinfo.BaseInfo.wId == (long)enableSkillBtnEvent.TowerID)
+		if (enableSkillBtnEvent != null && (int)this.towerinfo.BaseInfo.wId == enableSkillBtnEvent.TowerID)
 		{
 			this.forceEnable = enableSkillBtnEvent.Forcibly;
 			this.forceState = enableSkillBtnEvent.enable;
@@ -315,7 +315,7 @@ public class SkillButtonItemSlot : DirtyNode
 		{
 			return;
 		}
-		if ((long)((ulong)this.towerinfo.BaseInfo.wId) == (long)towerId)
+		if ((long)((ulong)this.towerinfo.BaseInfo.wId) == towerId)
 		{
 			this._isCanUse = true;
 		}
@@ -570,7 +570,7 @@ public class SkillButtonItemSlot : DirtyNode
 			// list supplies the instance ID.
 			foreach (CardBase cardBase in allOwnedCards)
 			{
-				if ((long)cardBase.ResID == (long)((ulong)((long)this.GetTowerId())))
+				if (cardBase.ResID == (long)((ulong)((long)this.GetTowerId())))
 				{
 					instanceID = cardBase.InstanceID;
 				}
@@ -579,7 +579,7 @@ public class SkillButtonItemSlot : DirtyNode
 			{
 				// Stored expedition health is on a 0 to 10000 scale; 2500 gives a slider value of
 				// 0.25, the point at which the red background shows.
-				this.sld_Hp.value = (float)SingleObj<AnabasisMgr>.Inst.TowerHpList[instanceID] / 10000f;
+				this.sld_Hp.value = SingleObj<AnabasisMgr>.Inst.TowerHpList[instanceID] / 10000f;
 			}
 		}
 		TowerGrid towerGridInID = SingletonObj<LevelMgr>.Get().GetTowerGridInID(this.GetTowerId());
@@ -598,7 +598,7 @@ public class SkillButtonItemSlot : DirtyNode
 		{
 			// iCooldown is divided by 33.3333 and then multiplied by Const.timePerFrame in
 			// DrawSkillCd to get seconds for the cover animation.
-			this.DrawSkillCd(Time.time, (float)this.skilldata.iCooldown / 33.3333f);
+			this.DrawSkillCd(Time.time, this.skilldata.iCooldown / 33.3333f);
 			this.ShowFinger(false);
 			this.RefreshBtn();
 			this.RefreshSkillHint();

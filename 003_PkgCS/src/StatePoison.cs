@@ -38,7 +38,7 @@ public class StatePoison : StateDataInfo
         if (iDamage > 0)
         {
             // Label style 13 for camp 0 or player summons and 1 for everyone else.
-            uint type = (uint)(((int)_target.GetSelfCamp() == 0 || _target.GetSelfCamp() == EActorCamp.ePlayerSummonCamp) ? 13 : 1);
+            uint type = (uint)((_target.GetSelfCamp() == 0 || _target.GetSelfCamp() == EActorCamp.ePlayerSummonCamp) ? 13 : 1);
             _target.ShowEffectLabel("-" + iDamage, "head_m", type);
         }
 

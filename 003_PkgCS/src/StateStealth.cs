@@ -75,7 +75,7 @@ public class StateStealth : StateDataInfo
 
             if (damage > 0)
             {
-                uint type = (uint)(((int)_target.GetSelfCamp() == 0 || _target.GetSelfCamp() == EActorCamp.ePlayerSummonCamp) ? 13 : 1);
+                uint type = (uint)((_target.GetSelfCamp() == 0 || _target.GetSelfCamp() == EActorCamp.ePlayerSummonCamp) ? 13 : 1);
                 _target.ShowEffectLabel("-" + damage, "head_m", type);
             }
         }

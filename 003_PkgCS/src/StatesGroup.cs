@@ -295,7 +295,7 @@ public class StatesGroup
     }
     public bool HaveStateType(int buffid)
     {
-        if((long)data.BuffID == buffid)
+        if(data.BuffID == buffid)
             return true;
         return false;
     }

@@ -359,7 +359,7 @@ public class StoreForm : Form
 
 			MessageBoxManager.Instance.PopMsgBox("", 
 				string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("显示一批新的商品需要消耗[FF0000]{0}[-]{1},是否继续（今日已刷新{2}次）"), refreshPrice, 
-				              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(costType[(int)storeInfo.nRefreshCostType]), curNum),
+				              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(costType[storeInfo.nRefreshCostType]), curNum),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, 
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), Refresh);
 		}
@@ -602,7 +602,7 @@ public class StoreForm : Form
 				UILabel lbl = obj.transform.FindChild("Coin/Num").GetComponent<UILabel>();
 				UISprite spr = obj.transform.FindChild("Coin").GetComponent<UISprite>();
 
-				spr.spriteName = costIcon[(int)cell.PriceType];
+				spr.spriteName = costIcon[cell.PriceType];
 
 				obj.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.Item.ItemObj.Name);
 				obj.transform.FindChild("Name").GetComponent<UILabel>().color = SingleObj<ItemMgr>.Inst.GetColor(cell.Item.ItemQuality);
@@ -734,7 +734,7 @@ public class StoreForm : Form
 		itemGrid.SetInfo(cell.Item);
 
 		if(moneyIcon != null)
-			moneyIcon.spriteName = costIcon[(int)cell.PriceType];
+			moneyIcon.spriteName = costIcon[cell.PriceType];
 
 		if(cell.Item.ItemType == ITEM_TYPE.ITEM_TYPE_EQUIPMENT)
 		{

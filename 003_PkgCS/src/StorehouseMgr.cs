@@ -321,7 +321,7 @@ public class StorehouseMgr : FunctionManager
     /// </summary>
     public static ITEM_FUNC_TYPE GetResItemFuncTypeByItemType(ITEM_TYPE resType)
     {
-        return (ITEM_FUNC_TYPE)(ITEM_FUNC_TYPE.ITEM_FUNC_ADD_WOOD + (resType - ITEM_TYPE.ITEM_TYPE_WOOD));
+        return ITEM_FUNC_TYPE.ITEM_FUNC_ADD_WOOD + (resType - ITEM_TYPE.ITEM_TYPE_WOOD);
     }
 
 

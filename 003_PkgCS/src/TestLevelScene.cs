@@ -42,7 +42,7 @@ public class TestLevelScene : Form
 
 
             Vector3 pos = new Vector3(ButtonStartPos.x + iLineIndex * _WidthStep, ButtonStartPos.y - iGroupIndex * _HeighthStep, 0);
-            GameObject inst = (GameObject)Instantiate(_ButtonPrefeb);
+            GameObject inst = Instantiate(_ButtonPrefeb);
 			// Clones share the prefab's parent and scale so they line up in the same panel.
 			inst.transform.parent = _ButtonPrefeb.transform.parent;
 			inst.transform.localScale = _ButtonPrefeb.transform.localScale;

@@ -506,7 +506,7 @@ public class TowerCard : TCard<TowerCard>
     //主属性类型(1：力量 2：敏捷 3：智力)
     public uint GetTowerMainAttribute()
     {
-        return (null != MCfg) ? MCfg.mPropertyType : (uint)1;
+        return (null != MCfg) ? MCfg.mPropertyType : 1;
     }
 
     //塔卡防御属性
@@ -630,7 +630,7 @@ public class TowerCard : TCard<TowerCard>
         {
             // 0.24 armour per agility point. For example, agility 50 adds 12 on top of the config
             // physical defence.
-            float resultV = ARMOR_PER_AGILITY * GetAttribute(EAttributeType.eAgility) + (float)this.MCfg.GetDefenceExtValue(EAttackExtType.ePhysicalAttack);
+            float resultV = ARMOR_PER_AGILITY * GetAttribute(EAttributeType.eAgility) + this.MCfg.GetDefenceExtValue(EAttackExtType.ePhysicalAttack);
             if (SingleObj<CollegeMgr>.Inst != null)
             {
                 resultV += SingleObj<CollegeMgr>.Inst.GetCollegeRate(PkgCS.ABSKILL_FUNC_DEF.ABSKILL_FUNC_PHYSICALDEFENCE_PLUS);
@@ -652,7 +652,7 @@ public class TowerCard : TCard<TowerCard>
         if (this.MCfg != null)
         {
             // 0.2 magic defence per intelligence point. For example, intelligence 40 adds 8.
-            float resultV = 0.2f * GetAttribute(EAttributeType.eIntelligence) + (float)this.MCfg.GetDefenceExtValue(EAttackExtType.eMagicalAttack);
+            float resultV = 0.2f * GetAttribute(EAttributeType.eIntelligence) + this.MCfg.GetDefenceExtValue(EAttackExtType.eMagicalAttack);
 
             if (SingleObj<CollegeMgr>.Inst != null)
             {
@@ -771,7 +771,7 @@ public class TowerCard : TCard<TowerCard>
     public int GetHaveArmyNum()
     {
         // Max army minus mHealth, clamped at 0 when mHealth already meets or exceeds the maximum.
-        return ((long)mHealth < GetMaxArmyNum()) ? (GetMaxArmyNum() - (int)mHealth) : 0;
+        return (mHealth < GetMaxArmyNum()) ? (GetMaxArmyNum() - (int)mHealth) : 0;
     }
 
     public int GetMaxArmyNum()

@@ -144,13 +144,13 @@ public class TowerDataManager : ResDataSingleton<TowerDataManager>
         for (int i = 0; i < TowerUpgradeInfoConfig.Length; ++i)
         {
             var info = TowerUpgradeInfoConfig[i];
-            if (mTowerUpgradeInfo.ContainsKey((uint)info.wLevel))
+            if (mTowerUpgradeInfo.ContainsKey(info.wLevel))
             {
-                mTowerUpgradeInfo[(uint)info.wLevel] = info;
+                mTowerUpgradeInfo[info.wLevel] = info;
             }
             else
             {
-                mTowerUpgradeInfo.Add((uint)info.wLevel, info);
+                mTowerUpgradeInfo.Add(info.wLevel, info);
             }
         }
 
@@ -193,13 +193,13 @@ public class TowerDataManager : ResDataSingleton<TowerDataManager>
         for (int i = 0; i < TowerQualityConfig.Length; ++i)
         {
             var info = TowerQualityConfig[i];
-            if (mTowerQualityIconInfo.ContainsKey((uint)info.wEnhanceLevelColor))
+            if (mTowerQualityIconInfo.ContainsKey(info.wEnhanceLevelColor))
             {
-                mTowerQualityIconInfo[(uint)info.wEnhanceLevelColor] = info;
+                mTowerQualityIconInfo[info.wEnhanceLevelColor] = info;
             }
             else
             {
-                mTowerQualityIconInfo.Add((uint)info.wEnhanceLevelColor, info);
+                mTowerQualityIconInfo.Add(info.wEnhanceLevelColor, info);
             }
         }
 

@@ -376,7 +376,7 @@ public class TowerDetailForm : TableForm
 				.GetTowerTypeSprite((uint) towerCard.PropertyType);
 
 			//战械信任度显示进化进度
-			sl_stars.value = (float) towerCard.StarLevel/5f;
+			sl_stars.value = towerCard.StarLevel/5f;
 
 			//最后一次进化后，进化按钮消失
 			NGUITools.SetActive(btn_strength, !towerCard.IsMaxStarLevel && _isOwned);

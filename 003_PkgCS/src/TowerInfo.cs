@@ -627,11 +627,11 @@ public class TowerInfo : ActorInfo
     }
     public override uint GetStarLevel()
     {
-        return (uint)towerData.StarLevel;
+        return towerData.StarLevel;
     }
     public override uint GetEnhanceLevel()
     {
-        return (uint)towerData.EnhanceLevel;
+        return towerData.EnhanceLevel;
     }
     public override FsmTrigger[] GetTriggers()
     {

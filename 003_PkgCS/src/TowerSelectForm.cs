@@ -467,7 +467,7 @@ public class TowerSelectForm : Form
             TowerCard selCard = card as TowerCard;
             if (selCard != null && towersforbattle.Contains(selCard.GetTowerId()))
                 fightScore += selCard.GetTowerFighting();
-            if ((int)cType == 0 || card.PropertyType == cType)
+            if (cType == 0 || card.PropertyType == cType)
             {
                 if (AssistInTowers.Contains(card.ResID))
                 {
@@ -1028,7 +1028,7 @@ public class TowerSelectForm : Form
             else
             {
                 uint itemCount = (uint)csRes.stDropInfo.astDropItems[i].iItemCnt;
-                uint itemLevel = (uint)csRes.stDropInfo.astDropItems[i].bLevel;
+                uint itemLevel = csRes.stDropInfo.astDropItems[i].bLevel;
                 ItemCell item = new ItemCell((ushort)itemID, (ushort)itemCount, itemLevel);
                 ResDataSingleton<LevelDataManager>.Instance().DropItems.Add(item);
             }

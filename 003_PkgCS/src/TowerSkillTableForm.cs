@@ -308,7 +308,7 @@ public class TowerSkillTableForm : TableForm
         }
         // Seconds to the next point, turned into ticks (10,000,000 per second) for a TimeSpan;
         // e.g. 125.0 gives 02:05.
-        var ts = new System.TimeSpan((long)(CardPack.GetRechargeSkillPointSeconds() * 10000000L));
+        var ts = new System.TimeSpan(CardPack.GetRechargeSkillPointSeconds() * 10000000L);
         // When the countdown shows exactly 05:00 the count is reloaded from CardPack, so a
         // recharged point appears.
         if (ts.Minutes == 5 && ts.Seconds == 0)

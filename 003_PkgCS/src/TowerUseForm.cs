@@ -154,7 +154,7 @@ public class ItemUseForm : Form
                 obj.transform.FindChild("Exp").GetComponent<UISlider>().value = (float)towerCard.CurExp / (float)maxExp;
                 for (int index = 0; index < obj.transform.FindChild("Icon/grid_star").childCount; index++)
                 {
-                    obj.transform.FindChild("Icon/grid_star").GetChild(index).gameObject.SetActive(index < (long)towerCard.StarLevel);
+                    obj.transform.FindChild("Icon/grid_star").GetChild(index).gameObject.SetActive(index < towerCard.StarLevel);
                 }
 
                 UIEventListener.Get(obj).onPress = OnPressUse;

@@ -186,8 +186,8 @@ public class TroopinfoDetailForm : Form
                         // clock reaches the over time, then stops on its own.
                         while (true)
                         {
-                            leftTime = (long)data.dwOverTime - (long)HeartBeat.Instance.CurrentServerSec;
-                            reduceTime = (long)HeartBeat.Instance.CurrentServerSec - (long)data.dwStartTime;
+                            leftTime = data.dwOverTime - (long)HeartBeat.Instance.CurrentServerSec;
+                            reduceTime = (long)HeartBeat.Instance.CurrentServerSec - data.dwStartTime;
                             // Elapsed time is capped at the total duration, so a late tick cannot
                             // count past the end of the gather.
                             reduceTime = Math.Min(reduceTime, totleTime);
@@ -303,7 +303,7 @@ public class TroopinfoDetailForm : Form
                 //合并等级和兵种相同的部队
                 var tower1 = CardPack.GetOwnedTowerCard(copyItemExt.TowerIds[i]);
                 GridTeamSlotData g = new GridTeamSlotData();
-                g.ArmyLevel = (byte)tower1.GetArmyLevel();
+                g.ArmyLevel = tower1.GetArmyLevel();
                 g.armyConfig = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyConfigById(tower1.GetArmyId());
                 g.ArmyNum = (int)copyItemExt.ArmyNums[i];
                 HeadSlotData head = new HeadSlotData();

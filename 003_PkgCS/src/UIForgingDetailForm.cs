@@ -190,7 +190,7 @@ public class UIForgingDetailForm : Form
         RESINFO.ResItemConfig itemCfg = SingleObj<ItemMgr>.Inst.GetItemConfig(_mgr.ForgingNetData.dwResID, true);
         // Both bounds are kept so a wResTypeNum larger than the cost array never indexes past its
         // end.
-        int count = Mathf.Min((int)itemCfg.wResTypeNum, itemCfg.astForgingResCostList.Length);
+        int count = Mathf.Min(itemCfg.wResTypeNum, itemCfg.astForgingResCostList.Length);
         int gold = 0, wood = 0, iron = 0, crystal = 0;
         for (int i = 0; i < count; ++i)
         {

@@ -36,7 +36,7 @@ public class UIForgingItemSlot : UIItemSlot
         _itemCfg = SetItemCfg(GetItemData<UIItemData>());
         if(_itemCfg != null)
         {
-            _itemSlot.SetInfo((PkgCS.ITEM_TYPE)_itemCfg.dwItemtpye, (uint)_itemCfg.dwItemid, 1);
+            _itemSlot.SetInfo((PkgCS.ITEM_TYPE)_itemCfg.dwItemtpye, _itemCfg.dwItemid, 1);
 
             UIForgingData itemData = GetItemData<UIItemData>() as UIForgingData;
 

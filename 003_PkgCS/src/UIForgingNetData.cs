@@ -21,7 +21,7 @@ public class UIForgingNetItemSlot : UIItemSlot
             return null;
         
         // Throws if _data is null; the record must be set before reset.
-        return SingleObj<ItemMgr>.Inst.GetItemConfig((uint)data._data.dwResID);
+        return SingleObj<ItemMgr>.Inst.GetItemConfig(data._data.dwResID);
     }
 
     protected override void OnReset()

@@ -166,7 +166,7 @@ public class UIItemSlot : DirtyNode
             return;
 
 		// Only a grid on the direct parent is used, so a slot nested deeper does nothing on click.
-		UIItemGrid itemContainner = (UIItemGrid)transform.parent.GetComponent <UIItemGrid>();
+		UIItemGrid itemContainner = transform.parent.GetComponent <UIItemGrid>();
 		if (itemContainner != null)
         {
 			itemContainner.SelectItemSlot(this);

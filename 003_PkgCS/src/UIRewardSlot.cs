@@ -17,7 +17,7 @@ public class UIRewardSlot : UIItemSlot
         if (data == null)
             return;
         // The icon always shows a count of 1; the real count appears in the text label instead.
-        ItemIcon.SetInfo(data.GetItemType(), (uint)data.Id, 1);
+        ItemIcon.SetInfo(data.GetItemType(), data.Id, 1);
         // The trailing space separates the name from the symbol and count, e.g. "Gold x100" style
         // output with ShowName on.
         string name = ShowName ? ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(data.GetName()) + " ": "";

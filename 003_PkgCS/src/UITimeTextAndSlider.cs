@@ -91,7 +91,7 @@ public class UITimeTextAndSlider : DirtyNode
         if(_slTime != null)
         {
             // With TotalTime at 0 this divides by zero; set TotalTime before using a slider.
-            _slTime.value = 1 - (float)_countDownTime / TotalTime;
+            _slTime.value = 1 - _countDownTime / TotalTime;
         }
     }
 

@@ -624,7 +624,7 @@ public static class Util
         {
             // The object is destroyed immediately, not at the end of the frame, so it must not run
             // during physics or iteration callbacks.
-            UnityEngine.Object.DestroyImmediate(((UBehaviorEx)obj).cashGameobject);
+            UnityEngine.Object.DestroyImmediate(obj.cashGameobject);
         }
     }
 

@@ -89,7 +89,7 @@ public class WearDetailBagSlot : MonoBehaviour
         // Each tick adds an equal share of the missing wear, so after NedTime ticks curWear
         // reaches max. For example, 40 missing over 20 seconds adds 2 per tick. If NedTime is 0,
         // the float division gives Infinity or NaN.
-        curWear += (float)(this.NedWear / (float)this.NedTime);
+        curWear += this.NedWear / (float)this.NedTime;
         WearLabel.text = "耐久值：" + (int)curWear + "/" + this.MaxTime;
     }
 }

@@ -93,19 +93,19 @@ public class WearFixData : MonoSingleton<WearFixData>
     {
         // Moves one unit from the broken list to the usable item list and creates the usable entry
         // if it is missing. A broken entry is dropped once its count reaches zero.
-        if (SingleObj<ItemMgr>.Inst.BadItemList.ContainsKey((uint)bag.mItem.Index))
+        if (SingleObj<ItemMgr>.Inst.BadItemList.ContainsKey(bag.mItem.Index))
         {
-            if (SingleObj<ItemMgr>.Inst.ItemList.ContainsKey((uint)bag.mItem.Index))
-                SingleObj<ItemMgr>.Inst.ItemList[(uint)bag.mItem.Index].Count += 1;
+            if (SingleObj<ItemMgr>.Inst.ItemList.ContainsKey(bag.mItem.Index))
+                SingleObj<ItemMgr>.Inst.ItemList[bag.mItem.Index].Count += 1;
             else
             {
                 ItemCell cell = new ItemCell(bag.mItem.Index, 1, 0, 0, ITEM_TYPE.ITEM_TYPE_NONE);
-                SingleObj<ItemMgr>.Inst.ItemList.Add((uint)bag.mItem.Index, cell);
+                SingleObj<ItemMgr>.Inst.ItemList.Add(bag.mItem.Index, cell);
             }
-            if (SingleObj<ItemMgr>.Inst.BadItemList[(uint)bag.mItem.Index].Count > 0)
-                SingleObj<ItemMgr>.Inst.BadItemList[(uint)bag.mItem.Index].Count -= 1;
-            if (SingleObj<ItemMgr>.Inst.BadItemList[(uint)bag.mItem.Index].Count == 0)
-                SingleObj<ItemMgr>.Inst.BadItemList.Remove((uint)bag.mItem.Index);
+            if (SingleObj<ItemMgr>.Inst.BadItemList[bag.mItem.Index].Count > 0)
+                SingleObj<ItemMgr>.Inst.BadItemList[bag.mItem.Index].Count -= 1;
+            if (SingleObj<ItemMgr>.Inst.BadItemList[bag.mItem.Index].Count == 0)
+                SingleObj<ItemMgr>.Inst.BadItemList.Remove(bag.mItem.Index);
         }
     }
 
@@ -127,11 +127,11 @@ public class WearFixData : MonoSingleton<WearFixData>
                 {
                     // The scale is in ten-thousandths. With dwNum 200 and scale 5000, NeedWear is
                     // 100.
-                    long NeedWear = (long)bag.mItem.ItemObj.ConfigInfo.astForgingResCostList[i].dwNum * MonoSingleton<WearFixData>.Instance().WearUseScale / 10000;
+                    long NeedWear = bag.mItem.ItemObj.ConfigInfo.astForgingResCostList[i].dwNum * MonoSingleton<WearFixData>.Instance().WearUseScale / 10000;
                     // The cost is scaled by the missing share of wear. At wear 25 of 100, the
                     // factor is 0.75.
                     float ly = (bag.mMaxWear - bag.mCurrentWear) / bag.mMaxWear;
-                    Cost += (int)((long)NeedWear * ly);
+                    Cost += (int)(NeedWear * ly);
                 }
             }
         }
@@ -237,7 +237,7 @@ public class WearFixData : MonoSingleton<WearFixData>
                 0,
                 Needtime,
                 TowerResID,
-                (int)cmddata.astEquipments[i].iIndex);
+                cmddata.astEquipments[i].iIndex);
             LstItem.Add(bag);
         }
     }

@@ -136,7 +136,7 @@ public class WishPoolDetailForm : Form
     void UpdateInfo(RESINFO.WishPoolConfig cfg)
     {
         WishPoolMgr mgr = SingleObj<FunctionMgrFactory>.Inst.GetMgr<WishPoolMgr>();
-        BuildInfo info = SingleObj<CityMgr>.Inst.GetBuildInfo((BUILDING_TYPE_DEF)mgr.BuildType);
+        BuildInfo info = SingleObj<CityMgr>.Inst.GetBuildInfo(mgr.BuildType);
         _texLevel.text = string.Format("Lv{0}", mgr.Level);
         _texInfoLevel.text = string.Format("当前等级 {0}", mgr.Level);
 

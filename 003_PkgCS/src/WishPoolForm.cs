@@ -347,7 +347,7 @@ public class WishPoolUseElem : UIItemSlot
         }
 
         var buildType = BUILDING_TYPE_DEF.BUILDING_TYPE_MAINCITY;
-        ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel((BUILDING_TYPE_DEF)buildType);
+        ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel(buildType);
         // A castle level without a config leaves every wish locked except the default ones.
         if (SingleObj<CityMgr>.Inst.CastleConfigs.ContainsKey(level))
         {

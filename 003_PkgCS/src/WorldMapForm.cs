@@ -408,7 +408,7 @@ public class WorldMapForm : Form
         if (bEffect == true)
             return;
         if (button != null)
-            ((BoxCollider)button.GetComponent<BoxCollider>()).enabled = false;
+            button.GetComponent<BoxCollider>().enabled = false;
         // The back action reloads the cjtest scene only when it is not already loaded; the button
         // collider is disabled first so repeat taps do nothing during the load.
         if (Application.loadedLevelName != "cjtest")
