@@ -37,7 +37,7 @@ public class MonsterHint : UBehaviorEx
         if (Flag)
             return;
         // With CounttimeF 100, frames 1 to 99 draw progress and frame 100 hides the marker once.
-        if ((float)CounttimeF - (float)_NowTimeF > 0)
+        if ((float)CounttimeF - _NowTimeF > 0)
         {
             DoWork(_NowTimeF);
         }
@@ -49,7 +49,7 @@ public class MonsterHint : UBehaviorEx
     }
     public void DoWork(ulong NowTimeF)
     {
-        Prg.fillAmount = (float)NowTimeF / (float)CounttimeF;
+        Prg.fillAmount = (float)NowTimeF / CounttimeF;
         Vector3 v = Camera.main.WorldToScreenPoint(_pos);
         v.z = 0;
         this.transform.position = UICamera.mainCamera.ScreenToWorldPoint(v);

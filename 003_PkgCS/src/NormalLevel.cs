@@ -704,7 +704,7 @@ public class NormalLevel : BaseLevel
                 towerObj = CreateTower(buildEvent.towerId, tg.cashTransform.position, tg.cashTransform.rotation, Vector3.left);
             else
             {
-                TowerCard card = CardCreator.CreateCard(CardCreator.BuildCardData(1, buildEvent.towerId, (uint)buildEvent.level, (uint)buildEvent.starLevel, buildEvent.enhancelLevel)) as TowerCard;
+                TowerCard card = CardCreator.CreateCard(CardCreator.BuildCardData(1, buildEvent.towerId, buildEvent.level, buildEvent.starLevel, buildEvent.enhancelLevel)) as TowerCard;
                 towerObj = CreateTower(card, tg.cashTransform.position, tg.cashTransform.rotation, Vector3.left);
             }
 

@@ -242,7 +242,7 @@ public class OutTeamSlot : UIItemSlot
                 lblTime.text = Util.GetTime((int)leftSecond);
                 // Progress is elapsed over total, e.g. start 100, end 160, 20 left gives 40/60,
                 // about 0.67.
-                long allSecond = (long)_troopsData.troopData.dwOverTime - (long)_troopsData.troopData.dwStartTime;
+                long allSecond = (long)_troopsData.troopData.dwOverTime - _troopsData.troopData.dwStartTime;
                 long passedTime = allSecond - leftSecond;
                 // If dwOverTime equals dwStartTime this divides by zero, but only while time is
                 // left, which then cannot happen.

@@ -93,9 +93,9 @@ public class PlayerHeadCut : Form
         lbl_playerlevel.text = Singleton<PlayerGameInfo>.Instance().Level.Value.ToString();
         // Exp is scaled by 0.96, so a full level reaches only 96% of the bar, e.g. 50/100 exp
         // gives 0.48. A LevelUpExp of 0 gives a float infinity or NaN, not an exception.
-        spr_ex.fillAmount = (float)Singleton<PlayerGameInfo>.Instance().Exp.Value / (float)Singleton<PlayerGameInfo>.Instance().LevelUpExp * 0.96f;
+        spr_ex.fillAmount = (float)Singleton<PlayerGameInfo>.Instance().Exp.Value / Singleton<PlayerGameInfo>.Instance().LevelUpExp * 0.96f;
 
-        sli_tili.value = (float)Singleton<PlayerGameInfo>.Instance().Heart.HeartNumber / (float)Singleton<PlayerGameInfo>.Instance().Heart.MaxHeartCount;
+        sli_tili.value = (float)Singleton<PlayerGameInfo>.Instance().Heart.HeartNumber / Singleton<PlayerGameInfo>.Instance().Heart.MaxHeartCount;
         lbl_tili.text = Singleton<PlayerGameInfo>.Instance().Heart.HeartNumber.ToString() + "/" + Singleton<PlayerGameInfo>.Instance().Heart.MaxHeartCount.ToString();
 
         lbl_Vip.text = "[b][i]" + PlayerVipInfo.CurrentVipLv + "[/i][/b]";

@@ -1449,7 +1449,7 @@ public class SLGMapForm : Form
 
         // Total gather duration in server seconds. A zero or negative span ends the countdown
         // without touching the label.
-        long overTime = (long)troop.dwOverTime - (long)troop.dwStartTime;
+        long overTime = (long)troop.dwOverTime - troop.dwStartTime;
         if (overTime <= 0)
             yield break;
         ushort resGather = resInfo.config.wResGather;

@@ -167,7 +167,7 @@ public class SLGMonsterAttackDetailForm : Form
                         SlgTowerFightInfo slgTowerFightInfo = new SlgTowerFightInfo();
                         // Card data is built only to display the hero's level, stars and quality
                         // in the detail row.
-                        CardItem cardData = CardCreator.BuildCardData(1UL, (uint)mInfo.wHeroId, (uint)mInfo.bHeroLv, (uint)mInfo.bHeroStars, (uint)mInfo.bHeroQuality);
+                        CardItem cardData = CardCreator.BuildCardData(1UL, mInfo.wHeroId, mInfo.bHeroLv, mInfo.bHeroStars, mInfo.bHeroQuality);
                         slgTowerFightInfo.Card = (CardCreator.CreateCard(cardData) as TowerCard);
                         slgTowerFightInfo.ArmyLevel = mInfo.bSoldierLv;
                         slgTowerFightInfo.ArmyAmount = mInfo.wArmyAmount;

@@ -273,7 +273,7 @@ public class ShortcutForm : Form
 
         // Fly-icon count is addNum / elementNum, kept between 1 and 10. For example, 35 / 10 gives
         // 3 icons, 500 / 20 gives 25 and is capped to 10, and 5 / 10 gives 0 and is raised to 1.
-        uint step = (uint)Mathf.FloorToInt((float)addNum / (float)elementNum);
+        uint step = (uint)Mathf.FloorToInt((float)addNum / elementNum);
         if (step == 0) step = 1; else if (step > 10) step = 10;
 
         for (int i = 0; i < step; i++)

@@ -27,7 +27,7 @@ public class TowerBagNotOwnedItemSlot : UIItemSlot
             this.spr_icon.spriteName = StringUtility.UTF8BytesToString(this.info.BaseInfo.szIconBig);
             // Progress is material count over mCallCount, so 3 of 10 gives 0.3; a zero mCallCount
             // yields infinity or NaN.
-            this.sl_percent.value = ((float) SingleObj<ItemMgr>.Inst.GetItemCount(this.info.BaseInfo.mMatId)) / ((float) this.info.BaseInfo.mCallCount);
+            this.sl_percent.value = ((float) SingleObj<ItemMgr>.Inst.GetItemCount(this.info.BaseInfo.mMatId)) / this.info.BaseInfo.mCallCount;
             this.lbl_percent.text = SingleObj<ItemMgr>.Inst.GetItemCount(this.info.BaseInfo.mMatId) + "/" + this.info.BaseInfo.mCallCount;
             this.spr_towertype.spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerTypeSprite(this.info.BaseInfo.mPropertyType);
         }

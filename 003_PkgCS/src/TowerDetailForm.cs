@@ -1354,7 +1354,7 @@ public class TowerDetailForm : TableForm
 
 			if (needStrengthenChipCount != 0)
 			{
-				m_strengthChipRate = (float)ownStrengthenChipCount / (float)needStrengthenChipCount;
+				m_strengthChipRate = (float)ownStrengthenChipCount / needStrengthenChipCount;
 
 				DOTween.To(() => sl_strengh.value, v => sl_strengh.value = v, m_strengthChipRate, 0.3f);
 

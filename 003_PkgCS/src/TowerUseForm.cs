@@ -151,7 +151,7 @@ public class ItemUseForm : Form
                 obj.transform.FindChild("info/Type").GetComponent<UISprite>().spriteName = "interface_09" + (int)towerCard.PropertyType;
                 obj.transform.FindChild("info/Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(towerCard.Name);
                 obj.transform.FindChild("info/Level").GetComponent<UILabel>().text = "Lv " + towerCard.Level;
-                obj.transform.FindChild("Exp").GetComponent<UISlider>().value = (float)towerCard.CurExp / (float)maxExp;
+                obj.transform.FindChild("Exp").GetComponent<UISlider>().value = (float)towerCard.CurExp / maxExp;
                 for (int index = 0; index < obj.transform.FindChild("Icon/grid_star").childCount; index++)
                 {
                     obj.transform.FindChild("Icon/grid_star").GetChild(index).gameObject.SetActive(index < towerCard.StarLevel);
@@ -325,7 +325,7 @@ public class ItemUseForm : Form
 
         // A zero threshold shows a full bar to avoid dividing by zero.
         if (upExp != 0)
-            expBar.value = (float)curExp / (float)upExp;
+            expBar.value = (float)curExp / upExp;
         else
             expBar.value = 1;
     }

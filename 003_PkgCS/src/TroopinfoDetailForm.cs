@@ -173,7 +173,7 @@ public class TroopinfoDetailForm : Form
                 {
                     // Total gather duration in server seconds; the loop only runs when it is
                     // positive, so an end time at or before the start time shows nothing.
-                    long totleTime = (long)data.dwOverTime - (long)data.dwStartTime;
+                    long totleTime = (long)data.dwOverTime - data.dwStartTime;
 
                     if (totleTime > 0)
                     {

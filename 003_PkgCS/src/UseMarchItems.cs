@@ -109,7 +109,7 @@ public class UseMarchItems : Form
             else
             {
                 //总时间
-                long SumSec = (long)troopData.dwOverTime - (long)troopData.dwStartTime;
+                long SumSec = (long)troopData.dwOverTime - troopData.dwStartTime;
                 //过去的时间
                 long passedSec = SumSec - tempRemainSec;
                 // Fraction of the march already elapsed. For example, a 600 s march with 150 s

@@ -128,7 +128,7 @@ public class VipForm : Form
         int gainedExp = VIPexp - curVipExp;
         int levelExp = nextVipExp - curVipExp;
 
-        sli_VIPEXP.value = (float)VIPexp / (float)nextVipExp;
+        sli_VIPEXP.value = (float)VIPexp / nextVipExp;
         lab_VIPExp.text = VIPexp + "/" + nextVipExp;
         NeedDiamond.text = (levelExp - gainedExp).ToString();
         nextVipLv.text = (VIPLv + 1).ToString();
