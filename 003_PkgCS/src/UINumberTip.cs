@@ -203,7 +203,7 @@ public class UINumberTip : MonoBehaviour {
 
     
     //显示钻石消耗标签
-    private void showNumLabel(GameObject gridNum, string num, Vector3 pos, bool bUsePos = true)
+    private void showNumLabel(GameObject gridNum, string numText, Vector3 pos, bool bUsePos = true)
     {
         if (bUsePos)
         {
@@ -212,7 +212,7 @@ public class UINumberTip : MonoBehaviour {
             pos = UICamera.mainCamera.ScreenToWorldPoint(pos);
             gridNum.transform.position = pos;
         }
-        gridNum.transform.GetChild(0).GetComponent<UILabel>().text = num.ToString();
+        gridNum.transform.GetChild(0).GetComponent<UILabel>().text = numText.ToString();
         NGUITools.SetActive(gridNum, true);
 
         PlayeTween(gridNum);

@@ -197,14 +197,14 @@ public class DungeonCameraViewer : MonoBehaviour {
 
     private void RefreshScreenCoord()
     {
-        Vector3 v0 = Vector3.zero;
+        Vector3 bottomLeft = Vector3.zero;
         // The Vector2 converts to a Vector3 with z 0.
-        Vector3 v1 = new Vector2(Screen.width, Screen.height);
+        Vector3 topRight = new Vector2(Screen.width, Screen.height);
 
-        screenRect.leftBottom   = new Vector3(v0.x, v0.y, 0.0f);
-        screenRect.leftTop      = new Vector3(v0.x, v1.y, 0.0f);
-        screenRect.rightTop     = new Vector3(v1.x, v1.y, 0.0f);
-        screenRect.rightBottm   = new Vector3(v1.x, v0.y, 0.0f);
+        screenRect.leftBottom   = new Vector3(bottomLeft.x, bottomLeft.y, 0.0f);
+        screenRect.leftTop      = new Vector3(bottomLeft.x, topRight.y, 0.0f);
+        screenRect.rightTop     = new Vector3(topRight.x, topRight.y, 0.0f);
+        screenRect.rightBottm   = new Vector3(topRight.x, bottomLeft.y, 0.0f);
         screenRect.RefreshCenter();
     }
 
@@ -214,13 +214,13 @@ public class DungeonCameraViewer : MonoBehaviour {
     /// </summary>
     public void SetScreenRect(Vector2 size)
     {
-        Vector3 v0 = Vector3.zero;
-        Vector3 v1 = size;
+        Vector3 bottomLeft = Vector3.zero;
+        Vector3 topRight = size;
 
-        screenRect.leftBottom = new Vector3(v0.x, v0.y, 0.0f);
-        screenRect.leftTop = new Vector3(v0.x, v1.y, 0.0f);
-        screenRect.rightTop = new Vector3(v1.x, v1.y, 0.0f);
-        screenRect.rightBottm = new Vector3(v1.x, v0.y, 0.0f);
+        screenRect.leftBottom = new Vector3(bottomLeft.x, bottomLeft.y, 0.0f);
+        screenRect.leftTop = new Vector3(bottomLeft.x, topRight.y, 0.0f);
+        screenRect.rightTop = new Vector3(topRight.x, topRight.y, 0.0f);
+        screenRect.rightBottm = new Vector3(topRight.x, bottomLeft.y, 0.0f);
         screenRect.RefreshCenter();
     }
 
