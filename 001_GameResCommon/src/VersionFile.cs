@@ -46,11 +46,11 @@ namespace GameRes.Common
 
             for (var i = 0; i < strs.Length; i++)
             {
-                int temp;
+                int part;
                 // Non-numeric parts become 0, e.g. "1.2.x" gives [1, 2, 0].
-                int.TryParse(strs[i], out temp);
+                int.TryParse(strs[i], out part);
 
-                IntVersion[i] = temp;
+                IntVersion[i] = part;
             }
         }
 

@@ -24,11 +24,11 @@ public class MissileEffect : BaseEffect
                 cashTransform.rotation = Quaternion.LookRotation(dir);
             // Waits a frame after facing the target before moving.
             yield return 1;
-            Vector3 tmp=VDMath.Random(Vector3.one*-1,Vector3.one);
-            float rtn = Vector3.Dot(tmp, dir);
+            Vector3 wobbleAxis=VDMath.Random(Vector3.one*-1,Vector3.one);
+            float alongDir = Vector3.Dot(wobbleAxis, dir);
             // Removes the part of the random vector along the flight direction, leaving a sideways
             // axis for the wobble.
-            tmp = (tmp - rtn * dir).normalized;
+            wobbleAxis = (wobbleAxis - alongDir * dir).normalized;
             while (startTime < fxdata.fLastTime)
             {
                 startTime += Time.deltaTime;
@@ -44,7 +44,7 @@ public class MissileEffect : BaseEffect
                             float dis=(cashTransform.position - endPos).magnitude;                        
                             // For extype 1 the sideways offset shrinks with remaining distance and
                             // swings with a period of one second.
-                            cashTransform.position += tmp * dis / 4 * Mathf.Sin(startTime*2 * 3.1415f);
+                            cashTransform.position += wobbleAxis * dis / 4 * Mathf.Sin(startTime*2 * 3.1415f);
                         }
                         cashTransform.rotation = Quaternion.LookRotation(cashTransform.position - tempPos);
                     }

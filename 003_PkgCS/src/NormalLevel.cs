@@ -1136,12 +1136,12 @@ public class NormalLevel : BaseLevel
         if (oldBornUI != null)
             Object.Destroy(oldBornUI.gameObject);
 
-        GameObject tmp = Object.Instantiate(bornObj.resObj) as GameObject;
-        tmp.transform.parent = parent;
-        tmp.name = index.ToString();
-        tmp.transform.localScale = Vector3.one;
-        tmp.transform.localRotation = Quaternion.Euler(Vector3.zero);
-        tmp.SetActive(true);
+        GameObject bornUI = Object.Instantiate(bornObj.resObj) as GameObject;
+        bornUI.transform.parent = parent;
+        bornUI.name = index.ToString();
+        bornUI.transform.localScale = Vector3.one;
+        bornUI.transform.localRotation = Quaternion.Euler(Vector3.zero);
+        bornUI.SetActive(true);
 
     }
 

@@ -134,19 +134,19 @@ public class StorehouseForm : Form
         UIAtlas atlas = null;
         UISprite sprite;
         string spriteName = "";
-        GameObject tmp = _totalInfo;
+        GameObject row = _totalInfo;
         // Both counts are cast to uint for display; they are taken as never negative.
-        tmp.transform.FindChild("num").GetComponent<UILabel>().text = StringUtility.GetCoinString((uint)totalCount);
+        row.transform.FindChild("num").GetComponent<UILabel>().text = StringUtility.GetCoinString((uint)totalCount);
         // One icon lookup is shared by the total and protected rows since both show the same
         // resource.
         GlobalFunction.GetResIconByItemFuncType(data._type, out atlas, out spriteName);
-        sprite = tmp.transform.FindChild("icon").GetComponent<UISprite>();
+        sprite = row.transform.FindChild("icon").GetComponent<UISprite>();
         sprite.atlas = atlas;
         sprite.spriteName = spriteName;
 
-        tmp = _storeInfo;
-        tmp.transform.FindChild("num").GetComponent<UILabel>().text = StringUtility.GetCoinString((uint)count);
-        sprite = tmp.transform.FindChild("icon").GetComponent<UISprite>();
+        row = _storeInfo;
+        row.transform.FindChild("num").GetComponent<UILabel>().text = StringUtility.GetCoinString((uint)count);
+        sprite = row.transform.FindChild("icon").GetComponent<UISprite>();
         sprite.atlas = atlas;
         sprite.spriteName = spriteName;
     }

@@ -350,23 +350,23 @@ public class WishPoolMgr : FunctionManager
                             if (critData.dwCritValue != 0)
                             {
                                 form.TheShortcutForm.SetFlyRes(critData.dwCritValue, 1000, (ITEM_TYPE)critData.bCritType, form.EfectPlayPos, TestFlyDuretion);
-                                int temp=0;
+                                int tipIndex=0;
                                 // Crit type 1 and 32 map to tip icon slots 0 and 4. Other types
                                 // are offset from wood starting at 1, and only wood and iron get
                                 // their own sound.
-                                if(critData.bCritType==1)
+                                if(critData.bCritType==(int)ITEM_TYPE.ITEM_TYPE_GOLDCOIN)
                                 {
-                                    temp=0;
+                                    tipIndex=0;
                                     MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_money");
                                     MonoSingleton<SoundManager>.Instance().PlayAudioEffect("battle_pvp_garde_up");
-                                }else if(critData.bCritType==32)
+                                }else if(critData.bCritType==(int)ITEM_TYPE.ITEM_TYPE_GRAIN)
                                 {
-                                    temp=4;
+                                    tipIndex=4;
                                     MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_get_rice");
                                     MonoSingleton<SoundManager>.Instance().PlayAudioEffect("battle_pvp_garde_up");
                                 }else
                                 {
-                                    temp=critData.bCritType-(int)ITEM_TYPE.ITEM_TYPE_WOOD+1;
+                                    tipIndex=critData.bCritType-(int)ITEM_TYPE.ITEM_TYPE_WOOD+1;
                                     if(critData.bCritType==(int)ITEM_TYPE.ITEM_TYPE_WOOD)
                                     {
                                                                                 MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_get_woods");
@@ -377,7 +377,7 @@ public class WishPoolMgr : FunctionManager
                                          MonoSingleton<SoundManager>.Instance().PlayAudioEffect("battle_pvp_garde_up");
                                     }
                                 }
-                                UINumberTip.ShowNumLabel((int)critData.dwCritValue, form.EfectPlayPos, false, temp);
+                                UINumberTip.ShowNumLabel((int)critData.dwCritValue, form.EfectPlayPos, false, tipIndex);
 
                             }
                             // A multiplier of 1 is a normal result, so the "xN" tip appears only
