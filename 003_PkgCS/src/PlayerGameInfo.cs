@@ -323,7 +323,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     }
     public void UpdateZeroProfitCdTime(uint leftTime)
     {
-        RecoverFromNoProfitTime = Time.realtimeSinceStartup + (float)leftTime;
+        RecoverFromNoProfitTime = Time.realtimeSinceStartup + leftTime;
         // A leftTime of 0 clears the mode. The deadline is then now, so IsInNoProfitMode is false
         // as well.
         if (leftTime != 0)
@@ -338,7 +338,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 
     public void UpdateActiveBanCdTime(uint leftTime, int type)
     {
-        mRecoverBanTime[type] = Time.realtimeSinceStartup + (float)leftTime;
+        mRecoverBanTime[type] = Time.realtimeSinceStartup + leftTime;
     }
 
     void UpdateAttribute(CSAttrdata attr)
@@ -532,7 +532,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 				// derived from VipExp.
 				if(attr.stValue.stVip.stSpeVipAttr != null && attr.stValue.stVip.stSpeVipAttr.dwEndTime > (int)HeartBeat.Instance.CurrentServerTime)
 				{
-					vipLevel = (int)attr.stValue.stVip.stSpeVipAttr.wLevel;
+					vipLevel = attr.stValue.stVip.stSpeVipAttr.wLevel;
 					PlayerVipInfo.sprVip = attr.stValue.stVip.stSpeVipAttr;
 				}
 				// The VIP level is written before ReflashVipUI, which indexes the free-time table
@@ -613,23 +613,23 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         // Only gains produce a popup. Losses and unchanged values are ignored. Store types have no
         // label, so they never show one.
         if (delt <= 0) return;
-        string text = "";
+        string resName = "";
         switch (attr)
         {
             case ATTRDATATYPE.ATTR_MONEY:
-                text = "金币";
+                resName = "金币";
                 break;
             case ATTRDATATYPE.ATTR_WOOD:
-                text = "木材";
+                resName = "木材";
                 break;
             case ATTRDATATYPE.ATTR_IRON:
-                text = "铁矿";
+                resName = "铁矿";
                 break;
             case ATTRDATATYPE.ATTR_CRYSTAL:
-                text = "水晶";
+                resName = "水晶";
                 break;
             case ATTRDATATYPE.ATTR_GRAIN:
-                text = "粮食";
+                resName = "粮食";
                 break;
             case ATTRDATATYPE.ATTR_WOOD_STORE:
                 break;
@@ -638,10 +638,10 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
             case ATTRDATATYPE.ATTR_CRYSTAL_STORE:
                 break;
         }
-        if (string.IsNullOrEmpty(text) == false)
+        if (string.IsNullOrEmpty(resName) == false)
         {
             // The popup also needs the static EnableResPopMsg switch, which starts off.
-            if(EnableResPopMsg) FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("恭喜你获得{0}{1}"), text, delt), null);
+            if(EnableResPopMsg) FloatingTipManager.Instance.PopMsgBox(string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("恭喜你获得{0}{1}"), resName, delt), null);
         }
     }
     public void RequestGetAttrByKeyword(ATTRDATATYPE attrType)
@@ -806,9 +806,8 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
     public int GetBuyTimesMaxByPriv(int privType)
     {
         VipDataManager vipManager = ResDataSingleton<VipDataManager>.Instance();
-        int vipLevel = (int)PlayerVipInfo.CurrentVipLv;
-        int maxTimes = vipManager.getVipPrivilegeTimes(vipLevel, privType);
-        return maxTimes;
+        int vipLevel = PlayerVipInfo.CurrentVipLv;
+        return vipManager.getVipPrivilegeTimes(vipLevel, privType);
     }
 
     public void LoadOpenForUse(CSGetPlayerInfoRes rsp)
@@ -820,7 +819,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         {
             CSGameModeCanUse data = rsp.astGamemodeCanUseList[i];
             bool bOpen = data.bCanUse > 0;
-            mGameModeOpenForUse.Add((int)data.wGameMode, new BoolCryptoWrapper(bOpen));
+            mGameModeOpenForUse.Add(data.wGameMode, new BoolCryptoWrapper(bOpen));
         }
     }
 
@@ -906,7 +905,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
         // Bit n of bBanJoinRankType marks rank type n as banned. The ban is only in effect while
         // the stored end time is later than the server time. Rank types of 8 or more never match,
         // because the mask is a byte.
-        if (((bBanJoinRankType >> rankType) & 1) == (byte)1)
+        if (((bBanJoinRankType >> rankType) & 1) == 1)
         {
             if (BanJoinRankEndTimeList[rankType] > (uint)HeartBeat.Instance.CurrentServerSec )
             {

@@ -1035,7 +1035,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
 	        {
 	            foreach (ResStudyMap node in Result)
 	            {
-                    ResStudyMap info = (ResStudyMap)node;
+                    ResStudyMap info = node;
                     result.Add(info);
 	            }	        
 	        }  
@@ -1045,7 +1045,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         List<System.Object> listData = new List<System.Object>();
         foreach (ResStudyMap node in result)
         {
-            ResStudyMap info = (ResStudyMap)node;
+            ResStudyMap info = node;
             UIMapData data = new UIMapData();
             data.config = info;
             data.IsEnable = nowLevel >= info.bStudyMapLevel;
@@ -1466,7 +1466,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in PvpDotaTeamInfoAttake.cardsInfo)
                 {
                     if (node != null)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node.stBaseInfo.wID);
+                        CurrentLevelInfo.TowersForBattle.Add(node.stBaseInfo.wID);
                 }
             }
             else if (ResDataSingleton<PvpDotaDataMgr>.Instance().isSetDefend)
@@ -1474,7 +1474,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpTeamDefend)
                 {
                     if (node != 0)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node);
+                        CurrentLevelInfo.TowersForBattle.Add(node);
                 }
             }
             else
@@ -1482,7 +1482,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
                 foreach (var node in ResDataSingleton<PvpDotaDataMgr>.Instance().MyPvpTeamCombat)
                 {
                     if (node != 0)
-                        CurrentLevelInfo.TowersForBattle.Add((uint)node);
+                        CurrentLevelInfo.TowersForBattle.Add(node);
                 }
             }
             #endregion
@@ -1589,7 +1589,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         req.stVedioOther.szRankerUrl1 = StringUtility.StringToUTF8Bytes(PvpDotaTeamInfoAttake.headUrl);
         req.stVedioOther.szRankerUrl2 = StringUtility.StringToUTF8Bytes(PvpDotaTeamInfoDefend.headUrl);
         req.stVedioOther.wAtkLevel = (ushort)Singleton<PlayerGameInfo>.Instance().Level.Value;
-        req.stVedioOther.wDefLevel = (ushort)ChallengePlayerInfo.bLevel;
+        req.stVedioOther.wDefLevel = ChallengePlayerInfo.bLevel;
         req.stVedioOther.bAtkHeroNum = (byte)PvpDotaTeamInfoAttake.cardsInfo.Count;
         req.stVedioOther.bDefHeroNum = (byte)PvpDotaTeamInfoDefend.cardsInfo.Count;
 
@@ -1733,7 +1733,7 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         });
     }
 
-    private List<uint> BuildTeamListByHeroEasyData(uint mapId, uint num, HeroEasyData[] arr)
+    private List<uint> BuildTeamListByHeroEasyData(uint mapId, uint heroCount, HeroEasyData[] heroes)
     {
         List<uint> team = new List<uint>();
         int maxCnt = GetMapMaxTowerCnt(mapId);
@@ -1741,11 +1741,11 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         {
             team.Add(0);
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < heroCount; i++)
         {
-            int pagodaIndex = arr[i].bPagodaIndex;
+            int pagodaIndex = heroes[i].bPagodaIndex;
             if (pagodaIndex <= team.Count)
-                team[pagodaIndex - 1] = arr[i].dwID;
+                team[pagodaIndex - 1] = heroes[i].dwID;
         }
         return team;
     }

@@ -88,9 +88,9 @@ public class PvpDotaFightForm : BaseFightForm
 
     protected override void RefreshUI(int hp)
     {
-        if ((UnityEngine.Object) null != (UnityEngine.Object) sld_self)
+        if (null != sld_self)
         {
-            sld_self.value = (float) hp * 1f / (float) totallobohp;
+            sld_self.value = (float) hp / totallobohp;
         }
     }
 
@@ -412,7 +412,7 @@ public class PvpDotaFightForm : BaseFightForm
         {
             // max must be non-zero; with zero the float division gives Infinity or NaN for the
             // slider.
-            sld_rival.value = (float)curent * 1f / (float)max;
+            sld_rival.value = (float)curent / max;
         }
     }
 
@@ -487,7 +487,7 @@ public class PvpDotaFightForm : BaseFightForm
         PvpDotaLevelSelf level = LevelInfoCenter.Instance().levelHandle as PvpDotaLevelSelf;
         // The line-up is read from PvpDfdHeroForm's grid, so that form's instance must still exist
         // when this is confirmed.
-        ResDataSingleton<PvpDotaDataMgr>.Instance().RequsesSetTeamDatas(PvpDotaMapType.map_defend, (uint)level.MapID, PvpDfdHeroForm.Instance.grid_my.DataProvider, (Action)null);
+        ResDataSingleton<PvpDotaDataMgr>.Instance().RequsesSetTeamDatas(PvpDotaMapType.map_defend, (uint)level.MapID, PvpDfdHeroForm.Instance.grid_my.DataProvider, null);
         PvpDotaForm.PopPvpDotaForm();
     }
 

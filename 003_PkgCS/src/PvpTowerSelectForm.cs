@@ -91,7 +91,7 @@ public class PvpTowerSelectForm : Form
     private Dictionary<uint, TowerCard> myTeam = new Dictionary<uint, TowerCard>();
     private CSRTPvpMatchNtf matchInfo = null;
     short seletState = -1;
-    private int _mTowerSelectTime = (int)8;
+    private int _mTowerSelectTime = 8;
     private bool _myTurnToSelect = false;
     /// <summary>
     /// Seconds elapsed in the current turn; starts at int.MaxValue so the countdown in Update stays
@@ -119,7 +119,7 @@ public class PvpTowerSelectForm : Form
             _isSelectTimeOut = false;
             // Picks alternate 1, 2, 2, 2, 2, 1: one pick when the opponent has 0 or 5 towers,
             // otherwise two.
-            if (otherTeam.Keys.Count == (int)0 || otherTeam.Keys.Count == 5)
+            if (otherTeam.Keys.Count == 0 || otherTeam.Keys.Count == 5)
                 requirseletCnt = 1;
             else
                 requirseletCnt = 2;
@@ -166,8 +166,7 @@ public class PvpTowerSelectForm : Form
     private TowerCard CreateMaxTower(uint id, uint starLevel)
     {
         CardItem cardItem = CardCreator.BuildCardData(1, id, 1, starLevel);
-        var tTower = CardCreator.CreateCard(cardItem) as TowerCard;
-        return tTower;
+        return CardCreator.CreateCard(cardItem) as TowerCard;
     }
     protected override void OnOpen()
     {
@@ -445,7 +444,7 @@ public class PvpTowerSelectForm : Form
         CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_RTPVP_TOWERSELECT_CONFIRM_REQ);
         CSRTPvpTowerSelectConfirmReq req = msg.stBody.stCSRTPvpTowerSelectConfirmReq;
         // A value of 1 confirms the selection.
-        req.chResult = (sbyte)1;
+        req.chResult = 1;
         MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg,PVPHeroSelectConfirmResponse);
         enabelBtn(btn_startlevel, false);
         obj_warnning.SetActive(false);
@@ -454,13 +453,13 @@ public class PvpTowerSelectForm : Form
     private void selectTower()
     {
         // State 1 is a pick and 0 is an unpick, and the same codes come back in the notification.
-        seletState = (short)1;
+        seletState = 1;
         towerSelectReport(towerslot.GetTowerCardData().GetTowerId(), towerslot.GetTowerCardData().StarLevel, seletState);
     }
 
     private void cancelSelectTower()
     {
-        seletState = (short)0;
+        seletState = 0;
         towerSelectReport(towerslot.GetTowerCardData().GetTowerId(), towerslot.GetTowerCardData().StarLevel, seletState);
     }
 
@@ -497,7 +496,7 @@ public class PvpTowerSelectForm : Form
                 {
                     SoundManager.Instance().PlayAudioEffect(ResDataSingleton<TowerDataManager>.Instance().
                         GetTowerInfo((ushort)towerslot.GetTowerCardData().ResID).BaseInfo.GetVoiceValue(3));
-                    if (ntf.nState == (short)1)
+                    if (ntf.nState == 1)
                     {
                         SelectCount += 1;
                         towerslot.IsSelected = true;
@@ -516,7 +515,7 @@ public class PvpTowerSelectForm : Form
                         if(requirseletCnt == currentSelected.Count || SelectCount == mAllList.Count)
                             enabelBtn(btn_startlevel, true);
                     }
-                    else if (ntf.nState == (short)0)
+                    else if (ntf.nState == 0)
                     {
                         SelectCount -= 1;
                         towerslot.IsSelected = false;
@@ -539,7 +538,7 @@ public class PvpTowerSelectForm : Form
             else
             {
                 TowerCard tTower = null;
-                if (ntf.nState == (short)1)
+                if (ntf.nState == 1)
                 {
 
                     // The opponent's towers are built at max level too, so both strength totals
@@ -549,7 +548,7 @@ public class PvpTowerSelectForm : Form
                     otherTeam.Add(ntf.dwTowerId, tTower);
                     _otherFighting += tTower.GetTowerFighting();
                 }
-                else if (ntf.nState == (short)0)
+                else if (ntf.nState == 0)
                 {
                     // An unpick for a tower not in otherTeam throws KeyNotFoundException.
                     tTower = otherTeam[ntf.dwTowerId];

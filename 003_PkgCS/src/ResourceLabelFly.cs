@@ -70,15 +70,15 @@ public class ResourceLabelFly : UBehaviorEx
 			this._mTweenScale = this._contentObj.gameObject.AddComponent<TweenScale>();
 		}
 		this._mTweenScale.enabled = false;
-		Transform transform = this._contentObj.transform.FindChild("lab");
-		if (transform == null)
+		Transform labelTrans = this._contentObj.transform.FindChild("lab");
+		if (labelTrans == null)
 		{
-			transform = this.CreateGameObject(this._contentObj.transform, "lab").transform;
+			labelTrans = this.CreateGameObject(this._contentObj.transform, "lab").transform;
 		}
-		this._mLabel = transform.GetComponent<UILabel>();
+		this._mLabel = labelTrans.GetComponent<UILabel>();
 		if (this._mLabel == null)
 		{
-			this._mLabel = transform.gameObject.AddComponent<UILabel>();
+			this._mLabel = labelTrans.gameObject.AddComponent<UILabel>();
 		}
 		this._mLabel.overflowMethod = UILabel.Overflow.ResizeFreely;
 		this._mLabel.depth = 10;
@@ -145,29 +145,29 @@ public class ResourceLabelFly : UBehaviorEx
 			float scaleTo = formatData.fStartScaleTo;
 			this._mTweenScale.from = new Vector3(scaleFrom, scaleFrom, 1f);
 			this._mTweenScale.to = new Vector3(scaleTo, scaleTo, 1f);
-			this._mTweenScale.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenScale.duration = formatData.dwStartDuration / 1000f;
 			this._mTweenScale.ResetToBeginning();
 			this._mTweenScale.enabled = true;
 		}
 		else if (formatData.bStartTweenType == 2)
 		{
-			this._contentObj.transform.localPosition = new Vector3(0f, (float)(-(float)formatData.dwStartMoveDistance), 0f);
+			this._contentObj.transform.localPosition = new Vector3(0f, -(float)formatData.dwStartMoveDistance, 0f);
 			this._mTweenPosition.to = Vector3.zero;
-			this._mTweenPosition.from = new Vector3(0f, (float)(-(float)formatData.dwStartMoveDistance), 0f);
-			this._mTweenPosition.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenPosition.from = new Vector3(0f, -(float)formatData.dwStartMoveDistance, 0f);
+			this._mTweenPosition.duration = formatData.dwStartDuration / 1000f;
 			// Clears finish handlers left from an earlier use, so the intro tween cannot recycle
 			// the label early.
 			this._mTweenPosition.onFinished.Clear();
 			this._mTweenPosition.ResetToBeginning();
 			this._mTweenPosition.enabled = true;
 			this._contentObj.GetComponent<UIWidget>().alpha = 0f;
-			this._mTweenAlpha.duration = (float)formatData.dwStartDuration * 1f / 1000f;
+			this._mTweenAlpha.duration = formatData.dwStartDuration / 1000f;
 			this._mTweenAlpha.from = 0f;
 			this._mTweenAlpha.to = 1f;
 			this._mTweenAlpha.ResetToBeginning();
 			this._mTweenAlpha.enabled = true;
 		}
-		yield return new WaitForSeconds((float)formatData.dwStayTimes * 1f / 1000f);
+		yield return new WaitForSeconds(formatData.dwStayTimes / 1000f);
 		this.RefreshTween(formatData);
 		yield break;
 	}
@@ -186,12 +186,12 @@ public class ResourceLabelFly : UBehaviorEx
 	{
 		if (this._alwaysFollow)
 		{
-			Vector3 vector = this._targetPos;
+			Vector3 followPos = this._targetPos;
 			if (this._targetObj != null)
 			{
-				vector = this._targetObj.transform.position;
+				followPos = this._targetObj.transform.position;
 			}
-			Vector3 position = UnityEngine.Camera.main.WorldToScreenPoint(vector + this._offsetPosition);
+			Vector3 position = UnityEngine.Camera.main.WorldToScreenPoint(followPos + this._offsetPosition);
 			position.z = 0f;
 			position = UICamera.mainCamera.ScreenToWorldPoint(position);
 			base.transform.position = position;
@@ -215,27 +215,27 @@ public class ResourceLabelFly : UBehaviorEx
 
 	private void RefreshLabel(string msg, ResLabelFormatCryptoInfo style)
 	{
-		this._mLabel.fontSize = (int)style.wSize;
+		this._mLabel.fontSize = style.wSize;
 		// astColors indexes: 0 is the main colour, 1 and 2 are the gradient top and bottom, 3 is
 		// the effect colour. The channels are 0 to 255 and become 0 to 1 here.
 		RESINFO.ResColorData resColorData = style.astColors[0];
-		this._mLabel.color = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+		this._mLabel.color = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		this._mLabel.overflowMethod = (UILabel.Overflow)style.bOverflow;
 		this._mLabel.alignment = (NGUIText.Alignment)style.bAlignment;
-		this._mLabel.width = (int)style.wWidth;
-		this._mLabel.depth = (int)style.wDepth;
+		this._mLabel.width = style.wWidth;
+		this._mLabel.depth = style.wDepth;
 		if (style.bGradient == 1)
 		{
 			resColorData = style.astColors[1];
-			this._mLabel.gradientTop = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.gradientTop = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 			resColorData = style.astColors[2];
-			this._mLabel.gradientBottom = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.gradientBottom = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		}
 		this._mLabel.effectStyle = (UILabel.Effect)style.wEffectType;
 		if (this._mLabel.effectStyle != UILabel.Effect.None)
 		{
 			resColorData = style.astColors[3];
-			this._mLabel.effectColor = new Color((float)resColorData.bColorR * 1f / 255f, (float)resColorData.bColorG * 1f / 255f, (float)resColorData.bColorB * 1f / 255f, (float)resColorData.bColorA * 1f / 255f);
+			this._mLabel.effectColor = new Color(resColorData.bColorR / 255f, resColorData.bColorG / 255f, resColorData.bColorB / 255f, resColorData.bColorA / 255f);
 		}
 		this._mLabel.applyGradient = (style.bGradient == 1);
 		// The NGUI [b] tag makes the text bold when bBold is 1.
@@ -261,16 +261,16 @@ public class ResourceLabelFly : UBehaviorEx
 			if (this._objBg == null)
 			{
 				this._objBg = this.CreateGameObject(this._contentObj.transform, "Bg");
-				GameObject gameObject = this.CreateGameObject(this._objBg.transform, "sprLeft");
-				this._sprLeft = gameObject.AddComponent<UISprite>();
+				GameObject leftObj = this.CreateGameObject(this._objBg.transform, "sprLeft");
+				this._sprLeft = leftObj.AddComponent<UISprite>();
 				this._sprLeft.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
 				this._sprLeft.pivot = UIWidget.Pivot.Left;
 				this._sprLeft.spriteName = "interface_016_005";
 				this._sprLeft.depth = 1;
 				this._sprLeft.transform.localScale = new Vector3(1f, 1f, 1f);
 				this._sprLeft.transform.localPosition = new Vector3(-0.5f, 0f, 0f);
-				GameObject gameObject2 = this.CreateGameObject(this._objBg.transform, "sprRight");
-				this._sprRight = gameObject2.AddComponent<UISprite>();
+				GameObject rightObj = this.CreateGameObject(this._objBg.transform, "sprRight");
+				this._sprRight = rightObj.AddComponent<UISprite>();
 				this._sprRight.atlas = SingleObj<ItemMgr>.Inst.GetAtlasByType(EAtlasType.eFight);
 				this._sprRight.pivot = UIWidget.Pivot.Left;
 				this._sprRight.spriteName = "interface_016_005";
@@ -294,13 +294,13 @@ public class ResourceLabelFly : UBehaviorEx
 	{
 		this._contentObj.transform.localPosition = Vector3.zero;
 		this._mTweenPosition.from = this._contentObj.transform.localPosition;
-		this._mTweenPosition.to = this._contentObj.transform.localPosition + new Vector3(0f, (float)formatData.dwMoveDistance, 0f);
-		this._mTweenPosition.duration = (float)formatData.dwDuration * 1f / 1000f;
+		this._mTweenPosition.to = this._contentObj.transform.localPosition + new Vector3(0f, formatData.dwMoveDistance, 0f);
+		this._mTweenPosition.duration = formatData.dwDuration / 1000f;
 		this._mTweenPosition.ResetToBeginning();
 		this._mTweenPosition.enabled = true;
 		this._mTweenPosition.onFinished.Clear();
 		EventDelegate.Add(this._mTweenPosition.onFinished, new EventDelegate.Callback(this.OnFinish));
-		this._mTweenAlpha.duration = (float)formatData.dwDuration * 1f / 1000f;
+		this._mTweenAlpha.duration = formatData.dwDuration / 1000f;
 		this._mTweenAlpha.from = 1f;
 		this._mTweenAlpha.to = 0f;
 		this._mTweenAlpha.ResetToBeginning();

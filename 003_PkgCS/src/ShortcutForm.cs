@@ -166,7 +166,7 @@ public class ShortcutForm : Form
         var valueInfo = ResDataSingleton<OreMgr>.Instance().GetOreConfigByTypeAndLevel(buildInfo.Type, buildInfo.Level);
         // Per-step amount for the count animation, using integer division: an output of 250 gives
         // 25 per step. Any output below 10 gives 0.
-        int minusCnt = (int)(valueInfo.dwOutputNum / (uint)10);//插值刷新次数改为10次
+        int minusCnt = (int)(valueInfo.dwOutputNum / 10);//插值刷新次数改为10次
         // Building world position goes to screen space, then into the NGUI camera's world space.
         // The z is zeroed so the point lands on the UI plane rather than at the building's depth.
         var roleMainCityPos = Camera.main.WorldToScreenPoint(targetMainCityBuildingGo.transform.position);
@@ -273,7 +273,7 @@ public class ShortcutForm : Form
 
         // Fly-icon count is addNum / elementNum, kept between 1 and 10. For example, 35 / 10 gives
         // 3 icons, 500 / 20 gives 25 and is capped to 10, and 5 / 10 gives 0 and is raised to 1.
-        uint step = (uint)Mathf.FloorToInt((float)addNum / (float)elementNum);
+        uint step = (uint)Mathf.FloorToInt((float)addNum / elementNum);
         if (step == 0) step = 1; else if (step > 10) step = 10;
 
         for (int i = 0; i < step; i++)
@@ -594,8 +594,8 @@ public class ShortcutForm : Form
 
     void RefreshTaskRedTog()
     {
-        bool b = TaskInfo.GetTaskCanGetRewards(TASK_TYPE.TASK_TYPE_MIN);
-        SetMenuReddot(btn_Menu3, b);
+        bool canGetRewards = TaskInfo.GetTaskCanGetRewards(TASK_TYPE.TASK_TYPE_MIN);
+        SetMenuReddot(btn_Menu3, canGetRewards);
         TopMenuReddot();
     }
 

@@ -387,8 +387,7 @@ public class SkillInfo
             //怪物构造参数
 
             MonsterCreateInfo info = new MonsterCreateInfo(monsterParam, EActorCamp.ePlayerSummonCamp, -1, 0f, "");
-            Actor3D monster3d = Actor3D.CreateMonster(context.srcActor, info);
-            return monster3d;
+            return Actor3D.CreateMonster(context.srcActor, info);
         }
         return null;
     }
@@ -511,8 +510,7 @@ public class SkillInfo
         if (null != monster)
         {
             MonsterCreateInfo info = new MonsterCreateInfo(monsterParam, EActorCamp.eMonsterCamp, -1, 0f, "");
-            Actor3D monster3d = Actor3D.CreateMonster(context.srcActor, info);
-            return monster3d;
+            return Actor3D.CreateMonster(context.srcActor, info);
 
         }
         return null;
@@ -567,14 +565,14 @@ public class SkillInfo
     }
 
     /// <summary>
-    /// Order matters: states and effects first, then damage, then summons. When flag is set, only
+    /// Order matters: states and effects first, then damage, then summons. When targetOnly is set, only
     /// context.targetActor is hit.
     /// </summary>
-    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata = null, bool flag = false)
+    public void DoWork(SkillContext context, ResEffectCryptoInfo fxdata = null, bool targetOnly = false)
     {
         try
         {
-            List<Actor3D> targetActors = flag ? new List<Actor3D>() { context.targetActor } : SkillTargetChose.GetTargets(context);
+            List<Actor3D> targetActors = targetOnly ? new List<Actor3D>() { context.targetActor } : SkillTargetChose.GetTargets(context);
             DoStateAndEffect(context, fxdata, targetActors);
 
             DoDamage(context, targetActors);

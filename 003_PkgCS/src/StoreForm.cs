@@ -340,7 +340,7 @@ public class StoreForm : Form
 
 	void OnClickRefresh(GameObject button)
 	{
-		uint num = 0;
+		uint refreshPrice = 0;
 		uint curNum = SingleObj<StoreMgr>.Inst.GetStoreRefreshNum(storeIndex);
 
 		RESINFO.StoreBaseInfo storeInfo = ResDataSingleton<StoreDataManager>.Instance().GetStoreBaseInfoById(storeIndex);
@@ -355,11 +355,11 @@ public class StoreForm : Form
 		// already used; once the count reaches nRefreshPriceNum no more refreshes are offered.
 		if(curNum < storeInfo.nRefreshPriceNum)
 		{
-			num = storeInfo.RefreshPrices[curNum];
+			refreshPrice = storeInfo.RefreshPrices[curNum];
 
 			MessageBoxManager.Instance.PopMsgBox("", 
-				string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("显示一批新的商品需要消耗[FF0000]{0}[-]{1},是否继续（今日已刷新{2}次）"), num, 
-				              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(costType[(int)storeInfo.nRefreshCostType]), curNum),
+				string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("显示一批新的商品需要消耗[FF0000]{0}[-]{1},是否继续（今日已刷新{2}次）"), refreshPrice, 
+				              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(costType[storeInfo.nRefreshCostType]), curNum),
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, 
 				ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), Refresh);
 		}
@@ -602,7 +602,7 @@ public class StoreForm : Form
 				UILabel lbl = obj.transform.FindChild("Coin/Num").GetComponent<UILabel>();
 				UISprite spr = obj.transform.FindChild("Coin").GetComponent<UISprite>();
 
-				spr.spriteName = costIcon[(int)cell.PriceType];
+				spr.spriteName = costIcon[cell.PriceType];
 
 				obj.transform.FindChild("Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(cell.Item.ItemObj.Name);
 				obj.transform.FindChild("Name").GetComponent<UILabel>().color = SingleObj<ItemMgr>.Inst.GetColor(cell.Item.ItemQuality);
@@ -651,9 +651,9 @@ public class StoreForm : Form
 			// Hides leftover children named with higher indices after the cells just drawn.
 			for(; n < storeItem.transform.parent.childCount; n ++)
 			{
-				Transform transform = storeItem.transform.parent.FindChild(n.ToString());
-				if(transform != null)
-					transform.gameObject.SetActive(false);
+				Transform child = storeItem.transform.parent.FindChild(n.ToString());
+				if(child != null)
+					child.gameObject.SetActive(false);
 			}
 
 			DateTime dt = SingleObj<StoreMgr>.Inst.GetStpreRefreshTime(storeIndex);
@@ -734,7 +734,7 @@ public class StoreForm : Form
 		itemGrid.SetInfo(cell.Item);
 
 		if(moneyIcon != null)
-			moneyIcon.spriteName = costIcon[(int)cell.PriceType];
+			moneyIcon.spriteName = costIcon[cell.PriceType];
 
 		if(cell.Item.ItemType == ITEM_TYPE.ITEM_TYPE_EQUIPMENT)
 		{

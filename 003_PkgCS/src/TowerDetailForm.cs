@@ -199,8 +199,8 @@ public class TowerDetailForm : TableForm
 		for (int iEquipCount = 0; iEquipCount < 6; iEquipCount++)
 		{
 			var equipItem = equipList.transform.GetChild(iEquipCount);
-			GameObject flag = equipItem.FindChild("Frame/UI_kuang").gameObject;
-			NGUITools.SetActive(flag, false);
+			GameObject frameHighlight = equipItem.FindChild("Frame/UI_kuang").gameObject;
+			NGUITools.SetActive(frameHighlight, false);
 		}
 
 		// These handlers are unsubscribed in OnClose. Each open must pair with a close, or the
@@ -376,7 +376,7 @@ public class TowerDetailForm : TableForm
 				.GetTowerTypeSprite((uint) towerCard.PropertyType);
 
 			//战械信任度显示进化进度
-			sl_stars.value = (float) towerCard.StarLevel/5f;
+			sl_stars.value = towerCard.StarLevel/5f;
 
 			//最后一次进化后，进化按钮消失
 			NGUITools.SetActive(btn_strength, !towerCard.IsMaxStarLevel && _isOwned);
@@ -412,14 +412,14 @@ public class TowerDetailForm : TableForm
 	{
 		Transform item = equipList.transform.GetChild(mPos);
 
-		GameObject flag = item.Find("Frame/UI_kuang").gameObject;
+		GameObject frameHighlight = item.Find("Frame/UI_kuang").gameObject;
 
 		// Turning the frame highlight off and then on restarts its effect even when it is already
 		// showing.
-		NGUITools.SetActive(flag, false);
-		NGUITools.SetActive(flag, true);
+		NGUITools.SetActive(frameHighlight, false);
+		NGUITools.SetActive(frameHighlight, true);
 
-		flag.gameObject.transform.parent.gameObject.GetComponent<SetRenderQueue>().ResetRenderQueue();
+		frameHighlight.gameObject.transform.parent.gameObject.GetComponent<SetRenderQueue>().ResetRenderQueue();
 	}
 
 	/// <summary>
@@ -1354,7 +1354,7 @@ public class TowerDetailForm : TableForm
 
 			if (needStrengthenChipCount != 0)
 			{
-				m_strengthChipRate = (float)ownStrengthenChipCount / (float)needStrengthenChipCount;
+				m_strengthChipRate = (float)ownStrengthenChipCount / needStrengthenChipCount;
 
 				DOTween.To(() => sl_strengh.value, v => sl_strengh.value = v, m_strengthChipRate, 0.3f);
 
@@ -1374,7 +1374,7 @@ public class TowerDetailForm : TableForm
 			// Exp bar fraction for the current level, for example 300 exp toward 1200 gives 0.25.
 			// This is skipped when the tower config is missing. A need of 0 would give infinity or
 			// NaN.
-			sl_exp.value = (float)(m_card.CurExp * 1.0f / needExp);
+			sl_exp.value = m_card.CurExp * 1.0f / needExp;
 		}
 		lbl_expLab.text = "";
 	}

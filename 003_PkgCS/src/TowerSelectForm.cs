@@ -467,7 +467,7 @@ public class TowerSelectForm : Form
             TowerCard selCard = card as TowerCard;
             if (selCard != null && towersforbattle.Contains(selCard.GetTowerId()))
                 fightScore += selCard.GetTowerFighting();
-            if ((int)cType == 0 || card.PropertyType == cType)
+            if (cType == 0 || card.PropertyType == cType)
             {
                 if (AssistInTowers.Contains(card.ResID))
                 {
@@ -1028,7 +1028,7 @@ public class TowerSelectForm : Form
             else
             {
                 uint itemCount = (uint)csRes.stDropInfo.astDropItems[i].iItemCnt;
-                uint itemLevel = (uint)csRes.stDropInfo.astDropItems[i].bLevel;
+                uint itemLevel = csRes.stDropInfo.astDropItems[i].bLevel;
                 ItemCell item = new ItemCell((ushort)itemID, (ushort)itemCount, itemLevel);
                 ResDataSingleton<LevelDataManager>.Instance().DropItems.Add(item);
             }
@@ -1077,12 +1077,12 @@ public class TowerSelectForm : Form
     public Vector3 GetFlyDestinationByReinforcementCount()
     {
         Vector3 pos = Vector3.zero;
-        if ((UnityEngine.Object)heroModel != (UnityEngine.Object)null)
+        if (heroModel != null)
         {
             // Points at the slot the next pick will fill. Read after SelectCount is incremented,
             // so SelectCount - 1 is that slot. It returns zero when the slot is missing.
             Transform father = heroModel.transform.FindChild((SelectCount - 1).ToString());
-            if ((UnityEngine.Object)father != (UnityEngine.Object)null)
+            if (father != null)
                 pos = father.position;
         }
 

@@ -173,21 +173,21 @@ public class TroopinfoDetailForm : Form
                 {
                     // Total gather duration in server seconds; the loop only runs when it is
                     // positive, so an end time at or before the start time shows nothing.
-                    long totleTime = (long)data.dwOverTime - (long)data.dwStartTime;
+                    long totleTime = (long)data.dwOverTime - data.dwStartTime;
 
                     if (totleTime > 0)
                     {
                         var reduceSpeed = preCell.config.wResGather;
 
-                        var leftTime = (long)0;
-                        var reduceTime = (long)0;
+                        long leftTime = 0;
+                        long reduceTime = 0;
                         var points = 0;
                         // Ticks once a second and refreshes the "have" label until the server
                         // clock reaches the over time, then stops on its own.
                         while (true)
                         {
-                            leftTime = (long)data.dwOverTime - (long)HeartBeat.Instance.CurrentServerSec;
-                            reduceTime = (long)HeartBeat.Instance.CurrentServerSec - (long)data.dwStartTime;
+                            leftTime = data.dwOverTime - (long)HeartBeat.Instance.CurrentServerSec;
+                            reduceTime = (long)HeartBeat.Instance.CurrentServerSec - data.dwStartTime;
                             // Elapsed time is capped at the total duration, so a late tick cannot
                             // count past the end of the gather.
                             reduceTime = Math.Min(reduceTime, totleTime);
@@ -303,7 +303,7 @@ public class TroopinfoDetailForm : Form
                 //合并等级和兵种相同的部队
                 var tower1 = CardPack.GetOwnedTowerCard(copyItemExt.TowerIds[i]);
                 GridTeamSlotData g = new GridTeamSlotData();
-                g.ArmyLevel = (byte)tower1.GetArmyLevel();
+                g.ArmyLevel = tower1.GetArmyLevel();
                 g.armyConfig = ResDataSingleton<ArmyDataMgr>.Instance().GetArmyConfigById(tower1.GetArmyId());
                 g.ArmyNum = (int)copyItemExt.ArmyNums[i];
                 HeadSlotData head = new HeadSlotData();

@@ -20,12 +20,12 @@ public class TweenScaleUpdateTable : TweenScale
 					return;
 				}
 			}
-			UITable[] array = this.mTables;
-			for (int i = 0; i < array.Length; i++)
+			UITable[] tables = this.mTables;
+			for (int i = 0; i < tables.Length; i++)
 			{
-				UITable uITable = array[i];
+				UITable table = tables[i];
 				// Flagged every frame so the tables re-lay out around the changing size.
-				uITable.repositionNow = true;
+				table.repositionNow = true;
 			}
 		}
 	}

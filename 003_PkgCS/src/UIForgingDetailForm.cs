@@ -172,7 +172,7 @@ public class UIForgingDetailForm : Form
 
         msg.bOp = (byte)PkgCS.BUILDING_OP_DEF.BUILDING_OP_CANCLE_UP;
         PkgCS.CSLandBlock block = new PkgCS.CSLandBlock();
-        block.bLandType = (byte)(int)Info.Type;
+        block.bLandType = (byte)Info.Type;
         block.iLandPostion = Info.Pos;
         msg.stLandInfo.stLandBlock = block;
         MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref pkg);
@@ -190,7 +190,7 @@ public class UIForgingDetailForm : Form
         RESINFO.ResItemConfig itemCfg = SingleObj<ItemMgr>.Inst.GetItemConfig(_mgr.ForgingNetData.dwResID, true);
         // Both bounds are kept so a wResTypeNum larger than the cost array never indexes past its
         // end.
-        int count = Mathf.Min((int)itemCfg.wResTypeNum, itemCfg.astForgingResCostList.Length);
+        int count = Mathf.Min(itemCfg.wResTypeNum, itemCfg.astForgingResCostList.Length);
         int gold = 0, wood = 0, iron = 0, crystal = 0;
         for (int i = 0; i < count; ++i)
         {

@@ -36,7 +36,7 @@ public class UIForgingItemSlot : UIItemSlot
         _itemCfg = SetItemCfg(GetItemData<UIItemData>());
         if(_itemCfg != null)
         {
-            _itemSlot.SetInfo((PkgCS.ITEM_TYPE)_itemCfg.dwItemtpye, (uint)_itemCfg.dwItemid, 1);
+            _itemSlot.SetInfo((PkgCS.ITEM_TYPE)_itemCfg.dwItemtpye, _itemCfg.dwItemid, 1);
 
             UIForgingData itemData = GetItemData<UIItemData>() as UIForgingData;
 
@@ -123,8 +123,7 @@ public class UIForgingItemSlot : UIItemSlot
             return null;
 
         // Throws if _fgCfg is null; callers must set it before the slot resets.
-        RESINFO.ResItemConfig itemCfg = SingleObj<ItemMgr>.Inst.GetItemConfig((uint)data._fgCfg.iItemID);
-        return itemCfg;
+        return SingleObj<ItemMgr>.Inst.GetItemConfig((uint)data._fgCfg.iItemID);
     }
 
     private void CheckGetForgingItem()

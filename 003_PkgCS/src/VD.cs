@@ -68,12 +68,12 @@ public class VD : MonoSingleton<VD>
 			name = "MonoSingletonRoot"
 		});
 		SingletonObj<ResManager>.Get().ExtractLuaResource();
-		GameObject gameObject = GameObject.Find("UI Root");
+		GameObject uiRoot = GameObject.Find("UI Root");
 		// The form manager and form dependencies are only set up when a "UI Root" object exists in
 		// the scene.
-		if (null != gameObject)
+		if (null != uiRoot)
 		{
-			gameObject.AddComponent<FormManager>();
+			uiRoot.AddComponent<FormManager>();
 			FormDependSetting.RegisterFormDepends();
 		}
 		SingleObj<FunctionMgrFactory>.Inst.Init();
@@ -144,8 +144,7 @@ public class VD : MonoSingleton<VD>
 
 	public void DestoryObjectByName(string gameObjectName)
 	{
-		GameObject gameObject = GameObject.Find(gameObjectName);
-		this.Destory(gameObject);
+		this.Destory(GameObject.Find(gameObjectName));
 	}
 
 	private void OnApplicationPause(bool pause)
@@ -158,16 +157,16 @@ public class VD : MonoSingleton<VD>
 
 	public void IgexinMessage(string str)
 	{
-		string[] array = str.Split(new char[]
+		string[] parts = str.Split(new char[]
 		{
 			'='
 		});
 		// Accepts only a message of the form "cid=<value>"; a value containing '=' splits into
 		// more parts and is ignored.
-		if (array.Length == 2 && array[0] == "cid")
+		if (parts.Length == 2 && parts[0] == "cid")
 		{
-			LoginState.igeXinId = array[1];
-			Debug.Log("cid : " + array[1]);
+			LoginState.igeXinId = parts[1];
+			Debug.Log("cid : " + parts[1]);
 		}
 	}
 
