@@ -378,7 +378,7 @@ public class MainCity : BaseLevel
                     if (Application.loadedLevelName != "cjtest")
                     {
                         LuaFramework.LuaManager.Instance().EndTutorial();
-                        CurrentLevelInfo.GameMode = 6;
+                        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
                         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
                         SoundManager.Instance().PlayAudioEffect("common_button");
                     }

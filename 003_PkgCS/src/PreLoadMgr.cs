@@ -177,7 +177,7 @@ public class PreLoadMgr : SingleObj<PreLoadMgr>
     /// </summary>
     public void LoginPreLoad()
     {
-        if (CurrentLevelInfo.GameMode == 15)
+        if (CurrentLevelInfo.GameMode == (int)MapGameMode.PVPLogin)
         {
             //界面
             PreLoadUI("MainForm");

@@ -92,7 +92,7 @@ public class PvpDotaPlayEndForm : Form
         // In the "cjtest" scene, quitting only resets the time scale and the event state.
         if (Application.loadedLevelName != "cjtest")
         {
-            CurrentLevelInfo.GameMode = 6;
+            CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
             ResLevelCryptoConfig tempLevelData = null;
             ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData.TryGetValue(CurrentLevelInfo.CurrentLevel, out tempLevelData);
             // The lobby opens only if the current level has crypto config data; otherwise quit

@@ -2193,7 +2193,7 @@ public class SLGMapForm : Form
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
         // Mode 6 is set before loading, and the map level instance is cleared because the scene is
         // left.
-        Assets.Scripts.Info.CurrentLevelInfo.GameMode = 6;
+        Assets.Scripts.Info.CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest");
         SLGMapLevel.Instance = null;
     }
@@ -2333,7 +2333,7 @@ public class SLGMapForm : Form
     private void cityinfo_root_cityClick(GameObject go)
     {
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
-        Assets.Scripts.Info.CurrentLevelInfo.GameMode = 6;
+        Assets.Scripts.Info.CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest");
         SLGMapLevel.Instance = null;
     }

@@ -373,7 +373,7 @@ public class SLGMapLevel : BaseLevel
         nowMapType = (eMapType)res.bMapType;
         // GameMode is set before LoadLevel, so anything that reads it during loading already sees
         // the map mode. ReturnToMainCity follows the same order with mode 6.
-        CurrentLevelInfo.GameMode = 14;
+        CurrentLevelInfo.GameMode = (int)GAME_MODE.GAME_MODE_GANGMAP;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/lianmeng_bigmap", "lianmeng_bigmap", null, false, "LoadingForm");
     }
     public void RefreshTroopData(ulong id)
@@ -729,7 +729,7 @@ public class SLGMapLevel : BaseLevel
 
         MonoSingleton<LuaFramework.LuaManager>.Instance().EndTutorial();
         LeaveMapReq();
-        CurrentLevelInfo.GameMode = 6;
+        CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
         SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest", null, false, "LoadingForm");
     }
 

@@ -561,7 +561,7 @@ public class SkillButtonItemSlot : DirtyNode
 		}
 		// In game mode 12 the stored health is read only once per slot, guarded by EspeditionFlag;
 		// if the tower is on the grid, its live health then overrides it.
-		if (CurrentLevelInfo.GameMode == 12 && !this.EspeditionFlag)
+		if (CurrentLevelInfo.GameMode == (int)PkgCS.GAME_MODE.GAME_MODE_EXPEDITION && !this.EspeditionFlag)
 		{
 			this.EspeditionFlag = true;
 			List<CardBase> allOwnedCards = CardPack.GetAllOwnedCards();

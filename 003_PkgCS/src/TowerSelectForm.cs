@@ -205,7 +205,7 @@ public class TowerSelectForm : Form
 
         // In game mode 12, heroes whose stored HP is below 1 are taken out of the restored
         // line-up. Heroes with no HP entry stay.
-        if (levelConfig.wGameMode == 12)
+        if (levelConfig.wGameMode == (int)GAME_MODE.GAME_MODE_EXPEDITION)
         {
             bHpBar = true;
             int hp = 100;

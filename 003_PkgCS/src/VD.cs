@@ -35,7 +35,7 @@ public class VD : MonoSingleton<VD>
 		this.InitManagers();
 		Singleton<OnlineModule>.Instance().Initialize();
 		NetworkMsgHandler.RegisterNotifications();
-		CurrentLevelInfo.GameMode = 15;
+		CurrentLevelInfo.GameMode = (int)MapGameMode.PVPLogin;
 		// The login form is pushed before the first scene loads, so the loading callback can move
 		// it to the home state.
 		MonoSingleton<FormManager>.Instance().PushForm("LoginState", true);

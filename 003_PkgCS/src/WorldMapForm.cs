@@ -413,7 +413,7 @@ public class WorldMapForm : Form
         // collider is disabled first so repeat taps do nothing during the load.
         if (Application.loadedLevelName != "cjtest")
         {
-            CurrentLevelInfo.GameMode = 6;
+            CurrentLevelInfo.GameMode = (int)MapGameMode.MainCity;
             SingletonObj<LevelMgr>.Get().LoadLevel("scene/cjtest", "cjtest");
         }
         SoundManager.Instance().PlayAudioEffect("common_back");
