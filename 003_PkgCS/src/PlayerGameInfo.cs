@@ -598,7 +598,7 @@ public class PlayerGameInfo : Singleton<PlayerGameInfo>
 			BuildingBar[] items = buildBarTransform.GetRecursive<BuildingBar>();
 			for(int i = 0; i < items.Length; ++i) 
 			{
-				BuildingBar item = items[i] as BuildingBar;
+				BuildingBar item = items[i];
 				// Free time comes from the city config row for the current VIP level. The level
 				// must be a valid index into astVipFreeTime.
 				item.FreeTime = (int)SingleObj<CityMgr>.Inst.CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;

@@ -332,7 +332,7 @@ public class PvpDfdChooseForm : Form
     }
     void RefreahBtnOK(int index)
     {
-        UISprite Txt = btn_ok.gameObject.transform.FindChild("spr_OK").GetComponent<UISprite>() as UISprite;
+        UISprite Txt = btn_ok.gameObject.transform.FindChild("spr_OK").GetComponent<UISprite>();
         BoxCollider collide = btn_ok.gameObject.GetComponent<BoxCollider>();
         var config = mapCofig[index];
         // OK is greyed out and takes no clicks when the shown map is already chosen or is locked.

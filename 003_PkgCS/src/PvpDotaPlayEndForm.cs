@@ -50,8 +50,7 @@ public class PvpDotaPlayEndForm : Form
             Dictionary<ushort, TowerCard> cards = myselfLevel.GetMySelfCards();
             foreach (var item in cards.Values)
             {
-                TowerCard card = item as TowerCard;
-                team.Add(card);
+                team.Add(item);
             }
 
             atkTeam.SetPlayerInfo(result, ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoAttake, team);
@@ -70,8 +69,7 @@ public class PvpDotaPlayEndForm : Form
             Dictionary<ushort, TowerCard> cards = otherLevel.GetMySelfCards();
             foreach (var item in cards.Values)
             {
-                TowerCard card = item as TowerCard;
-                team.Add(card);
+                team.Add(item);
             }
 
             defendTeam.SetPlayerInfo(tempResult, ResDataSingleton<PvpDotaDataMgr>.Instance().PvpDotaTeamInfoDefend, team);

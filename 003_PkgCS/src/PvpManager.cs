@@ -79,8 +79,7 @@ public class PvpManager : ResDataSingleton<PvpManager> {
 
         foreach (RTPVPActivityTimeConfig cfg in mPvpTimeConfigs.Values)
         {
-            RTPVPActivityTimeConfig data = cfg as RTPVPActivityTimeConfig;
-            DateTime startToday = ParseTimeToday(StringUtility.UTF8BytesToString(data.szSignupBeginTime));
+            DateTime startToday = ParseTimeToday(StringUtility.UTF8BytesToString(cfg.szSignupBeginTime));
 
             // endToday holds the previous window's end; before the first window it is MinValue, so
             // this catches the time before the first start.
@@ -91,7 +90,7 @@ public class PvpManager : ResDataSingleton<PvpManager> {
                 break;
             }
 
-            endToday = ParseTimeToday(StringUtility.UTF8BytesToString(data.szSignupEndTime));
+            endToday = ParseTimeToday(StringUtility.UTF8BytesToString(cfg.szSignupEndTime));
             if (now >= startToday && now < endToday)
             {
                 start = startToday;
@@ -107,8 +106,7 @@ public class PvpManager : ResDataSingleton<PvpManager> {
         {
             foreach (RTPVPActivityTimeConfig cfg in mPvpTimeConfigs.Values)
             {
-                RTPVPActivityTimeConfig data = cfg as RTPVPActivityTimeConfig;
-                DateTime startToday = ParseTimeToday(StringUtility.UTF8BytesToString(data.szSignupBeginTime));
+                DateTime startToday = ParseTimeToday(StringUtility.UTF8BytesToString(cfg.szSignupBeginTime));
                 startToday = startToday.AddDays(1);
                 next = startToday;
                 break;

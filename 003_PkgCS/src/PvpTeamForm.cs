@@ -286,10 +286,10 @@ public class PvpTeamForm : Form
             MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_out_queue");
             towersforbattle.Remove(towercard.GetTowerId());
         }
-        int Index = grid_my.DataProvider.IndexOf(towercard as UIItemData);
+        int Index = grid_my.DataProvider.IndexOf(towercard);
         if (Index >= 0)
         {
-            grid_my.DataProvider[Index] = new TowerCard() as UIItemData;
+            grid_my.DataProvider[Index] = new TowerCard();
         }
         grid_my.RefreshSlots(grid_my.DataProvider.Count);
         // Power is subtracted even when no matching available slot was found, such as while the
@@ -357,12 +357,12 @@ public class PvpTeamForm : Form
             {
                 if (slot.IsSelected && tower.GetTowerId() == 0)//加卡
                 {
-                    grid_my.DataProvider[Index] = slot.GetTowerCardData() as UIItemData;
+                    grid_my.DataProvider[Index] = slot.GetTowerCardData();
                     break;
                 }
                 else if (!slot.IsSelected && tower.GetTowerId() == slot.GetTowerCardData().GetTowerId())//减卡
                 {
-                    grid_my.DataProvider[Index] = new TowerCard() as UIItemData;
+                    grid_my.DataProvider[Index] = new TowerCard();
                     break;
                 }
             }

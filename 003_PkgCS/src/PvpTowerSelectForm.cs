@@ -650,7 +650,7 @@ public class PvpTowerSelectForm : Form
             return;
         SoundManager.Instance().PlayAudioEffect("common_out_queue");
 
-        AvailableTowerItemSlot[] itemSlots = grid_availabletowers.GetComponentsInChildren<AvailableTowerItemSlot>() as AvailableTowerItemSlot[];
+        AvailableTowerItemSlot[] itemSlots = grid_availabletowers.GetComponentsInChildren<AvailableTowerItemSlot>();
         int i = 0;
         uint selectTowerID = 0;
         foreach (var tower in myTeam.Keys)

@@ -66,9 +66,9 @@ public class StorehouseMgr : FunctionManager
         ResDataModule rd = Singleton<ResDataModule>.Instance();
         // The storehouse table is cleared before refill, but the conversion table below is not, so
         // a second LoadConfig would throw on duplicate iID keys.
-        RESINFO.StorehouseConfig[] data = rd.GetTdrData<RESINFO.StorehouseConfig>("StorehouseConfig.bin") as RESINFO.StorehouseConfig[];
+        RESINFO.StorehouseConfig[] data = rd.GetTdrData<RESINFO.StorehouseConfig>("StorehouseConfig.bin");
         UpdateStorehouseConfig(data);
-        ConversionCfg[] data2 = rd.GetTdrData<ConversionCfg>("ConversionCfg.bin") as ConversionCfg[];
+        ConversionCfg[] data2 = rd.GetTdrData<ConversionCfg>("ConversionCfg.bin");
         foreach (ConversionCfg cfg in data2)
         {
             // Dictionary.Add throws if two conversion rows share an iID.

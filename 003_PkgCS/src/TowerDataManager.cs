@@ -314,7 +314,7 @@ public class TowerDataManager : ResDataSingleton<TowerDataManager>
             var iter = info.StrengthenInfo.GetEnumerator();
             while (iter.MoveNext())
             {
-                var tinfo = iter.Current.Value as ResTowerStrengthenCryptoInfo;
+                var tinfo = iter.Current.Value;
                 if (tinfo != null && tinfo.wStarLevel == starLevel)
                 {
                     switch (attrtype)

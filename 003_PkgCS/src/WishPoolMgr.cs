@@ -69,12 +69,12 @@ public class WishPoolMgr : FunctionManager
     {
         ResDataModule rd = Singleton<ResDataModule>.Instance();
         _wishPoolCfg.Clear();
-        RESINFO.WishPoolConfig[] arrWishPoolCfg = rd.GetTdrData<RESINFO.WishPoolConfig>("WishPoolConfig.bin") as RESINFO.WishPoolConfig[];
+        RESINFO.WishPoolConfig[] arrWishPoolCfg = rd.GetTdrData<RESINFO.WishPoolConfig>("WishPoolConfig.bin");
         foreach (RESINFO.WishPoolConfig config in arrWishPoolCfg)
         {
             _wishPoolCfg.Add((int)config.dwLevel, config);
         }
-        RESINFO.WishPoolGlobleConfig[] arrwishPoolGCfg=rd.GetTdrData<RESINFO.WishPoolGlobleConfig>("WishPoolGlobleConfig.bin") as RESINFO.WishPoolGlobleConfig[];
+        RESINFO.WishPoolGlobleConfig[] arrwishPoolGCfg=rd.GetTdrData<RESINFO.WishPoolGlobleConfig>("WishPoolGlobleConfig.bin");
         // Only the first row of the global config is used; an empty file keeps the default.
         if(arrwishPoolGCfg.Length>0)
             _wishPoolGCfg=arrwishPoolGCfg[0];
