@@ -129,7 +129,7 @@ public class OreAreaOpenForm : Form
             ITEM_TYPE type = (ITEM_TYPE)config.astResInfo[i].bResType;
             int pNum = config.astResInfo[i].iResNum;
             int mNum = 0;
-            string str = "";
+            string buttonKey = "";
             switch (type)
             {
                 case ITEM_TYPE.ITEM_TYPE_GOLDCOIN:
@@ -142,36 +142,36 @@ public class OreAreaOpenForm : Form
                     mNum = (int)Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Food - pNum;
                     if (mNum < 0)
                     {
-                        str = "More";
+                        buttonKey = "More";
                     }
-                    CreateNeed("interface_560", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Food >= pNum, count, str);
+                    CreateNeed("interface_560", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Food >= pNum, count, buttonKey);
                     count++;
                     break;
                 case ITEM_TYPE.ITEM_TYPE_WOOD:
                     mNum = (int)Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Wood - pNum;
                     if (mNum < 0)
                     {
-                        str = "More";
+                        buttonKey = "More";
                     }
-                    CreateNeed("interface_302", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Wood >= pNum, count, str);
+                    CreateNeed("interface_302", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Wood >= pNum, count, buttonKey);
                     count++;
                     break;
                 case ITEM_TYPE.ITEM_TYPE_IRON:
                     mNum = (int)Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Iron - pNum;
                     if (mNum < 0)
                     {
-                        str = "More";
+                        buttonKey = "More";
                     }
-                    CreateNeed("interface_299", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Iron >= pNum, count, str);
+                    CreateNeed("interface_299", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Iron >= pNum, count, buttonKey);
                     count++;
                     break;
                 case ITEM_TYPE.ITEM_TYPE_CRYSTAL:
                     mNum = (int)Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Crystal - pNum;
                     if (mNum < 0)
                     {
-                        str = "More";
+                        buttonKey = "More";
                     }
-                    CreateNeed("interface_301", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Crystal >= pNum, count, str);
+                    CreateNeed("interface_301", pNum.ToString(), Assets.Scripts.Common.Singleton<PlayerGameInfo>.Instance().Crystal >= pNum, count, buttonKey);
                     count++;
                     break;
                 // Broken equipment costs are not shown and are not checked.
@@ -187,13 +187,13 @@ public class OreAreaOpenForm : Form
     /// Clones the hidden "Icon" template into row index, 50 units apart. For example, index 2 sits
     /// at y = -100.
     /// </summary>
-    void CreateNeed(string sIcon, string sInfo, bool Mark, int index,string str="")
+    void CreateNeed(string sIcon, string sInfo, bool Mark, int index,string buttonKey="")
     {
         // Any single unaffordable cost blocks unlocking.
         if (!Mark) mCanUnlockLand = false;
-        GameObject obj = transform.FindChild("BuildInfo/Need/List").FindChild("Icon").gameObject;
-        GameObject go = GameObject.Instantiate(obj);
-        go.transform.parent = obj.transform.parent;
+        GameObject iconTemplate = transform.FindChild("BuildInfo/Need/List").FindChild("Icon").gameObject;
+        GameObject go = GameObject.Instantiate(iconTemplate);
+        go.transform.parent = iconTemplate.transform.parent;
         go.transform.localRotation = Quaternion.Euler(Vector3.zero);
         go.transform.localPosition = new Vector3(0, index * -50, 0);
         go.transform.localScale = Vector3.one;
@@ -204,15 +204,15 @@ public class OreAreaOpenForm : Form
         if (Mark) go.transform.FindChild("Mark").GetComponent<UISprite>().spriteName = "interface_021_yuren";
         else go.transform.FindChild("Mark").GetComponent<UISprite>().spriteName = "interface_021_xukong";
         GameObject btn = go.transform.FindChild("Btn").gameObject;
-        if (!string.IsNullOrEmpty(str))
+        if (!string.IsNullOrEmpty(buttonKey))
         {
             // The button is renamed to its key before the key is swapped for its display text.
-            btn.name = str;
+            btn.name = buttonKey;
             btn.SetActive(true);
-            if (str == "More") str = "获取更多";
-            else if (str == "Fast") str = "加速";
-            else str = "跳转";
-            btn.transform.FindChild("Txt").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(str);
+            if (buttonKey == "More") buttonKey = "获取更多";
+            else if (buttonKey == "Fast") buttonKey = "加速";
+            else buttonKey = "跳转";
+            btn.transform.FindChild("Txt").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(buttonKey);
             UIEventListener.Get(btn).onClick = OnClickNeedBtn;
         }
         else btn.SetActive(false);

@@ -308,16 +308,16 @@ private void InitReferenceTypesDic()
 	
 	private Transform GetNodeByPath(Transform root,string path)
 	{
-		Transform obj = null;
+		Transform node = null;
 		// Paths start with the root name, which is dropped. For example "Root/Panel/Btn" resolves
 		// "Panel/Btn" under resObj, and a path without '/' gives the root itself.
 		int pos = path.IndexOf('/');
 		
 		if(pos>=0)
-			obj = Util.Get<Transform>(resObj,path.Substring(pos+1));
+			node = Util.Get<Transform>(resObj,path.Substring(pos+1));
 		else
-			obj = resObj.transform;
-		return obj;
+			node = resObj.transform;
+		return node;
 	}
 	/// <summary>
 	/// 创建对象并赋值，不设置引用
@@ -330,8 +330,8 @@ private void InitReferenceTypesDic()
 		bool res = false;
 		if(null == resObj)
 			return res;
-		Transform _obj = GetNodeByPath(resObj.transform,scriptinfo.objectPath);
-		if(null ==_obj)
+		Transform node = GetNodeByPath(resObj.transform,scriptinfo.objectPath);
+		if(null ==node)
 			return res;
 		Type type = GetScriptType(scriptinfo.scriptName);
 		if(null == type)
@@ -341,9 +341,9 @@ private void InitReferenceTypesDic()
 		// With addScript a new component is always added, even if one of that type already exists;
 		// otherwise the existing one is used and may be null.
 		if(scriptinfo.addScript)
-			component = _obj.gameObject.AddComponent(type);
+			component = node.gameObject.AddComponent(type);
 		else
-			component = _obj.gameObject.GetComponent(type);
+			component = node.gameObject.GetComponent(type);
 		
 		res= SetFiledInfosValue(component,scriptinfo,type);
 		return res;
@@ -371,11 +371,11 @@ private void InitReferenceTypesDic()
 		if(null == type)
 			return res;
 		
-		Component _obj = objtrans.gameObject.GetComponent(type);
+		Component component = objtrans.gameObject.GetComponent(type);
 
 
-		if(null!=_obj)
-			res =  SetFiledInfosReference(_obj,scriptinfo,type);
+		if(null!=component)
+			res =  SetFiledInfosReference(component,scriptinfo,type);
 		
 		return res;
 	}
@@ -482,18 +482,18 @@ private void InitReferenceTypesDic()
 	
 	private void SetRefrenceValue(Component script,FieldInfo fieldinfo,Type type,string value)
 	{
-		Transform obj = GetNodeByPath(resObj.transform,value);
+		Transform node = GetNodeByPath(resObj.transform,value);
 		
-		if(null != obj)
+		if(null != node)
 		{
-			Component component =  obj.GetComponent(type);
+			Component component =  node.GetComponent(type);
 			if(null != component)
 				fieldinfo.SetValue(script, component);
 			else
 			{
 				// When the target has no component of the requested type, the Transform itself is
 				// assigned. This only fits fields that accept a Transform.
-				fieldinfo.SetValue(script, obj);
+				fieldinfo.SetValue(script, node);
 			}
 				
 		}
@@ -522,17 +522,17 @@ private void InitReferenceTypesDic()
 		
 		for(int i = 0;i<strs.Length;i++)
 		{
-			Transform obj = GetNodeByPath(resObj.transform,strs[i]);
-			if(null != obj)
+			Transform node = GetNodeByPath(resObj.transform,strs[i]);
+			if(null != node)
 			{
 				// GameObject is not a component, so the node's own GameObject is stored.
-				if(type == typeof(GameObject) && obj != null )//目标可能是具体的proto 
+				if(type == typeof(GameObject) && node != null )//目标可能是具体的proto 
 				{
-					array.SetValue(obj.gameObject,i);
+					array.SetValue(node.gameObject,i);
 				}
 				else
 				{
-				object c = obj.GetComponent(type);
+				object c = node.GetComponent(type);
 				array.SetValue(c,i);
 				}
 			}
@@ -667,10 +667,10 @@ private void InitReferenceTypesDic()
 	
 	private bool SetGameObjectRef(FieldInfo fieldinfo,Component script,string value)
 	{
-		Transform component = GetNodeByPath( resObj.transform,value);
+		Transform node = GetNodeByPath( resObj.transform,value);
 		
 		if(null != fieldinfo)
-			fieldinfo.SetValue(script,component.gameObject);
+			fieldinfo.SetValue(script,node.gameObject);
 		
 		return true;
 	}
