@@ -55,15 +55,15 @@ public class MonsterHint : UBehaviorEx
         this.transform.position = UICamera.mainCamera.ScreenToWorldPoint(v);
 
         this.transform.localPosition = new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, 0);
-        Vector3 b = this.transform.localPosition;
+        Vector3 localPos = this.transform.localPosition;
 
-        if (!Isinclude(b))
+        if (!Isinclude(localPos))
         {
             NGUITools.SetActive(Arrows.gameObject, true);
-            // Scaling by W/|x| moves the point onto the vertical screen edge; for b = (1136, 160)
+            // Scaling by W/|x| moves the point onto the vertical screen edge; for localPos = (1136, 160)
             // this gives (568, 80).
-            Vector3 direction_x = Vector3.Lerp(new Vector3(0, 0, 0), b, W / Math.Abs(b.x));
-            Vector3 direction_y = Vector3.Lerp(new Vector3(0, 0, 0), b, H /Math.Abs( b.y));
+            Vector3 direction_x = Vector3.Lerp(new Vector3(0, 0, 0), localPos, W / Math.Abs(localPos.x));
+            Vector3 direction_y = Vector3.Lerp(new Vector3(0, 0, 0), localPos, H /Math.Abs( localPos.y));
 
             // The shorter of the two scaled points is the one that lies on the screen border, so
             // it is the one used.
@@ -74,7 +74,7 @@ public class MonsterHint : UBehaviorEx
             NGUITools.SetActive(Arrows.gameObject, true);
             Vector3 Arrowsw = this.transform.localPosition;
             Vector2 NowPos = new Vector2(Arrowsw.x, Arrowsw.y);
-            Vector2 DircetionPos = new Vector2(b.x, b.y);
+            Vector2 DircetionPos = new Vector2(localPos.x, localPos.y);
             float Angle = (float)GetAngle(Vector2.right, DircetionPos);
             if (DircetionPos.y < 0)
                 Angle = -Angle;

@@ -52,17 +52,17 @@ public class PVPLevelSelf : PVPLevel
     /// </summary>
     protected virtual void CreateLuoboGrid(bool needShow)
     {
-        GameObject obj = new GameObject();
-        obj.name = "LuoboGrid";
+        GameObject gridHolder = new GameObject();
+        gridHolder.name = "LuoboGrid";
         LuoboGrid grid = Util.CreatePrefabObj<LuoboGrid>("Prefebs/", null);
         if (null != grid)
         {
             if (needShow) Util.ChangeLayer(grid.gameObject, LayerMask.NameToLayer("TowerBase"));
             else Util.ChangeLayer(grid.gameObject, LayerMask.NameToLayer("Hidden"));
-            obj.transform.localPosition = luobo.gameObject.transform.position;
-            obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
-            obj.transform.localScale = Vector3.one;
-            grid.gameObject.transform.parent = obj.transform;
+            gridHolder.transform.localPosition = luobo.gameObject.transform.position;
+            gridHolder.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            gridHolder.transform.localScale = Vector3.one;
+            grid.gameObject.transform.parent = gridHolder.transform;
             grid.gameObject.transform.localPosition = Vector3.zero;
             // Rotates the grid 90 degrees about X relative to the base, so a grid modelled upright
             // lies flat under it.

@@ -41,25 +41,25 @@ public class PlayerRenameForm : Form
     }
     void OnInputChange()
     {
-        string str = input_changename.value;
+        string inputText = input_changename.value;
         // Removes every whitespace character, not only those at the ends.
-        str = Regex.Replace(str, @"\s", "");
+        inputText = Regex.Replace(inputText, @"\s", "");
         // A limit of 0 or less means no limit.
         if (input_changename.characterLimit > 0)
         {
-            if (StringUtility.GetStringByteLength(str) > input_changename.characterLimit)
+            if (StringUtility.GetStringByteLength(inputText) > input_changename.characterLimit)
             {
                 // Drops one trailing char at a time until the byte length fits, so mixed-width
                 // text is cut by bytes, not by chars.
-                while (StringUtility.GetStringByteLength(str) > input_changename.characterLimit)
+                while (StringUtility.GetStringByteLength(inputText) > input_changename.characterLimit)
                 {
-                    str = str.Substring(0, str.Length - 1);
+                    inputText = inputText.Substring(0, inputText.Length - 1);
                 }
             }
         }
         // Writing the value back changes the input again, and the cleaned text is stable on the
         // next pass.
-        input_changename.value = str;
+        input_changename.value = inputText;
     }
 
     public override FormType GetFormType()

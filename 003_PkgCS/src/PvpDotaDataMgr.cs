@@ -992,12 +992,12 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         uint addPro = 0;
         for (int i = 0; i < info.wValidCount; ++i)
         {
-            ResMonsterDropDetailInfo temp = info.astDropDetails[i];
-            addPro += temp.dwProbability;
+            ResMonsterDropDetailInfo dropDetail = info.astDropDetails[i];
+            addPro += dropDetail.dwProbability;
 
             if (rand <= addPro)
             {
-                monsterId = temp.wMonsterID;
+                monsterId = dropDetail.wMonsterID;
                 break;
             }
         }

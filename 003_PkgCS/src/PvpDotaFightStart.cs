@@ -29,9 +29,9 @@ public class PvpDotaFightStart : Form
 
         // The map object is found by name; if it is absent, combinmap stays null and CloseForm
         // will throw on its first line.
-        GameObject obj = GameObject.Find("_CombinMap");
-        if (null != obj)
-            combinmap = obj.GetComponent<CombinMap>();
+        GameObject combinMapObj = GameObject.Find("_CombinMap");
+        if (null != combinMapObj)
+            combinmap = combinMapObj.GetComponent<CombinMap>();
         if (null != combinmap)
             combinmap.DisableEffects();
         obj1.SetActive(false);

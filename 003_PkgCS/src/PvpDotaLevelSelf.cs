@@ -25,8 +25,8 @@ public class PvpDotaLevelSelf : PVPDotaLevel
     /// </summary>
     public void PlayCameraAnimation()
     {
-        GameObject obj = GameObject.Find("Sequence");
-        Sequencer = null != obj ? obj.GetComponent<WellFired.USSequencer>() : null;
+        GameObject sequenceObj = GameObject.Find("Sequence");
+        Sequencer = null != sequenceObj ? sequenceObj.GetComponent<WellFired.USSequencer>() : null;
         if (null == Sequencer)
             return;
         Sequencer.SetPlaybackTime(0.0f);

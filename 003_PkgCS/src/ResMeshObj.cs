@@ -42,9 +42,9 @@ public class ResMeshObj : ResObj
                 if (renderers.Length > 0)
                     originalColors.Add(renderers[0].material.color);
 
-                for (int num = 0, count = renderers.Length; num < count; num++)
+                for (int i = 0, count = renderers.Length; i < count; i++)
                 {
-                    renderers[num].material.color = value;
+                    renderers[i].material.color = value;
                 }
             }
         }

@@ -20,11 +20,11 @@ public class ResMsgBoxForm : Form
 	void Awake ()
 	{
 	    mInstance = this;
-        GameObject obj = (transform.FindChild("Info/OK")).gameObject;
-        UIEventListener.Get(obj).onClick = MsgOK;
+        GameObject button = (transform.FindChild("Info/OK")).gameObject;
+        UIEventListener.Get(button).onClick = MsgOK;
 
-        obj = transform.FindChild("Info/Cancel").gameObject;
-        UIEventListener.Get(obj).onClick = MsgPop;
+        button = transform.FindChild("Info/Cancel").gameObject;
+        UIEventListener.Get(button).onClick = MsgPop;
 	}
 
     public override FormType GetFormType()

@@ -341,13 +341,13 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
         Dictionary<string, LoadSceneAsyncDelegate> tmpLoadCompleteDelegate = new Dictionary<string, LoadSceneAsyncDelegate>();
         List<LoadSceneAsyncDelegate> doneDelegates = new List<LoadSceneAsyncDelegate>();
 
-        foreach (var tmp in m_sceneAsyncOpDict)
+        foreach (var pair in m_sceneAsyncOpDict)
         {
-            AsyncOperation ao = tmp.Value;
+            AsyncOperation ao = pair.Value;
             LoadSceneAsyncDelegate dele = null;
             if (ao.isDone)
             {
-                m_sceneLoadCompleteDelegate.TryGetValue(tmp.Key, out dele);
+                m_sceneLoadCompleteDelegate.TryGetValue(pair.Key, out dele);
                 if (null != dele)
                 {
                     doneDelegates.Add(dele);
@@ -355,11 +355,11 @@ public class ResourceLoader : MonoSingleton<ResourceLoader>
             }
             else
             {
-                tmpSceneAsyncOpDict.Add(tmp.Key, tmp.Value);
-                m_sceneLoadCompleteDelegate.TryGetValue(tmp.Key, out dele);
+                tmpSceneAsyncOpDict.Add(pair.Key, pair.Value);
+                m_sceneLoadCompleteDelegate.TryGetValue(pair.Key, out dele);
                 if (null!= dele)
                 {
-                    tmpLoadCompleteDelegate.Add(tmp.Key, dele);
+                    tmpLoadCompleteDelegate.Add(pair.Key, dele);
                 }
             }
         }

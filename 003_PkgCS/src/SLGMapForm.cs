@@ -1326,7 +1326,7 @@ public class SLGMapForm : Form
         SlgResInfo resInfo = _preCell.gridData as SlgResInfo;
         if (resInfo == null)
             return null;
-        List<TroopsInfo> temp = new List<TroopsInfo>();
+        List<TroopsInfo> lockOreTroops = new List<TroopsInfo>();
         for (int i = 0; i < _preCell.gridData.troopsToThis.Count; i++)
         {
             TroopsInfo troop = _preCell.gridData.troopsToThis[i];
@@ -1335,10 +1335,10 @@ public class SLGMapForm : Form
                 && (troop.byTroopProgress == 4
                 || troop.byTroopProgress == 3))
             {
-                temp.Add(troop);
+                lockOreTroops.Add(troop);
             }
         }
-        return temp;
+        return lockOreTroops;
     }
 
     private void RefreshOreUi(FRI_CellItem cellitem)

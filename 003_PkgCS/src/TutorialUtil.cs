@@ -106,10 +106,10 @@ public class TutorialUtil : MonoBehaviour
         string[] commandArray = command.Split(new char[] { '|' });
         if (commandArray.Length >= 2)
         {
-            string[] temp = commandArray[1].Split(new char[] { '-' });
+            string[] targetParts = commandArray[1].Split(new char[] { '-' });
             // The target is the last '-' separated part of the second '|' field, e.g. "a|b-c-d"
             // gives "d".
-            return temp[temp.Length - 1];
+            return targetParts[targetParts.Length - 1];
         }
 
         return "";

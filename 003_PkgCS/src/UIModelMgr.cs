@@ -440,7 +440,7 @@ public class UIModelMgr : SingleObj<UIModelMgr>
         // When info is given, the renderers' current _Color values are stored in child order and
         // the display colour is applied; a later call without info pops those colours back in the
         // same order, so both calls must visit the same children.
-        GameObject obj = meshObj._obj;
+        GameObject modelObj = meshObj._obj;
 
         Shader shader = Shader.Find(shaderName);
         if (null == shader) return;
@@ -448,9 +448,9 @@ public class UIModelMgr : SingleObj<UIModelMgr>
         if (null != info)
             meshObj.originalColors.Clear();
 
-        for (int i = 0; i < obj.transform.childCount; ++i)
+        for (int i = 0; i < modelObj.transform.childCount; ++i)
         {
-            SkinnedMeshRenderer skinMeshRender = obj.transform.GetChild(i).gameObject.GetComponent<SkinnedMeshRenderer>();
+            SkinnedMeshRenderer skinMeshRender = modelObj.transform.GetChild(i).gameObject.GetComponent<SkinnedMeshRenderer>();
             if (null != skinMeshRender)
             {
                 // A new material per renderer; the original main texture is copied across because
