@@ -494,14 +494,14 @@ public class MainForm : Form
             }
         }
     }
-    IEnumerator WaitIcon(UISprite Icon, string str)
+    IEnumerator WaitIcon(UISprite Icon, string spriteName)
     {
         yield return new WaitForSeconds(0.5f);
 
         if (Icon != null)
         {
-            Icon.spriteName = str;
-            if (str == "interface_310" || str == "interface_309")
+            Icon.spriteName = spriteName;
+            if (spriteName == "interface_310" || spriteName == "interface_309")
             {
                 Icon.width = 70;
                 Icon.height = 78;
@@ -562,7 +562,7 @@ public class MainForm : Form
                     tr.enabled = true;
                     tr.ResetToBeginning();
 
-                    string str = string.Empty;
+                    string iconName = string.Empty;
                     // The flip alternates faces. When the animation is on, the icon turns 0 to 180
                     // degrees and shows the building icon; otherwise it turns 180 to 360, shows
                     // the worker icon, and restarts the animation one second later.
@@ -571,20 +571,20 @@ public class MainForm : Form
                         tr.from = Vector3.zero;
                         tr.to = new Vector3(0, 180f, 0);
                         anim.enabled = false;
-                        str = worker.BuildIcon;
+                        iconName = worker.BuildIcon;
                     }
                     else
                     {
                         StartCoroutine(WaitAnim(anim));
                         tr.from = new Vector3(0, 180f, 0);
                         tr.to = new Vector3(0, 360f, 0);
-                        str = worker.Index > 0 ? "interface_310" : "interface_309";
+                        iconName = worker.Index > 0 ? "interface_310" : "interface_309";
                     }
                     tr.PlayForward();
 
                     // The sprite swap is delayed 0.5 seconds so it happens partway through the
                     // turn.
-                    StartCoroutine(WaitIcon(icon, str));
+                    StartCoroutine(WaitIcon(icon, iconName));
                 }
 
                 int freeTime = (int)SingleObj<CityMgr>.Inst.CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;

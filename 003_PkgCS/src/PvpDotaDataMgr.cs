@@ -1197,10 +1197,8 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         int hour = seconds / 60 / 60;
         int min = seconds / 60 % 60;
         int sec = seconds % 60;
-        string str = string.Format("{0}:{1}:{2}",
+        return string.Format("{0}:{1}:{2}",
             hour > 9 ? hour.ToString() : "0" + hour, min > 9 ? min.ToString() : "0" + min, sec > 9 ? sec.ToString() : "0" + sec);
-
-        return str;
     }
 
     public void RequestDailyRank(CSMsgDelegate callBack)

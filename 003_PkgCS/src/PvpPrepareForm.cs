@@ -373,9 +373,7 @@ public class PvpPrepareForm : Form
         int d_hour = seconds / 60 / 60;
         int d_minute = seconds / 60 % 60;
         int d_second = seconds % 60;
-        string str = string.Format("{0}:{1}:{2}", d_hour > 9 ? d_hour.ToString() : "0" + d_hour, d_minute > 9 ? d_minute.ToString() : "0" + d_minute, d_second > 9 ? d_second.ToString() : "0" + d_second);
-
-        return str;
+        return string.Format("{0}:{1}:{2}", d_hour > 9 ? d_hour.ToString() : "0" + d_hour, d_minute > 9 ? d_minute.ToString() : "0" + d_minute, d_second > 9 ? d_second.ToString() : "0" + d_second);
     }
 
 

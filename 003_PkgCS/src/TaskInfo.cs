@@ -678,9 +678,9 @@ public static class TaskInfo
                 else
                 {
                     string lang = "ReceiveTaskAwardFail_" + -csTaskAwardRes.iRet;
-                    string str = Localization.Get(lang);
-                    if (lang == str)
-                        str = string.Format(Localization.Get("ReceiveTaskAwardFail")/*"收取任务奖励失败：{0}！"*/, csTaskAwardRes.iRet);
+                    string failText = Localization.Get(lang);
+                    if (lang == failText)
+                        failText = string.Format(Localization.Get("ReceiveTaskAwardFail")/*"收取任务奖励失败：{0}！"*/, csTaskAwardRes.iRet);
                     // On a server-side failure the whole task list is fetched again to resync.
                     RequestGetTaskInfo();
                 }
