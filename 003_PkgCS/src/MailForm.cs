@@ -1985,11 +1985,11 @@ public class MailForm : Form
                     if (!mail1.MailState)
                     {
                         //有内容的排前面
-                        var m1 = MailTableHaveContent(mail1.TableType);
-                        var m2 = MailTableHaveContent(mail2.TableType);
+                        var hasContent1 = MailTableHaveContent(mail1.TableType);
+                        var hasContent2 = MailTableHaveContent(mail2.TableType);
                         // If both tabs have content, or neither has, the order falls back to
                         // Priority.
-                        if (m1 != m2) return m1 ? -1 : 1;
+                        if (hasContent1 != hasContent2) return hasContent1 ? -1 : 1;
                         return mail2.Priority - mail1.Priority;
                     }
                     return mail2.Priority - mail1.Priority;

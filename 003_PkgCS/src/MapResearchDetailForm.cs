@@ -97,10 +97,10 @@ public class MapResearchDetailForm : Form
             var req = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BUILDING_OPERATION_REQ);
             var msg = req.stBody.stCSBuildingOperationReq;
             msg.bOp = (byte) BUILDING_OPERATION_DEF.BUILDING_OPERATION_CANCEL_UPGRADING;
-            var m = new CSLandBlock();
-            m.bLandType = (byte) _buildInfo.Type;
-            m.iLandPostion = _buildInfo.Pos;
-            msg.stLandInfo.stLandBlock = m;
+            var landBlock = new CSLandBlock();
+            landBlock.bLandType = (byte) _buildInfo.Type;
+            landBlock.iLandPostion = _buildInfo.Pos;
+            msg.stLandInfo.stLandBlock = landBlock;
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref req, OnLvUpRes);
         }
         else
@@ -108,10 +108,10 @@ public class MapResearchDetailForm : Form
             var req = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BUILDING_OPERATION_REQ);
             var msg = req.stBody.stCSBuildingOperationReq;
             msg.bOp = (byte) BUILDING_OPERATION_DEF.BUILDING_OPERATION_REMOVE;
-            var m = new CSLandBlock();
-            m.bLandType = (byte) _buildInfo.Type;
-            m.iLandPostion = _buildInfo.Pos;
-            msg.stLandInfo.stLandBlock = m;
+            var landBlock = new CSLandBlock();
+            landBlock.bLandType = (byte) _buildInfo.Type;
+            landBlock.iLandPostion = _buildInfo.Pos;
+            msg.stLandInfo.stLandBlock = landBlock;
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref req, OnRemoveRes);
         }
     }

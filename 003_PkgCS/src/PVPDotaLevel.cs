@@ -326,8 +326,8 @@ public class PVPDotaLevel : NormalLevel
             // Born point 1 (i == 0) is skipped for the Rival camp.
             if (GetCamp() == PvpDotaCamp.Camp_Rival && i == 0)
                 continue;
-            Transform t = Util.FindTransfrom(GetTransform(), SAConst.NodesRootName + "/" + SAConst.BornPointName + (i + 1));
-            if (null == t)
+            Transform bornPoint = Util.FindTransfrom(GetTransform(), SAConst.NodesRootName + "/" + SAConst.BornPointName + (i + 1));
+            if (null == bornPoint)
                 continue;
             SIndexPoint point = new SIndexPoint();
             point.index = i + BaseOffset;
@@ -335,11 +335,11 @@ public class PVPDotaLevel : NormalLevel
             // and gets no marker mesh.
             if (i == 1)
             {
-                this.mElitePostion = t.position;
+                this.mElitePostion = bornPoint.position;
                 continue;
             }
 
-            point.point = t.position;
+            point.point = bornPoint.position;
             LevelMgr.Get().PushBornPoint(point);
 
             MeshToUIInfo meshtoUIinfo = new MeshToUIInfo();
@@ -347,8 +347,8 @@ public class PVPDotaLevel : NormalLevel
             meshtoUIinfo.meshName = "monster_born";
             // The marker is placed half a unit left; HideStartObjs moves it half a unit right
             // again.
-            meshtoUIinfo.postion = t.position + Vector3.left * 0.5f;
-            meshtoUIinfo.rotation = t.rotation;
+            meshtoUIinfo.postion = bornPoint.position + Vector3.left * 0.5f;
+            meshtoUIinfo.rotation = bornPoint.rotation;
             meshtoUIinfo.scale = Vector3.one;
             meshtoUIinfo.index = i + BaseOffset;
             m_BornPointList.Add(point.index, meshtoUIinfo);
@@ -384,11 +384,11 @@ public class PVPDotaLevel : NormalLevel
     {
         for (int i = 0; i < Const.MaxEndNum; ++i)
         {
-            Transform t = Util.FindTransfrom(GetTransform(), SAConst.NodesRootName + "/" + SAConst.EndPointName + (i + 1));
-            if (null == t)
+            Transform endPoint = Util.FindTransfrom(GetTransform(), SAConst.NodesRootName + "/" + SAConst.EndPointName + (i + 1));
+            if (null == endPoint)
                 continue;
             // Every end point found creates a goal object, but only the last one stays in luobo.
-            luobo = CreateLuobo(t.position);
+            luobo = CreateLuobo(endPoint.position);
         }
     }
 

@@ -959,8 +959,8 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         {
             for (int i = 0; i < _monsterDropInfo.wValidCount; ++i)
             {
-                ushort m = GetBatchMonsterId(_monsterDropInfo.DropIDs[i]);
-                arrs.Add(m);
+                ushort monsterId = GetBatchMonsterId(_monsterDropInfo.DropIDs[i]);
+                arrs.Add(monsterId);
             }
         }
 
