@@ -73,7 +73,7 @@ public class MapLevelItemSlot : UIItemSlot
     {
         MenuPopUpWatting.Show(false);
 
-        if (result == CSMsgResult.ssResult_Success && msg != null && msg.stHead.dwCmd == 587)
+        if (result == CSMsgResult.ssResult_Success && msg != null && msg.stHead.dwCmd == (uint)PkgCS.CSCMDID.CS_RTPVP_CANCEL_SIGNUP_RES)
         {
             CSRTPvpCancelSignupRes rsp = msg.stBody.stCSRTPvpCancelSignupRes;
 

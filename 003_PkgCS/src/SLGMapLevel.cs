@@ -246,7 +246,7 @@ public class SLGMapLevel : BaseLevel
     {
         // Command 1504 is checked so that a reply to some other command, sent through this
         // callback, is ignored.
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1504u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_CASTLE_MOVE_RES)
         {
             CSCastleMoveRes res = msg.stBody.stCSCastleMoveRes;
             switch ((CSUpdateWorldMapPosResult)res.nResult)
@@ -344,7 +344,7 @@ public class SLGMapLevel : BaseLevel
 
     static void OnWorldMapDataRes(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1469u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_GANG_GET_WORLD_MAP_DATA_RES)
         {
             CSGetWorldMapRes res = msg.stBody.stCSGetWorldMapRes;
             SLGMapLevel.EnterSLGMap(res);
@@ -619,7 +619,7 @@ public class SLGMapLevel : BaseLevel
     }
     private void ExitCombatmapRes(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1510u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_EXIT_COMBATMAP_RES)
         {
             CSExitCombatMapRes res = msg.stBody.stCSExitCombatMapRes;
             if (res.nResult == 0)
@@ -652,7 +652,7 @@ public class SLGMapLevel : BaseLevel
 
     public static void ExitCombatmapNtf(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1523u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_EXIT_COMBATMAP_NTF)
         {
             if (null == slgMapData)
                 return;
@@ -676,7 +676,7 @@ public class SLGMapLevel : BaseLevel
 
     public static void CancleExitCombatMapNtf(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 1529u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_CANCLE_EXIT_MAP_NTF)
         {
             if (null == slgMapData)
                 return;

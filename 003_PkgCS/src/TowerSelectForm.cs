@@ -1068,7 +1068,7 @@ public class TowerSelectForm : Form
     }
     public static void PVPHeroSelectResponse(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 582u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_USETOWER_RES)
         {
             Debugger.ssLogger.Log("CS_RTPVP_USETOWER_REQ req NoError");
         }
