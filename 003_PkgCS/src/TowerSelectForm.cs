@@ -1021,7 +1021,7 @@ public class TowerSelectForm : Form
         for (int i = 0; i < csRes.stDropInfo.bCnt; i++)
         {
             uint itemID = csRes.stDropInfo.astDropItems[i].dwItemID;
-            if (csRes.stDropInfo.astDropItems[i].bItemType == 3)
+            if (csRes.stDropInfo.astDropItems[i].bItemType == (byte)ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
             {
                 ResDataSingleton<LevelDataManager>.Instance().DropTowers.Add(itemID);
             }
