@@ -52,12 +52,12 @@ public class PreLoadMgr : SingleObj<PreLoadMgr>
             string[] strPreTypes = Enum.GetNames(typeof(EPreLoad));
             for (int i = 0; i < strPreTypes.Length; i++)
             {
-                GameObject obj = new GameObject(strPreTypes[i]);
-                obj.AddComponent<MonoDonotDestroy>();
-                obj.transform.parent = _preRoot.transform;
+                GameObject groupRoot = new GameObject(strPreTypes[i]);
+                groupRoot.AddComponent<MonoDonotDestroy>();
+                groupRoot.transform.parent = _preRoot.transform;
                 // Children are stacked 10 units apart on Y, in enum order, so groups do not
                 // overlap.
-                obj.transform.localPosition = new Vector3(0, i * 10, 0);
+                groupRoot.transform.localPosition = new Vector3(0, i * 10, 0);
             }
         }
     }

@@ -472,10 +472,10 @@ public class PvpDfdHeroForm : Form
     /// <summary>
     /// A disabled button loses its collider and is tinted black.
     /// </summary>
-    void enabelBtn(GameObject obj, bool enabel)
+    void enabelBtn(GameObject button, bool enabel)
     {
-        obj.GetComponent<BoxCollider>().enabled = enabel;
-        UISprite[] sprites = obj.GetComponentsInChildren<UISprite>();
+        button.GetComponent<BoxCollider>().enabled = enabel;
+        UISprite[] sprites = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
         {

@@ -523,10 +523,10 @@ public class PvpHero : Form
 
 
 
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
-        obj.GetComponent<BoxCollider>().enabled = enabel;
-        var allspri = obj.GetComponentsInChildren<UISprite>();
+        button.GetComponent<BoxCollider>().enabled = enabel;
+        var allspri = button.GetComponentsInChildren<UISprite>();
         Color col;
         if (!enabel)
             col = Color.black;

@@ -425,10 +425,10 @@ public class PvpTeamForm : Form
         MonoSingleton<FormManager>.Instance().PopForm();
     }
 
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
-        obj.GetComponent<BoxCollider>().enabled = enabel;
-        UISprite[] uisprs = obj.GetComponentsInChildren<UISprite>();
+        button.GetComponent<BoxCollider>().enabled = enabel;
+        UISprite[] uisprs = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
             color = Color.black;

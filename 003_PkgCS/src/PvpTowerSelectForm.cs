@@ -583,11 +583,11 @@ public class PvpTowerSelectForm : Form
         }
     }
 
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
 
-        obj.GetComponent<BoxCollider>().enabled = enabel;
-        UISprite[] tSprs = obj.GetComponentsInChildren<UISprite>();
+        button.GetComponent<BoxCollider>().enabled = enabel;
+        UISprite[] tSprs = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
         {

@@ -1046,11 +1046,11 @@ public class TowerSelectForm : Form
     /// A disabled button loses its collider and every child sprite turns black. An enabled one
     /// turns white.
     /// </summary>
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
-        obj.GetComponent<BoxCollider>().enabled = enabel;
+        button.GetComponent<BoxCollider>().enabled = enabel;
 
-        UISprite[] sprs = obj.GetComponentsInChildren<UISprite>();
+        UISprite[] sprs = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
         {
