@@ -141,9 +141,9 @@ public class StatesGroup
         dirty = false;
         if (data != null && data.PrefabName != "")
         {
-            ResEffectCryptoInfo data1 = new ResEffectCryptoInfo(
+            ResEffectCryptoInfo effectInfo = new ResEffectCryptoInfo(
                        "", data.boneName, data.PrefabName, data.PrefabName, Assets.Scripts.Framework.ResDataModule.EEffectType.eOwner);
-            _resEffect = comment.DoEffect(data1, Util.InvalidVector3, data.TimeOverTime / 1000f, Vector3.one, true);
+            _resEffect = comment.DoEffect(effectInfo, Util.InvalidVector3, data.TimeOverTime / 1000f, Vector3.one, true);
         }
     }
 

@@ -66,10 +66,10 @@ public class StorehouseMgr : FunctionManager
         ResDataModule rd = Singleton<ResDataModule>.Instance();
         // The storehouse table is cleared before refill, but the conversion table below is not, so
         // a second LoadConfig would throw on duplicate iID keys.
-        RESINFO.StorehouseConfig[] data = rd.GetTdrData<RESINFO.StorehouseConfig>("StorehouseConfig.bin");
-        UpdateStorehouseConfig(data);
-        ConversionCfg[] data2 = rd.GetTdrData<ConversionCfg>("ConversionCfg.bin");
-        foreach (ConversionCfg cfg in data2)
+        RESINFO.StorehouseConfig[] storehouseCfgs = rd.GetTdrData<RESINFO.StorehouseConfig>("StorehouseConfig.bin");
+        UpdateStorehouseConfig(storehouseCfgs);
+        ConversionCfg[] conversionCfgs = rd.GetTdrData<ConversionCfg>("ConversionCfg.bin");
+        foreach (ConversionCfg cfg in conversionCfgs)
         {
             // Dictionary.Add throws if two conversion rows share an iID.
             _ConversionCfg.Add(cfg.iID,cfg);

@@ -615,14 +615,14 @@ public class TaskDataManager : ResDataSingleton<TaskDataManager>
                     break;
                 //升级建筑
                 case TASKTARGET_TYPE.TASKTARGET_TYPE_LVUP_BUILDING:
-                    BuildInfo info2 = SingleObj<CityMgr>.Inst.GetBuildInfo(buildingType);
-                    if (info2 != null)
+                    BuildInfo buildInfo = SingleObj<CityMgr>.Inst.GetBuildInfo(buildingType);
+                    if (buildInfo != null)
                     {
                         if (buildingType == BUILDING_TYPE_DEF.BUILDING_TYPE_FURNACE && SingleObj<FunctionMgrFactory>.Inst.GetMgr<ForgingMgr>().CheckIsCompleteState())
                         {
                             SingleObj<FunctionMgrFactory>.Inst.GetMgr<ForgingMgr>().CheckAndSendGetItem();
                         }
-                        Transform childTrans = SingleObj<CityMgr>.Inst.BuildTransform.FindChild(info2.Pos.ToString());
+                        Transform childTrans = SingleObj<CityMgr>.Inst.BuildTransform.FindChild(buildInfo.Pos.ToString());
                         if(childTrans!=null)
                             name = childTrans.name;
                     }

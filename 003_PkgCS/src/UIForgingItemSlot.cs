@@ -65,8 +65,8 @@ public class UIForgingItemSlot : UIItemSlot
 
                 PkgCS.ComDtFurnaceData data = _mgr.ForgingNetData;
                 RESINFO.ForgingCfg fgCfg = _mgr.GetForgingCfgByItemID((int)data.dwResID);
-                RESINFO.ResItemConfig cfg2 = SingleObj<ItemMgr>.Inst.GetItemConfig(data.dwResID);
-                if (cfg2 == null)
+                RESINFO.ResItemConfig itemCfg = SingleObj<ItemMgr>.Inst.GetItemConfig(data.dwResID);
+                if (itemCfg == null)
                 {
                     ssLogger.LogError("锻造id错误!");
                     return;
