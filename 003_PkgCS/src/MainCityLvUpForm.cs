@@ -912,9 +912,9 @@ public class MainCityLvUpForm : Form
         // The first ResAtlas found under that name is used. Null means the sprite keeps its
         // current atlas.
         System.Collections.ArrayList objs = SingletonObj<ResManager>.Get().FindResObjs(atlsname);
-        foreach (System.Object obj in objs)
+        foreach (System.Object found in objs)
         {
-            ResAtlas result = obj as ResAtlas;
+            ResAtlas result = found as ResAtlas;
             if (null != result)
                 return result.atlas;
         }

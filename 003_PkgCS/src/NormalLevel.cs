@@ -1337,17 +1337,17 @@ public class NormalLevel : BaseLevel
                     int cnt = 7;
                     for (int i = 0; i < 3; i++)
                     {
-                        UnityEngine.GameObject obj;
+                        UnityEngine.GameObject arrow;
                         // The first arrow uses the loaded object itself, and the others are copies
                         // of it.
                         if (i == 0)
-                            obj = fx._obj;
+                            arrow = fx._obj;
                         else
-                            obj = UnityEngine.Object.Instantiate(fx._obj) as GameObject;
+                            arrow = UnityEngine.Object.Instantiate(fx._obj) as GameObject;
 
                         GameObject EffRoot = new GameObject("pathEffect");
                         BaseLineMoveControler m_control = EffRoot.AddComponent<BaseLineMoveControler>();
-                        obj.transform.parent = EffRoot.transform;
+                        arrow.transform.parent = EffRoot.transform;
                         EffRoot.transform.rotation = Quaternion.LookRotation(dir);
                         m_control.IsLoop = true;
                         m_control.InitNav();
