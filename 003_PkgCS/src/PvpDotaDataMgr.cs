@@ -959,8 +959,8 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         {
             for (int i = 0; i < _monsterDropInfo.wValidCount; ++i)
             {
-                ushort m = GetBatchMonsterId(_monsterDropInfo.DropIDs[i]);
-                arrs.Add(m);
+                ushort monsterId = GetBatchMonsterId(_monsterDropInfo.DropIDs[i]);
+                arrs.Add(monsterId);
             }
         }
 
@@ -992,12 +992,12 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         uint addPro = 0;
         for (int i = 0; i < info.wValidCount; ++i)
         {
-            ResMonsterDropDetailInfo temp = info.astDropDetails[i];
-            addPro += temp.dwProbability;
+            ResMonsterDropDetailInfo dropDetail = info.astDropDetails[i];
+            addPro += dropDetail.dwProbability;
 
             if (rand <= addPro)
             {
-                monsterId = temp.wMonsterID;
+                monsterId = dropDetail.wMonsterID;
                 break;
             }
         }
@@ -1197,10 +1197,8 @@ public class PvpDotaDataMgr :  ResDataSingleton< PvpDotaDataMgr>
         int hour = seconds / 60 / 60;
         int min = seconds / 60 % 60;
         int sec = seconds % 60;
-        string str = string.Format("{0}:{1}:{2}",
+        return string.Format("{0}:{1}:{2}",
             hour > 9 ? hour.ToString() : "0" + hour, min > 9 ? min.ToString() : "0" + min, sec > 9 ? sec.ToString() : "0" + sec);
-
-        return str;
     }
 
     public void RequestDailyRank(CSMsgDelegate callBack)

@@ -583,11 +583,11 @@ public class PvpTowerSelectForm : Form
         }
     }
 
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
 
-        obj.GetComponent<BoxCollider>().enabled = enabel;
-        UISprite[] tSprs = obj.GetComponentsInChildren<UISprite>();
+        button.GetComponent<BoxCollider>().enabled = enabel;
+        UISprite[] tSprs = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
         {
@@ -650,7 +650,7 @@ public class PvpTowerSelectForm : Form
             return;
         SoundManager.Instance().PlayAudioEffect("common_out_queue");
 
-        AvailableTowerItemSlot[] itemSlots = grid_availabletowers.GetComponentsInChildren<AvailableTowerItemSlot>() as AvailableTowerItemSlot[];
+        AvailableTowerItemSlot[] itemSlots = grid_availabletowers.GetComponentsInChildren<AvailableTowerItemSlot>();
         int i = 0;
         uint selectTowerID = 0;
         foreach (var tower in myTeam.Keys)

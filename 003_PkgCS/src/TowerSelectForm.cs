@@ -1021,7 +1021,7 @@ public class TowerSelectForm : Form
         for (int i = 0; i < csRes.stDropInfo.bCnt; i++)
         {
             uint itemID = csRes.stDropInfo.astDropItems[i].dwItemID;
-            if (csRes.stDropInfo.astDropItems[i].bItemType == 3)
+            if (csRes.stDropInfo.astDropItems[i].bItemType == (byte)ITEM_TYPE.ITEM_TYPE_CARD_TOWER)
             {
                 ResDataSingleton<LevelDataManager>.Instance().DropTowers.Add(itemID);
             }
@@ -1046,11 +1046,11 @@ public class TowerSelectForm : Form
     /// A disabled button loses its collider and every child sprite turns black. An enabled one
     /// turns white.
     /// </summary>
-    private void enabelBtn(GameObject obj, bool enabel)
+    private void enabelBtn(GameObject button, bool enabel)
     {
-        obj.GetComponent<BoxCollider>().enabled = enabel;
+        button.GetComponent<BoxCollider>().enabled = enabel;
 
-        UISprite[] sprs = obj.GetComponentsInChildren<UISprite>();
+        UISprite[] sprs = button.GetComponentsInChildren<UISprite>();
         Color color;
         if (!enabel)
         {
@@ -1068,7 +1068,7 @@ public class TowerSelectForm : Form
     }
     public static void PVPHeroSelectResponse(CSMsgResult result, CSPKG msg)
     {
-        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == 582u)
+        if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_RTPVP_USETOWER_RES)
         {
             Debugger.ssLogger.Log("CS_RTPVP_USETOWER_REQ req NoError");
         }
