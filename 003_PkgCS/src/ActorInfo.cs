@@ -48,7 +48,7 @@ public abstract class ActorInfo
 
     public void SetHp(long value)
     {
-        long tmp = hp;
+        long previousHp = hp;
         hp = value;
 
         // Health is clamped at zero, so the delta reported below never goes past the remaining hp.
@@ -80,7 +80,7 @@ public abstract class ActorInfo
         // Only camp 0 and player summons receive the hp delta.
         if (((int)actor.GetSelfCamp()) == 0
             || actor.GetSelfCamp() == EActorCamp.ePlayerSummonCamp)
-            actor.UpdateHp(hp - tmp);
+            actor.UpdateHp(hp - previousHp);
     }
 	public int Shield
 	{

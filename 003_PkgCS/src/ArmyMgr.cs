@@ -1027,21 +1027,21 @@ public class ArmyMgr : SingleObj<ArmyMgr>
     /// <summary> 部队返回请求(call back) 已知部队具体信息时候 </summary>
     public void RequestTroopBack(PkgCS.TROOP_STATE state, PkgCS.TROOP_PROGRESS progress, PkgCS.eComeBackType type, ushort cityUid, byte troopIndex, System.Action successBack = null)
     {
-        string str = null;
+        string confirmText = null;
         // Only the state/progress pairs listed here get a confirmation prompt. Any other
         // combination returns without sending a recall request.
         if (state == TROOP_STATE.TROOP_STATE_GETRES && progress == TROOP_PROGRESS.TROOP_PROGRESS_DOING)
-            str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("部队正在采集，是否确认返回?");
+            confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("部队正在采集，是否确认返回?");
         else if (state == TROOP_STATE.TROOP_STATE_HELP && progress == TROOP_PROGRESS.TROOP_PROGRESS_DOING)
-            str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确认返回这支援助部队吗?");
+            confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确认返回这支援助部队吗?");
         else if (state == TROOP_STATE.TROOP_STATE_GATHER && progress == TROOP_PROGRESS.TROOP_PROGRESS_DOING)
-            str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确认返回这支集结部队吗?");
+            confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确认返回这支集结部队吗?");
         else if (progress == PkgCS.TROOP_PROGRESS.TROOP_PROGRESS_TODO)
-            str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认返回?");
+            confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认返回?");
 
-        if (string.IsNullOrEmpty(str))
+        if (string.IsNullOrEmpty(confirmText))
             return;
-        MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
+        MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
                              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), delegate(MessageBox box)
                 {
                     CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_TROOPS_COME_BACK_REQ);

@@ -43,7 +43,7 @@ public class CLGDetailForm : Form
         infoObj.transform.parent.GetComponent<UIPanel>().clipOffset = Vector2.zero;
         infoObj.transform.parent.localPosition = new Vector3(-341, -109, 0);
         if (infoObj.transform.parent.GetComponent<SpringPanel>()) infoObj.transform.parent.GetComponent<SpringPanel>().target = infoObj.transform.parent.localPosition;
-        UnityEngine.GameObject temp = null;
+        UnityEngine.GameObject levelRow = null;
         ushort level = SingleObj<CityMgr>.Inst.GetBuildingLevel(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY);
         BuildInfo info = SingleObj<CityMgr>.Inst.GetBuildInfo(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY);
 
@@ -76,15 +76,15 @@ public class CLGDetailForm : Form
             // A row kept from before is reused by its level name; otherwise a new row is cloned
             // from the hidden template.
             Transform existing = infoObj.transform.parent.FindChild(config.wLevel.ToString());
-            temp = existing != null ? existing.gameObject : UnityEngine.Object.Instantiate(infoObj) as UnityEngine.GameObject;
-            temp.transform.parent = infoObj.transform.parent;
+            levelRow = existing != null ? existing.gameObject : UnityEngine.Object.Instantiate(infoObj) as UnityEngine.GameObject;
+            levelRow.transform.parent = infoObj.transform.parent;
 
-            temp.transform.localRotation = Quaternion.Euler(Vector3.zero);
-            temp.transform.localScale = Vector3.one;
+            levelRow.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            levelRow.transform.localScale = Vector3.one;
             // Rows are spaced 26 units apart downward from y 177. Row 3 sits at 177 - 78 = 99.
-            temp.transform.localPosition = new Vector3(0, 177 - 26 * index, 0);
-            temp.name = config.wLevel.ToString();
-            temp.SetActive(true);
+            levelRow.transform.localPosition = new Vector3(0, 177 - 26 * index, 0);
+            levelRow.name = config.wLevel.ToString();
+            levelRow.SetActive(true);
             index++;
             if (config.wLevel == level)
             {
@@ -94,10 +94,10 @@ public class CLGDetailForm : Form
                 curInfo.transform.FindChild("Speed").GetComponent<UILabel>().text = "研究速度提升    " + (((float)config.wSpeed) / 100) + "%";
                 curInfo.transform.FindChild("Cost").GetComponent<UILabel>().text = "研究消耗降低    " + (((float)config.wResource) / 100) + "%";
             }
-            temp.transform.FindChild("Mark").gameObject.SetActive(config.wLevel == level);
-            temp.transform.FindChild("1").GetComponent<UILabel>().text = config.wLevel.ToString();
-            temp.transform.FindChild("2").GetComponent<UILabel>().text = (((float)config.wSpeed) / 100) + "%";
-            temp.transform.FindChild("3").GetComponent<UILabel>().text = (((float)config.wResource) / 100) + "%";
+            levelRow.transform.FindChild("Mark").gameObject.SetActive(config.wLevel == level);
+            levelRow.transform.FindChild("1").GetComponent<UILabel>().text = config.wLevel.ToString();
+            levelRow.transform.FindChild("2").GetComponent<UILabel>().text = (((float)config.wSpeed) / 100) + "%";
+            levelRow.transform.FindChild("3").GetComponent<UILabel>().text = (((float)config.wResource) / 100) + "%";
         }
         // The drag area grows to fit the rows laid out this open, at 26 units per row.
         infoObj.transform.parent.FindChild("Drag").GetComponent<UISprite>().height = index * 26;

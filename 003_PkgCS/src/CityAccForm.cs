@@ -214,17 +214,17 @@ public class CityAccForm : Form
 
     public void ShowAccForm(ushort pos)
     {
-        GameObject item = null;
+        GameObject slotTemplate = null;
         // Clones from the last call are cleared; only the template named ItemSlot is kept.
         for (int i = 0; i < gItems.transform.childCount; i++)
         {
             if (gItems.transform.GetChild(i).name != "ItemSlot")
                 Destroy(gItems.transform.GetChild(i).gameObject);
             else
-                item = gItems.transform.GetChild(i).gameObject;
+                slotTemplate = gItems.transform.GetChild(i).gameObject;
         }
 
-        item.SetActive(false);
+        slotTemplate.SetActive(false);
         int itemCount = 0;
         selectCell = null;
         foreach (ItemCell cell in SingleObj<ItemMgr>.Inst.GetItemFromBagByType(ITEM_TYPE.ITEM_TYPE_CONSUMABLE, ITEM_FUNC_TYPE.ITEM_FUNC_BUILDING_SPEEDUP, true))
@@ -232,7 +232,7 @@ public class CityAccForm : Form
             if (selectCell == null)
                 selectCell = cell;
 
-            GameObject itemObj = Instantiate(item) as GameObject;
+            GameObject itemObj = Instantiate(slotTemplate) as GameObject;
             itemObj.transform.parent = gItems.transform;
             itemObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
             itemObj.transform.localScale = Vector3.one;

@@ -594,10 +594,10 @@ public class CityForm : Form
 
         int i = 0;
         RESINFO.BuildConfig bcfg = SingleObj<CityMgr>.Inst.GetBuildConfig(mConfig.wType);
-        string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(bcfg.szName));
+        string nameText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(bcfg.szName));
         if (null != mBuildInfo)
-            str = "Lv." + mBuildInfo.Level + " " + str;
-        gBuildInfo.transform.FindChild("Name").GetComponent<UILabel>().text = str;
+            nameText = "Lv." + mBuildInfo.Level + " " + nameText;
+        gBuildInfo.transform.FindChild("Name").GetComponent<UILabel>().text = nameText;
 
         #region 说明
         UILabel label = gNeed.transform.FindChild("Desc").GetComponent<UILabel>();

@@ -1123,13 +1123,13 @@ public class CityMgr : SingleObj<CityMgr>
             // Only a positive level gets the level sign; level 0 skips it.
             if (info.index > 0)
             {
-                Transform temp = mesh._obj.transform.FindChild("level");
-                if (temp != null)
+                Transform levelNode = mesh._obj.transform.FindChild("level");
+                if (levelNode != null)
                 {
                     GameObject signPreb = (GameObject)Resources.Load("mesh/LevelSign");
                     GameObject go = (GameObject)UnityEngine.Object.Instantiate(signPreb);
                     go.name = "LevelSign";
-                    go.transform.parent = temp;
+                    go.transform.parent = levelNode;
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localRotation = Quaternion.Euler(Vector3.zero);
                     go.transform.localScale = Vector3.one;
@@ -1195,13 +1195,13 @@ public class CityMgr : SingleObj<CityMgr>
             }
             if (info.index > 0)
             {
-                Transform temp = mesh._obj.transform.FindChild("level");
-                if (temp != null)
+                Transform levelNode = mesh._obj.transform.FindChild("level");
+                if (levelNode != null)
                 {
                     GameObject signPreb = (GameObject)Resources.Load("mesh/LevelSign");
                     GameObject go = (GameObject)UnityEngine.Object.Instantiate(signPreb);
                     go.name = "LevelSign";
-                    go.transform.parent = temp;
+                    go.transform.parent = levelNode;
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localRotation = Quaternion.Euler(Vector3.zero);
                     go.transform.localScale = Vector3.one;
@@ -1532,14 +1532,14 @@ public class CityMgr : SingleObj<CityMgr>
             {
                 if (posName.Equals(info.PosIndex.ToString()))
                 {
-                    long temp = info.WorkEnd - (long)HeartBeat.Instance.CurrentServerSec;
+                    long secondsLeft = info.WorkEnd - (long)HeartBeat.Instance.CurrentServerSec;
                     // The free window is looked up by the current VIP level as an array index, so
                     // the table must hold an entry for every VIP level a player can reach.
                     int freetime = (int)CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;
                     // Seconds left on the job are compared with the free window; a job already
                     // past its end time gives a negative remainder and is always finished for
                     // free.
-                    if (temp < freetime)
+                    if (secondsLeft < freetime)
                     {
                         SendFreeAction(info.BuildType, info.PosIndex);
                         return true;
@@ -1556,7 +1556,7 @@ public class CityMgr : SingleObj<CityMgr>
         CSBuildingOperationReq msgReq = msg.stBody.stCSBuildingOperationReq;
         // Operation code 12 is the finish-for-free request; the server picks the building by type
         // and position in the land block.
-        msgReq.bOp = 12;
+        msgReq.bOp = (byte)BUILDING_OP_DEF.BUILDING_OP_FREE_IMD_BUILD;
         CSLandBlock land = new CSLandBlock();
         land.bLandType = buildType;
         land.iLandPostion = pos;
@@ -1598,10 +1598,10 @@ public class CityMgr : SingleObj<CityMgr>
         {
             // With EndTime 1000 and server time 990, 10 seconds remain; a free window of 300 sends
             // the free request and returns true.
-            long temp = info.EndTime - (long)HeartBeat.Instance.CurrentServerSec;
+            long secondsLeft = info.EndTime - (long)HeartBeat.Instance.CurrentServerSec;
 
             int freetime = (int)CityConfig.astVipFreeTime[PlayerVipInfo.CurrentVipLv].dwFreeTime;
-            if (temp < freetime)
+            if (secondsLeft < freetime)
             {
                 //直接免费
                 SendFreeAction((byte)info.Type, info.Pos, freeBack);

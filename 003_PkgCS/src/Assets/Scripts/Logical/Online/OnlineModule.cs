@@ -435,12 +435,12 @@ namespace Assets.Scripts.Logical.Online
                     default:
                         {
                             MonoSingleton<SSNetwork>.Instance().HandleNetworkError(CSMsgResult.NetworkError);
-                            string str = "LoginError_" + (-(int)status);
+                            string errorKey = "LoginError_" + (-(int)status);
                         }
                         break;
                     case ACCOUNTSTATUS_MACRO.LR_SERVER_COLSE:            //服务器维护中
                         {
-                            string str = "LoginError_13";
+                            string errorKey = "LoginError_13";
                         }
                         break;
                     case ACCOUNTSTATUS_MACRO.LR_CLIENTVERSION_TOOOLD:    //客户端版本过低需要更新
