@@ -319,14 +319,14 @@ public class CollegeForm : Form
             }
         }
 
-        string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消研究后将只返还[465AE1]") + ratioCancel +
+        string msgText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消研究后将只返还[465AE1]") + ratioCancel +
                      ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("%[-]的资源，是否确认？ \n\n返还资源：");
 
         // buildOP must be set before the dialog opens, because MsgOK reads it to decide between
         // sending a cancel and starting research.
         buildOP = PkgCS.BUILDING_OP_DEF.BUILDING_OP_CANCLE_STUDY;
         MonoSingleton<FormManager>.Instance().PushForm("ResMsgBoxForm");
-        ResMsgBoxForm.Instance.ShowMsg(str, lackW, lackI, lackC, lackG, lackF);
+        ResMsgBoxForm.Instance.ShowMsg(msgText, lackW, lackI, lackC, lackG, lackF);
         ResMsgBoxForm.Instance.SetCallBack(null, MsgOK);
     }
 
@@ -366,9 +366,9 @@ public class CollegeForm : Form
         {
             // Math.Ceiling rounds the diamond price up, so a fractional cost such as 12.3 is shown
             // as 13.
-            string str = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您的资源不足以学习该技能，花费 [465AE1]{0}钻石[-]可以补齐资源！是否确认这样做？\n缺少资源："), Math.Ceiling(resToDmd));
+            string msgText = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您的资源不足以学习该技能，花费 [465AE1]{0}钻石[-]可以补齐资源！是否确认这样做？\n缺少资源："), Math.Ceiling(resToDmd));
             MonoSingleton<FormManager>.Instance().PushForm("ResMsgBoxForm");
-            ResMsgBoxForm.Instance.ShowMsg(str, lackW, lackI, lackC, lackG, lackF);
+            ResMsgBoxForm.Instance.ShowMsg(msgText, lackW, lackI, lackC, lackG, lackF);
             ResMsgBoxForm.Instance.SetCallBack(null, MsgOK);
             return;
         }

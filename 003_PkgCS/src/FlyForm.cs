@@ -162,31 +162,31 @@ public class FlyForm : Form
         GameObject uiEquipmentTemp = SingleObj<FlyFormMannager>.Inst.LoadPrefab("UIEquipmentSlot");
         if (null != uiEquipmentTemp)
         {
-            GameObject temp = Instantiate(uiEquipmentTemp) as GameObject;
+            GameObject slotObj = Instantiate(uiEquipmentTemp) as GameObject;
             // The clone exists for one frame before it is parented and configured.
             yield return null;
-            StartCreateUIEquipmentSlotFly(itemData, flyobjdata, temp);
+            StartCreateUIEquipmentSlotFly(itemData, flyobjdata, slotObj);
         }
         yield return null;
     }
 
 
-    void StartCreateUIEquipmentSlotFly(BaseItemData itemData, FlyObjData flyobjdata, GameObject temp)
+    void StartCreateUIEquipmentSlotFly(BaseItemData itemData, FlyObjData flyobjdata, GameObject slotObj)
     {
-        temp.transform.parent = transform;
-        temp.transform.localPosition = Vector3.zero;
-        temp.transform.localRotation = Quaternion.identity;
-        temp.transform.localScale = Vector3.one;
-        temp.SetActive(true);
-        FlyObj flyobj = temp.GetComponent<FlyObj>();
+        slotObj.transform.parent = transform;
+        slotObj.transform.localPosition = Vector3.zero;
+        slotObj.transform.localRotation = Quaternion.identity;
+        slotObj.transform.localScale = Vector3.one;
+        slotObj.SetActive(true);
+        FlyObj flyobj = slotObj.GetComponent<FlyObj>();
         if (null == flyobj)
-            flyobj = temp.AddComponent<FlyObj>();
-        UIEquipmentSlot uiEquipmentSlot = temp.GetComponent<UIEquipmentSlot>();
+            flyobj = slotObj.AddComponent<FlyObj>();
+        UIEquipmentSlot uiEquipmentSlot = slotObj.GetComponent<UIEquipmentSlot>();
         if (null == uiEquipmentSlot)
-            uiEquipmentSlot = temp.AddComponent<UIEquipmentSlot>();
+            uiEquipmentSlot = slotObj.AddComponent<UIEquipmentSlot>();
         flyobjdata.OnFinishDelegate += CheckChIldCout;
         flyobj.DataToThis(flyobjdata);
-        allFlyObj.Add(temp);
+        allFlyObj.Add(slotObj);
         flyobjdata = null;
         // ShowInfo runs last, after the FlyObj has received its data and the object is parented.
         uiEquipmentSlot.ShowInfo(itemData);

@@ -227,27 +227,27 @@ public class FormManager : MonoSingleton<FormManager>
 
         ResAtlas atlase = null;
 
-        string str = "";
+        string atlasName = "";
         switch (sAlasType)
         {
             case "interface":
-                str = "fight";
+                atlasName = "fight";
                 break;
             case "skill":
-                str = "skill";
+                atlasName = "skill";
                 break;
             case "study":
-                str = "ClgStudy";
+                atlasName = "ClgStudy";
                 break;
             case "City":
-                str = "City";
+                atlasName = "City";
                 break;
             default:
                 break;
         }
 
-        // Prefixes not listed leave str empty, which is still passed to the loader.
-        atlase = Util.LoadAtlasImmediate(str);
+        // Prefixes not listed leave atlasName empty, which is still passed to the loader.
+        atlase = Util.LoadAtlasImmediate(atlasName);
         return atlase.atlas;
     }
 

@@ -117,15 +117,15 @@ public class GatherDetailForm : Form
         // The count of entries to read comes from bPlayerCnt, not from the length of the array.
         for (byte i = 0; i < data.bPlayerCnt; ++i)
         {
-            var temp = new GatherPlayerData();
-            temp.CopyFrom(data.astCombatGatherDetailOnce[i]);
-            _currentTowerNum += temp.TowerCnt;
+            var playerData = new GatherPlayerData();
+            playerData.CopyFrom(data.astCombatGatherDetailOnce[i]);
+            _currentTowerNum += playerData.TowerCnt;
             // The local player counts as a team member when their nickname matches a listed player
             // name. This check disables the gather button and makes the add button show a tip
             // instead of sending a request.
-            if (!_isInTeam && temp.PlayerName.Equals(Singleton<PlayerGameInfo>.Instance().Nickname))
+            if (!_isInTeam && playerData.PlayerName.Equals(Singleton<PlayerGameInfo>.Instance().Nickname))
                 _isInTeam = true;
-            _dataProvider.Add(temp);
+            _dataProvider.Add(playerData);
         }
         Util.ButtonEnable(btnGather, !_isInTeam);
         lblArmyNum.text = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("部队：{0}/{1}"), _currentTowerNum, _maxTowerNum);

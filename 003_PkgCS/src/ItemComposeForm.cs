@@ -153,19 +153,19 @@ public class ItemComposeForm : Form
                 numList.Add(btn.Count);
                 if (slot < goodsBtn.transform.childCount)
                 {
-                    GameObject tmp = goodsBtn.transform.GetChild(slot).gameObject;
+                    GameObject slotObj = goodsBtn.transform.GetChild(slot).gameObject;
                     // A child named "FrameList" is a decoration, not a material slot; it is
                     // skipped by moving one index further.
-                    if (tmp.name=="FrameList")
+                    if (slotObj.name=="FrameList")
                     {
                         slot++;
-                        tmp = goodsBtn.transform.GetChild(slot).gameObject;
+                        slotObj = goodsBtn.transform.GetChild(slot).gameObject;
                     }
                     // Child 0 is destroyed on every pass because Destroy is deferred to end of
                     // frame, so the child count and index 0 stay the same within this loop.
-                    for (int i = 0; i < tmp.transform.childCount; i++)
-                        Destroy(tmp.transform.GetChild(0).gameObject);
-                    item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(tmp, Vector3.zero, 0.72f);
+                    for (int i = 0; i < slotObj.transform.childCount; i++)
+                        Destroy(slotObj.transform.GetChild(0).gameObject);
+                    item = SingleObj<ItemMgr>.Inst.GetEquipmentSlot(slotObj, Vector3.zero, 0.72f);
                     item.SetInfo(btn.ItemType, btn.Index, btn.Count);
 
                     // Count of this item already reserved by earlier slots in the same recipe, so
@@ -196,8 +196,8 @@ public class ItemComposeForm : Form
                             count++;
                     }
 
-                    tmp.name = btn.Index.ToString();
-                    UIEventListener.Get(tmp).onClick = OnClickItem;
+                    slotObj.name = btn.Index.ToString();
+                    UIEventListener.Get(slotObj).onClick = OnClickItem;
                     slot++;
                 }
             }
@@ -558,8 +558,8 @@ public class ItemComposeForm : Form
                     {
                         break;
                     }
-                    GameObject tmp = goodsBtn.GetChild(j).gameObject;
-                    var sp = tmp.transform.FindChild("UIEquipmentSlot(Clone)/out_sprIcon").GetComponent<UISprite>();
+                    GameObject slotObj = goodsBtn.GetChild(j).gameObject;
+                    var sp = slotObj.transform.FindChild("UIEquipmentSlot(Clone)/out_sprIcon").GetComponent<UISprite>();
                     // At most 5 flying icons per material, so a large required count does not
                     // spawn many objects.
                     if (numList[j] > 5)
@@ -568,10 +568,10 @@ public class ItemComposeForm : Form
                     {
                         GameObject goodsIcon = Instantiate(flyIcon) as GameObject;
                         goodsIcon.transform.parent = objFlyIcons.transform;
-                        Vector3 sposition = tmp.transform.localPosition;
+                        Vector3 sposition = slotObj.transform.localPosition;
                         // A slot with any rotation takes its y as the start x, because the layout
                         // is rotated.
-                        if (tmp.transform.localRotation.z != 0)
+                        if (slotObj.transform.localRotation.z != 0)
                             sposition.x = sposition.y;
                         goodsIcon.transform.localPosition = new Vector3(sposition.x, -125, 0);
                         goodsIcon.transform.localRotation = Quaternion.Euler(Vector3.zero);

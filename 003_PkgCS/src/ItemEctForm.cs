@@ -410,8 +410,7 @@ public class ItemEctForm : Form
         int maxExpCount = 0;
         foreach(uint eachExp in maxExpLsit)
         {
-            uint temp = eachExp;
-            if(temp == maxExp)
+            if(eachExp == maxExp)
             {   
                 break;
             }
@@ -468,11 +467,10 @@ public class ItemEctForm : Form
         {
             Transform itemGO = gridItem.transform.GetChild(childIndex - 1);
             bool isAdd = false;
-            int itemObj = int.Parse(itemGO.name);
+            int slotItemId = int.Parse(itemGO.name);
             foreach (uint newitem in itemList)
             {
-                uint item = newitem;
-                if (itemObj == item)
+                if (slotItemId == newitem)
                 {
                     isAdd = true;
                     break;

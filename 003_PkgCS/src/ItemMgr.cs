@@ -804,8 +804,7 @@ public class ItemMgr : SingleObj<ItemMgr>
     /// <returns></returns>
     public void GetItemAttr(ItemCell iCell, out string strK, out string strV, string dK = "\n", string dV = "\n+")
     {
-        string str = string.Empty;
-        strV = strK = str;
+        strV = strK = string.Empty;
         string heightColor = " [00FF00]+";
         if (iCell.ItemObj.ConfigInfo.dwSkillLevel != 0)
         {
@@ -1370,226 +1369,226 @@ public class ItemMgr : SingleObj<ItemMgr>
     /// <returns></returns>
     public string GetItemAttr(ItemCell iCell)
     {
-        string str = string.Empty;
+        string attrText = string.Empty;
         if (iCell.ItemObj.ConfigInfo.dwSkillLevel != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]技能等级") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwSkillLevel;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]技能等级") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwSkillLevel;
         }
         if (iCell.ItemObj.ConfigInfo.iHp > 0)
         {
 
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]生命值") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iHp;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]生命值") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iHp;
         }
         if (iCell.ItemObj.ConfigInfo.dwStrength != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]力量") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStrength;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]力量") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStrength;
         }
         if (iCell.ItemObj.ConfigInfo.dwIntellect != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]智力") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIntellect;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]智力") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIntellect;
         }
         if (iCell.ItemObj.ConfigInfo.dwAgility != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]敏捷") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwAgility;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]敏捷") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwAgility;
         }
         if (iCell.ItemObj.ConfigInfo.iCure > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]治疗加成") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iCure;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]治疗加成") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iCure;
         }
         if (iCell.ItemObj.ConfigInfo.dwChaosAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]混乱伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwChaosAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]混乱伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwChaosAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwPhysicalAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwMagicAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwFlameAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]火焰伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlameAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]火焰伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlameAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwIceAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰霜伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIceAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰霜伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIceAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwStormAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风暴伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStormAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风暴伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStormAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwFlashAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]闪电伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlashAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]闪电伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlashAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwPureAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPureAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPureAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwPoisonAttackPoint != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒液伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPoisonAttackPoint;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒液伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPoisonAttackPoint;
         }
         if (iCell.ItemObj.ConfigInfo.dwPhysicalPenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalPenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalPenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwMagicPenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicPenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicPenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwIcePenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰霜穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIcePenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰霜穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwIcePenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwStormPenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风暴穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStormPenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风暴穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwStormPenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwFlashPenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]闪电穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlashPenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]闪电穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwFlashPenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwPurePenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPurePenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPurePenetration;
         }
         if (iCell.ItemObj.ConfigInfo.dwPoisonPenetration != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒液穿透") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPoisonPenetration;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒液穿透") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPoisonPenetration;
         }
         if (iCell.ItemObj.ConfigInfo.iPhysicalDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理抗性") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPhysicalDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理抗性") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPhysicalDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iMagicDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法抗性") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iMagicDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法抗性") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iMagicDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iFlameDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]火抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iFlameDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]火抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iFlameDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iIceDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iIceDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]冰抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iIceDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iStormDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iStormDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]风抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iStormDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iFlashDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]电抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iFlashDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]电抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iFlashDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iPureDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPureDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]神圣抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPureDefence;
         }
         if (iCell.ItemObj.ConfigInfo.iPoisonDefence > 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒抗") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPoisonDefence;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]毒抗") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.iPoisonDefence;
         }
         if (iCell.ItemObj.ConfigInfo.dwPhysicalCrit != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理暴击") + " ";
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]物理暴击") + " ";
 
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalCrit;
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwPhysicalCrit;
         }
         if (iCell.ItemObj.ConfigInfo.dwMagicCrit != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法暴击") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicCrit;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]魔法暴击") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwMagicCrit;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToHuman != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对人类额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToHuman;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对人类额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToHuman;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToAngel != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对天使额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToAngel;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对天使额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToAngel;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToDemon != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对恶魔额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToDemon;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对恶魔额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToDemon;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToElf != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对精灵额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToElf;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对精灵额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToElf;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToDragon != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对龙族额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToDragon;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对龙族额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToDragon;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToBird != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对飞行类额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToBird;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对飞行类额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToBird;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToUndead != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对不死族额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToUndead;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对不死族额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToUndead;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToGround != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对地面生物额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToGround;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对地面生物额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToGround;
         }
         if (iCell.ItemObj.ConfigInfo.dwDamageToElement != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对元素类额外伤害") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToElement;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]对元素类额外伤害") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwDamageToElement;
         }
         if (iCell.ItemObj.ConfigInfo.dwBuffHit != 0)
         {
-            str += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]异常状态命中加成") + " ";
-            str += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwBuffHit;
+            attrText += "\n" + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]异常状态命中加成") + " ";
+            attrText += "[-][FFFFFF]+" + iCell.ItemObj.ConfigInfo.dwBuffHit;
         }
 
         // Drops the leading "\n" from the first entry. An empty result is returned unchanged.
-        if (str.Length > 2)
+        if (attrText.Length > 2)
         {
-            str = str.Substring(1, str.Length - 1);
+            attrText = attrText.Substring(1, attrText.Length - 1);
         }
-        return str;
+        return attrText;
     }
     /// <summary>
     /// 获取炮台装备的属性

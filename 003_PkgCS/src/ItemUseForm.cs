@@ -133,33 +133,33 @@ public class ItemUseForm : Form
                     startY -= 140;
                     sum = 0;
                 }
-                GameObject obj = UnityEngine.Object.Instantiate(btn_Use) as GameObject;
-                obj.name = towerCard.InstanceID.ToString();
-                obj.SetActive(true);
-                obj.transform.parent = gridTowers.transform;
+                GameObject towerSlot = UnityEngine.Object.Instantiate(btn_Use) as GameObject;
+                towerSlot.name = towerCard.InstanceID.ToString();
+                towerSlot.SetActive(true);
+                towerSlot.transform.parent = gridTowers.transform;
                 // Columns are at x -210 and 220.
-                obj.transform.localPosition = new Vector3(sum * 430 - 210, startY + 126, 0);
-                obj.transform.localScale = UnityEngine.Vector3.one;
+                towerSlot.transform.localPosition = new Vector3(sum * 430 - 210, startY + 126, 0);
+                towerSlot.transform.localScale = UnityEngine.Vector3.one;
                 RESINFO.ResTowerInfo resTowerInfo;
                 ResDataSingleton<TowerDataManager>.Instance().TowerConfigInfo.TryGetValue((ushort)towerCard.ResID, out resTowerInfo);
                 // Zero from this lookup would make the exp fraction infinite or NaN.
                 uint maxExp = ResDataSingleton<TowerDataManager>.Instance().GetTowerLevelUpInfo(towerCard.Level, resTowerInfo.dwRank);
 
-                obj.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = towerCard.IconBig;
-                obj.transform.FindChild("Icon/Frame").GetComponent<UISprite>().spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(towerCard.EnhanceLevel);
+                towerSlot.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = towerCard.IconBig;
+                towerSlot.transform.FindChild("Icon/Frame").GetComponent<UISprite>().spriteName = ResDataSingleton<TowerDataManager>.Instance().GetTowerEnhanceLevelIcon(towerCard.EnhanceLevel);
 
-                obj.transform.FindChild("info/Type").GetComponent<UISprite>().spriteName = "interface_09" + (int)towerCard.PropertyType;
-                obj.transform.FindChild("info/Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(towerCard.Name);
-                obj.transform.FindChild("info/Level").GetComponent<UILabel>().text = "Lv " + towerCard.Level;
-                obj.transform.FindChild("Exp").GetComponent<UISlider>().value = (float)towerCard.CurExp / maxExp;
-                for (int index = 0; index < obj.transform.FindChild("Icon/grid_star").childCount; index++)
+                towerSlot.transform.FindChild("info/Type").GetComponent<UISprite>().spriteName = "interface_09" + (int)towerCard.PropertyType;
+                towerSlot.transform.FindChild("info/Name").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(towerCard.Name);
+                towerSlot.transform.FindChild("info/Level").GetComponent<UILabel>().text = "Lv " + towerCard.Level;
+                towerSlot.transform.FindChild("Exp").GetComponent<UISlider>().value = (float)towerCard.CurExp / maxExp;
+                for (int index = 0; index < towerSlot.transform.FindChild("Icon/grid_star").childCount; index++)
                 {
-                    obj.transform.FindChild("Icon/grid_star").GetChild(index).gameObject.SetActive(index < towerCard.StarLevel);
+                    towerSlot.transform.FindChild("Icon/grid_star").GetChild(index).gameObject.SetActive(index < towerCard.StarLevel);
                 }
 
-                UIEventListener.Get(obj).onPress = OnPressUse;
-                UIEventListener.Get(obj).onDrag = OnDrag;
-                UIEventListener.Get(obj).onClick = OnClickUse;
+                UIEventListener.Get(towerSlot).onPress = OnPressUse;
+                UIEventListener.Get(towerSlot).onDrag = OnDrag;
+                UIEventListener.Get(towerSlot).onClick = OnClickUse;
                 TowerList.Add(towerCard.InstanceID.ToString(), towerCard);
                 sum++;
             }

@@ -56,9 +56,9 @@ public class
         SpawnBatchInfo info = currentLevel.GetNowBatchInfo();
         if (info != null)
         {
-            var list =
+            var monstersWithStartPoint =
                 info.batchMonsterInfo.Where(i => i.startWaypointIndex > 0);
-            foreach (var monsterInfo in list)
+            foreach (var monsterInfo in monstersWithStartPoint)
             {
                 currentLevel.SetStartPointShow(
                     monsterInfo.startWaypointIndex, true);

@@ -451,32 +451,32 @@ public class LoginState : Form
         List<ServerInfo> sevs = new List<ServerInfo>();
         foreach (string line in lines)
         {
-            string[] str = line.Split(new char[] { ',' });
+            string[] fields = line.Split(new char[] { ',' });
 
-            if (str.Length == 5)
+            if (fields.Length == 5)
             {
                 ServerInfo sev = new ServerInfo();
-                sev.id = int.Parse(str[0]);
-                sev.state = (EServerState)int.Parse(str[1]);
-                sev.serverid = int.Parse(str[2]);
-                sev.url = str[4];
-                if (str[3].StartsWith("-"))
+                sev.id = int.Parse(fields[0]);
+                sev.state = (EServerState)int.Parse(fields[1]);
+                sev.serverid = int.Parse(fields[2]);
+                sev.url = fields[4];
+                if (fields[3].StartsWith("-"))
                 {
                     sev.prior = true;
-                    sev.name = str[3].Substring(1);
+                    sev.name = fields[3].Substring(1);
                     sevs.Add(sev);
                 }
-                else if (str[3].StartsWith("+"))
+                else if (fields[3].StartsWith("+"))
                 {
                     sev.prior = true;
-                    sev.name = str[3].Substring(1);
+                    sev.name = fields[3].Substring(1);
 
                     _charProvider = sev;
                     continue;
                 }
 
                 else
-                    sev.name = str[3];
+                    sev.name = fields[3];
 
                 m_servers.Add(sev);
             }
