@@ -1665,15 +1665,15 @@ public class Actor3D:BaseActor
     
     public List<ResEffectCryptoInfo> GetEffectByActionName(string actionName)
     {
-        List<ResEffectCryptoInfo> temp = new List<ResEffectCryptoInfo>();
+        List<ResEffectCryptoInfo> effects = new List<ResEffectCryptoInfo>();
         foreach (ResEffectCryptoInfo x in effectComment.eventList)
         {
             if (x.szAnimationName == actionName)
             {
-                temp.Add(x);
+                effects.Add(x);
             }
         }
-        return temp;
+        return effects;
     }
     
     void DoEffectExts()

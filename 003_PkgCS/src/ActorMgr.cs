@@ -218,7 +218,7 @@ public class ActorMgr:UBehaviorEx
 
     Actor3D FindActorInSight(Actor3D actor, EActorCamp destcamp)
     {
-        Actor3D obj = null;
+        Actor3D actorInSight = null;
         // Only the single nearest actor is tested against sight range, so if it is out of range
         // nothing is returned even though no nearer one exists.
         Actor3D target = FindNearest(actor.cashTransform.position, destcamp);
@@ -226,10 +226,10 @@ public class ActorMgr:UBehaviorEx
         {
             float dis = VDMath.GetDistanceTo2D(target.cashTransform.position, actor.cashTransform.position);
             if (dis <= actor.actorInfo.GetSightRange())
-                obj = target;
+                actorInSight = target;
         }
 
-        return obj;
+        return actorInSight;
 
     }
 
@@ -732,10 +732,10 @@ public class ActorMgr:UBehaviorEx
         {
 			for(int i = 0, count = camps.Count; i < count; i++)
             {
-				Actor3D obj = camps[i];
-				if(null != obj)
+				Actor3D actor = camps[i];
+				if(null != actor)
                 {
-                    if (obj.IsAlive())
+                    if (actor.IsAlive())
                         return false;
                 }
 			}

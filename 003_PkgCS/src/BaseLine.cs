@@ -109,12 +109,12 @@ public class BaseLine
         {
             // The old list is cleared after its nodes are copied, so any outside reference to it,
             // such as the list passed to the constructor, ends up empty.
-            List<Vector3> tmp = _nodes;
+            List<Vector3> oldNodes = _nodes;
             _nodes = new List<Vector3>();
             _nodes.AddRange(line.ReverseNodes());
-            _nodes.AddRange(tmp);
-            tmp.Clear();
-            tmp = null;
+            _nodes.AddRange(oldNodes);
+            oldNodes.Clear();
+            oldNodes = null;
         }
         else if (cmtp == CombinType.TailToTail)
         {

@@ -685,16 +685,16 @@ public static class CardPack
         }
         else
         {
-            EQUIP_ENCHANT_ATTR temp;
+            EQUIP_ENCHANT_ATTR equip;
             ushort index = 0;
             foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
             {
                 if (0 != cfgId)
                 {
                     SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(
-                         index, out temp);
+                         index, out equip);
 
-                    if (null != temp)
+                    if (null != equip)
                         return true;
                 }
                 index++;
@@ -713,14 +713,14 @@ public static class CardPack
         else
         {
             ushort index = 0;
-            EQUIP_ENCHANT_ATTR temp;
+            EQUIP_ENCHANT_ATTR equip;
             foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
             {
                 if (0 != cfgId)
                 {
                     SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(
-                        index, out temp);
-                    if (null == temp)
+                        index, out equip);
+                    if (null == equip)
                         return false;
                 }
                 index++;

@@ -385,8 +385,8 @@ public class DarkKnightPrepareForm : Form {
 
         DateTime now = DateTime.UtcNow;
         bool show = false;
-        foreach (string str in installDays) {
-            int day = int.Parse(str);
+        foreach (string dayText in installDays) {
+            int day = int.Parse(dayText);
             if ((int)now.DayOfWeek == day) {
                 show = true;
                 break;
@@ -416,24 +416,24 @@ public class DarkKnightPrepareForm : Form {
 
         // Offered hours begin at the next full hour. For example, 14:37 gives 15:00 as the first
         // choice.
-        DateTime temp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 0, 0);
-        temp = temp.AddSeconds(3600);
+        DateTime slotTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 0, 0);
+        slotTime = slotTime.AddSeconds(3600);
 
         NGUITools.SetActive(panelStartActivity, true);
 
         // At most 24 hourly slots, stopping once a slot passes the activity end.
         for (int i = 0; i < 24; i++) {
 
-            if (TimeZoneInfo.ConvertTimeToUtc(temp).CompareTo(TimeZoneInfo.ConvertTimeToUtc(activityEndTime)) > 0) {
+            if (TimeZoneInfo.ConvertTimeToUtc(slotTime).CompareTo(TimeZoneInfo.ConvertTimeToUtc(activityEndTime)) > 0) {
                 break;
             }
             GameObject Go = NGUITools.AddChild(WrapContent.gameObject, this.lblTemplate.gameObject);
-            Go.GetComponent<UILabel>().text = temp.Day + "号     " + temp.Hour;
+            Go.GetComponent<UILabel>().text = slotTime.Day + "号     " + slotTime.Hour;
             // Names 1000 and up keep the same digit count, so alphabetical sorting matches time
             // order. LateUpdate also compares by name.
             Go.name = (1000 + i).ToString();
-            Go.GetComponent<ManorTimeItemSlot>().SetAppointmentTime(temp);
-            temp = temp.AddSeconds(3600);
+            Go.GetComponent<ManorTimeItemSlot>().SetAppointmentTime(slotTime);
+            slotTime = slotTime.AddSeconds(3600);
         }
         if (WrapContent.transform.childCount > 0) {
             WrapContent.SortAlphabetically();
@@ -572,8 +572,8 @@ public class DarkKnightPrepareForm : Form {
 
         // Throws if no slot is centred; this runs only while the picker is shown.
         GameObject curGo = (WrapContent.gameObject.GetComponent<UICenterOnChild>().centeredObject);
-        ManorTimeItemSlot temp = curGo.GetComponent<ManorTimeItemSlot>();
-        DateTime time = temp.GetAppointmentTime();
+        ManorTimeItemSlot timeSlot = curGo.GetComponent<ManorTimeItemSlot>();
+        DateTime time = timeSlot.GetAppointmentTime();
         // Local time is converted to seconds since 1970-01-01 08:00, treated as a fixed UTC+8
         // epoch and not the device time zone.
         TimeSpan ts = time - new DateTime(1970, 1, 1, 8, 0, 0);

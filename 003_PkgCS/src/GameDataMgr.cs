@@ -31,11 +31,11 @@ public sealed class GameDataMgr : SingletonObj<GameDataMgr>
 		// Disposes every resource and drops the list, so IsInit reports false until they reload.
 		for(int i=0, icount=allDataRes.Count; i<icount; ++i)
 		{
-			ResObj obj = allDataRes[i];
-			if(null == obj)
+			ResObj res = allDataRes[i];
+			if(null == res)
 				continue;
 			
-			obj.Dispose();
+			res.Dispose();
 		}
 		allDataRes.Clear();
 	}

@@ -38,8 +38,8 @@ using Assets.Scripts.Common;
     public static UIAtlas GetCoinIconUIAtlas()
     {
       // Unlike GetResUIAtlas, this does not check for a null load result before reading the atlas.
-      ResAtlas obj = Util.LoadAtlasImmediate("fight");
-      return obj.atlas;
+      ResAtlas atlasRes = Util.LoadAtlasImmediate("fight");
+      return atlasRes.atlas;
     }
 
     /// <summary>
@@ -93,10 +93,10 @@ using Assets.Scripts.Common;
     public static UIAtlas GetResUIAtlas()
     {
       UIAtlas ret = null;
-      ResAtlas obj = Util.LoadAtlasImmediate("fight");
-      if (obj != null)
+      ResAtlas atlasRes = Util.LoadAtlasImmediate("fight");
+      if (atlasRes != null)
       {
-        ret = obj.atlas;
+        ret = atlasRes.atlas;
       }
       return ret;
     }

@@ -175,10 +175,10 @@ public class ItemBagForm : Form
                         return;
                     }
 
-                    string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否使用") + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(
+                    string confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否使用") + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(
                         mItemCell.ItemObj.ConfigInfo.szName));
 
-                    MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => {UseResItem(1);});
+                    MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => {UseResItem(1);});
                 }
                 break;
             case (uint)ItemUseType.ITEM_USING_TYPE_CITYADD:
@@ -189,13 +189,13 @@ public class ItemBagForm : Form
                     // overwrite warning.
                     if (troopBuf != null && troopBuf.dwBufTime > HeartBeat.Instance.CurrentServerSec)
                     {
-                        string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("领主大人,此状态不可叠加，若使用该道具，之前的状态将被覆盖,是否确定使用?");
-                        MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
+                        string confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("领主大人,此状态不可叠加，若使用该道具，之前的状态将被覆盖,是否确定使用?");
+                        MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
                     }
                     else
                     {
-                        string str = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认使用{0}?"), mItemCell.ItemObj.Name);
-                        MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
+                        string confirmText = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认使用{0}?"), mItemCell.ItemObj.Name);
+                        MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
                     }
                 }
                 break;
@@ -220,9 +220,9 @@ public class ItemBagForm : Form
                     // confirmation is shown instead of the replace warning.
                     if (SLGMapLevel.slgMapData != null && SLGMapLevel.slgMapData.MyCity != null && SLGMapLevel.slgMapData.MyCity.IsProtected())
                     {
-                        string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("战争保护状态不可叠加,若继续使用该道具,将替换之前的效果,是否确认使用?");
+                        string confirmText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("战争保护状态不可叠加,若继续使用该道具,将替换之前的效果,是否确认使用?");
 
-                        MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
+                        MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
                                                              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
 
                     }
@@ -230,8 +230,8 @@ public class ItemBagForm : Form
                     {
                         // Specification is divided by 60 for hours, so it is read as minutes here:
                         // 720 shows as 12.
-                        string str = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认使用战争保护道具,使用后{0}小时保护你不被其他对手掠夺"), mItemCell.ItemObj.Specification/60.0f);
-                        MessageBoxManager.Instance.PopMsgBox("", str, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
+                        string confirmText = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("是否确认使用战争保护道具,使用后{0}小时保护你不被其他对手掠夺"), mItemCell.ItemObj.Specification/60.0f);
+                        MessageBoxManager.Instance.PopMsgBox("", confirmText, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null,
                                                              ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), (box) => { UseResItem(1); });
                     }
                 }
@@ -720,15 +720,15 @@ public class ItemBagForm : Form
         if (!IsShow)
         {
             objInfo.gameObject.transform.localPosition = new Vector3(-500f, -17f, 0f);
-            TweenPosition obj = objInfo.gameObject.GetComponent<TweenPosition>();
-            if (obj != null) GameObject.Destroy(obj);
-            obj = objInfo.transform.gameObject.AddComponent<TweenPosition>();
-            if (obj != null)
+            TweenPosition tween = objInfo.gameObject.GetComponent<TweenPosition>();
+            if (tween != null) GameObject.Destroy(tween);
+            tween = objInfo.transform.gameObject.AddComponent<TweenPosition>();
+            if (tween != null)
             {
-                obj.from = new Vector3(-500f, 0f, 0f);
-                obj.duration = 0.2f;
-                obj.to = new Vector3(-295f, 0f, 0f);
-                obj.PlayForward();
+                tween.from = new Vector3(-500f, 0f, 0f);
+                tween.duration = 0.2f;
+                tween.to = new Vector3(-295f, 0f, 0f);
+                tween.PlayForward();
             }
         }
         objInfo.SetActive(true);
