@@ -240,17 +240,17 @@ namespace Assets.Scripts.Framework.ResDataModule
             mPvPAwardList = new ResPvPInfo[mPvPInfoLevelStarMaps.Length][];
             for (int i = 0; i < mPvPInfoLevelStarMaps.Length; i++)
             {
-                SortedList<int, ResPvPInfo> temp = new SortedList<int, ResPvPInfo>();
+                SortedList<int, ResPvPInfo> byLevel = new SortedList<int, ResPvPInfo>();
                 Dictionary<short, ResPvPInfo> map = mPvPInfoLevelStarMaps[i];
                 foreach (ResPvPInfo data in map.Values)
                 {
-                    if (temp.ContainsKey(data.bLevel) == false)
+                    if (byLevel.ContainsKey(data.bLevel) == false)
                     {
-                        temp.Add(data.bLevel, data);
+                        byLevel.Add(data.bLevel, data);
                     }
                 }
-                mPvPAwardList[i] = new ResPvPInfo[temp.Count];
-                temp.Values.CopyTo(mPvPAwardList[i], 0);
+                mPvPAwardList[i] = new ResPvPInfo[byLevel.Count];
+                byLevel.Values.CopyTo(mPvPAwardList[i], 0);
             }
         }
 
@@ -288,28 +288,28 @@ namespace Assets.Scripts.Framework.ResDataModule
         public void ResetPvpTowerFieldWeightData(ResPvPTowerFieldWeight[] inData,int levelId)
         {
             // Rebuilt on each call, so only rows for the given level remain.
-            List<PVPTowerFieldWeight> temp = new List<PVPTowerFieldWeight>(50);
+            List<PVPTowerFieldWeight> weights = new List<PVPTowerFieldWeight>(50);
             for (int i = 0; i < inData.Length; i++)
             {
                 if(inData[i].wLevelID == levelId)
                 {
                     PVPTowerFieldWeight data = new PVPTowerFieldWeight();
                     data.CopyFrom(inData[i]);
-                    temp.Add(data);
+                    weights.Add(data);
                 }
             }
-            mPvPTowerFieldWeightData = temp;
+            mPvPTowerFieldWeightData = weights;
         }
         public void ResetPvpAiConfigData(ResPvPAIConfig[] inData)
         {
-            List<PVPAIConfig> temp = new List<PVPAIConfig>();
+            List<PVPAIConfig> aiConfigs = new List<PVPAIConfig>();
             for (int i = 0; i < inData.Length; i++)
             {
                 PVPAIConfig data = new PVPAIConfig();
                 data.CopyFrom(inData[i]);
-                temp.Add(data);
+                aiConfigs.Add(data);
             }
-            mPvPAIConfigData = temp;
+            mPvPAIConfigData = aiConfigs;
         }
 
         public void ResetPvpMonkeyModeData(ResPvPMonkeyModeConfig[] inData)
@@ -366,16 +366,16 @@ namespace Assets.Scripts.Framework.ResDataModule
                 Dictionary<short, ResPvPInfo> data = mPvPInfoLevelStarMaps[index];
                 for (int star = 0; star < 6; star++)
                 {
-                    ResPvPInfo temp = null;
+                    ResPvPInfo starInfo = null;
 
                     short key = (short)(level * 100 + star);
-                    data.TryGetValue(key, out temp);
+                    data.TryGetValue(key, out starInfo);
 
-                    if (temp != null)
+                    if (starInfo != null)
                     {
-                        if (temp.bStar > ret)
+                        if (starInfo.bStar > ret)
                         {
-                            ret = temp.bStar;
+                            ret = starInfo.bStar;
                         }
                     }
                 }
