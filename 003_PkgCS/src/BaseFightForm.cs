@@ -417,7 +417,7 @@ public class BaseFightForm : Form
 			//记录已经通过的关卡ID
 			int lastId = PlayerPrefs.GetInt("_LastLevelId");
             if (CurrentLevelInfo.CurrentLevel > lastId)
-                PlayerPrefs.SetInt("_LastLevelId", (int)CurrentLevelInfo.CurrentLevel);
+                PlayerPrefs.SetInt("_LastLevelId", CurrentLevelInfo.CurrentLevel);
 		}
 		else
 		{

@@ -372,7 +372,7 @@ public abstract class CardBase : UIItemData, ICardPackItem
         // and config 2. Missing configs add nothing.
         for (uint i = 0; i < EnhanceLevel; i++)
         {
-            var da = ResDataSingleton<EquipmentDataManager>.Instance().GetEnhanceConfig(ResID, (uint)i + 1);
+            var da = ResDataSingleton<EquipmentDataManager>.Instance().GetEnhanceConfig(ResID, i + 1);
             if (null == da)
             {
                 continue;

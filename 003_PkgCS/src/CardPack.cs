@@ -503,7 +503,7 @@ public static class CardPack
 		uint now = System.Convert.ToUInt32(HeartBeat.Instance.CurrentServerSec);
         long delta = (long)now - RechargeTime;
         delta = System.Math.Max(0, delta);
-        int reset = (int)UnityEngine.Mathf.FloorToInt((float)delta / 300.0f);
+        int reset = UnityEngine.Mathf.FloorToInt((float)delta / 300.0f);
 
         if ((uint) (SkillPoint + reset) < ResDataSingleton<SkillDataManager>.Instance().GetVipSkillPoint((uint)PlayerVipInfo.CurrentVipLv))
         {

@@ -145,7 +145,7 @@ public class DarkKnightPrepareForm : Form {
 
         // The last troop in the list is treated as the current raid monster for icon, name and
         // coordinates.
-        List<TroopsInfo> tabTroop = SLGMapLevel.slgMapData.GetTroopByType((byte)MAX_WAVE);
+        List<TroopsInfo> tabTroop = SLGMapLevel.slgMapData.GetTroopByType(MAX_WAVE);
 
         if (tabTroop.Count > 0) {
             DarkKnightResInfo info = ResDataSingleton<ActivityDataManager>.Instance().GetDarkKnightResInfo(tabTroop[tabTroop.Count - 1].wTroopModel);

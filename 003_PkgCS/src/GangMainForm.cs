@@ -268,7 +268,7 @@ public class GangMainForm : Form
         // reset to 0.
         GangInfo.RequestCheckCanGetWorshipAward();
         GangInfo.CurrentGangExploitRanklistPage = 0;
-        GangInfo.RequestGangExploitRanklist((sbyte)1, GangInfo.CurrentGangExploitRanklistPage);
+        GangInfo.RequestGangExploitRanklist(1, GangInfo.CurrentGangExploitRanklistPage);
     }
 
     //打开联盟商店界面

@@ -77,7 +77,7 @@ namespace Assets.Scripts.Common
         private void Save()
         {
             // PlayerPrefs has no long type, so the tick count is stored as a string.
-            PlayerPrefs.SetInt(mCountKey, (int)mOperationCount);
+            PlayerPrefs.SetInt(mCountKey, mOperationCount);
             PlayerPrefs.SetString(mTimeKey, mLastOpTime.ToString());
             PlayerPrefs.Save();
         }
