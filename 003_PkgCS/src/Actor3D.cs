@@ -465,8 +465,7 @@ public class Actor3D:BaseActor
     }
     private bool DoingBorn()
     {
-        bool bDoingBorn = animationControl.nowState == EAnimationType.Born;
-        return bDoingBorn;
+        return animationControl.nowState == EAnimationType.Born;
     }
     private AnimationState preAnimationState = null;
     private int preIndex = 0;
@@ -1590,8 +1589,7 @@ public class Actor3D:BaseActor
 
     public bool HaveHateList()
     {
-        bool ishate = ((GetSelfCamp() == EActorCamp.eMonsterCamp || GetSelfCamp() == EActorCamp.ePlayerSummonCamp) && (null == hateActor || !hateActor.IsActive()));
-        return ishate;
+        return ((GetSelfCamp() == EActorCamp.eMonsterCamp || GetSelfCamp() == EActorCamp.ePlayerSummonCamp) && (null == hateActor || !hateActor.IsActive()));
     }
 
     public bool NeedPushHateList()

@@ -632,8 +632,7 @@ public class ActorMgr:UBehaviorEx
         SkillInfo info = follower.selectedSkill;
         if (info != null && info.Target != null)
             return follower.selectedSkill.Target;
-        Actor3D target = FindNearestOtherCampActor(follower, true);
-        return target;
+        return FindNearestOtherCampActor(follower, true);
     }
 
     /// <summary>
@@ -645,8 +644,7 @@ public class ActorMgr:UBehaviorEx
     /// <returns></returns>
     public Actor3D RandomFindWeakTarget(EActorCamp Camp, int refHpPercent, EFilterType filter = EFilterType.EFT_All)  //先不考虑远近
     {
-        Actor3D target = FindWeakestTarget(Camp);
-        return target;
+        return FindWeakestTarget(Camp);
     }
 
 

@@ -485,8 +485,7 @@ public class BaseCameraControl : UBehaviorEx
         Vector3 s = endpos[1] - endpos[0];//这次点击的方向
         // The scale is the previous finger spacing over the current one. For example, spacing
         // going from 4 to 2 gives 2, and from 2 to 4 gives 0.5.
-        float fscale = btwsM.magnitude / s.magnitude;
-        return fscale;
+        return btwsM.magnitude / s.magnitude;
     }
 
     //拖动屏幕

@@ -196,7 +196,6 @@ public class BuildHudUiButton : MonoBehaviour
 
     public TowerDataManager.TowerInfo GetBuildTowerInfo()
     {
-        TowerDataManager.TowerInfo tower_local = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)this.buttonType);
-        return tower_local;
+        return ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)this.buttonType);
     }
 }

@@ -240,8 +240,7 @@ public static class CardPack
 	{
 		List<TowerDataManager.TowerInfo> showList = ResDataSingleton<TowerDataManager>.Instance().TowerInfoList;
 		var showingCardsQuery = showList.Where(m => !CheckCardOwnership(m.BaseInfo.wId) && (m.BaseInfo.bOpenForUse != 0 && SingleObj<ItemMgr>.Inst.GetItemCount(m.BaseInfo.mMatId) < m.BaseInfo.mCallCount));
-		List<TowerDataManager.TowerInfo> showingCards = showingCardsQuery.ToList();
-		return showingCards;
+		return showingCardsQuery.ToList();
 	}
 
 	// 所有未拥有的英雄

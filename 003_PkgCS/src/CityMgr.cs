@@ -326,8 +326,7 @@ public class CityMgr : SingleObj<CityMgr>
         BuildConfig config = GetBuildConfig((ushort)buildType);
         if (config == null)
             return "";
-        string sName = StringUtility.UTF8BytesToString(config.szName);
-        return sName;
+        return StringUtility.UTF8BytesToString(config.szName);
     }
     public void DecodeWorker(ComDtWorkerList list)
     {

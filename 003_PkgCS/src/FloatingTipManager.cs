@@ -55,8 +55,7 @@ public class FloatingTipManager
 
     public FloatingTip GeitFloatingTip()
     {
-        var floatingtip = (FloatingTip)FormManager.GetFreeInCache(ref m_CachesForm, "FloatingTip");
-        return floatingtip;
+        return (FloatingTip)FormManager.GetFreeInCache(ref m_CachesForm, "FloatingTip");
     }
 
     public void PopMsgBox(string text,ItemCell itcl = null)

@@ -299,8 +299,7 @@ public class ForgingMgr : FunctionManager
     public static int GetResToDM(ITEM_TYPE resType, int resNum)
     {
         float resToDMRatio = GlobalFunction.GetResToDimFRatio(resType);
-        int cost = Mathf.CeilToInt(resToDMRatio * resNum);
-        return cost;
+        return Mathf.CeilToInt(resToDMRatio * resNum);
     }
 
     public void CheckForgingTip()

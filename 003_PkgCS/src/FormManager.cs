@@ -141,15 +141,13 @@ public class FormManager : MonoSingleton<FormManager>
     //根据form名字获取form
     public Form GetForm(string formName)
     {
-        Form f = GetFreeInCache(ref _mCacheForms, formName);
-        return f;
+        return GetFreeInCache(ref _mCacheForms, formName);
     }
 
     //根据快捷面板名字获取快捷面板
     public GameObject GetShortcut(string shortcutName)
     {
-        GameObject go = GetFreeShortCutInCache(ref resPrefabUsed, shortcutName);
-        return go;
+        return GetFreeShortCutInCache(ref resPrefabUsed, shortcutName);
     }
 
     //从缓存池中拿出一个可用的物体

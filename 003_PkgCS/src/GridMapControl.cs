@@ -206,8 +206,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     {
         // y goes in the high 32 bits and x in the low 32 bits. For example, x=3, y=2 gives (2 <<
         // 32) | 3 = 8589934595. GetX and GetY reverse this split.
-        long key = Convert.ToInt64(y) << 32 | Convert.ToInt64(x);
-        return key;
+        return Convert.ToInt64(y) << 32 | Convert.ToInt64(x);
     }
 
     public int GetX(long key)

@@ -278,8 +278,7 @@ namespace Assets.Scripts.Info
         public static bool IsLevelBlockCleared(int levelID, int difficult)
         {
             LevelRecord uLevelRecord = GetLevelRecord(levelID);
-            bool bIsCleared = uLevelRecord.IsClearAllItem[difficult];
-            return bIsCleared;
+            return uLevelRecord.IsClearAllItem[difficult];
         }
 
         /// <summary>
