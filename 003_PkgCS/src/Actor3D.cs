@@ -2215,9 +2215,9 @@ public class Actor3D:BaseActor
         Util.DestroyUObj(this);
     }
     /// <summary>
-    /// The num argument is not used; the coin count is read from actorInfo again.
+    /// The coinCount argument is not used; the coin count is read from actorInfo again.
     /// </summary>
-    private void AddCoin(uint num)
+    private void AddCoin(uint coinCount)
     {
             NormalLevel nLevel = gameLevel as NormalLevel;
             if (nLevel != null) 

@@ -104,17 +104,17 @@ public class AnabasisMgr : SingleObj<AnabasisMgr>
     }
 
     /// <summary>
-    /// An unknown id leaves sIcon empty and num zero; a known id with a cost type other than 1 or 2
-    /// sets num but leaves sIcon empty.
+    /// An unknown id leaves sIcon empty and cost zero; a known id with a cost type other than 1 or 2
+    /// sets cost but leaves sIcon empty.
     /// </summary>
-    public void GetBoxCostIcon(uint id, out string sIcon, out uint num)
+    public void GetBoxCostIcon(uint id, out string sIcon, out uint cost)
     {
         sIcon = string.Empty;
-        num = 0;
+        cost = 0;
         AnabasisAwardConfig config = null;
         if (AwardConfig.TryGetValue(id, out config))
         {
-            num = config.dwCost;
+            cost = config.dwCost;
 
             if (config.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_GOLD)
                 sIcon = "interface_054";

@@ -203,9 +203,9 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 
 	/// <summary>
 	/// Flies one icon from positon to target, reusing an idle icon when one exists. When the flight
-	/// ends, callBack receives num and the icon goes back to the idle list.
+	/// ends, callBack receives amount and the icon goes back to the idle list.
 	/// </summary>
-	public void SetFlyRes(uint num, Vector3 positon, UISprite target, Vector3 scale, float duretion = 0.8f, float delay = 0f, Action<uint> callBack = null, ShakeType type = ShakeType.ShakeType_Scale, UISprite specilsprite = null)
+	public void SetFlyRes(uint amount, Vector3 positon, UISprite target, Vector3 scale, float duretion = 0.8f, float delay = 0f, Action<uint> callBack = null, ShakeType type = ShakeType.ShakeType_Scale, UISprite specilsprite = null)
 	{
 		ResourceFly resourceFly = null;
 		if (this.mResourceIcons.Count > 0)
@@ -226,7 +226,7 @@ public class FlyResMgr : SingleObj<FlyResMgr>
 		{
 			if (callBack != null)
 			{
-				callBack(num);
+				callBack(amount);
 			}
 			this.FlyEnd(resouceIcon);
 		}, delay, scale, duretion, type, specilsprite);

@@ -51,11 +51,11 @@ namespace Assets.Scripts.Info
             AddNewItem(dwId, dwCount);
         }
 
-        public void UseItem(ref uint[] itemsId, int num)
+        public void UseItem(ref uint[] itemsId, int idCount)
         {
-            // Only the first num ids are used; each occurrence spends one unit, and counts never
+            // Only the first idCount ids are used; each occurrence spends one unit, and counts never
             // go below zero.
-            for (int i = 0; i < num; ++i)
+            for (int i = 0; i < idCount; ++i)
             {
                 uint itemId = itemsId[i];
                 PkgCS.Item item = mItems.Find(x => x.dwId == itemId);

@@ -818,13 +818,13 @@ namespace Assets.Scripts.Framework.ResDataModule
 			}
 			return dropList;
 		}
-        private void AddIntoDropList(byte bType, uint id, uint starLevel, uint num, int displayPriority, ref SortedDictionary<int, List<PkgCS.BattleDropAward>> dropList)
+        private void AddIntoDropList(byte bType, uint id, uint starLevel, uint count, int displayPriority, ref SortedDictionary<int, List<PkgCS.BattleDropAward>> dropList)
         {
             PkgCS.BattleDropAward dropItem = new PkgCS.BattleDropAward();
             dropItem.bType = bType;
             dropItem.dwId = id;
             dropItem.dwStarlevel = starLevel;
-            dropItem.dwNum = num;
+            dropItem.dwNum = count;
             // Grouped by display priority; the SortedDictionary returns the groups in ascending
             // priority order.
             if (!dropList.ContainsKey(displayPriority))
