@@ -122,9 +122,9 @@ public class BaseFightForm : Form
 		//用function数组来根据个数显示技能图标
 		grid_skills.repositionNow = true;
 
-		foreach (uint tmpid in mBuildTower)
+		foreach (uint towerId in mBuildTower)
 		{
-			OnTowerBuild((int)tmpid);
+			OnTowerBuild((int)towerId);
 		}
 	}
 

@@ -155,15 +155,15 @@ public class BaseLevel : FSM.FSMHandle
         {
             
             TowerDataManager.TowerInfo towerInfo;
-            foreach (uint tempId in CurrentLevelInfo.TowersForBattle)
+            foreach (uint towerId in CurrentLevelInfo.TowersForBattle)
             {
                 //任一没有造的塔足够金钱建造则为true
-                if (fightForm != null && fightForm.BuildTower.Contains(tempId))
+                if (fightForm != null && fightForm.BuildTower.Contains(towerId))
                 {
                     continue;
                 }
                 // The id is cast to ushort, so ids above 65535 wrap around before the lookup.
-                towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)tempId);
+                towerInfo = ResDataSingleton<TowerDataManager>.Instance().GetTowerInfo((ushort)towerId);
                 if (towerInfo != null && towerInfo.BaseInfo.mBuildCost <= NowCoinNum)
                 {
                     everCanBuildTower = true;
@@ -579,19 +579,19 @@ public class BaseLevel : FSM.FSMHandle
     /// <param name="camp">Camp.</param>
     public virtual Color GetCampHpBarColor(EActorCamp camp)
     {
-        Color tempColor = Color.green;
+        Color barColor = Color.green;
         // Camps not listed here, such as the NPC camp, keep the default green.
         switch (camp)
         {
             case EActorCamp.ePlayerCamp:
             case EActorCamp.ePlayerSummonCamp:
-                tempColor = Color.green;
+                barColor = Color.green;
                 break;
             case EActorCamp.eMonsterCamp:
-                tempColor = Color.red;
+                barColor = Color.red;
                 break;
         }
-        return tempColor;
+        return barColor;
     }
 
     /// <summary>

@@ -403,27 +403,27 @@ public static class CardPack
         for (int i = 0; i < ansBody.stTowerBag.wCnt; ++i)
         {
             AddCard(ansBody.stTowerBag.astTower[i], false);
-            CardBaseInfo tempinfo = ansBody.stTowerBag.astTower[i].stBaseInfo;
+            CardBaseInfo baseInfo = ansBody.stTowerBag.astTower[i].stBaseInfo;
             // Bit j of bEquipmentState marks slot j as equipped: slot 0 uses mask 1, slot 2 uses
             // mask 4. A clear bit stores null for that slot, so stale equipment info is
             // overwritten.
-            int tempequip = 1;
-            for (ushort j = 0; j < tempinfo.stEhtSlot.astSlot.Length; ++j)
+            int slotMask = 1;
+            for (ushort j = 0; j < baseInfo.stEhtSlot.astSlot.Length; ++j)
             {
-                if ((tempequip & tempinfo.bEquipmentState) == tempequip)
+                if ((slotMask & baseInfo.bEquipmentState) == slotMask)
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID,
+                        baseInfo.ullUniqID,
                         j,
-                        tempinfo.stEhtSlot.astSlot[j]);
+                        baseInfo.stEhtSlot.astSlot[j]);
                 }
                 else
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID, j, null);
+                        baseInfo.ullUniqID, j, null);
                 }
 
-                tempequip *= 2;
+                slotMask *= 2;
             }
         }
         // 计算英雄已穿戴的装备属性
@@ -539,24 +539,24 @@ public static class CardPack
         // the end sees it.
         for (int i = 0; i < ansBody.bUpdatenum; ++i)
         {
-            CardBaseInfo tempinfo = ansBody.astReducelist[i].stCardItem.stBaseInfo;
-			int tempequip = 1;
-            for (ushort j = 0; j < tempinfo.stEhtSlot.astSlot.Length; ++j)
+            CardBaseInfo baseInfo = ansBody.astReducelist[i].stCardItem.stBaseInfo;
+			int slotMask = 1;
+            for (ushort j = 0; j < baseInfo.stEhtSlot.astSlot.Length; ++j)
             {
-                if ((tempequip & tempinfo.bEquipmentState) == tempequip)
+                if ((slotMask & baseInfo.bEquipmentState) == slotMask)
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID,
+                        baseInfo.ullUniqID,
                         j,
-                        tempinfo.stEhtSlot.astSlot[j]);
+                        baseInfo.stEhtSlot.astSlot[j]);
                 }
                 else
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID, j, null);
+                        baseInfo.ullUniqID, j, null);
                 }
 
-                tempequip *= 2;
+                slotMask *= 2;
             }
 
             CSCardUpd cardUpdateData = ansBody.astReducelist[i];

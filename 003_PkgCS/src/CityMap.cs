@@ -621,7 +621,7 @@ public class CityMap : BaseLevel// MonoBehaviour
 
                     UnityEngine.Transform tran2 = null;
                     ushort m_destpos = 0;
-                    BuildInfo tmpbuild = null;
+                    BuildInfo lotBuild = null;
                     bool select = true;
                     // Lot ids are Area*1000+i. Example: area 3 gives 3001, 3002 and so on. The
                     // scan stops at the first id with no lot object or whose land is not open, so
@@ -634,8 +634,8 @@ public class CityMap : BaseLevel// MonoBehaviour
                         if (tran2 != null && ResDataSingleton<OreMgr>.Instance().isLandOpen(m_destpos, resBuild.Area))
                         {
                             select = true;
-                            if (SingleObj<CityMgr>.Inst.BuildInfoList.TryGetValue(m_destpos, out tmpbuild))
-                                select = (tmpbuild.OpType & canSelect) == canSelect;
+                            if (SingleObj<CityMgr>.Inst.BuildInfoList.TryGetValue(m_destpos, out lotBuild))
+                                select = (lotBuild.OpType & canSelect) == canSelect;
                             if (select)
                             {
                                 red = gPatchList.transform.FindChild(m_destpos + "_G");

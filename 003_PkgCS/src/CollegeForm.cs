@@ -698,17 +698,17 @@ public class CollegeForm : Form
         {
             ushort level2 = SingleObj<CollegeMgr>.Inst.GetSkillLevel(mUpConfig.astParentList[i].wKey);
             uint value = mUpConfig.astParentList[i].dwValue;
-            RESINFO.CLGSkillConfig tempConfig = SingleObj<CollegeMgr>.Inst.GetSkillConfig(mUpConfig.astParentList[i].wKey);
+            RESINFO.CLGSkillConfig parentConfig = SingleObj<CollegeMgr>.Inst.GetSkillConfig(mUpConfig.astParentList[i].wKey);
 
             // A prerequisite skill below its required level blocks research and its row is added
             // to LstCdn.
             if (level2 < value)
             {
                 canOP = false;
-                LstCdn.Add(CreateNeed(tempConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(tempConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index));
+                LstCdn.Add(CreateNeed(parentConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(parentConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index));
             }
             else
-                CreateNeed(tempConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(tempConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index);
+                CreateNeed(parentConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(parentConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index);
 
             index++;
         }
@@ -1178,8 +1178,8 @@ public class CollegeForm : Form
                 islock = true;
                 for (int i = 0; i < cfgUp.wParentNum; i++)
                 {
-                    ushort tempKey = cfgUp.astParentList[i].wKey;
-                    if (SingleObj<CollegeMgr>.Inst.GetSkillLevel(tempKey) < 1)
+                    ushort parentKey = cfgUp.astParentList[i].wKey;
+                    if (SingleObj<CollegeMgr>.Inst.GetSkillLevel(parentKey) < 1)
                         islock = false;
                 }
                 icon.color = islock ? Color.white : Color.black;

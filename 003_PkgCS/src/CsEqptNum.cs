@@ -95,8 +95,8 @@ public class CsEqptNum : Form
         for (int i = 0; i < uSaleNum; i++)
         {
             this.itemCell.Count = 1;
-            WearStruct.WearBag tmpWearBag = new WearStruct.WearBag(this.itemCell, null, 0, -1, 0, 0);
-            MonoSingleton<WearFixData>.Instance().ClickBagList.Add(tmpWearBag);
+            WearStruct.WearBag wearBag = new WearStruct.WearBag(this.itemCell, null, 0, -1, 0, 0);
+            MonoSingleton<WearFixData>.Instance().ClickBagList.Add(wearBag);
         }
         WearFixForm.Instance.EquiptClick();
         this.PopForm();

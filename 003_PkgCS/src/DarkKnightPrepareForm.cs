@@ -541,11 +541,11 @@ public class DarkKnightPrepareForm : Form {
             pos.y += 0.35f;
             monsterInfo.transform.position = pos;
             monsterInfo.SetActive(true);
-            RESINFO.ForgeMonsterConfig tmpMonster;
-            // For an unknown name, tmpMonster stays null and ShowInfo leaves the panel text
+            RESINFO.ForgeMonsterConfig monster;
+            // For an unknown name, monster stays null and ShowInfo leaves the panel text
             // unchanged.
-            monsterList.TryGetValue(button.name, out tmpMonster);
-            ShowInfo(tmpMonster);
+            monsterList.TryGetValue(button.name, out monster);
+            ShowInfo(monster);
         }
         else
         {

@@ -224,8 +224,8 @@ public class DungeonCameraOrthGrid : BaseCameraControl
     {
         if (null != MonoSingleton<AppGame>.Instance() && inertiaEnable)
         {
-            Vector2 tmpMoveSpeed = MonoSingleton<AppGame>.Instance().MoveSpeed;
-            Vector3 speed = new Vector3(tmpMoveSpeed.x, 0, tmpMoveSpeed.y);
+            Vector2 moveSpeed = MonoSingleton<AppGame>.Instance().MoveSpeed;
+            Vector3 speed = new Vector3(moveSpeed.x, 0, moveSpeed.y);
             if (Util.IsValidVector3(speed))
             {
                 // Glide time is speed × 0.002; for example a release speed of 1000 gives about 2

@@ -677,8 +677,7 @@ public class FightInfo : Form
                 NGUITools.SetActive(PvpRankNew.gameObject, true);
                 // The label shows highest ranking minus current ranking in green. For example, 50
                 // and 45 display 5.
-                string tmpStr = "[52ff00]" + ((int)(endRes.dwHighestRanking - endRes.dwNowRanking)).ToString() + "[-])";
-                PvpRankNew.text = tmpStr;
+                PvpRankNew.text = "[52ff00]" + ((int)(endRes.dwHighestRanking - endRes.dwNowRanking)).ToString() + "[-])";
             }
         }
         else

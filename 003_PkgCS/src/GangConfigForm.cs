@@ -555,18 +555,18 @@ public class GangConfigForm : Form {
 		NGUITools.SetActive( panel_changeGangAbbreviation, true );
 	}
 	void OnSelectGangIcon( UIItemSlot selectedSlot ) {
-		GangIconItemSlot tmpSlot = selectedSlot as GangIconItemSlot;
-		if( tmpSlot == null ) {
+		GangIconItemSlot iconSlot = selectedSlot as GangIconItemSlot;
+		if( iconSlot == null ) {
 			return;
 		}
 		NGUITools.SetActive( panel_preview, true );
-		selectIconIndex = tmpSlot.Data.Id;
-		spr_iconSelected.spriteName = tmpSlot.Data.PicName;
+		selectIconIndex = iconSlot.Data.Id;
+		spr_iconSelected.spriteName = iconSlot.Data.PicName;
 		spr_iconSelected.width = spr_iconSelected.GetAtlasSprite().width;
 		spr_iconSelected.height = spr_iconSelected.GetAtlasSprite().height;
         if (null != _gangFlagEffect)
             SingletonObj<ResManager>.Get().DestroyRes(_gangFlagEffect, false);
-        _gangFlagEffect = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(tmpSlot.Data.SfxName, spr_iconSelected.gameObject.transform);
+        _gangFlagEffect = SingletonObj<UIEffectTool>.Get().ShowEffectHandle(iconSlot.Data.SfxName, spr_iconSelected.gameObject.transform);
 
 		// Confirm is greyed out and its collider turned off when the current icon is picked, since
 		// confirming it would change nothing.
