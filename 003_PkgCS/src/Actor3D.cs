@@ -1108,15 +1108,15 @@ public class Actor3D:BaseActor
             for (int i = 1; i < targets.Count; i++)
             {
                 EffectInfo _effectInfo = new EffectInfo();
-                Vector3 tmpStartPos = Vector3.zero;        //没目标则呈水平放置
+                Vector3 startPos = Vector3.zero;        //没目标则呈水平放置
                 // NaN marks the start as unset if the previous target is null.
-                tmpStartPos.x = float.NaN;
+                startPos.x = float.NaN;
 
                 if(targets[i-1] != null)
                 {
-                    if (!targets[i-1].GetMountPointPos("hurt_m", out tmpStartPos)) tmpStartPos = targets[i-1].cashTransform.position; 
+                    if (!targets[i-1].GetMountPointPos("hurt_m", out startPos)) startPos = targets[i-1].cashTransform.position; 
                 }
-                _effectInfo.Init(targets[i - 1], targets[i], tmpStartPos, pos, Vector3.zero, meshScale, fxdata.fLastTime, useskill);        //没目标则呈水平放置
+                _effectInfo.Init(targets[i - 1], targets[i], startPos, pos, Vector3.zero, meshScale, fxdata.fLastTime, useskill);        //没目标则呈水平放置
                 BaseEffect.CreateEffect<LinkEffect>(_effectInfo, fxdata);
                 //和上个目标的伤害比值[100% 100*fChasePercent% 100*fChasePercent^2% ...]
                 float percent = context.skillInfo.skillData.fSplashPercent;
@@ -1197,7 +1197,7 @@ public class Actor3D:BaseActor
     }		
     public void DoLaunch(ResEffectCryptoInfo fxdata, Actor3D target, SkillInfo skill, Vector3 pos,int m_Camp)
     {
-        Actor3D tmpSource = target;
+        Actor3D launchSource = target;
         List<Actor3D> LaunchActorList = new List<Actor3D>();
         // Each pass searches from the original target and uses the i-th found actor; the loop
         // stops as soon as fewer than i+1 actors are found, so at most iAoeMaxNum missiles fly.
@@ -1205,7 +1205,7 @@ public class Actor3D:BaseActor
         {
             SkillContext context = new SkillContext()
             {
-                srcActor = tmpSource,
+                srcActor = launchSource,
                 skillInfo = skill,
             };
             SkillTargetChose.LaunchFindTarget(context, ref LaunchActorList, m_Camp);
@@ -1213,7 +1213,7 @@ public class Actor3D:BaseActor
             {
                 context.srcActor = LaunchActorList[i];
                 
-                tmpSource.DoMissile(fxdata, skill, LaunchActorList[i], pos);//飞行道具
+                launchSource.DoMissile(fxdata, skill, LaunchActorList[i], pos);//飞行道具
             }
             else
             {
@@ -2128,11 +2128,11 @@ public class Actor3D:BaseActor
             {
                 if (gameLevel.fightForm != null && gameLevel.fightForm.spr_coin != null)
                 {
-                    Vector3 tempPos = Camera.main.WorldToScreenPoint(this.transform.position);
-                    tempPos.z = 0;
-                    tempPos = UICamera.mainCamera.ScreenToWorldPoint(tempPos);
+                    Vector3 uiPos = Camera.main.WorldToScreenPoint(this.transform.position);
+                    uiPos.z = 0;
+                    uiPos = UICamera.mainCamera.ScreenToWorldPoint(uiPos);
                     if (actorInfo != null)
-                        SingleObj<FlyResMgr>.Inst.SetFlyRes((uint)actorInfo.GetCoin(), tempPos, gameLevel.fightForm.spr_coin, new Vector3(0.3f, 0.3f, 0.3f), 0.4f, 0, AddCoin);
+                        SingleObj<FlyResMgr>.Inst.SetFlyRes((uint)actorInfo.GetCoin(), uiPos, gameLevel.fightForm.spr_coin, new Vector3(0.3f, 0.3f, 0.3f), 0.4f, 0, AddCoin);
                 }
                 else
                 {

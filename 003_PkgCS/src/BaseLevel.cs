@@ -475,8 +475,8 @@ public class BaseLevel : FSM.FSMHandle
                 }
                 // Starts at 1000, so a monster whose remaining path is 1000 units or more is never
                 // picked. If none qualifies, the center stays at zero and the cast is refused.
-                float tempdis = 1000f;
-                float hpPer;
+                float nearestDis = 1000f;
+                float remainingDis;
                 if (Monsters != null)
                 {
                     foreach (var j in Monsters)
@@ -486,10 +486,10 @@ public class BaseLevel : FSM.FSMHandle
                         // Remaining distance is the full path length minus the distance already
                         // walked. The smallest value is the monster nearest the end. For example,
                         // 40 - 35 = 5 beats 40 - 10 = 30.
-                        hpPer = j.pathLine.AllDis - j.navAgent.Predis;// 距离终点或者障碍物距离
-                        if (hpPer < tempdis)
+                        remainingDis = j.pathLine.AllDis - j.navAgent.Predis;// 距离终点或者障碍物距离
+                        if (remainingDis < nearestDis)
                         {
-                            tempdis = hpPer;
+                            nearestDis = remainingDis;
                             center = j.transform.position;
                         }
                     }
@@ -689,7 +689,7 @@ public class BaseLevel : FSM.FSMHandle
         }
         if (Monsters != null)
         {
-            float tempdis = 1000f;
+            float lowestHpPer = 1000f;
             foreach (var j in Monsters)
             {
                 if (j == null || !j.IsActive())
@@ -699,9 +699,9 @@ public class BaseLevel : FSM.FSMHandle
                 // monster with a non-zero max HP can be chosen. For example, 30/120 = 0.25 beats
                 // 80/100 = 0.8.
                 hpPer = j.actorInfo.Hp * 1f / j.actorInfo.maxHp;// 血量百分比
-                if (hpPer < tempdis)
+                if (hpPer < lowestHpPer)
                 {
-                    tempdis = hpPer;
+                    lowestHpPer = hpPer;
                     center = j.transform.position;
                 }
             }

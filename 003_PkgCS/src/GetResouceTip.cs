@@ -41,11 +41,11 @@ public class GetResouceTip : MonoBehaviour {
     {
         Transform effect = spr_bg.transform.FindChild("flyEffect");
         if (effect == null) return; 
-        UITweener[] temps = effect.gameObject.GetComponents<UITweener>();
-        foreach (UITweener temp in temps)
+        UITweener[] tweens = effect.gameObject.GetComponents<UITweener>();
+        foreach (UITweener tween in tweens)
         {
-            temp.ResetToBeginning();
-            temp.enabled = true;
+            tween.ResetToBeginning();
+            tween.enabled = true;
         }
         effect.gameObject.SetActive(true);
         // Resets the render queue so the fly effect draws above the icon again after it is

@@ -620,7 +620,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     public GridCoord FindCanMovePlace()
     {
         GridCoord retCoord = null;
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         List<GridCoord> gridsTemp = null;
         // The target is the geometric middle of the map. For width 10 and height 8 that is (5, 4).
         Vector2 originPos = new Vector2((float)width / 2, (float)height / 2 );
@@ -639,10 +639,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
 
                         float newDistance = (pos - originPos).sqrMagnitude; // 尽量接近主城中心
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }
                 }
             }
@@ -658,7 +658,7 @@ public class GridMapControl : UFrameInterface<GridMap>
         if (null == SLGMapLevel.slgMapData.MyCity)
             return retCoord;
 
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         var cityCoords = SLGMapLevel.slgMapData.MyCity.coordsGet;
         // Distance is measured from the city's first coordinate, not from its centre. The result
         // is null when no matching resource exists.
@@ -680,10 +680,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
 
                         float newDistance = (pos - originPos).sqrMagnitude;
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }                        
                     }
                 }
@@ -700,7 +700,7 @@ public class GridMapControl : UFrameInterface<GridMap>
         if (null == SLGMapLevel.slgMapData.MyCity)
             return retCoord;
         
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         var cityCoords = SLGMapLevel.slgMapData.MyCity.coordsGet;
         // Only level-1 monsters are candidates, and the nearest one to the city's first coordinate
         // wins.
@@ -722,10 +722,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
                         
                         float newDistance = (pos - originPos).sqrMagnitude;
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }                        
                     }
                 }
