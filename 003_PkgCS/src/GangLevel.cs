@@ -878,11 +878,11 @@ public class GangLevel : NormalLevel
 
             if (null != Arrow)
             {
-                string str = "jiantouzhishi";
+                string effectName = "jiantouzhishi";
                 Vector3 pos = Arrow.transform.position;
                 Quaternion rot = Arrow.transform.rotation;
 
-                this.DoEffectAtPosition(str, pos, rot, delegate(GameObject obj)
+                this.DoEffectAtPosition(effectName, pos, rot, delegate(GameObject obj)
                 {
                     StartEffects.Add(obj);
                 });

@@ -36,8 +36,8 @@ namespace Debugger
 
         private static string Format(object message, object[] args)
         {
-            string text = null == message ? "null" : message.ToString();
-            return (null == args || args.Length == 0) ? text : string.Format(text, args);
+            string format = null == message ? "null" : message.ToString();
+            return (null == args || args.Length == 0) ? format : string.Format(format, args);
         }
     }
 }

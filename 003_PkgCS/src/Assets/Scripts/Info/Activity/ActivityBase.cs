@@ -161,11 +161,11 @@ namespace Assets.Scripts.Info.Activity
                 {
                     MonoSingleton<FormManager>.Instance().PushForm("ShowRewardsForm", true);
                     ShowRewardsForm.Instance.ShowRewards(title, info.astAwards, null);
-                    foreach (RESINFO.AwardItem tmpItem in info.astAwards)
+                    foreach (RESINFO.AwardItem award in info.astAwards)
                     {
-                        if ((int)tmpItem.bType == (int)ResTableEditor.AWARDTYPE.AWARD_TYPE_TOWER_HERO)
+                        if ((int)award.bType == (int)ResTableEditor.AWARDTYPE.AWARD_TYPE_TOWER_HERO)
                         {
-                            MonoSingleton<FormManager>.Instance().StartCoroutine(AsynShowTowerReward((ushort)tmpItem.dwId));
+                            MonoSingleton<FormManager>.Instance().StartCoroutine(AsynShowTowerReward((ushort)award.dwId));
                         }
                     }
                     break;
