@@ -127,18 +127,16 @@ public class BuildHudUiButton : MonoBehaviour
             if (CurrentLevelInfo.GameMode == (ushort)GameMode.PVP)
             {
                 unlock_list = new List<CardBase>();
-                foreach(TowerCard data in CurrentLevelInfo.PVPTowerCardsMy.Values)
+                foreach(TowerCard card in CurrentLevelInfo.PVPTowerCardsMy.Values)
                 {
-                    TowerCard card = data;
                     unlock_list.Add(card);
                 }
             }
             else if (CurrentLevelInfo.CurrentLevel <= 3 && CurrentLevelInfo.NewGuideCards != null && CurrentLevelInfo.NewGuideCards.Count > 0)
             {
                 unlock_list = new List<CardBase>();
-                foreach (TowerCard data in CurrentLevelInfo.NewGuideCards.Values)
+                foreach (TowerCard card in CurrentLevelInfo.NewGuideCards.Values)
                 {
-                    TowerCard card = data;
                     unlock_list.Add(card);
                 }
             }

@@ -458,9 +458,8 @@ public static class CardPack
             ushort index = 0;
             List<ItemCell> equips = new List<ItemCell>();
             int state = 1;
-            foreach (ushort config in lstItem)
+            foreach (ushort cfgId in lstItem)
             {
-                ushort cfgId = config;
                 EQUIP_ENCHANT_ATTR attr = null;
                 if ((state & cardItem.stBaseInfo.bEquipmentState) == state)
                 {
@@ -482,9 +481,8 @@ public static class CardPack
 		// EnhanceLevel 0 adds nothing.
 		for (ushort color = 1; color < card.EnhanceLevel + 1; color++)
         {
-			foreach (ushort config in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
+			foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
 			{
-				ushort cfgId = config;
 				ItemCell item = new ItemCell(cfgId, 1, 0, 0);
 				items.Add(item);
 			}
@@ -818,9 +816,8 @@ public static class CardPack
         List<ItemCell> items = new List<ItemCell>();
         for (uint color = 1; color < card.EnhanceLevel + 1; color++)
         {
-            foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
+            foreach (ushort id in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
             {
-                ushort id = cfgId;
                 // Config id 0 marks an empty slot and adds nothing.
                 if (id != 0)
                 {

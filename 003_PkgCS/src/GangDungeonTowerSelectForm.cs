@@ -513,9 +513,8 @@ public class GangDungeonTowerSelectForm : Form
     private void StarLevel(MessageBox mb)
     {
         List<uint> towerIds = new List<uint>();
-        foreach (uint item in towersforbattle)
+        foreach (uint twId in towersforbattle)
         {
-            uint twId = item;
             towerIds.Add(twId);
         }
         SingleObj<JSONHelper>.Inst.WriteObjectToFile<List<uint>>(SingleObj<FileHelper>.Inst.GetTowerSelectFilePath() + levelConfig.wGameMode, towerIds);
@@ -539,9 +538,8 @@ public class GangDungeonTowerSelectForm : Form
             // real.
             List<CardBase> tray = CardPack.GetAllOwnedCards();
             int j = 0;
-            foreach (uint item in CurrentLevelInfo.TowersForBattle)
+            foreach (uint twId in CurrentLevelInfo.TowersForBattle)
             {
-                uint twId = item;
                 foreach (CardBase card in tray)
                 {
                     if (card.ResID == twId)

@@ -582,17 +582,15 @@ public class GridMapControl : UFrameInterface<GridMap>
         {
             // Every cell is checked before any is written, so a failed check leaves no cell partly
             // marked. With needcheck false, existing occupants are overwritten.
-            foreach (FRI_CellItem cell in cells)
+            foreach (FRI_CellItem backItem in cells)
             {
-                FRI_CellItem backItem = cell;
                 if (backItem == null || null != backItem.gridData)
                     return false;
             }
         }
 
-        foreach (FRI_CellItem cell in cells)
+        foreach (FRI_CellItem backItem in cells)
         {
-            FRI_CellItem backItem = cell;
             backItem.gridData = data;
         }
 

@@ -482,9 +482,8 @@ public class ItemEctForm : Form
             }
         }
 
-        foreach (uint newitem in itemList)
+        foreach (uint item in itemList)
         {
-            uint item = newitem;
 
             ItemCell cell = null;
             SingleObj<ItemMgr>.Inst.ItemList.TryGetValue(item, out cell);

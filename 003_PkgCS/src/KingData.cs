@@ -79,9 +79,8 @@ public class KingData
                                 copydata.m_Title = data.CopyName;
                                 copydata.li = data.TypeAstrict;
                                 copydata.m_ModelName = data.ModelName;
-                                foreach (int s in data.Item)
+                                foreach (int reward in data.Item)
                                 {
-                                    int reward = s;
                                     if (reward == 0)
                                         continue;
                                     // A reward id of 0 is skipped. The id is cast to ushort, and

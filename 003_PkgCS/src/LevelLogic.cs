@@ -370,9 +370,8 @@ public class FSMS_UpdateMonsterGroups : FSM.FSMState
                 if (!wayPointFlags[i] && level.waypointflags[i])
                 {
                     bool hasDelay = true;
-                    foreach (var group in level.monsterGroups)
+                    foreach (var info in level.monsterGroups)
                     {
-                        MonsterGroupInfo info = group;
                         if (info.monsterGroup.startWaypointIndex == i && !level.monsterGroupDelay.FramePass(info.groupDelay))
                         {
                             hasDelay = false;
@@ -547,9 +546,8 @@ public class FSMS_UpdatePvpDotaMonsterGroups : FSMS_UpdateMonsterGroups
         bool isFinish = true;
         if (null != level)
         {
-            foreach (var group in level.monsterGroups)
+            foreach (var info in level.monsterGroups)
             {
-                MonsterGroupInfo info = group;
                 if (level.monsterGroupDelay.FramePass(info.groupDelay))
                 {
                     if (info.Tick()) isFinish = false;
