@@ -327,9 +327,9 @@ public class ItemMgr : SingleObj<ItemMgr>
     /// </summary>
     /// <param name="index"></param>
     /// <param name="usedItem">用过的道具数量</param>
-    /// <param name="num">合成次数</param>
+    /// <param name="craftCount">合成次数</param>
     /// <returns></returns>
-    public bool ItemCanCompose(uint index, Dictionary<uint, int> usedItem, uint num = 1)
+    public bool ItemCanCompose(uint index, Dictionary<uint, int> usedItem, uint craftCount = 1)
     {
         // An item with no recipe materials makes this return false. That is what ends the
         // recursion when a material is short and cannot itself be crafted.
@@ -342,27 +342,27 @@ public class ItemMgr : SingleObj<ItemMgr>
                 var count = usedItem.ContainsKey(it.Index) ? usedItem[it.Index] : 0;
                 var item = GetItemFromBag(it.Index);
                 //如果仓库中的数量能够满足，记录已用掉的道具
-                if (item != null && item.Count >= it.Count * num + count)
+                if (item != null && item.Count >= it.Count * craftCount + count)
                 {
-                    // Example: 3 needed per craft, num 2, 1 already claimed, bag 10. 3*2+1 = 7
+                    // Example: 3 needed per craft, craftCount 2, 1 already claimed, bag 10. 3*2+1 = 7
                     // fits, so 7 is recorded as claimed.
-                    usedItem[it.Index] = (int)((it.Count * num) + count);
+                    usedItem[it.Index] = (int)((it.Count * craftCount) + count);
                 }
                 else
                 {
-                    uint n = 0;
+                    uint shortCount = 0;
                     if (item == null)
-                        n = it.Count * num;
+                        shortCount = it.Count * craftCount;
                     else
                     {
-                        // Shortfall example: 3 per craft, num 2, 1 claimed, bag 4. n = 6+1-4 = 3
+                        // Shortfall example: 3 per craft, craftCount 2, 1 claimed, bag 4. shortCount = 6+1-4 = 3
                         // must be crafted, and all 4 in the bag are marked used.
-                        n = (uint)(it.Count * num + count - item.Count);
+                        shortCount = (uint)(it.Count * craftCount + count - item.Count);
                         //仓库中该材料用完
                         usedItem[it.Index] = item.Count;
                     }
                     //更高一级根据不足数量递归
-                    if (!ItemCanCompose(it.Index, usedItem, n))
+                    if (!ItemCanCompose(it.Index, usedItem, shortCount))
                         return false;
                 }
             }
