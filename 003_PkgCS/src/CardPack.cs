@@ -240,8 +240,7 @@ public static class CardPack
 	{
 		List<TowerDataManager.TowerInfo> showList = ResDataSingleton<TowerDataManager>.Instance().TowerInfoList;
 		var showingCardsQuery = showList.Where(m => !CheckCardOwnership(m.BaseInfo.wId) && (m.BaseInfo.bOpenForUse != 0 && SingleObj<ItemMgr>.Inst.GetItemCount(m.BaseInfo.mMatId) < m.BaseInfo.mCallCount));
-		List<TowerDataManager.TowerInfo> showingCards = showingCardsQuery.ToList();
-		return showingCards;
+		return showingCardsQuery.ToList();
 	}
 
 	// 所有未拥有的英雄
@@ -404,27 +403,27 @@ public static class CardPack
         for (int i = 0; i < ansBody.stTowerBag.wCnt; ++i)
         {
             AddCard(ansBody.stTowerBag.astTower[i], false);
-            CardBaseInfo tempinfo = ansBody.stTowerBag.astTower[i].stBaseInfo;
+            CardBaseInfo baseInfo = ansBody.stTowerBag.astTower[i].stBaseInfo;
             // Bit j of bEquipmentState marks slot j as equipped: slot 0 uses mask 1, slot 2 uses
             // mask 4. A clear bit stores null for that slot, so stale equipment info is
             // overwritten.
-            int tempequip = 1;
-            for (ushort j = 0; j < tempinfo.stEhtSlot.astSlot.Length; ++j)
+            int slotMask = 1;
+            for (ushort j = 0; j < baseInfo.stEhtSlot.astSlot.Length; ++j)
             {
-                if ((tempequip & tempinfo.bEquipmentState) == tempequip)
+                if ((slotMask & baseInfo.bEquipmentState) == slotMask)
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID,
+                        baseInfo.ullUniqID,
                         j,
-                        tempinfo.stEhtSlot.astSlot[j]);
+                        baseInfo.stEhtSlot.astSlot[j]);
                 }
                 else
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID, j, null);
+                        baseInfo.ullUniqID, j, null);
                 }
 
-                tempequip *= 2;
+                slotMask *= 2;
             }
         }
         // 计算英雄已穿戴的装备属性
@@ -459,9 +458,8 @@ public static class CardPack
             ushort index = 0;
             List<ItemCell> equips = new List<ItemCell>();
             int state = 1;
-            foreach (ushort config in lstItem)
+            foreach (ushort cfgId in lstItem)
             {
-                ushort cfgId = config;
                 EQUIP_ENCHANT_ATTR attr = null;
                 if ((state & cardItem.stBaseInfo.bEquipmentState) == state)
                 {
@@ -483,9 +481,8 @@ public static class CardPack
 		// EnhanceLevel 0 adds nothing.
 		for (ushort color = 1; color < card.EnhanceLevel + 1; color++)
         {
-			foreach (ushort config in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
+			foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
 			{
-				ushort cfgId = config;
 				ItemCell item = new ItemCell(cfgId, 1, 0, 0);
 				items.Add(item);
 			}
@@ -503,7 +500,7 @@ public static class CardPack
 		uint now = System.Convert.ToUInt32(HeartBeat.Instance.CurrentServerSec);
         long delta = (long)now - RechargeTime;
         delta = System.Math.Max(0, delta);
-        int reset = (int)UnityEngine.Mathf.FloorToInt((float)delta / 300.0f);
+        int reset = UnityEngine.Mathf.FloorToInt((float)delta / 300.0f);
 
         if ((uint) (SkillPoint + reset) < ResDataSingleton<SkillDataManager>.Instance().GetVipSkillPoint((uint)PlayerVipInfo.CurrentVipLv))
         {
@@ -540,24 +537,24 @@ public static class CardPack
         // the end sees it.
         for (int i = 0; i < ansBody.bUpdatenum; ++i)
         {
-            CardBaseInfo tempinfo = ansBody.astReducelist[i].stCardItem.stBaseInfo;
-			int tempequip = 1;
-            for (ushort j = 0; j < tempinfo.stEhtSlot.astSlot.Length; ++j)
+            CardBaseInfo baseInfo = ansBody.astReducelist[i].stCardItem.stBaseInfo;
+			int slotMask = 1;
+            for (ushort j = 0; j < baseInfo.stEhtSlot.astSlot.Length; ++j)
             {
-                if ((tempequip & tempinfo.bEquipmentState) == tempequip)
+                if ((slotMask & baseInfo.bEquipmentState) == slotMask)
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID,
+                        baseInfo.ullUniqID,
                         j,
-                        tempinfo.stEhtSlot.astSlot[j]);
+                        baseInfo.stEhtSlot.astSlot[j]);
                 }
                 else
                 {
                     SingleObj<ItemMgr>.Inst.SetTowerEquipedInfo(
-                        tempinfo.ullUniqID, j, null);
+                        baseInfo.ullUniqID, j, null);
                 }
 
-                tempequip *= 2;
+                slotMask *= 2;
             }
 
             CSCardUpd cardUpdateData = ansBody.astReducelist[i];
@@ -685,16 +682,16 @@ public static class CardPack
         }
         else
         {
-            EQUIP_ENCHANT_ATTR temp;
+            EQUIP_ENCHANT_ATTR equip;
             ushort index = 0;
             foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
             {
                 if (0 != cfgId)
                 {
                     SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(
-                         index, out temp);
+                         index, out equip);
 
-                    if (null != temp)
+                    if (null != equip)
                         return true;
                 }
                 index++;
@@ -713,14 +710,14 @@ public static class CardPack
         else
         {
             ushort index = 0;
-            EQUIP_ENCHANT_ATTR temp;
+            EQUIP_ENCHANT_ATTR equip;
             foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, card.EnhanceLevel + 1))
             {
                 if (0 != cfgId)
                 {
                     SingleObj<ItemMgr>.Inst.GetTowerEquipedInfo(card.InstanceID).TryGetValue(
-                        index, out temp);
-                    if (null == temp)
+                        index, out equip);
+                    if (null == equip)
                         return false;
                 }
                 index++;
@@ -819,9 +816,8 @@ public static class CardPack
         List<ItemCell> items = new List<ItemCell>();
         for (uint color = 1; color < card.EnhanceLevel + 1; color++)
         {
-            foreach (ushort cfgId in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
+            foreach (ushort id in SingleObj<ItemMgr>.Inst.GetTowerEquipList(card.ResID, color))
             {
-                ushort id = cfgId;
                 // Config id 0 marks an empty slot and adds nothing.
                 if (id != 0)
                 {

@@ -319,14 +319,14 @@ public class CollegeForm : Form
             }
         }
 
-        string str = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消研究后将只返还[465AE1]") + ratioCancel +
+        string msgText = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消研究后将只返还[465AE1]") + ratioCancel +
                      ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("%[-]的资源，是否确认？ \n\n返还资源：");
 
         // buildOP must be set before the dialog opens, because MsgOK reads it to decide between
         // sending a cancel and starting research.
         buildOP = PkgCS.BUILDING_OP_DEF.BUILDING_OP_CANCLE_STUDY;
         MonoSingleton<FormManager>.Instance().PushForm("ResMsgBoxForm");
-        ResMsgBoxForm.Instance.ShowMsg(str, lackW, lackI, lackC, lackG, lackF);
+        ResMsgBoxForm.Instance.ShowMsg(msgText, lackW, lackI, lackC, lackG, lackF);
         ResMsgBoxForm.Instance.SetCallBack(null, MsgOK);
     }
 
@@ -366,9 +366,9 @@ public class CollegeForm : Form
         {
             // Math.Ceiling rounds the diamond price up, so a fractional cost such as 12.3 is shown
             // as 13.
-            string str = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您的资源不足以学习该技能，花费 [465AE1]{0}钻石[-]可以补齐资源！是否确认这样做？\n缺少资源："), Math.Ceiling(resToDmd));
+            string msgText = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("您的资源不足以学习该技能，花费 [465AE1]{0}钻石[-]可以补齐资源！是否确认这样做？\n缺少资源："), Math.Ceiling(resToDmd));
             MonoSingleton<FormManager>.Instance().PushForm("ResMsgBoxForm");
-            ResMsgBoxForm.Instance.ShowMsg(str, lackW, lackI, lackC, lackG, lackF);
+            ResMsgBoxForm.Instance.ShowMsg(msgText, lackW, lackI, lackC, lackG, lackF);
             ResMsgBoxForm.Instance.SetCallBack(null, MsgOK);
             return;
         }
@@ -698,17 +698,17 @@ public class CollegeForm : Form
         {
             ushort level2 = SingleObj<CollegeMgr>.Inst.GetSkillLevel(mUpConfig.astParentList[i].wKey);
             uint value = mUpConfig.astParentList[i].dwValue;
-            RESINFO.CLGSkillConfig tempConfig = SingleObj<CollegeMgr>.Inst.GetSkillConfig(mUpConfig.astParentList[i].wKey);
+            RESINFO.CLGSkillConfig parentConfig = SingleObj<CollegeMgr>.Inst.GetSkillConfig(mUpConfig.astParentList[i].wKey);
 
             // A prerequisite skill below its required level blocks research and its row is added
             // to LstCdn.
             if (level2 < value)
             {
                 canOP = false;
-                LstCdn.Add(CreateNeed(tempConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(tempConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index));
+                LstCdn.Add(CreateNeed(parentConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(parentConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index));
             }
             else
-                CreateNeed(tempConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(tempConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index);
+                CreateNeed(parentConfig.szIcon.UTF8BytesToString(), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(parentConfig.szName.UTF8BytesToString()) + " " + value + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级"), level2 >= value, index);
 
             index++;
         }
@@ -1178,8 +1178,8 @@ public class CollegeForm : Form
                 islock = true;
                 for (int i = 0; i < cfgUp.wParentNum; i++)
                 {
-                    ushort tempKey = cfgUp.astParentList[i].wKey;
-                    if (SingleObj<CollegeMgr>.Inst.GetSkillLevel(tempKey) < 1)
+                    ushort parentKey = cfgUp.astParentList[i].wKey;
+                    if (SingleObj<CollegeMgr>.Inst.GetSkillLevel(parentKey) < 1)
                         islock = false;
                 }
                 icon.color = islock ? Color.white : Color.black;

@@ -206,8 +206,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     {
         // y goes in the high 32 bits and x in the low 32 bits. For example, x=3, y=2 gives (2 <<
         // 32) | 3 = 8589934595. GetX and GetY reverse this split.
-        long key = Convert.ToInt64(y) << 32 | Convert.ToInt64(x);
-        return key;
+        return Convert.ToInt64(y) << 32 | Convert.ToInt64(x);
     }
 
     public int GetX(long key)
@@ -583,17 +582,15 @@ public class GridMapControl : UFrameInterface<GridMap>
         {
             // Every cell is checked before any is written, so a failed check leaves no cell partly
             // marked. With needcheck false, existing occupants are overwritten.
-            foreach (FRI_CellItem cell in cells)
+            foreach (FRI_CellItem backItem in cells)
             {
-                FRI_CellItem backItem = cell;
                 if (backItem == null || null != backItem.gridData)
                     return false;
             }
         }
 
-        foreach (FRI_CellItem cell in cells)
+        foreach (FRI_CellItem backItem in cells)
         {
-            FRI_CellItem backItem = cell;
             backItem.gridData = data;
         }
 
@@ -621,7 +618,7 @@ public class GridMapControl : UFrameInterface<GridMap>
     public GridCoord FindCanMovePlace()
     {
         GridCoord retCoord = null;
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         List<GridCoord> gridsTemp = null;
         // The target is the geometric middle of the map. For width 10 and height 8 that is (5, 4).
         Vector2 originPos = new Vector2((float)width / 2, (float)height / 2 );
@@ -640,10 +637,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
 
                         float newDistance = (pos - originPos).sqrMagnitude; // 尽量接近主城中心
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }
                 }
             }
@@ -659,7 +656,7 @@ public class GridMapControl : UFrameInterface<GridMap>
         if (null == SLGMapLevel.slgMapData.MyCity)
             return retCoord;
 
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         var cityCoords = SLGMapLevel.slgMapData.MyCity.coordsGet;
         // Distance is measured from the city's first coordinate, not from its centre. The result
         // is null when no matching resource exists.
@@ -681,10 +678,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
 
                         float newDistance = (pos - originPos).sqrMagnitude;
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }                        
                     }
                 }
@@ -701,7 +698,7 @@ public class GridMapControl : UFrameInterface<GridMap>
         if (null == SLGMapLevel.slgMapData.MyCity)
             return retCoord;
         
-        float tempDistance = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         var cityCoords = SLGMapLevel.slgMapData.MyCity.coordsGet;
         // Only level-1 monsters are candidates, and the nearest one to the city's first coordinate
         // wins.
@@ -723,10 +720,10 @@ public class GridMapControl : UFrameInterface<GridMap>
                         Vector2 pos = new Vector2((float)i, (float)j);
                         
                         float newDistance = (pos - originPos).sqrMagnitude;
-                        if (tempDistance > newDistance)
+                        if (nearestDistance > newDistance)
                         {
                             retCoord = coord;
-                            tempDistance = newDistance;
+                            nearestDistance = newDistance;
                         }                        
                     }
                 }
