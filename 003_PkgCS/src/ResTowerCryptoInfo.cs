@@ -415,8 +415,7 @@ public class ResTowerCryptoInfo
     {
         wId = config.wId;
         aszName = config.szName;
-        // Config values are cast to uint without a range check; a negative source value would wrap
-        // round to a large unsigned number.
+        // Config values are copied as they are, without a range check.
         dwMaxLevel = config.dwMaxLevel;
         dwMaxHealth = config.dwMaxHealth;
         description = config.szTowerDescription;
@@ -551,8 +550,7 @@ public class ResTowerCryptoInfo
         SetVoiceValue(3, StringUtility.UTF8BytesToString(config.szRoleVoice4));
         SetVoiceValue(4, StringUtility.UTF8BytesToString(config.szRoleVoice5));
         Sex = config.wSex;
-        // Explicit int cast; any fractional or out-of-range part of the source is dropped or
-        // wrapped according to the C# conversion rules for its type.
+        // Copied as it is: the config field is an int too.
         CureAddition = config.iCureAddition;
 
         // The raw config number is cast to the enum without validation; values with no matching

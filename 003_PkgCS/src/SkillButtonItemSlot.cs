@@ -587,7 +587,7 @@ public class SkillButtonItemSlot : DirtyNode
 		{
 			return;
 		}
-		// Multiplying by 1f keeps the division in floating point so the result is a 0 to 1
+		// The (float) cast keeps the division in floating point so the result is a 0 to 1
 		// fraction and not an integer quotient.
 		this.sld_Hp.value = (float)towerGridInID._tower.actorInfo.Hp / towerGridInID._tower.actorInfo.maxHp;
 	}
