@@ -605,8 +605,8 @@ public class WorldMapForm : Form
             level = 402;
         else if (level > 503)
             level = 503;
-        GameObject levelObj = ChapterObj.transform.FindChild("levels/" + level).gameObject;
-        LevelMap.Instance.LevelCameraMove(levelObj.transform.position, DoneCall);
+        GameObject chapterLevelObj = ChapterObj.transform.FindChild("levels/" + level).gameObject;
+        LevelMap.Instance.LevelCameraMove(chapterLevelObj.transform.position, DoneCall);
     }
 
     private void DoneCall()
