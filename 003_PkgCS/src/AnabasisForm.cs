@@ -99,7 +99,7 @@ public class AnabasisForm : Form
 
     private Vector3 posDelta = Vector3.zero;
 
-    AnabasisInfo setpInfo;
+    AnabasisInfo moveStepInfo;
 
     public static AnabasisForm Instance
     {
@@ -202,14 +202,14 @@ public class AnabasisForm : Form
         // OnClickStepAward reads the name.
         for (int i = 1; i <= 5; i++)
         {
-            Transform tempTran = transform.FindChild("Top").FindChild(i.ToString());
-            if (tempTran != null)
+            Transform slotTran = transform.FindChild("Top").FindChild(i.ToString());
+            if (slotTran != null)
             {
-                for (int j = 0; j < tempTran.childCount; j++)
+                for (int j = 0; j < slotTran.childCount; j++)
                 {
-                    if (tempTran.GetChild(j).name != "Index" && tempTran.GetChild(j).name != "effect")
+                    if (slotTran.GetChild(j).name != "Index" && slotTran.GetChild(j).name != "effect")
                     {
-                        closeObj = tempTran.GetChild(j).gameObject;
+                        closeObj = slotTran.GetChild(j).gameObject;
                         break;
                     }
                 }
@@ -224,11 +224,11 @@ public class AnabasisForm : Form
             }
         }
 
-        Transform tempParent = transform.FindChild("Top");
-        goBuff = tempParent.FindChild("Buffs/buff").gameObject;
-        stepBar = tempParent.FindChild("StepBar").GetComponent<UISlider>();
-        stepNum = tempParent.FindChild("StepNum").GetComponent<UILabel>();
-        stepNumFoot = tempParent.FindChild("StepNum/Text").GetComponent<UISprite>();
+        Transform topTran = transform.FindChild("Top");
+        goBuff = topTran.FindChild("Buffs/buff").gameObject;
+        stepBar = topTran.FindChild("StepBar").GetComponent<UISlider>();
+        stepNum = topTran.FindChild("StepNum").GetComponent<UILabel>();
+        stepNumFoot = topTran.FindChild("StepNum/Text").GetComponent<UISprite>();
         stepnumpos = new Vector3(-313.8f, -74.4f, 0);
 
         buffDsc = transform.FindChild("BuffDsc").GetComponent<UILabel>();
@@ -347,26 +347,26 @@ public class AnabasisForm : Form
             pStepTran = mapObj.transform.FindChild(i.ToString());
             if (pStepTran != null)
             {
-                UISprite tempStep = pStepTran.transform.FindChild("Icon").GetComponent<UISprite>();
-                tempStep.spriteName = "";
-                tempStep.depth = 7;
-                tempStep.gameObject.SetActive(false);
-                tempStep.type = UIBasicSprite.Type.Simple;
-                tempStep.transform.localPosition = new Vector3(45, -9);
+                UISprite stepSprite = pStepTran.transform.FindChild("Icon").GetComponent<UISprite>();
+                stepSprite.spriteName = "";
+                stepSprite.depth = 7;
+                stepSprite.gameObject.SetActive(false);
+                stepSprite.type = UIBasicSprite.Type.Simple;
+                stepSprite.transform.localPosition = new Vector3(45, -9);
 
                 pStepTran.transform.FindChild("Dsc").gameObject.SetActive(false);
                 pStepTran.transform.FindChild("bottom").gameObject.SetActive(true);
                 pStepTran.transform.FindChild("bottom").localScale = Vector3.one;
-                tempStep = pStepTran.transform.FindChild("bottom").GetComponent<UISprite>();
-                tempStep.spriteName = "interface_294";
-                tempStep.width = 45;
-                tempStep.height = 28;
-                tempStep.transform.localPosition = new Vector3(5, -27, 0);
-                Animation tempAnimation = tempStep.gameObject.GetComponent<Animation>();
-                if (tempAnimation != null)
+                stepSprite = pStepTran.transform.FindChild("bottom").GetComponent<UISprite>();
+                stepSprite.spriteName = "interface_294";
+                stepSprite.width = 45;
+                stepSprite.height = 28;
+                stepSprite.transform.localPosition = new Vector3(5, -27, 0);
+                Animation bottomAnimation = stepSprite.gameObject.GetComponent<Animation>();
+                if (bottomAnimation != null)
                 {
-                    tempAnimation.enabled = false;
-                    tempAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
+                    bottomAnimation.enabled = false;
+                    bottomAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
                 }
             }
         }
@@ -428,78 +428,78 @@ public class AnabasisForm : Form
     {
         if (info == null)
             return;
-        Transform tempTran = mapObj.transform.FindChild(info.nStep.ToString());
-        if (tempTran == null)
+        Transform stepTran = mapObj.transform.FindChild(info.nStep.ToString());
+        if (stepTran == null)
             return;
-        tempTran.FindChild("Dsc").gameObject.SetActive(false);
-        string tempSpriteName = "";
-        UISprite tempSprite = tempTran.FindChild("Icon").GetComponent<UISprite>();
-        Animation tempAnimation = tempTran.FindChild("Icon").GetComponent<Animation>();
-        if (tempAnimation != null)
+        stepTran.FindChild("Dsc").gameObject.SetActive(false);
+        string iconName = "";
+        UISprite iconSprite = stepTran.FindChild("Icon").GetComponent<UISprite>();
+        Animation iconAnimation = stepTran.FindChild("Icon").GetComponent<Animation>();
+        if (iconAnimation != null)
         {
-            tempAnimation.enabled = false;
-            tempAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            iconAnimation.enabled = false;
+            iconAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
         }
-        tempSprite.width = 64;
-        tempSprite.height = 76;
-        tempSprite.color = info.nStep < stepPoint ? Color.black : Color.white;
-        tempTran.FindChild("bottom").localScale = Vector3.one;
+        iconSprite.width = 64;
+        iconSprite.height = 76;
+        iconSprite.color = info.nStep < stepPoint ? Color.black : Color.white;
+        stepTran.FindChild("bottom").localScale = Vector3.one;
         if (info.nStep == stepPoint)
-            tempTran.FindChild("bottom").localScale = Vector3.one * 1.3f;
+            stepTran.FindChild("bottom").localScale = Vector3.one * 1.3f;
         switch (info.type)
         {
             case 1: //BOSS  战斗
-                tempSpriteName = "interface_290";
+                iconName = "interface_290";
                 levelId = info.levelId;
                 if (!string.IsNullOrEmpty(info.bossIcon))
                 {
-                    tempSpriteName = info.bossIcon;
+                    iconName = info.bossIcon;
                     // A collider is added on every call, so each refresh of the same boss node
                     // adds another one.
-                    BoxCollider box = tempSprite.gameObject.AddComponent<BoxCollider>();
+                    BoxCollider box = iconSprite.gameObject.AddComponent<BoxCollider>();
                     box.size = Vector3.one * 80;
-                    UIEventListener.Get(tempSprite.gameObject).onClick = OnClickBossInfo;
-                    UIEventListener.Get(tempSprite.gameObject).onDrag = OnDragMap;
+                    UIEventListener.Get(iconSprite.gameObject).onClick = OnClickBossInfo;
+                    UIEventListener.Get(iconSprite.gameObject).onDrag = OnDragMap;
                 }
                 break;
             case 2: //宝箱 领取
-                tempSpriteName = info.bPick ? info.boxPickIcon : info.boxIcon;
+                iconName = info.bPick ? info.boxPickIcon : info.boxIcon;
                 // Chest nodes at or ahead of the player keep their idle animation. Passed ones
                 // stop and reset rotation.
                 if (info.nStep >= stepPoint)
                 {
-                    tempAnimation = tempTran.FindChild("Icon").GetComponent<Animation>();
-                    if (tempAnimation != null)
-                        tempAnimation.enabled = true;
+                    iconAnimation = stepTran.FindChild("Icon").GetComponent<Animation>();
+                    if (iconAnimation != null)
+                        iconAnimation.enabled = true;
                 }
                 else
                 {
-                    tempAnimation = tempTran.FindChild("Icon").GetComponent<Animation>();
-                    if (tempAnimation != null)
+                    iconAnimation = stepTran.FindChild("Icon").GetComponent<Animation>();
+                    if (iconAnimation != null)
                     {
-                        tempAnimation.enabled = false;
-                        tempAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
+                        iconAnimation.enabled = false;
+                        iconAnimation.transform.localRotation = Quaternion.Euler(Vector3.zero);
                     }
                 }
                 break;
             case 4: //BUFF  购买
-                tempSpriteName = info.deBuff ? "interface_289" : "interface_288";
+                iconName = info.deBuff ? "interface_289" : "interface_288";
 
-                BoxCollider boxCollider = tempSprite.gameObject.AddComponent<BoxCollider>();
+                BoxCollider boxCollider = iconSprite.gameObject.AddComponent<BoxCollider>();
                 boxCollider.size = Vector3.one * 80;
-                UIEventListener.Get(tempSprite.gameObject).onClick = OnClickBuffInfo;
-                UIEventListener.Get(tempSprite.gameObject).onDrag = OnDragMap;
+                UIEventListener.Get(iconSprite.gameObject).onClick = OnClickBuffInfo;
+                UIEventListener.Get(iconSprite.gameObject).onDrag = OnDragMap;
                 break;
         }
 
-        if (!string.IsNullOrEmpty(tempSpriteName))
+        if (!string.IsNullOrEmpty(iconName))
         {
-            tempSprite.gameObject.SetActive(true);
-            tempSprite.spriteName = tempSpriteName;
+            iconSprite.gameObject.SetActive(true);
+            iconSprite.spriteName = iconName;
         }
         else
         {
-            tempSprite.gameObject.SetActive(false);
+            iconSprite.gameObject.SetActive(false);
         }
     }
 
@@ -511,47 +511,47 @@ public class AnabasisForm : Form
     {
         resId = rId;
         Dictionary<ushort, RESINFO.AnabasisConfig> stepList = SingleObj<AnabasisMgr>.Inst.GetAnabasisConfig(rId, difficulty);
-        AnabasisInfo tempInfo = new AnabasisInfo();
+        AnabasisInfo stepInfo = new AnabasisInfo();
         foreach (RESINFO.AnabasisConfig config in stepList.Values)
         {
-            tempInfo = new AnabasisInfo();
-            tempInfo.nStep = config.wStepId;
+            stepInfo = new AnabasisInfo();
+            stepInfo.nStep = config.wStepId;
             if (config.dwLevelId != 0)
-                tempInfo.type = 1;
+                stepInfo.type = 1;
             else if (config.dwBuffId != 0)
-                tempInfo.type = 4;
+                stepInfo.type = 4;
             else if (config.dwAwardType == 2)
-                tempInfo.type = 2;
+                stepInfo.type = 2;
             else
-                tempInfo.type = 0;
-            tempInfo.levelId = config.dwLevelId;
-            tempInfo.bossIcon = StringUtility.UTF8BytesToString(config.szBossIcon);
-            tempInfo.bPass = false;
-            tempInfo.buffId = config.dwBuffId;
-            tempInfo.bClear = false;
-            tempInfo.bActive = false;
-            RESINFO.AnabasisBuffConfig tempBuffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(tempInfo.buffId);
-            if (tempBuffConfig != null)
+                stepInfo.type = 0;
+            stepInfo.levelId = config.dwLevelId;
+            stepInfo.bossIcon = StringUtility.UTF8BytesToString(config.szBossIcon);
+            stepInfo.bPass = false;
+            stepInfo.buffId = config.dwBuffId;
+            stepInfo.bClear = false;
+            stepInfo.bActive = false;
+            RESINFO.AnabasisBuffConfig buffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(stepInfo.buffId);
+            if (buffConfig != null)
             {
-                tempInfo.buffIcon = StringUtility.UTF8BytesToString(tempBuffConfig.szIcon);
-                tempInfo.buffName = StringUtility.UTF8BytesToString(tempBuffConfig.szName);
-                tempInfo.buffDesc = StringUtility.UTF8BytesToString(tempBuffConfig.szDescribe);
+                stepInfo.buffIcon = StringUtility.UTF8BytesToString(buffConfig.szIcon);
+                stepInfo.buffName = StringUtility.UTF8BytesToString(buffConfig.szName);
+                stepInfo.buffDesc = StringUtility.UTF8BytesToString(buffConfig.szDescribe);
                 // A buff with a non-zero cost counts as a debuff. It shows the debuff icon and can
                 // be paid to clear.
-                if (tempBuffConfig.dwCost != 0)
-                    tempInfo.deBuff = true;
+                if (buffConfig.dwCost != 0)
+                    stepInfo.deBuff = true;
             }
 
-            tempInfo.boxType = config.dwAwardType;
-            tempInfo.boxId = config.dwAwardId;
-            tempInfo.boxIcon = StringUtility.UTF8BytesToString(config.szBoxIcon);
-            tempInfo.boxPickIcon = StringUtility.UTF8BytesToString(config.szOpenBoxIcon);
-            tempInfo.bPick = false;
+            stepInfo.boxType = config.dwAwardType;
+            stepInfo.boxId = config.dwAwardId;
+            stepInfo.boxIcon = StringUtility.UTF8BytesToString(config.szBoxIcon);
+            stepInfo.boxPickIcon = StringUtility.UTF8BytesToString(config.szOpenBoxIcon);
+            stepInfo.bPick = false;
 
-            if (AnabasisInfoList.ContainsKey(tempInfo.nStep))
-                AnabasisInfoList[tempInfo.nStep] = tempInfo;
+            if (AnabasisInfoList.ContainsKey(stepInfo.nStep))
+                AnabasisInfoList[stepInfo.nStep] = stepInfo;
             else
-                AnabasisInfoList.Add(tempInfo.nStep, tempInfo);
+                AnabasisInfoList.Add(stepInfo.nStep, stepInfo);
         }
     }
 
@@ -562,31 +562,31 @@ public class AnabasisForm : Form
     {
         levelId = 0;
 
-        AnabasisInfo tempInfo = null;
+        AnabasisInfo stepInfo = null;
         stepNum.text = stepPoint.ToString();
-        AnabasisInfoList.TryGetValue(stepPoint, out tempInfo);
+        AnabasisInfoList.TryGetValue(stepPoint, out stepInfo);
         Transform tempTran = mapObj.transform.FindChild(stepPoint.ToString());
         UISprite sprite = tempTran.FindChild("Icon").GetComponent<UISprite>();
 
-        Animation tempAnimation = goStep.GetComponent<Animation>();
+        Animation stepButtonAnim = goStep.GetComponent<Animation>();
         goStep.SetActive(true);
         goFight.SetActive(false);
         bFight = false;
         bDiceAudio = true;
-        if (tempInfo != null)
+        if (stepInfo != null)
         {
             int boxIndex;
             CSPKG msg;
             CSExpeditionOperationReq reqBody;
-            RESINFO.AnabasisBuffConfig tempBuff;
-            switch (tempInfo.type)
+            RESINFO.AnabasisBuffConfig buffConfig;
+            switch (stepInfo.type)
             {
                 case 1:
                     // An unbeaten boss swaps the step button for the fight button. levelId stays
                     // non-zero, which blocks moving until the boss is beaten.
-                    if (!tempInfo.bPass)
+                    if (!stepInfo.bPass)
                     {
-                        levelId = tempInfo.levelId;
+                        levelId = stepInfo.levelId;
                         goStep.SetActive(false);
                         goFight.SetActive(true);
                         bFight = true;
@@ -601,16 +601,16 @@ public class AnabasisForm : Form
                         sprite.color = Color.black;
                         // Beating a boss unlocks that step's milestone chest once. BoxActiveStep
                         // remembers the highest unlocked step so the fly-in is not repeated.
-                        if (tempInfo.boxType == 1 && tempInfo.bPick == false && tempInfo.nStep > SingleObj<AnabasisMgr>.Inst.BoxActiveStep)
+                        if (stepInfo.boxType == 1 && stepInfo.bPick == false && stepInfo.nStep > SingleObj<AnabasisMgr>.Inst.BoxActiveStep)
                         {
-                            SingleObj<AnabasisMgr>.Inst.BoxActiveStep = stepOP = (byte)tempInfo.nStep;
+                            SingleObj<AnabasisMgr>.Inst.BoxActiveStep = stepOP = (byte)stepInfo.nStep;
 
                             boxIndex = 0;
                             StepBoxIndex.TryGetValue(stepOP, out boxIndex);
                             tempTran = transform.FindChild("Top").FindChild(boxIndex.ToString());
                             if (tempTran.FindChild(stepOP.ToString()))
                                 MonoSingleton<FormManager>.Instance().SetButtonEnable(tempTran.FindChild(stepOP.ToString()).gameObject, false, true);
-                            StartCoroutine(WaitShowBox(tempInfo.nStep));
+                            StartCoroutine(WaitShowBox(stepInfo.nStep));
                         }
                     }
                     break;
@@ -618,10 +618,10 @@ public class AnabasisForm : Form
                     // Landing on an unpicked chest locks input with bMoving and opens the chest
                     // dialog after a short delay. bBoxInfo is false there, so it shows the free
                     // Open button.
-                    if (!tempInfo.bPick)
+                    if (!stepInfo.bPick)
                     {
                         bMoving = true;
-                        stepOP = (byte)tempInfo.nStep;
+                        stepOP = (byte)stepInfo.nStep;
 
                         StartCoroutine(WaitAward());
                     }
@@ -636,7 +636,7 @@ public class AnabasisForm : Form
                     }
                     break;
                 case 4:
-                    if (!tempInfo.bActive)
+                    if (!stepInfo.bActive)
                     {
                         msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_EXPEDITION_OP_REQ);
                         reqBody = msg.stBody.stCSExpeditionOperationReq;
@@ -647,23 +647,23 @@ public class AnabasisForm : Form
                         reqBody.stOpData.bTriggerStep = stepOP = stepPoint;
                         MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, OnGetBuff);
 
-                        tempBuff = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(tempInfo.buffId);
+                        buffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(stepInfo.buffId);
                         // Buff type 3 moves the player by its first entry's value, which may be
                         // negative. The result is clamped to 1 to 29. The arithmetic is done on an
                         // int, so a move below 0 is clamped to 1.
-                        if(tempBuff.wType == 3)
+                        if(buffConfig.wType == 3)
                         {
-                            if (tempBuff.astBuffList[0] != null)
+                            if (buffConfig.astBuffList[0] != null)
                             {
                                 moveIndex = stepPoint;
-                                int tempTarget = stepPoint;
-                                if (tempBuff.astBuffList[0].wType == 1)
-                                    tempTarget += tempBuff.astBuffList[0].iValue;
-                                if (tempTarget < 1)
-                                    tempTarget = 1;
-                                else if (tempTarget > 29)
-                                    tempTarget = 29;
-                                stepPoint = (byte)tempTarget;
+                                int targetStep = stepPoint;
+                                if (buffConfig.astBuffList[0].wType == 1)
+                                    targetStep += buffConfig.astBuffList[0].iValue;
+                                if (targetStep < 1)
+                                    targetStep = 1;
+                                else if (targetStep > 29)
+                                    targetStep = 29;
+                                stepPoint = (byte)targetStep;
                                 // bDice false makes WaitDice skip the dice animation for this
                                 // forced move.
                                 bDice = false;
@@ -681,11 +681,11 @@ public class AnabasisForm : Form
 
         // The step button's pulse and the dice sound loop restart on every landing. Paths that
         // need quiet, such as a boss, set bDiceAudio false first.
-        if (tempAnimation != null)
+        if (stepButtonAnim != null)
         {
-            tempAnimation.enabled = true;
-            tempAnimation.Stop();
-            tempAnimation.Play();
+            stepButtonAnim.enabled = true;
+            stepButtonAnim.Stop();
+            stepButtonAnim.Play();
 
         }
 
@@ -733,8 +733,8 @@ public class AnabasisForm : Form
     {
         // Old rows are destroyed but not at once, since Destroy runs at the end of the frame. The
         // templates named "buff" are kept.
-        Transform tempTran = transform.FindChild("BuffList/buff");
-        tempTran.gameObject.SetActive(false);
+        Transform buffTemplate = transform.FindChild("BuffList/buff");
+        buffTemplate.gameObject.SetActive(false);
         buffListObj.SetActive(false);
         for (int i = 0; i < buffListObj.transform.childCount; i++)
         {
@@ -769,9 +769,9 @@ public class AnabasisForm : Form
                 effectGo.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = StringUtility.UTF8BytesToString(buffInfo.Value.szIcon);
                 UIEventListener.Get(effectGo).onClick = OnClickBuff;
 
-                effectGo = Instantiate(tempTran.gameObject) as GameObject;
+                effectGo = Instantiate(buffTemplate.gameObject) as GameObject;
                 effectGo.name = buffInfo.Key.ToString();
-                effectGo.transform.parent = tempTran.parent;
+                effectGo.transform.parent = buffTemplate.parent;
                 effectGo.transform.localRotation = Quaternion.Euler(Vector3.zero);
                 effectGo.transform.localScale = Vector3.one;
                 effectGo.transform.localPosition = new Vector3(0, 150 - iCount * 120, 0);
@@ -823,15 +823,15 @@ public class AnabasisForm : Form
         sortArr.Sort();
         StepBoxIndex.Clear();
         RESINFO.AnabasisConfig config = null;
-        AnabasisInfo tempInfo = null;
+        AnabasisInfo stepInfo = null;
         GameObject boxObj = null;
-        string tempSpriteName;
+        string boxIconName;
         bool bEnable;
         int j;
         UISprite sprite;
         foreach (ushort data in sortArr)
         {
-            tempSpriteName = string.Empty;
+            boxIconName = string.Empty;
             bEnable = false;
             if (stepBoxData.TryGetValue(data, out config))
             {
@@ -853,22 +853,22 @@ public class AnabasisForm : Form
                 sprite.transform.localRotation = Quaternion.Euler(Vector3.zero);
                 sprite.transform.localScale = Vector3.one;
                 boxObj.transform.localScale = Vector3.one;
-                if (AnabasisInfoList.TryGetValue(data, out tempInfo))
+                if (AnabasisInfoList.TryGetValue(data, out stepInfo))
                 {
-                    if (tempInfo.bPick)
-                        tempSpriteName = StringUtility.UTF8BytesToString(config.szOpenBoxIcon);
+                    if (stepInfo.bPick)
+                        boxIconName = StringUtility.UTF8BytesToString(config.szOpenBoxIcon);
                     else
-                        tempSpriteName = StringUtility.UTF8BytesToString(config.szBoxIcon);
+                        boxIconName = StringUtility.UTF8BytesToString(config.szBoxIcon);
 
                     // A chest is claimable once the player has gone past its step, or stands on it
                     // with the boss beaten. Chests ahead are disabled.
                     if (data < moveIndex)
                         bEnable = true;
                     else if (data == moveIndex)
-                        bEnable = tempInfo.bPass;
+                        bEnable = stepInfo.bPass;
                     else
                         MonoSingleton<FormManager>.Instance().SetButtonEnable(boxObj, false, true);
-                    if (bEnable && !tempInfo.bPick)
+                    if (bEnable && !stepInfo.bPick)
                     {
                         boxTran.FindChild("effect").gameObject.SetActive(true);
                         boxObj.transform.FindChild("Icon").gameObject.GetComponent<Animation>().enabled = true;
@@ -876,7 +876,7 @@ public class AnabasisForm : Form
                 }
 
                 MonoSingleton<FormManager>.Instance().SetButtonEnable(boxObj, bEnable, true);
-                sprite.spriteName = tempSpriteName;
+                sprite.spriteName = boxIconName;
                 boxObj.name = data.ToString();
                 StepBoxIndex.Add(data, iNum);
             }
@@ -913,7 +913,7 @@ public class AnabasisForm : Form
             CSGetExpeditionInfoRes Res = msg.stBody.stCSGetExpeditionInfoRes;
             if (Res.iRet == 0)
             {
-                AnabasisInfo tempInfo = null;
+                AnabasisInfo stepInfo = null;
                 restartPoint = Res.stExpeditionInfo.bResetPoint;
                 if (restartPoint > 0)
                 {
@@ -963,25 +963,25 @@ public class AnabasisForm : Form
                 for (i = 0; i < Res.stExpeditionInfo.bStepCnt; i++)
                 {
                     // Each step listed by the server is expected to exist in the config for resId
-                    // and difficulty. tempInfo is used without a null check.
-                    AnabasisInfoList.TryGetValue(Res.stExpeditionInfo.astStepInfo[i].bStep, out tempInfo);
-                    byte tempStatus = Res.stExpeditionInfo.astStepInfo[i].bStepStatus;
-                    if ((tempStatus & 0x01) == 0x01)
-                        tempInfo.bPass = true;
-                    if ((tempStatus & 0x02) == 0x02)
-                        tempInfo.bPick = true;
-                    if ((tempStatus & 0x04) == 0x04)
-                        tempInfo.bActive = true;
-                    if ((tempStatus & 0x08) == 0x08)
-                        tempInfo.bClear = true;
+                    // and difficulty. stepInfo is used without a null check.
+                    AnabasisInfoList.TryGetValue(Res.stExpeditionInfo.astStepInfo[i].bStep, out stepInfo);
+                    byte stepStatus = Res.stExpeditionInfo.astStepInfo[i].bStepStatus;
+                    if ((stepStatus & 0x01) == 0x01)
+                        stepInfo.bPass = true;
+                    if ((stepStatus & 0x02) == 0x02)
+                        stepInfo.bPick = true;
+                    if ((stepStatus & 0x04) == 0x04)
+                        stepInfo.bActive = true;
+                    if ((stepStatus & 0x08) == 0x08)
+                        stepInfo.bClear = true;
                     // Only active, uncleared buffs count toward the buff bar. The key is the step
                     // number, which is also the name given to the buff list rows.
-                    if (tempInfo.bActive && !tempInfo.bClear)
+                    if (stepInfo.bActive && !stepInfo.bClear)
                     {
-                        RESINFO.AnabasisBuffConfig tempBuffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(tempInfo.buffId);
-                        AnabasisBuffList.Add((byte)tempInfo.nStep, tempBuffConfig);
+                        RESINFO.AnabasisBuffConfig buffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(stepInfo.buffId);
+                        AnabasisBuffList.Add((byte)stepInfo.nStep, buffConfig);
                     }
-                    AnabasisInfoList[Res.stExpeditionInfo.astStepInfo[i].bStep] = tempInfo;
+                    AnabasisInfoList[Res.stExpeditionInfo.astStepInfo[i].bStep] = stepInfo;
                 }
             }
 
@@ -1021,26 +1021,26 @@ public class AnabasisForm : Form
             CSExpeditionOperationRes Res = msg.stBody.stCSExpeditionOperationRes;
             if (Res.iRet == 0)
             {
-                AnabasisInfo tempInfo;
-                if (AnabasisInfoList.TryGetValue(stepOP, out tempInfo))
+                AnabasisInfo stepInfo;
+                if (AnabasisInfoList.TryGetValue(stepOP, out stepInfo))
                 {
-                    tempInfo.bActive = true;
+                    stepInfo.bActive = true;
                 }
 
-                // The buff config is looked up through tempInfo, so stepOP has to be a known step
+                // The buff config is looked up through stepInfo, so stepOP has to be a known step
                 // here.
-                RESINFO.AnabasisBuffConfig tempBuffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(tempInfo.buffId);
+                RESINFO.AnabasisBuffConfig buffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(stepInfo.buffId);
                 if (AnabasisBuffList.ContainsKey(stepOP))
-                    AnabasisBuffList[stepOP] = tempBuffConfig;
+                    AnabasisBuffList[stepOP] = buffConfig;
                 else
-                    AnabasisBuffList.Add(stepOP, tempBuffConfig);
+                    AnabasisBuffList.Add(stepOP, buffConfig);
 
                 buffDsc.gameObject.SetActive(true);
-                buffDsc.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(tempBuffConfig.szDescribe));
+                buffDsc.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString(StringUtility.UTF8BytesToString(buffConfig.szDescribe));
                 UISprite icon = buffDsc.transform.GetChild(0).GetComponent<UISprite>();
-                icon.spriteName = tempInfo.buffIcon;
+                icon.spriteName = stepInfo.buffIcon;
                 icon.transform.localPosition = new Vector3(-35 - buffDsc.width / 2, 0);
-                if (tempBuffConfig.dwCost != 0)
+                if (buffConfig.dwCost != 0)
                 {
                     buffDsc.color = Color.red;
                     MonoSingleton<SoundManager>.Instance().PlayAudioEffect("skill_sishen_hit_fear");
@@ -1089,10 +1089,10 @@ public class AnabasisForm : Form
             CSExpeditionOperationRes Res = msg.stBody.stCSExpeditionOperationRes;
             if (Res.iRet == 0)
             {
-                AnabasisInfo tempInfo;
-                if (AnabasisInfoList.TryGetValue(stepOP, out tempInfo))
+                AnabasisInfo stepInfo;
+                if (AnabasisInfoList.TryGetValue(stepOP, out stepInfo))
                 {
-                    tempInfo.bPick = true;
+                    stepInfo.bPick = true;
                 }
 
                 // moveIndex < stepPoint means the chest was met mid-walk and paid for, so the coin
@@ -1264,8 +1264,8 @@ public class AnabasisForm : Form
     {
         bMoving = false;
         Transform stepTran = mapObj.transform.FindChild(stepOP.ToString());
-        AnabasisInfo tempInfo;
-        if (AnabasisInfoList.TryGetValue(stepOP, out tempInfo))
+        AnabasisInfo stepInfo;
+        if (AnabasisInfoList.TryGetValue(stepOP, out stepInfo))
         {
             UISprite sprite = stepTran.FindChild("Icon").GetComponent<UISprite>();
             Animation icon = stepTran.FindChild("Icon").GetComponent<Animation>();
@@ -1274,7 +1274,7 @@ public class AnabasisForm : Form
                 icon.enabled = false;
                 icon.transform.localRotation = Quaternion.Euler(Vector3.zero);
             }
-            sprite.spriteName = tempInfo.boxPickIcon;
+            sprite.spriteName = stepInfo.boxPickIcon;
         }
         if (moveIndex < stepPoint)
         {
@@ -1302,9 +1302,9 @@ public class AnabasisForm : Form
             }
         }
 
-        Animation tempAnimation = goStep.GetComponent<Animation>();
-        if (tempAnimation != null)
-            tempAnimation.enabled = false;
+        Animation stepButtonAnim = goStep.GetComponent<Animation>();
+        if (stepButtonAnim != null)
+            stepButtonAnim.enabled = false;
         bDiceAudio = false;
 
 
@@ -1324,9 +1324,9 @@ public class AnabasisForm : Form
         if (moveIndex > 28)
             return;
         bMoving = true;
-        Animation tempAnimation = goStep.GetComponent<Animation>();
-        if (tempAnimation != null)
-            tempAnimation.enabled = false;
+        Animation stepButtonAnim = goStep.GetComponent<Animation>();
+        if (stepButtonAnim != null)
+            stepButtonAnim.enabled = false;
         bDiceAudio = false;
 
         if (!string.IsNullOrEmpty(MonoSingleton<SSNetwork>.Instance().LoginOpenID) && stepPoint > 0)
@@ -1483,14 +1483,14 @@ public class AnabasisForm : Form
         AnabasisInfo info;
         if (AnabasisInfoList.TryGetValue(stepOP, out info))
         {
-            RESINFO.AnabasisBuffConfig tempConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(info.buffId);
-            switch (tempConfig.wCostType)
+            RESINFO.AnabasisBuffConfig buffConfig = SingleObj<AnabasisMgr>.Inst.GetAnabasisBuff(info.buffId);
+            switch (buffConfig.wCostType)
             {
                 case 1:
-                    MessageBoxManager.Instance.PopMsgBox("", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗[FF0000]{0}金币[-]清理BUFF？"), tempConfig.dwCost), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), ClearBuff);
+                    MessageBoxManager.Instance.PopMsgBox("", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗[FF0000]{0}金币[-]清理BUFF？"), buffConfig.dwCost), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), ClearBuff);
                     break;
                 case 2:
-                    MessageBoxManager.Instance.PopMsgBox("", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗[FF0000]{0}钻石[-]清理BUFF？"), tempConfig.dwCost), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), ClearBuff);
+                    MessageBoxManager.Instance.PopMsgBox("", string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗[FF0000]{0}钻石[-]清理BUFF？"), buffConfig.dwCost), ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), ClearBuff);
                     break;
             }
         }
@@ -1528,35 +1528,35 @@ public class AnabasisForm : Form
             return;
         }
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
-        byte tempDelta = 0;
-        // A button whose name is not a byte leaves tempDelta at 0, so diceId stays 0 and the buy
+        byte diceValue = 0;
+        // A button whose name is not a byte leaves diceValue at 0, so diceId stays 0 and the buy
         // form is shown.
         try
         {
-            tempDelta = Convert.ToByte(btn.name);
+            diceValue = Convert.ToByte(btn.name);
         }
         catch
         {
         }
         ushort diceId = 0;
-        if (tempDelta == 1)
+        if (diceValue == 1)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceOne;
-        else if (tempDelta == 2)
+        else if (diceValue == 2)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceTwo;
-        else if (tempDelta == 3)
+        else if (diceValue == 3)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDicethree;
-        else if (tempDelta == 4)
+        else if (diceValue == 4)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceFour;
-        else if (tempDelta == 5)
+        else if (diceValue == 5)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceFive;
-        else if (tempDelta == 6)
+        else if (diceValue == 6)
             diceId = ResDataSingleton<GlobalDataManager>.Instance().ResData.wDiceSix;
         ItemCell cell = new ItemCell(diceId, 1, 0);
         // The item is used only if it exists in the item table and is owned. Otherwise the buy
         // form opens and refreshes the counts on close.
         if (!string.IsNullOrEmpty(cell.ItemObj.Name) && SingleObj<ItemMgr>.Inst.GetItemCount(diceId) != 0)
         {
-            stepDelta = tempDelta;
+            stepDelta = diceValue;
             CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_BAGITEM_USE_REQ);
             CSBagItemUseReq reqBody = msg.stBody.stCSBagItemUseReq;
             BagItem bagItem = new BagItem();
@@ -1568,9 +1568,9 @@ public class AnabasisForm : Form
             // bMoving is set before the request so drags and other buttons are ignored until the
             // walk ends. Movement itself starts in OnUseRes.
             bMoving = true;
-            Animation tempAnimation = goStep.GetComponent<Animation>();
-            if (tempAnimation != null)
-                tempAnimation.enabled = false;
+            Animation stepButtonAnim = goStep.GetComponent<Animation>();
+            if (stepButtonAnim != null)
+                stepButtonAnim.enabled = false;
             bDiceAudio = false;
 
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, OnUseRes);
@@ -1589,26 +1589,26 @@ public class AnabasisForm : Form
     /// </summary>
     void OnClickStepAward(GameObject btn)
     {
-        byte tempStep = 0;
+        byte boxStep = 0;
         try
         {
-            tempStep = Convert.ToByte(btn.name);
+            boxStep = Convert.ToByte(btn.name);
         }
         catch
         {
 
         }
-        if (tempStep > 0)
+        if (boxStep > 0)
         {
-            if (stepPoint < tempStep)
+            if (stepPoint < boxStep)
                 return;
-            AnabasisInfo tempInfo = null;
-            AnabasisInfoList.TryGetValue(tempStep, out tempInfo);
-            if (tempInfo == null || tempInfo.bPick)
+            AnabasisInfo stepInfo = null;
+            AnabasisInfoList.TryGetValue(boxStep, out stepInfo);
+            if (stepInfo == null || stepInfo.bPick)
                 return;
             else
             {
-                if (tempInfo.levelId > 0 && tempInfo.bPass == false && stepPoint == tempStep)
+                if (stepInfo.levelId > 0 && stepInfo.bPass == false && stepPoint == boxStep)
                     return;
             }
         }
@@ -1620,7 +1620,7 @@ public class AnabasisForm : Form
             CSExpeditionOperationReq reqBody = msg.stBody.stCSExpeditionOperationReq;
             reqBody.bOpType = 2;
             reqBody.stOpData.bDiffLvl = difficulty;
-            reqBody.stOpData.bStep = stepOP = tempStep;
+            reqBody.stOpData.bStep = stepOP = boxStep;
             MonoSingleton<SSNetwork>.Instance().SendCSMsgWaitting(ref msg, OnGetAward);
         }
     }
@@ -1657,9 +1657,9 @@ public class AnabasisForm : Form
         boxObj.SetActive(false);
         boxMesh.SetActive(false);
 
-        Animation tempAnimation = goStep.GetComponent<Animation>();
-        if (tempAnimation != null)
-            tempAnimation.enabled = !bBoxInfo;
+        Animation stepButtonAnim = goStep.GetComponent<Animation>();
+        if (stepButtonAnim != null)
+            stepButtonAnim.enabled = !bBoxInfo;
         bDiceAudio = !bBoxInfo;
 
         bBoxInfo = false;
@@ -1701,16 +1701,16 @@ public class AnabasisForm : Form
         setObj.SetActive(false);
         modelObj.SetActive(true);
         ushort unLockLv = SingleObj<AnabasisMgr>.Inst.GetUnlockLv(EXPEDITION_DIFFICULTY_DEF.EXPEDITION_DIFF_ELITE);
-        GameObject tempTran = modelObj.transform.FindChild("Hard").gameObject;
-        tempTran.transform.FindChild("Lv").gameObject.SetActive(false);
+        GameObject hardButton = modelObj.transform.FindChild("Hard").gameObject;
+        hardButton.transform.FindChild("Lv").gameObject.SetActive(false);
         if (Singleton<PlayerGameInfo>.Instance().Level.Value < unLockLv)
         {
-            MonoSingleton<FormManager>.Instance().SetButtonEnable(tempTran, false, true);
-            tempTran.transform.FindChild("Lv").gameObject.SetActive(true);
-            tempTran.transform.FindChild("Lv").GetComponent<UILabel>().text = unLockLv + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级开启");
+            MonoSingleton<FormManager>.Instance().SetButtonEnable(hardButton, false, true);
+            hardButton.transform.FindChild("Lv").gameObject.SetActive(true);
+            hardButton.transform.FindChild("Lv").GetComponent<UILabel>().text = unLockLv + ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("级开启");
         }
         else
-            MonoSingleton<FormManager>.Instance().SetButtonEnable(tempTran, true, true);
+            MonoSingleton<FormManager>.Instance().SetButtonEnable(hardButton, true, true);
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_flip02");
     }
 
@@ -1847,8 +1847,8 @@ public class AnabasisForm : Form
         yield return new WaitForSeconds(0.5f);
         int index = 0;
         StepBoxIndex.TryGetValue(topStep, out index);
-        Transform tempTran = transform.FindChild("Top").FindChild(index.ToString());
-        flyEffect.transform.position = tempTran.position;
+        Transform slotTran = transform.FindChild("Top").FindChild(index.ToString());
+        flyEffect.transform.position = slotTran.position;
         flyEffect.SetActive(true);
         MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_unlock");
         UpdateStepBox();
@@ -1893,7 +1893,7 @@ public class AnabasisForm : Form
     /// </summary>
     void FixedUpdate()
     {
-        Transform tempTran;
+        Transform nodeTran;
         if (bStep)
         {
             // The tick counter is shared by both phases and is zeroed whenever a phase hands over,
@@ -1910,33 +1910,33 @@ public class AnabasisForm : Form
             if (moveIndex < stepPoint)
             {
                 MonoSingleton<SoundManager>.Instance().PlayAudioEffect("common_checkers");
-                tempTran = mapObj.transform.FindChild(moveIndex.ToString());
+                nodeTran = mapObj.transform.FindChild(moveIndex.ToString());
 
-                tempTran.FindChild("Icon").GetComponent<UISprite>().color = Color.black;
-                if (tempTran.FindChild("Icon").GetComponent<Animation>() != null)
+                nodeTran.FindChild("Icon").GetComponent<UISprite>().color = Color.black;
+                if (nodeTran.FindChild("Icon").GetComponent<Animation>() != null)
                 {
-                    tempTran.FindChild("Icon").GetComponent<Animation>().enabled = false;
-                    tempTran.FindChild("Icon").transform.localRotation = Quaternion.Euler(Vector3.zero);
+                    nodeTran.FindChild("Icon").GetComponent<Animation>().enabled = false;
+                    nodeTran.FindChild("Icon").transform.localRotation = Quaternion.Euler(Vector3.zero);
                 }
-                if(tempTran.FindChild("bottom"))
-                    tempTran.FindChild("bottom").localScale = Vector3.one;
+                if(nodeTran.FindChild("bottom"))
+                    nodeTran.FindChild("bottom").localScale = Vector3.one;
 
                 moveIndex++;
-                if (AnabasisInfoList.TryGetValue(moveIndex, out setpInfo))
+                if (AnabasisInfoList.TryGetValue(moveIndex, out moveStepInfo))
                 {
                     // An unpicked chest on a node passed through, not the destination, pauses the
                     // walk. The destination's chest is handled by GetStepInfo instead.
-                    if (setpInfo.boxType > 0 && setpInfo.bPick == false && moveIndex != stepPoint)
+                    if (moveStepInfo.boxType > 0 && moveStepInfo.bPick == false && moveIndex != stepPoint)
                     {
                         stepOP = moveIndex;
                         bPause = true;
                     }
                 }
                 
-                tempTran = mapObj.transform.FindChild(moveIndex.ToString());
-                if (tempTran != null)
+                nodeTran = mapObj.transform.FindChild(moveIndex.ToString());
+                if (nodeTran != null)
                 {
-                    movePos = tempTran.transform.localPosition;
+                    movePos = nodeTran.transform.localPosition;
                     // The slide is split into ninths. The add on tick 10 overshoots, so the
                     // position is snapped to movePos afterwards. Example: a 90 px gap moves 10 px
                     // per tick.
@@ -1995,25 +1995,25 @@ public class AnabasisForm : Form
                 stepNum.text = moveIndex.ToString();
                 playerObj.transform.localPosition = movePos;
 
-                tempTran = mapObj.transform.FindChild(moveIndex.ToString());
-                Animation tempAnimation = tempTran.FindChild("bottom").GetComponent<Animation>();
-                if (tempAnimation == null)
-                    tempAnimation = tempTran.FindChild("bottom").gameObject.AddComponent<Animation>();
+                nodeTran = mapObj.transform.FindChild(moveIndex.ToString());
+                Animation bottomAnimation = nodeTran.FindChild("bottom").GetComponent<Animation>();
+                if (bottomAnimation == null)
+                    bottomAnimation = nodeTran.FindChild("bottom").gameObject.AddComponent<Animation>();
                 // Nodes passed through get the station_anis clip and the final node gets
                 // station_ani. The Animation component is added on first use because the map nodes
                 // may not carry one.
                 if (moveIndex < stepPoint)
                 {
-                    tempAnimation.AddClip(stepAniClips, "station_anis");
-                    tempAnimation.clip = stepAniClips;
+                    bottomAnimation.AddClip(stepAniClips, "station_anis");
+                    bottomAnimation.clip = stepAniClips;
                 }
                 else
                 {
-                    tempAnimation.AddClip(stepAniClip, "station_ani");
-                    tempAnimation.clip = stepAniClip;
+                    bottomAnimation.AddClip(stepAniClip, "station_ani");
+                    bottomAnimation.clip = stepAniClip;
                 }
-                tempAnimation.enabled = true;
-                tempAnimation.Play();
+                bottomAnimation.enabled = true;
+                bottomAnimation.Play();
 
                 bMove = false;
                 // With bPause set, a type-2 chest stops the walk (bStep stays false) and opens the
@@ -2023,9 +2023,9 @@ public class AnabasisForm : Form
                 if (bPause)
                 {
                     bPause = false;
-                    if (setpInfo != null)
+                    if (moveStepInfo != null)
                     {
-                        if (setpInfo.boxType == 2)
+                        if (moveStepInfo.boxType == 2)
                         {
                             bStep = false;
                             bBoxInfo = true;
@@ -2035,18 +2035,18 @@ public class AnabasisForm : Form
                             // its own.
                             boxTime = 10;
                             boxOpenMsg.text = string.Format(ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[ACACAC]您即将与宝箱擦肩而过,倒计时[-] [FF0000]{0}[-] [ACACAC]秒[-]"), 10);
-                            string tempIcon = string.Empty;
-                            uint tempCost = 0;
-                            SingleObj<AnabasisMgr>.Inst.GetBoxCostIcon(setpInfo.boxId, out tempIcon, out tempCost);
+                            string costIcon = string.Empty;
+                            uint boxCost = 0;
+                            SingleObj<AnabasisMgr>.Inst.GetBoxCostIcon(moveStepInfo.boxId, out costIcon, out boxCost);
                             UILabel label = boxObj.transform.FindChild("Info/Sure/Num").GetComponent<UILabel>();
-                            label.text = "x" + tempCost;
+                            label.text = "x" + boxCost;
                             UISprite sprite = boxObj.transform.FindChild("Info/Sure/Icon").GetComponent<UISprite>();
-                            sprite.spriteName = tempIcon;
+                            sprite.spriteName = costIcon;
                             sprite.transform.localPosition = new Vector3(-8 - label.width / 2, 10);
                         }
-                        else if (setpInfo.boxType == 1)
+                        else if (moveStepInfo.boxType == 1)
                         {
-                            StartCoroutine(WaitShowBox(setpInfo.nStep));
+                            StartCoroutine(WaitShowBox(moveStepInfo.nStep));
                             bStep = true;
                         }
                     }
