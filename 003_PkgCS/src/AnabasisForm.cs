@@ -83,7 +83,7 @@ public class AnabasisForm : Form
     private Animation playerAnim;
     private Animation boxAnim;
 
-    private GameObject texiao;
+    private GameObject footEffect;
 
     private bool bMove;         //步进状态
     private bool bStep;         //用于控制角色移动完成触发相关事件
@@ -113,7 +113,7 @@ public class AnabasisForm : Form
 
         boxLayer = transform.FindChild("BoxLayer").gameObject;
         mapObj = transform.FindChild("Map").gameObject;
-        texiao = transform.FindChild("foot_eff").gameObject;
+        footEffect = transform.FindChild("foot_eff").gameObject;
 
         // Half the extra width of the map texture over a 1136-wide screen. Example: a 2048 texture
         // allows 456 px of scroll each way, matching the initial mapPosX.
@@ -134,37 +134,37 @@ public class AnabasisForm : Form
 
         boxObj = transform.FindChild("BoxInfo").gameObject;
 
-        GameObject closeObj = bossObj.transform.FindChild("Close").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickCloseInfo;
+        GameObject buttonObj = bossObj.transform.FindChild("Close").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickCloseInfo;
 
-        closeObj = buffObj.transform.FindChild("Close").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickCloseInfo;
+        buttonObj = buffObj.transform.FindChild("Close").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickCloseInfo;
 
         UIEventListener.Get(ruleObj).onClick = OnClickCloseInfo;
         UIEventListener.Get(modelObj).onClick = OnClickCloseInfo;
 
         UIEventListener.Get(setObj).onClick = OnClickSetting;
 
-        closeObj = modelObj.transform.FindChild("Close").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickCloseInfo;
+        buttonObj = modelObj.transform.FindChild("Close").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickCloseInfo;
 
-        closeObj = modelObj.transform.FindChild("Normal").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickChooseModel;
+        buttonObj = modelObj.transform.FindChild("Normal").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickChooseModel;
 
-        closeObj = modelObj.transform.FindChild("Hard").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickChooseModel;
+        buttonObj = modelObj.transform.FindChild("Hard").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickChooseModel;
 
-        closeObj = boxObj.transform.FindChild("Info/Cancel").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickCancelBox;
+        buttonObj = boxObj.transform.FindChild("Info/Cancel").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickCancelBox;
 
-        closeObj = boxObj.transform.FindChild("Info/Sure").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickOpenBox;
+        buttonObj = boxObj.transform.FindChild("Info/Sure").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickOpenBox;
 
-        closeObj = boxObj.transform.FindChild("Info/Open").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickOpenBox;
+        buttonObj = boxObj.transform.FindChild("Info/Open").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickOpenBox;
 
-        closeObj = transform.FindChild("Back").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickBack;
+        buttonObj = transform.FindChild("Back").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickBack;
 
         goStep = transform.FindChild("Bottom/GoStep").gameObject;
         UIEventListener.Get(goStep).onClick = OnClickGoStep;
@@ -172,16 +172,16 @@ public class AnabasisForm : Form
         goFight = transform.FindChild("Bottom/GoFight").gameObject;
         UIEventListener.Get(goFight).onClick = OnClickGoFight;
 
-        closeObj = transform.FindChild("Bottom/Help").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickHelp;
+        buttonObj = transform.FindChild("Bottom/Help").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickHelp;
 
-        closeObj = transform.FindChild("Bottom/Setting").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickSetting;
+        buttonObj = transform.FindChild("Bottom/Setting").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickSetting;
         goSetModel = transform.FindChild("Bottom/SetInfo/SetModle").gameObject;
         UIEventListener.Get(goSetModel).onClick = OnClickSetModel;
 
-        closeObj = transform.FindChild("Bottom/GetAward").gameObject;
-        UIEventListener.Get(closeObj).onClick = OnClickGetAward;
+        buttonObj = transform.FindChild("Bottom/GetAward").gameObject;
+        UIEventListener.Get(buttonObj).onClick = OnClickGetAward;
         goRestart = transform.FindChild("Bottom/SetInfo/ReStart").gameObject;
         UIEventListener.Get(goRestart).onClick = OnClickReStart;
 
@@ -209,18 +209,18 @@ public class AnabasisForm : Form
                 {
                     if (slotTran.GetChild(j).name != "Index" && slotTran.GetChild(j).name != "effect")
                     {
-                        closeObj = slotTran.GetChild(j).gameObject;
+                        buttonObj = slotTran.GetChild(j).gameObject;
                         break;
                     }
                 }
-                // If a slot has no such child, closeObj still refers to the previous object and
+                // If a slot has no such child, buttonObj still refers to the previous object and
                 // gets the collider again.
-                BoxCollider boxCollider = closeObj.GetComponent<BoxCollider>();
+                BoxCollider boxCollider = buttonObj.GetComponent<BoxCollider>();
                 if (boxCollider == null)
-                    boxCollider = closeObj.AddComponent<BoxCollider>();
+                    boxCollider = buttonObj.AddComponent<BoxCollider>();
                 boxCollider.center = new Vector3(0, -13, 0);
                 boxCollider.size = Vector3.one * 80;
-                UIEventListener.Get(closeObj).onClick = OnClickStepAward;
+                UIEventListener.Get(buttonObj).onClick = OnClickStepAward;
             }
         }
 
@@ -829,16 +829,16 @@ public class AnabasisForm : Form
         bool bEnable;
         int j;
         UISprite sprite;
-        foreach (ushort data in sortArr)
+        foreach (ushort boxStep in sortArr)
         {
             boxIconName = string.Empty;
             bEnable = false;
-            if (stepBoxData.TryGetValue(data, out config))
+            if (stepBoxData.TryGetValue(boxStep, out config))
             {
                 boxTran = transform.FindChild("Top").FindChild(iNum.ToString());
                 boxTran.FindChild("effect").gameObject.SetActive(false);
-                boxTran.localPosition = new Vector3(-326 + (float)data / 29 * 700, 0);
-                boxTran.FindChild("Index").GetComponent<UILabel>().text = data.ToString();
+                boxTran.localPosition = new Vector3(-326 + (float)boxStep / 29 * 700, 0);
+                boxTran.FindChild("Index").GetComponent<UILabel>().text = boxStep.ToString();
                 for (j = 0; j < boxTran.childCount; j++)
                 {
                     if (boxTran.GetChild(j).name != "Index" && boxTran.GetChild(j).name != "effect")
@@ -853,7 +853,7 @@ public class AnabasisForm : Form
                 sprite.transform.localRotation = Quaternion.Euler(Vector3.zero);
                 sprite.transform.localScale = Vector3.one;
                 boxObj.transform.localScale = Vector3.one;
-                if (AnabasisInfoList.TryGetValue(data, out stepInfo))
+                if (AnabasisInfoList.TryGetValue(boxStep, out stepInfo))
                 {
                     if (stepInfo.bPick)
                         boxIconName = StringUtility.UTF8BytesToString(config.szOpenBoxIcon);
@@ -862,9 +862,9 @@ public class AnabasisForm : Form
 
                     // A chest is claimable once the player has gone past its step, or stands on it
                     // with the boss beaten. Chests ahead are disabled.
-                    if (data < moveIndex)
+                    if (boxStep < moveIndex)
                         bEnable = true;
-                    else if (data == moveIndex)
+                    else if (boxStep == moveIndex)
                         bEnable = stepInfo.bPass;
                     else
                         MonoSingleton<FormManager>.Instance().SetButtonEnable(boxObj, false, true);
@@ -877,8 +877,8 @@ public class AnabasisForm : Form
 
                 MonoSingleton<FormManager>.Instance().SetButtonEnable(boxObj, bEnable, true);
                 sprite.spriteName = boxIconName;
-                boxObj.name = data.ToString();
-                StepBoxIndex.Add(data, iNum);
+                boxObj.name = boxStep.ToString();
+                StepBoxIndex.Add(boxStep, iNum);
             }
             // iNum advances for every sorted key, so a key with no data leaves its slot unused.
             iNum++;
@@ -1399,9 +1399,9 @@ public class AnabasisForm : Form
     /// </summary>
     void OnClickBuffInfo(GameObject btn)
     {
-        int Key = Convert.ToInt32(btn.transform.parent.name);
+        int step = Convert.ToInt32(btn.transform.parent.name);
         AnabasisInfo info = null;
-        AnabasisInfoList.TryGetValue(Key, out info);
+        AnabasisInfoList.TryGetValue(step, out info);
         if (info.buffId != 0)
         {
             buffObj.SetActive(true);
@@ -1414,11 +1414,11 @@ public class AnabasisForm : Form
 
     void OnClickBossInfo(GameObject btn)
     {
-        int Key = Convert.ToInt32(btn.transform.parent.name);
+        int step = Convert.ToInt32(btn.transform.parent.name);
         ResLevelCryptoConfig resLevelData;
         AnabasisInfo info = null;
         Transform tempTran = null;
-        AnabasisInfoList.TryGetValue(Key, out info);
+        AnabasisInfoList.TryGetValue(step, out info);
         ResDataSingleton<LevelDataManager>.Instance().LevelCryptoData.TryGetValue((ushort)info.levelId, out resLevelData);
         if (resLevelData != null)
         {
@@ -2096,11 +2096,11 @@ public class AnabasisForm : Form
     /// </summary>
     public void usetixieo(Vector3 be, Vector3 end)
     {
-        NGUITools.SetActive(texiao, true);
+        NGUITools.SetActive(footEffect, true);
         
-        texiao.transform.localPosition = be;
-        TweenPosition tp = texiao.GetComponent<TweenPosition>();
-        texiao.transform.position = be;
+        footEffect.transform.localPosition = be;
+        TweenPosition tp = footEffect.GetComponent<TweenPosition>();
+        footEffect.transform.position = be;
         if (tp != null)
         {
             tp.onFinished.Clear();
@@ -2123,7 +2123,7 @@ public class AnabasisForm : Form
     /// </summary>
     public void OnFinish()
     {
-        NGUITools.SetActive(texiao, false);
+        NGUITools.SetActive(footEffect, false);
         iTween.Stop(stepNumFoot.gameObject);
         stepNumFoot.transform.localRotation = Quaternion.identity;
         stepNumFoot.transform.localScale = Vector3.one;
