@@ -360,13 +360,10 @@ public class PVPDotaLevel : NormalLevel
     {
         if (null != m_BornPointList)
         {
-            for (int i = 0; i < m_BornPointList.Count; i++)
+            foreach (MeshToUIInfo info in m_BornPointList.Values)
             {
-                // This assumes keys run contiguously from BaseOffset up to BaseOffset + Count - 1.
-                // A skipped born point, such as i == 1 or the Rival's i == 0, breaks that
-                // assumption, and a missing key throws.
-                m_BornPointList[i + BaseOffset].SetActive(false);
-                m_BornPointList[i + BaseOffset].SetPostion(m_BornPointList[i + BaseOffset].postion + Vector3.right * 0.5f);
+                info.SetActive(false);
+                info.SetPostion(info.postion + Vector3.right * 0.5f);
             }
         }
     }
@@ -375,8 +372,8 @@ public class PVPDotaLevel : NormalLevel
     {
         if (null != m_BornPointList)
         {
-            for (int i = 0; i < m_BornPointList.Count; i++)
-                m_BornPointList[i + BaseOffset].SetActive(true);
+            foreach (MeshToUIInfo info in m_BornPointList.Values)
+                info.SetActive(true);
         }
     }
 
