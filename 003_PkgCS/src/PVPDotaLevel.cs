@@ -75,10 +75,9 @@ public class PVPDotaLevel : NormalLevel
                     return;
 
                 // Delays are in milliseconds and are divided by 1000 to compare against level
-                // time. If the delay fields are integers, this division truncates, so a 1500 ms
-                // delay becomes 1 second. At most one elite is created per call; the
+                // time. At most one elite is created per call; the
                 // EliteBatchIndex == count + subIndex check keeps them in order.
-                if (LevelMgr.Get().nowLevelTime - leveldelayTime > (data.curGroupDelayMS + data.eachMonsterDelayMS * subIndex) / 1000 &&
+                if (LevelMgr.Get().nowLevelTime - leveldelayTime > (data.curGroupDelayMS + data.eachMonsterDelayMS * subIndex) / 1000.0f &&
                     EliteBatchIndex == count + subIndex)
                 {
                     CreateEliteMonster(index, data.pathIndex);
