@@ -29,7 +29,7 @@ public abstract class PVPLevel: NormalLevel
 
     protected void UnRegPvpEvent()
     {
-        // Guard, because a side that cleared its manager first would otherwise throw here.
+        // Guard, because the level is cleared once before its first RegisterEvent sets the manager.
         if (null == gameEventManager) return;
         gameEventManager.UnregisterEventListener(GameEventType.NormalTowerBuildServer, OnTowerBuildServer);
         gameEventManager.UnregisterEventListener(GameEventType.NormalLearnSkillServer, OnLearnSkillServer);

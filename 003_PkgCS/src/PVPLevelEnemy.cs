@@ -37,14 +37,11 @@ public class PVPLevelEnemy : PVPLevel
 
     protected override void UnRegisterEvent()
     {
-        // The manager is nulled before UnRegPvpEvent, so its guard returns early and the listeners
-        // here are not removed.
-        gameEventManager = null;
-
         UnRegPvpEvent();
 
         if (null == gameEventManager) return;
         gameEventManager.UnregisterEventListener(GameEventType.PvpLuoboHurt, OnPvpLuoboHurt);
+        gameEventManager = null;
     }
 
     public override Actor3D CreateMonster(MonsterParam monster, EActorCamp camp, int path)
