@@ -75,10 +75,9 @@ public class PVPDotaLevel : NormalLevel
                     return;
 
                 // Delays are in milliseconds and are divided by 1000 to compare against level
-                // time. If the delay fields are integers, this division truncates, so a 1500 ms
-                // delay becomes 1 second. At most one elite is created per call; the
+                // time. At most one elite is created per call; the
                 // EliteBatchIndex == count + subIndex check keeps them in order.
-                if (LevelMgr.Get().nowLevelTime - leveldelayTime > (data.curGroupDelayMS + data.eachMonsterDelayMS * subIndex) / 1000 &&
+                if (LevelMgr.Get().nowLevelTime - leveldelayTime > (data.curGroupDelayMS + data.eachMonsterDelayMS * subIndex) / 1000.0f &&
                     EliteBatchIndex == count + subIndex)
                 {
                     CreateEliteMonster(index, data.pathIndex);
@@ -360,13 +359,10 @@ public class PVPDotaLevel : NormalLevel
     {
         if (null != m_BornPointList)
         {
-            for (int i = 0; i < m_BornPointList.Count; i++)
+            foreach (MeshToUIInfo info in m_BornPointList.Values)
             {
-                // This assumes keys run contiguously from BaseOffset up to BaseOffset + Count - 1.
-                // A skipped born point, such as i == 1 or the Rival's i == 0, breaks that
-                // assumption, and a missing key throws.
-                m_BornPointList[i + BaseOffset].SetActive(false);
-                m_BornPointList[i + BaseOffset].SetPostion(m_BornPointList[i + BaseOffset].postion + Vector3.right * 0.5f);
+                info.SetActive(false);
+                info.SetPostion(info.postion + Vector3.right * 0.5f);
             }
         }
     }
@@ -375,8 +371,8 @@ public class PVPDotaLevel : NormalLevel
     {
         if (null != m_BornPointList)
         {
-            for (int i = 0; i < m_BornPointList.Count; i++)
-                m_BornPointList[i + BaseOffset].SetActive(true);
+            foreach (MeshToUIInfo info in m_BornPointList.Values)
+                info.SetActive(true);
         }
     }
 
