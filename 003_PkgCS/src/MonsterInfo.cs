@@ -280,8 +280,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            // Reads mAttackExts, the same array the attack getter uses.
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mDefenceExts[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }

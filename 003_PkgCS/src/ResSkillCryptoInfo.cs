@@ -374,6 +374,11 @@ public class ResSkillCryptoInfo : UIItemData
     public byte[][] mPenetrationExts = new byte[9][];
 
     /// <summary>
+    /// Indexed by EAttackExtType like mAttackExts; every slot is set in CopyFrom.
+    /// </summary>
+    public byte[][] mDefenceExts = new byte[9][];
+
+    /// <summary>
     /// Indexed by ResistanceType. The five slots match the five resistances set in CopyFrom.
     /// </summary>
     public byte[][] mResistanceExts = new byte[5][];
@@ -626,6 +631,16 @@ public class ResSkillCryptoInfo : UIItemData
         SetPenetrationExtValue(EAttackExtType.ePureAttack, config.szPurePenetration);
         SetPenetrationExtValue(EAttackExtType.ePoisonAttack, config.szPoisonPenetration);
         SetPenetrationExtValue(EAttackExtType.eChaosAttack, config.szChaosPenetration);
+
+        mDefenceExts[(int)EAttackExtType.ePhysicalAttack] = config.szPhysicalDefence;
+        mDefenceExts[(int)EAttackExtType.eMagicalAttack] = config.szMagicDefence;
+        mDefenceExts[(int)EAttackExtType.eFlameAttack] = config.szFlameDefence;
+        mDefenceExts[(int)EAttackExtType.eIceAttack] = config.szIceDefence;
+        mDefenceExts[(int)EAttackExtType.eStormAttack] = config.szStormDefence;
+        mDefenceExts[(int)EAttackExtType.eFlashAttack] = config.szFlashDefence;
+        mDefenceExts[(int)EAttackExtType.ePureAttack] = config.szPureDefence;
+        mDefenceExts[(int)EAttackExtType.ePoisonAttack] = config.szPoisonDefence;
+        mDefenceExts[(int)EAttackExtType.eChaosAttack] = config.szChaosDefence;
 
         for (int i = 0; i < 9; ++i)
         {

@@ -265,9 +265,7 @@ public class TowerInfo : ActorInfo
             ushort tSkillLevel = tData.SkillLevels[(int)towerData.GetSkillIndex(skillData.dwGroupId)];
             if (skillData != null)
             {
-                // This reads mAttackExts, the same source GetSkillAttackExt uses, so both return
-                // the same value for a given type.
-                string[] strSpan = StringUtility.UTF8BytesToString(skillData.mAttackExts[(int)type]).Split(new char[] { '|' });
+                string[] strSpan = StringUtility.UTF8BytesToString(skillData.mDefenceExts[(int)type]).Split(new char[] { '|' });
                 int first, second, third;
                 int.TryParse(strSpan[0], out first);
                 int.TryParse(strSpan[1], out second);
