@@ -289,7 +289,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mPenetrationExts[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }
@@ -307,8 +307,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            // Indexes mAttackExts with the MonsterCategory value.
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mSpecialAttack[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }
