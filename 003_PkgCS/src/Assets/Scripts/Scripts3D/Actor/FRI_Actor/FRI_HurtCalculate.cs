@@ -187,7 +187,7 @@ namespace Assets.Scripts.Scripts3D.Actor.FRI_Actor
             //属性伤害
             for (int i = 2; i < 9; i++)
             {
-                _ret += (_attacker.actorInfo.GetAttackExt((EAttackExtType)i) * stateData.fAttackPercent + _attacker.actorInfo.GetStateAttackExt(stateData.BuffID, (EAttackExtType)i, _skillLevel)) * (10000 + _attacker.actorInfo.GetAttackExtPenetration((EAttackExtType)i) + _attacker.actorInfo.GetStateDefenceExt(stateData.BuffID, (EAttackExtType)i, _skillLevel) - _target.actorInfo.GetDefenceExt((EAttackExtType)i)) / 10000;
+                _ret += (_attacker.actorInfo.GetAttackExt((EAttackExtType)i) * stateData.fAttackPercent + _attacker.actorInfo.GetStateAttackExt(stateData.BuffID, (EAttackExtType)i, _skillLevel)) * (10000 + _attacker.actorInfo.GetAttackExtPenetration((EAttackExtType)i) + _attacker.actorInfo.GetStateAttackExtPenetration(stateData.BuffID, (EAttackExtType)i, _skillLevel) - _target.actorInfo.GetDefenceExt((EAttackExtType)i)) / 10000;
             }
             //特化伤害
             foreach (var cate in _target.actorInfo.GetCategorys())
