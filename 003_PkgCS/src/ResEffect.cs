@@ -278,12 +278,10 @@ public class ResEffect : ResObj
                 if (null != item)
                 {
                     item.Simulate(realTime, true, false);
-                    // Added once per particle system, so elapsed time grows by realTime times the
-                    // number of systems.
-                    _elapsedTime += realTime;
                 }
             }
         }
+        _elapsedTime += realTime;
         lastTime = Time.realtimeSinceStartup;
     }
 
