@@ -317,15 +317,13 @@ public class PreLoadMgr : SingleObj<PreLoadMgr>
                 if (cd != null)
                 {
                     string strCacheMesh = cd.PrefabPath;
-                    // Mesh load starts before the pool entry is added, so the callback finds the
-                    // entry only if it fires after this method returns.
                     if (!IsContainsPreObject(strCacheMesh)) //尚未预加载
                     {
-                        //加载mesh
-                        Util.LoadMesh(strCacheMesh, LoadMeshCallBack);
                         PreObj objPvp = new PreObj();
                         objPvp._ePreLoadKey = EPreLoad.e_preBagTowerCard;
                         AddPreObject(strCacheMesh, objPvp);
+                        //加载mesh
+                        Util.LoadMesh(strCacheMesh, LoadMeshCallBack);
                     }
                 }
             }
@@ -351,11 +349,11 @@ public class PreLoadMgr : SingleObj<PreLoadMgr>
 
                     if (!IsContainsPreObject(strPrefab)) //尚未预加载
                     {
-                        //加载mesh
-                        Util.LoadMesh(strPrefab, LoadMeshCallBack);
                         PreObj objPvp = new PreObj();
                         objPvp._ePreLoadKey = EPreLoad.e_preLimitTowerCard;
                         AddPreObject(strPrefab, objPvp);
+                        //加载mesh
+                        Util.LoadMesh(strPrefab, LoadMeshCallBack);
                     }
                 }
             }          

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Assets.Scripts.Common;
 using Assets.Scripts.GameSystem;
 using Assets.Scripts.Info;
@@ -55,6 +56,24 @@ public class BattleTests
         Assert.Equal(0, role.Dungeon[101].bStar);
         SingletonObj<GameEventMgr>.Get().ClearEvent();
         SingletonObj<GameEventMgr>.Get().Start = false;
+    }
+
+    [Fact]
+    public void Level_preload_keeps_the_tower_mesh_under_its_root_when_the_mesh_is_already_loaded()
+    {
+        using GameServer.Server server = LogIn(out _);
+        // The bundles that the preload for a level outside the city reads: its texture, prefab, guide models and the tower's mesh.
+        LoginTests.Views("buildingbar", "texture/light_01_1", "mesh/tower_a");
+        LoginTests.Views("heigong bingshuangtianshi sishen leifa daboluo jiabaili gandaofu mushi shuren cike".Split(' ').Select(m => "mesh/" + m).ToArray());
+        CurrentLevelInfo.GameMode = (int)MapGameMode.PVP;
+        CurrentLevelInfo.TowersForBattle = new System.Collections.Generic.List<uint> { CardPack.GetAllOwnedCards()[0].ResID };
+        // The picked tower's model is on show (as in TowerSelectForm), so LevelMgr's preload finds its mesh bundle loaded.
+        ResMeshObj shown = null;
+        Util.LoadMesh("tower_a", m => shown = m);
+        Assert.True(EngineLoop.RunUntil(() => shown != null, 100));
+        SingleObj<PreLoadMgr>.Inst.PreLoad();
+        Assert.NotNull(GameObject.Find("PreLoadRoot/e_preLimitTowerCard/tower_a(Clone)"));
+        SingleObj<PreLoadMgr>.Inst.ClearAllPreLoadObj();
     }
 
     [Fact]
