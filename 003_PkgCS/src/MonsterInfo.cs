@@ -280,8 +280,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            // Reads mAttackExts, the same array the attack getter uses.
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mDefenceExts[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }
@@ -290,7 +289,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mPenetrationExts[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }
@@ -308,8 +307,7 @@ public class MonsterInfo : ActorInfo
     {
         if (skillData != null)
         {
-            // Indexes mAttackExts with the MonsterCategory value.
-            return FsmConstFunc.AnalysisData(skillData.mAttackExts[(int)type], GetCurrentLevel());
+            return FsmConstFunc.AnalysisData(skillData.mSpecialAttack[(int)type], GetCurrentLevel());
         }
         return 0.0f;
     }
