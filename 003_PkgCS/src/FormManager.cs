@@ -313,8 +313,8 @@ public class FormManager : MonoSingleton<FormManager>
     public void PopAllFormUntilType(FormType formType)
     {
         // Pops until the top is an open form of this type. If no such form is on the stack,
-        // popping keeps going until the stack is empty.
-        while (!IsTopmostFormByType(formType))
+        // popping stops once the stack is empty.
+        while (_mFormStack.Count > 0 && !IsTopmostFormByType(formType))
         {
             PopForm();
         }

@@ -30,5 +30,12 @@ public class ViewTests
         UICamera.Notify(form.transform.Find("Home/BtnLogin").gameObject, "OnClick", null);
         Assert.True(EngineLoop.RunUntil(() => form.LoginPanelStart.gameObject.activeSelf, 300));
         Assert.Equal("Area Seven", form.LoginPanelStart.SvrName);
+
+        // Going back to the main form, which is not on the stack, closes the login form and stops at the empty stack.
+        FormManager forms = MonoSingleton<FormManager>.Instance();
+        var pop = new System.Threading.Thread(() => forms.PopAllFormUntilType(FormType.FORM_TYPE_MAIN)) { IsBackground = true };
+        pop.Start();
+        Assert.True(pop.Join(10000));
+        Assert.Equal(0, forms.GetFormStackNum());
     }
 }
