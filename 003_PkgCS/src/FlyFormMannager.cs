@@ -26,13 +26,12 @@ public class FlyFormMannager : SingleObj<FlyFormMannager>
         }
         if (null == flyFormPanel)
         {
-            flyFormPanel = UnityEngine.Object.Instantiate(flyFormPanelPrefab) as GameObject;
             if (null == FormRoot)
                 FormRoot = FindFormRoot();
-            // In this case the new clone stays unparented and uncached, so the next call
-            // instantiates another one.
+            // Without FormRoot no clone is made, so a later call builds the panel under FormRoot.
             if (null == FormRoot)
                 return null;
+            flyFormPanel = UnityEngine.Object.Instantiate(flyFormPanelPrefab) as GameObject;
             flyFormPanel = InitGameObject(flyFormPanel, FormRoot);
         }
         flyFormPanel.SetActive(true);
