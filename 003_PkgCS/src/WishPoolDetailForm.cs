@@ -86,6 +86,10 @@ public class WishPoolDetailForm : Form
         List<UIItemSlot> slots = _listGrid.getComponentsInChildren();
         foreach (UIItemSlot slot in slots)
         {
+            // Inactive slots are spare pooled rows without current data.
+            if (false == slot.gameObject.activeSelf)
+                continue;
+
             slot.Dirty(true);
             UIWishPoolLevelData data = slot.GetItemData<UIWishPoolLevelData>();
 
