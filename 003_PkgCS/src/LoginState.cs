@@ -656,7 +656,6 @@ public class LoginState : Form
                     m_LoginPanelHome.Password.value = StringUtility.UTF8BytesToString(regMsg.szPassword);
 
                     PlayerPrefs.SetString("openid", m_LoginPanelHome.UserName.value);
-                    PlayerPrefs.SetString("pwd",    m_LoginPanelHome.Password.value);
                     PlayerPrefs.SetString("prelogindate", System.DateTime.Now.ToString());
                     SetUIState(UIState.UI_HOME);
                     break;

@@ -128,6 +128,30 @@ public class LoginTests
     }
 
     [Fact]
+    public void Registered_account_is_typed_in_for_login_without_its_password_kept_on_the_device()
+    {
+        using var server = NewServer();
+        PlayerPrefs.DeleteKey("pwd");
+        Views("menupopupwatting", "floatingtip");
+        GameRes.Common.ResCommon.EnableUpdateAsset = true;
+        Const.ServerRootUrl = server.HttpRoot;
+        AskRoles(server.Address, "13800000001");
+        LoginState.Instance.SetUIState(LoginState.UIState.UI_HOME);
+        Transform form = LoginState.Instance.transform;
+        Click(form.Find("Home/BtnRegister").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => form.Find("Reg").gameObject.activeSelf, 300));
+        form.Find("Reg/Phone").GetComponent<UIInput>().value = "13800000001";
+        form.Find("Reg/Code").GetComponent<UIInput>().value = "1234";
+        form.Find("Reg/Password").GetComponent<UIInput>().value = "secret1";
+        Click(form.Find("Reg/BtnRegister").gameObject);
+
+        Assert.True(EngineLoop.RunUntil(() => LoginState.Instance.szPassword == "secret1", 300));
+        Assert.Equal("secret1", server.World.Find("13800000001").Password);
+        Assert.Equal("13800000001", PlayerPrefs.GetString("openid"));
+        Assert.NotEqual("secret1", PlayerPrefs.GetString("pwd"));
+    }
+
+    [Fact]
     public void Server_stopped_gives_the_network_error()
     {
         Assert.Null(AskRoles("127.0.0.1:" + LocalServer.FreePort()));
