@@ -154,6 +154,7 @@ public class GlobalConfig : Singleton<GlobalConfig>
                     curAppWxSvrUrl = defaultSvrs[1];
                 }
             }
+            WordSvrManager.Instance.SetSvrConfig(curAppSvrUrl, curAppWxSvrUrl);
 
             List<OperationLimitParam> connectLimitParams = new List<OperationLimitParam>();
             if (!string.IsNullOrEmpty(mCdnCfg.ConnectionLimit))

@@ -152,6 +152,18 @@ public class LoginTests
     }
 
     [Fact]
+    public void Cdn_config_refresh_points_the_game_at_its_servers()
+    {
+        NewScene();
+        System.Environment.SetEnvironmentVariable("GAME_RESOURCES_PATH", Path.Combine(Player, "Resources"));
+        using var cdn = new LocalServer(ctx => System.Text.Encoding.UTF8.GetBytes("QQSvrUrl = 127.0.0.1:9001\nWxSvrUrl = 127.0.0.1:9002\n"));
+        GlobalConfig.CdnRootUrl = cdn.Url;
+        MonoSingleton<GlobalDynamicConfig>.Instance().StartCoroutine(GlobalConfig.RefreshCdnCfg());
+        Assert.True(EngineLoop.RunUntil(() => WordSvrManager.Instance.FastQQSvr?.port == 9001, 300));
+        Assert.Equal(9002, WordSvrManager.Instance.FastWXSvr.port);
+    }
+
+    [Fact]
     public void Server_stopped_gives_the_network_error()
     {
         Assert.Null(AskRoles("127.0.0.1:" + LocalServer.FreePort()));
