@@ -560,9 +560,9 @@ public class SLGMapLevel : BaseLevel
         if (slgMapData == null || null == slgMapData.MyCity)
             return;
 
-        // The exit map request goes out before the troop scan below, even when a confirmation box
-        // is then shown.
-        GetWorldMapData(eMapType.eMapTypeExit, 0);
+        // The exit map is asked for below, after the troop scan, only when no troop raises a
+        // confirmation box; otherwise the box's confirm sends the exit request, whose reply asks
+        // for the exit map.
         foreach (var c in SingleObj<ArmyMgr>.Inst.GetMyTroopsInfo())
         {
             // Only the first troop in state 8, 3 or 5 raises a prompt. State 8 asks for the
@@ -592,7 +592,7 @@ public class SLGMapLevel : BaseLevel
                 return;
             }
         }
-
+        GetWorldMapData(eMapType.eMapTypeExit, 0);
     }
 
     void ExitCombatmapReqIm(MessageBox mb)
