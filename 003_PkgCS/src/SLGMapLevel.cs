@@ -362,9 +362,9 @@ public class SLGMapLevel : BaseLevel
         if (null != slgMapData)
             slgMapData.Reset();
 
-        // Instance is cleared before the new scene loads. Notification handlers that call Instance
-        // directly, such as ExitCombatmapNtf, will throw a null reference if a notification
-        // arrives before the new level's constructor sets it again.
+        // Instance is cleared before the new scene loads. Notification handlers such as
+        // ExitCombatmapNtf ignore a notification that arrives before the new level's constructor
+        // sets it again.
         Instance = null;
         // slgMapData is replaced by a fresh object holding the response, while _defualtGrid is
         // kept from GetWorldMapData. InitCameraPos reads it once the scene is up.
@@ -654,7 +654,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_EXIT_COMBATMAP_NTF)
         {
-            if (null == slgMapData)
+            if (null == slgMapData || null == Instance)
                 return;
 
             ExitMapNtf ntf = msg.stBody.stExitMapNtf;
@@ -662,8 +662,6 @@ public class SLGMapLevel : BaseLevel
             {
                 if (null != slgMapData.MyCity && ntf.wObjectID == slgMapData.MyCity.wObjectID)
                 {
-                    // This branch dereferences Instance without a check. A notification that
-                    // arrives while no level exists throws here.
                     Instance.DoMyCityExit(ntf);
                 }
                 else
@@ -678,7 +676,7 @@ public class SLGMapLevel : BaseLevel
     {
         if (result == CSMsgResult.NoError && msg != null && msg.stHead.dwCmd == (uint)CSCMDID.CS_CANCLE_EXIT_MAP_NTF)
         {
-            if (null == slgMapData)
+            if (null == slgMapData || null == Instance)
                 return;
 
             var ntf = msg.stBody.stCancleExitMapNtf;

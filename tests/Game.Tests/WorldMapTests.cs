@@ -17,15 +17,11 @@ public class WorldMapTests : System.IDisposable
     // Marches take seconds of the server's clock.
     static bool Run(System.Func<bool> done) => EngineLoop.RunUntil(done, 900);
 
-    [Fact]
-    public void Castle_moves_beside_the_wood_and_a_troop_gathers_there_until_called_home()
+    // The territory as SLGMapLevel.GetWorldMapData asks for it; the reply makes the map data as EnterSLGMap does before
+    // it loads the map's scene (left out here), and the pushes put the castle and the role's troops on it.
+    static void OpenTerritory()
     {
-        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
-        GameServer.Role role = server.World.Find("Account1").Roles[1];
-        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
-
-        // The territory as SLGMapLevel.GetWorldMapData asks for it; the reply makes the map data as EnterSLGMap does before
-        // it loads the map's scene (left out here), and the pushes put the castle on it.
+        SLGMapLevel.slgMapData = null;
         CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_GANG_GET_WORLD_MAP_DATA_REQ);
         msg.stBody.stCSGetWorldMapReq.bMapType = (byte)eMapType.eMapTypePerson;
         MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) =>
@@ -34,6 +30,16 @@ public class WorldMapTests : System.IDisposable
             SLGMapLevel.slgMapData.Init(m.stBody.stCSGetWorldMapRes);
         });
         Assert.True(Run(() => SLGMapLevel.slgMapData?.MyCity != null));
+    }
+
+    [Fact]
+    public void Castle_moves_beside_the_wood_and_a_troop_gathers_there_until_called_home()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
+
+        OpenTerritory();
         Assert.Equal(role.Nickname, SLGMapLevel.slgMapData.mapName);
 
         // SLGMapForm's move for diamonds, to the free place beside the resource point at 32,28.
@@ -55,5 +61,31 @@ public class WorldMapTests : System.IDisposable
         Assert.True(Run(() => army.GetMyTroopsInfo().Count == 0 && player.Wood > wood));
         Assert.Equal((uint)role.Wood, player.Wood);
         Assert.Empty(role.Troops);
+    }
+
+    [Fact]
+    public void Exit_box_cancelled_keeps_the_map_and_an_exit_notice_while_the_map_loads_is_ignored()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        OpenTerritory();
+        // A troop that the server holds gathering (state 3), as the map's pushes report it.
+        SingleObj<ArmyMgr>.Inst.RequestSendTroops(new PosData { bPosX = 32, bPosY = 28 }, new List<uint> { 101 }, TROOP_STATE.TROOP_STATE_GETRES);
+        Assert.True(Run(() => role.Troops.Count == 1));
+        role.Troops[0].State = (byte)TROOP_STATE.TROOP_STATE_GATHER;
+        OpenTerritory();
+        Assert.True(Run(() => SingleObj<ArmyMgr>.Inst.GetMyTroopsInfo().Any(t => t.byTroopState == (byte)TROOP_STATE.TROOP_STATE_GATHER)));
+
+        // SLGMapForm's exit asks first; cancelled, the map stays.
+        SLGMapData map = SLGMapLevel.slgMapData;
+        new SLGMapLevel().DoExistMap();
+        LoginTests.Click(GameObject.Find("FormRoot").transform.Find("MessageBox/Buttons/btn_second").gameObject);
+        Assert.False(EngineLoop.RunUntil(() => SLGMapLevel.slgMapData != map, 60));
+
+        // EnterSLGMap clears the level while the map's scene loads; the castle's exit notice then comes in.
+        SLGMapLevel.Instance = null;
+        CSPKG ntf = GameServer.Connection.Packet(CSCMDID.CS_EXIT_COMBATMAP_NTF);
+        (ntf.stBody.stExitMapNtf.dwMapUID, ntf.stBody.stExitMapNtf.wObjectID, ntf.stBody.stExitMapNtf.dwTime) = (map.mapId, map.MyCity.wObjectID, 30);
+        MonoSingleton<SSNetwork>.Instance().ProcessMsg(ntf);
     }
 }
