@@ -150,6 +150,7 @@ public class TerritoryInfo : UIItemSlot
             // The "[b]" key is looked up through the language table and the member count is
             // appended to the result.
             num.text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("[b]") + _data.memberNum;
+            gangflag.spriteName = _data.flag;
             name.text = _data.name;
         }
         else
@@ -165,6 +166,7 @@ public class TerritoryInfo : UIItemSlot
             level.text = "[b]LV " + _data.Level;
             // The sprite name carries the VIP level as a suffix: level 3 gives "interface_134_3".
             playerhead_vipbg_num.spriteName = "interface_134_" + _data.vipLevel;
+            playerhead_head.spriteName = _data.head;
             name.text = _data.name;
         }
     }

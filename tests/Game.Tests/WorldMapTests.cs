@@ -88,4 +88,24 @@ public class WorldMapTests : System.IDisposable
         (ntf.stBody.stExitMapNtf.dwMapUID, ntf.stBody.stExitMapNtf.wObjectID, ntf.stBody.stExitMapNtf.dwTime) = (map.mapId, map.MyCity.wObjectID, 30);
         MonoSingleton<SSNetwork>.Instance().ProcessMsg(ntf);
     }
+
+    [Fact]
+    public void Search_rows_show_the_guild_flag_and_the_player_head()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn("territorysearchform");
+        var form = (TerritorySearchForm)MonoSingleton<FormManager>.Instance().PushForm("TerritorySearchForm", true);
+        // A search reply as SearchWorldMap hands it over: a guild with flag 2, a player with a portrait.
+        var res = new SerachWorldMapDataRes { bSerachCnt = 2 };
+        res.astSerachWorldMapDataList[0].stSerachShowInfo.construct(0);
+        GangSerachShowInfo gang = res.astSerachWorldMapDataList[0].stSerachShowInfo.stGangSerachShowInfo;
+        (gang.wGangIconIndex, gang.wMemberCount) = (2, 3);
+        res.astSerachWorldMapDataList[1].bRankType = 1;
+        res.astSerachWorldMapDataList[1].stSerachShowInfo.construct(1);
+        StringUtility.StringToUTF8Bytes("head_7", ref res.astSerachWorldMapDataList[1].stSerachShowInfo.stPersonSerachShowInfo.szPortrait);
+        form.SetTerritoryDatas(res);
+        EngineLoop.RunUntil(() => false, 2);
+
+        Assert.Equal("gang_flag_2", form.transform.Find("out_territorygrid/1000").GetComponent<TerritoryInfo>().gangflag.spriteName);
+        Assert.Equal("head_7", form.transform.Find("out_territorygrid/1001").GetComponent<TerritoryInfo>().playerhead_head.spriteName);
+    }
 }
