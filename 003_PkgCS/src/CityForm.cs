@@ -34,6 +34,7 @@ public class CityForm : Form
     bool canOP, bEnough;
     bool bUpDateNeed;
     float resToDmd, timeToDmd;
+    uint buildTime;
     uint workDay;
     int lackW, lackI, lackC, lackG, lackF;
 
@@ -632,15 +633,13 @@ public class CityForm : Form
 
         gNeed.transform.FindChild("Time").GetComponent<UILabel>().text = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("消耗时间:") + StringUtility.GetTimeString((int)(mConfig.dwBulidTime * rate));
 
-        // Permanently overwrites the cached config's build time with the discounted value. A
-        // second call on the same cached config applies the discount again. For example, 1000s at
-        // rate 0.8 becomes 800, then 640 on the next refresh. The label above reads the value
-        // before this write.
-        mConfig.dwBulidTime = (uint)(mConfig.dwBulidTime * rate);
+        // The discounted build time is kept apart from the cached config, so that a refresh on the
+        // same config discounts the table's time once again and not its own result.
+        buildTime = (uint)(mConfig.dwBulidTime * rate);
 
-        // The diamond price of the time component. It is derived from the already discounted build
-        // time, multiplied by the configured diamond ratio.
-        timeToDmd = mConfig.dwBulidTime * SingleObj<CityMgr>.Inst.CityConfig.fRatioDiamond;
+        // The diamond price of the time component. It is derived from the discounted build time,
+        // multiplied by the configured diamond ratio.
+        timeToDmd = buildTime * SingleObj<CityMgr>.Inst.CityConfig.fRatioDiamond;
         #endregion
 
         #region 列表
@@ -655,7 +654,7 @@ public class CityForm : Form
 
         // GetWorker is given the build time. A non-null result is the building that currently
         // keeps the worker busy, and it is listed first as a blocking row.
-        mConstructing = SingleObj<CityMgr>.Inst.GetWorker(mConfig.dwBulidTime);
+        mConstructing = SingleObj<CityMgr>.Inst.GetWorker(buildTime);
 
         // canOP starts true and is only ever lowered. Any unmet requirement below disables the
         // normal build.
@@ -2277,7 +2276,7 @@ public class CityForm : Form
                         if (SingleObj<CityMgr>.Inst.WorkerList.TryGetValue(id, out workInfo))
                         {
                             long endTime = workInfo.EndTime - (long)HeartBeat.Instance.CurrentServerSec;
-                            if (endTime < mConfig.dwBulidTime)
+                            if (endTime < buildTime)
                             {
                                 RESINFO.HireConfig hire = SingleObj<CityMgr>.Inst.CityConfig.astHireList[0];
                                 if (null == hire)
@@ -2287,7 +2286,7 @@ public class CityForm : Form
                                     res = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("金币");
                                 else if (hire.wCostType == (int)EM_CURRENCY_TYPE.CURRENCY_DIAMOND)
                                     res = ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("钻石");
-                                long timedis = mConfig.dwBulidTime - endTime;
+                                long timedis = buildTime - endTime;
                                 // Extra days are rounded up with +1. For example, 90000s short
                                 // gives 90000/86400 + 1 = 2 days.
                                 workDay = (uint)(timedis / 86400f + 1f);
@@ -2299,7 +2298,7 @@ public class CityForm : Form
                                     string.Format(ResDataSingleton<MultiLangDataManager>.
                                                 Instance().GetLangString("您之前所支付的钻石不足以让工人完成该建筑的建造（升级），是否确认再多花[465AE1]{0}{1}[-]，" +
                                                                         "让工人为你多工作[465AE1]{2}[-]天！\n工人剩余时间：{3}\n建筑建造（升级）时间：{4}"), 
-                                        price, res, workDay, StringUtility.GetTimeString((int)endTime), StringUtility.GetTimeString((int)mConfig.dwBulidTime)), 
+                                        price, res, workDay, StringUtility.GetTimeString((int)endTime), StringUtility.GetTimeString((int)buildTime)), 
                                     ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("取消"), null, 
                                     ResDataSingleton<MultiLangDataManager>.Instance().GetLangString("确定"), AddWorker);
                                 return;

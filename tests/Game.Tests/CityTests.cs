@@ -269,4 +269,31 @@ public class CityTests : System.IDisposable
         Assert.Equal(3, SingleObj<CityMgr>.Inst.BuildInfoList[1001].Level);
         Assert.Equal(wood, Singleton<PlayerGameInfo>.Instance().Wood);
     }
+
+    /// <summary>CityForm on the town hall's upgrade: CityMap's tap on it, then its Upgrade, whose camera move ends in the panel's refresh.</summary>
+    static Transform UpgradePanel()
+    {
+        LoginTests.Views("cityform", "shortcut", "uiequipmentslot", "texture/equipment");
+        MonoSingleton<FormManager>.Instance().PushForm("CityForm");
+        CityForm.Instance.ShowBuildForm(new GameObject("1001").transform);
+        CityForm.Instance.RefreshInfo();
+        return CityForm.Instance.transform.Find("BuildInfo/Need");
+    }
+
+    [Fact]
+    public void Upgrade_panel_takes_the_academy_discount_once_on_each_refresh()
+    {
+        using GameServer.Server server = LogIn();
+        // The academy's skill 1 at level 1 (CollegeForm's study, finished for diamonds): 5% off build times.
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_IMD_CRT, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_ABSTUDY, 1010)).iRet);
+        System.Action<CSBuildingOperationData> learn = d => d.stABSkillData = new CSABSkillLearn
+            { dwResID = 1, stLandBlock = new CSLandBlock { bLandType = (byte)BUILDING_LAND_TYPE_DEF.BUILDING_LAND_TYPE_STATIC, iLandPostion = 1010 } };
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_STUDY, learn).iRet);
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_FAST_STUDY, learn).iRet);
+        // The upgrade's ten minutes show as 9:30, refreshed as often as it is.
+        UILabel time = UpgradePanel().Find("Time").GetComponent<UILabel>();
+        Assert.EndsWith("00:09:30", time.text);
+        CityForm.Instance.RefreshInfo();
+        Assert.EndsWith("00:09:30", time.text);
+    }
 }
