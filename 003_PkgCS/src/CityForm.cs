@@ -131,7 +131,8 @@ public class CityForm : Form
                 IsStatrtCalculateEndTime = false;
             }
             // When the remaining time drops under the VIP free-finish threshold, the panel is
-            // rebuilt so the "Free" button appears. needShakeBtn is set by that rebuild, which
+            // rebuilt so the "Free" button appears. needShakeBtn is set by that rebuild, and a
+            // rebuild that finds nothing under construction stops the countdown, either of which
             // stops it from rebuilding again on every frame.
             if (IsCreateNeedWithFree(time))//正在建设中时免费建造时间到 或者 减少时间(升级令牌)
             {
@@ -657,9 +658,10 @@ public class CityForm : Form
         mConstructing = SingleObj<CityMgr>.Inst.GetWorker(buildTime);
 
         // canOP starts true and is only ever lowered. Any unmet requirement below disables the
-        // normal build.
+        // normal build. The countdown runs again only for a building still under construction.
         canOP = true;
         needShakeBtn = false;
+        IsStatrtCalculateEndTime = false;
         shakeBtns.Clear();
         //正在建设
         if (mConstructing != null)

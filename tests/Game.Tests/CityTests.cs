@@ -296,4 +296,20 @@ public class CityTests : System.IDisposable
         CityForm.Instance.RefreshInfo();
         Assert.EndsWith("00:09:30", time.text);
     }
+
+    [Fact]
+    public void Free_finish_from_the_upgrade_panel_rebuilds_it_once()
+    {
+        using GameServer.Server server = LogIn();
+        CityMgr city = SingleObj<CityMgr>.Inst;
+        // The one worker on the wood land's minute of upgrade, inside CityConfig's five free minutes: the panel's first row finishes it free.
+        Assert.Equal(0, Operate(BUILDING_OP_DEF.BUILDING_OP_LVUP, Land(BUILDING_TYPE_DEF.BUILDING_TYPE_WOOD, 1009)).iRet);
+        Transform list = UpgradePanel().Find("List");
+        LoginTests.Click(list.Find("0/Free").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => city.BuildInfoList[1009].Level == 2 && list.Find("0/Free") == null, 300));
+        // The reply rebuilt it once, with nothing under construction: the town hall's cost rows stay.
+        Transform row = list.Find("0");
+        EngineLoop.RunUntil(() => false, 5);
+        Assert.True(row != null);
+    }
 }
