@@ -648,7 +648,7 @@ public class ArmyMgr : SingleObj<ArmyMgr>
 
         // Only troops from my own city are tracked as mine. Every troop still raises
         // OnTroopInfoUpdata first.
-        if (troop.cityOwner.IsMyCity() && troop.byTroopState != (int)TROOP_TYPE.TROOP_TYPE_MONSTER)
+        if (troop.cityOwner.IsMyCity() && troop.byTroopState != (int)TROOP_STATE.TROOP_STATE_MONSTER)
         {
             AddMyTroopInfo(troop);
 

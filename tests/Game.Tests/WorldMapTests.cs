@@ -17,15 +17,10 @@ public class WorldMapTests : System.IDisposable
     // Marches take seconds of the server's clock.
     static bool Run(System.Func<bool> done) => EngineLoop.RunUntil(done, 900);
 
-    [Fact]
-    public void Castle_moves_beside_the_wood_and_a_troop_gathers_there_until_called_home()
+    // The territory as SLGMapLevel.GetWorldMapData asks for it; the reply makes the map data as EnterSLGMap does before
+    // it loads the map's scene (left out here), and the pushes put the castle on it.
+    static void OpenTerritory()
     {
-        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
-        GameServer.Role role = server.World.Find("Account1").Roles[1];
-        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
-
-        // The territory as SLGMapLevel.GetWorldMapData asks for it; the reply makes the map data as EnterSLGMap does before
-        // it loads the map's scene (left out here), and the pushes put the castle on it.
         CSPKG msg = ssProtocolUtility.BuildCSPKG(CSCMDID.CS_GANG_GET_WORLD_MAP_DATA_REQ);
         msg.stBody.stCSGetWorldMapReq.bMapType = (byte)eMapType.eMapTypePerson;
         MonoSingleton<SSNetwork>.Instance().SendCSMsg(ref msg, (r, m) =>
@@ -34,6 +29,16 @@ public class WorldMapTests : System.IDisposable
             SLGMapLevel.slgMapData.Init(m.stBody.stCSGetWorldMapRes);
         });
         Assert.True(Run(() => SLGMapLevel.slgMapData?.MyCity != null));
+    }
+
+    [Fact]
+    public void Castle_moves_beside_the_wood_and_a_troop_gathers_there_until_called_home()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn("messagebox", "messagebutton", "floatingtip");
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        PlayerGameInfo player = Singleton<PlayerGameInfo>.Instance();
+
+        OpenTerritory();
         Assert.Equal(role.Nickname, SLGMapLevel.slgMapData.mapName);
 
         // SLGMapForm's move for diamonds, to the free place beside the resource point at 32,28.
@@ -55,5 +60,33 @@ public class WorldMapTests : System.IDisposable
         Assert.True(Run(() => army.GetMyTroopsInfo().Count == 0 && player.Wood > wood));
         Assert.Equal((uint)role.Wood, player.Wood);
         Assert.Empty(role.Troops);
+    }
+
+    [Fact]
+    public void Troop_of_my_castle_sent_to_help_is_one_of_mine()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn();
+        OpenTerritory();
+        // The map's troop push (CS_TROOPS_NTF) of a troop that the castle sent to help (WarSelectTowerForm's help).
+        CSPKG ntf = GameServer.Connection.Packet(CSCMDID.CS_TROOPS_NTF);
+        CSTroopsInfoNtf list = ntf.stBody.stCSTroopsInfoNtf;
+        list.dwMapUID = SLGMapLevel.slgMapData.mapId;
+        SendTroopsData troop = list.astTroopsDataList[list.bTroopsCnt++];
+        ushort castle = SLGMapLevel.slgMapData.MyCity.wObjectID;
+        troop.wCityUID = castle;
+        troop.bIndex = 1;
+        troop.bTroopState = (byte)TROOP_STATE.TROOP_STATE_HELP;
+        troop.bTroopProgress = (byte)TROOP_PROGRESS.TP_FROM_SELF_GOON;
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        server.PushTo(role, ntf);
+        ArmyMgr army = SingleObj<ArmyMgr>.Inst;
+        ulong id = BaseTroopInfo.MakeTroopId(castle, 1);
+        Assert.True(Run(() => army.GetIsMyTroopById(id)));
+        // Home again (CS_TROOPS_STATE_DONE_NTF), it is no longer listed.
+        CSPKG done = GameServer.Connection.Packet(CSCMDID.CS_TROOPS_STATE_DONE_NTF);
+        done.stBody.stCSTroopsStateDoneNtf.wObjectUID = castle;
+        done.stBody.stCSTroopsStateDoneNtf.bTroopPos = 1;
+        server.PushTo(role, done);
+        Assert.True(Run(() => !army.GetIsMyTroopById(id)));
     }
 }
