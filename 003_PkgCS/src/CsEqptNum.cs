@@ -90,12 +90,12 @@ public class CsEqptNum : Form
             return;
         }
         
-        // One bag entry is queued per copy, each with count 1, and all of them share the same
-        // itemCell object, whose Count is overwritten to 1.
+        // One bag entry is queued per copy, each with its own cell of count 1, so the selected
+        // item keeps its stack count.
         for (int i = 0; i < uSaleNum; i++)
         {
-            this.itemCell.Count = 1;
-            WearStruct.WearBag wearBag = new WearStruct.WearBag(this.itemCell, null, 0, -1, 0, 0);
+            ItemCell cell = new ItemCell(this.itemCell.Index, 1, this.itemCell.Level, 0, PkgCS.ITEM_TYPE.ITEM_TYPE_NONE);
+            WearStruct.WearBag wearBag = new WearStruct.WearBag(cell, null, 0, -1, 0, 0);
             MonoSingleton<WearFixData>.Instance().ClickBagList.Add(wearBag);
         }
         WearFixForm.Instance.EquiptClick();
