@@ -200,7 +200,7 @@ public class BuildTowerForm : Form
         MonoSingleton<LuaManager>.Instance().TriggerTutorial((int)TutorialEventType.TET_TOWER_CLICKED, CurrentLevelInfo.CurrentLevel, 0);
         MonoSingleton<LuaManager>.Instance().TriggerTutorial((int)TutorialEventType.TET_TOWER_MENU_CLICKED, CurrentLevelInfo.CurrentLevel, 0);
 
-        // Removed only in OnClickHidePanel, not in ClosePanel.
+        // Removed when the menu closes (ClosePanel).
         MonoSingleton<AppGame>.Instance().RegisterEventListener(InputTypeJ2.EMouseNomoveUp, InputLayerJ2.EPreAll, TowerGrid.ProcessInputEvent);
     }
 
@@ -374,6 +374,7 @@ public class BuildTowerForm : Form
     {
         NGUITools.SetActive(this.panel_towertips, false);
         Form.SafeClose(FormType.FORM_TYPE_BUILDTOWER);
+        MonoSingleton<AppGame>.Instance().UnregisterEventListener(InputTypeJ2.EMouseNomoveUp, InputLayerJ2.EPreAll, TowerGrid.ProcessInputEvent);
         // The range ring and preview mesh from a long press are removed along with the menu.
         LevelMgr.Get().HideRange();
         if (previewMesh != null )
