@@ -108,4 +108,32 @@ public class WorldMapTests : System.IDisposable
         Assert.Equal("gang_flag_2", form.transform.Find("out_territorygrid/1000").GetComponent<TerritoryInfo>().gangflag.spriteName);
         Assert.Equal("head_7", form.transform.Find("out_territorygrid/1001").GetComponent<TerritoryInfo>().playerhead_head.spriteName);
     }
+
+    [Fact]
+    public void Troop_of_my_castle_sent_to_help_is_one_of_mine()
+    {
+        using GameServer.Server server = LoginTests.LoggedIn();
+        OpenTerritory();
+        // The map's troop push (CS_TROOPS_NTF) of a troop that the castle sent to help (WarSelectTowerForm's help).
+        CSPKG ntf = GameServer.Connection.Packet(CSCMDID.CS_TROOPS_NTF);
+        CSTroopsInfoNtf list = ntf.stBody.stCSTroopsInfoNtf;
+        list.dwMapUID = SLGMapLevel.slgMapData.mapId;
+        SendTroopsData troop = list.astTroopsDataList[list.bTroopsCnt++];
+        ushort castle = SLGMapLevel.slgMapData.MyCity.wObjectID;
+        troop.wCityUID = castle;
+        troop.bIndex = 1;
+        troop.bTroopState = (byte)TROOP_STATE.TROOP_STATE_HELP;
+        troop.bTroopProgress = (byte)TROOP_PROGRESS.TP_FROM_SELF_GOON;
+        GameServer.Role role = server.World.Find("Account1").Roles[1];
+        server.PushTo(role, ntf);
+        ArmyMgr army = SingleObj<ArmyMgr>.Inst;
+        ulong id = BaseTroopInfo.MakeTroopId(castle, 1);
+        Assert.True(Run(() => army.GetIsMyTroopById(id)));
+        // Home again (CS_TROOPS_STATE_DONE_NTF), it is no longer listed.
+        CSPKG done = GameServer.Connection.Packet(CSCMDID.CS_TROOPS_STATE_DONE_NTF);
+        done.stBody.stCSTroopsStateDoneNtf.wObjectUID = castle;
+        done.stBody.stCSTroopsStateDoneNtf.bTroopPos = 1;
+        server.PushTo(role, done);
+        Assert.True(Run(() => !army.GetIsMyTroopById(id)));
+    }
 }
