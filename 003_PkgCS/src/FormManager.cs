@@ -799,6 +799,10 @@ public class FormManager : MonoSingleton<FormManager>
 
         shortcutObj.name = cutName;
 
+        // The cut is cached and moves from host to host; its panels keep the earlier host's depth
+        // plus 20, which is taken off before the new host's is added.
+        UIPanel pLast = shortcutObj.transform.parent != null ? shortcutObj.transform.parent.GetComponent<UIPanel>() : null;
+        int lastDepth = pLast != null ? pLast.depth + 20 : 0;
         shortcutObj.transform.parent = obj.transform;
         shortcutObj.transform.localPosition = Vector3.zero;
         shortcutObj.transform.localRotation = Quaternion.Euler(Vector3.zero);
@@ -807,7 +811,7 @@ public class FormManager : MonoSingleton<FormManager>
         UIPanel[] panels = shortcutObj.GetComponentsInChildren<UIPanel>(true);
         foreach (UIPanel p in panels)
         {
-            p.depth += pFater.depth + 20;
+            p.depth += pFater.depth + 20 - lastDepth;
         }
         return shortcutObj;
     }

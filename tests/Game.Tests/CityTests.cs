@@ -241,6 +241,22 @@ public class CityTests : System.IDisposable
     }
 
     [Fact]
+    public void Main_form_opened_again_keeps_its_cuts_at_their_depth()
+    {
+        using GameServer.Server server = LogIn();
+        LoginTests.Views("mainform", "shortcut", "chatcut", "speakercut", "taskcut", "beattackcut", "functionbtncut", "gatecut", "playerheadcut");
+        // Back from a form on top of the city (TaskForm's back): MainForm is pushed again and its OnOpen pushes the cached cuts.
+        FormManager forms = MonoSingleton<FormManager>.Instance();
+        Form main = forms.PushForm("MainForm", true);
+        UIPanel chat = main.transform.Find("ChatCut").GetComponent<UIPanel>();
+        int depth = chat.depth;
+        forms.PopForm();
+        forms.PushForm("MainForm", true);
+        Assert.Equal(depth, chat.depth);
+        forms.PopForm();
+    }
+
+    [Fact]
     public void Upgrade_is_sped_up_with_an_item()
     {
         using GameServer.Server server = LogIn();
