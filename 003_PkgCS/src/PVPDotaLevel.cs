@@ -586,7 +586,11 @@ public class PVPDotaLevel : NormalLevel
                                             Vector3.left);
 
                 if (fightForm != null)
+                {
                     fightForm.OnTowerBuild((int)data.buttonType);
+                    fightForm.TowerNum += 1;
+                    fightForm.ReflashTowerNum();
+                }
                 grid.m_Tower = tower;
                 CurrentLevelInfo.CurrenTowertList.Add(grid);
                 // Grid indexes are assumed to be laid out as blocks of 1000 with 1-based slots, so
@@ -605,18 +609,17 @@ public class PVPDotaLevel : NormalLevel
                 PvpBuffData.Instance().AddBuff(tower, MapID);
             }
         }
-        // The tower count goes up even when the event is not a build event or the grid is missing.
-        // fightForm is not null-checked here, unlike the earlier use in this method.
-        fightForm.TowerNum += 1;
-        fightForm.ReflashTowerNum();
     }
 
     protected override void OnTowerSell(GameEventBase evt)
     {
         base.OnTowerSell(evt);
 
-        fightForm.TowerNum -= 1;
-        fightForm.ReflashTowerNum();
+        if (fightForm != null)
+        {
+            fightForm.TowerNum -= 1;
+            fightForm.ReflashTowerNum();
+        }
     }
     List<GameObject> TowerObjLst = new List<GameObject>();
     GameObject TempParent;
