@@ -32,9 +32,8 @@ namespace Assets.Scripts.Scripts3D.Actor.FRI_Actor
                 sub = Mathf.Pow(src.actorInfo.GetAttackExt(EAttackExtType.ePhysicalAttack) * skillData.fPhysicalPercent + src.actorInfo.GetSkillAttackExt(skillData,EAttackExtType.ePhysicalAttack), 2) / (dest.actorInfo.GetDefenceExt(EAttackExtType.ePhysicalAttack) * 8 + (src.actorInfo.GetAttackExt(EAttackExtType.ePhysicalAttack) * skillData.fPhysicalPercent + src.actorInfo.GetSkillAttackExt(skillData,EAttackExtType.ePhysicalAttack)));
             }
 
-            // The numerator is an integer, so the integer division by 4000 gives 0 below 4000 and
-            // 1 at or above it; the crit chance is either 0 or 1.
-            if (VDMath.IsReachRandom(Mathf.Clamp((src.actorInfo.GetPhysicalCrit() + Mathf.CeilToInt(src.actorInfo.GetSkillPhysicalCrit(skillData))) / 4000, 0, 1)))
+            // Crit over 4000 is the chance, given to IsReachRandom in per mille: 4000 or more always crits.
+            if (VDMath.IsReachRandom(Mathf.Clamp((src.actorInfo.GetPhysicalCrit() + Mathf.CeilToInt(src.actorInfo.GetSkillPhysicalCrit(skillData))) * 1000 / 4000, 0, 1000)))
             {
                 critical = true;
                 // Crit doubles only this part; crit is rolled even when the part is zero.
@@ -56,7 +55,7 @@ namespace Assets.Scripts.Scripts3D.Actor.FRI_Actor
                 sub = Mathf.Pow(src.actorInfo.GetAttackExt(EAttackExtType.eMagicalAttack) * skillData.fMagicalPercent + src.actorInfo.GetSkillAttackExt(skillData,EAttackExtType.eMagicalAttack), 2) / (dest.actorInfo.GetDefenceExt(EAttackExtType.eMagicalAttack) * 8 + (src.actorInfo.GetAttackExt(EAttackExtType.eMagicalAttack) * skillData.fMagicalPercent + src.actorInfo.GetSkillAttackExt(skillData,EAttackExtType.eMagicalAttack)));
             }
 
-            if (VDMath.IsReachRandom(Mathf.Clamp((src.actorInfo.GetMagicalCrit() + Mathf.CeilToInt(src.actorInfo.GetSkillMagicalCrit(skillData))) / 4000, 0, 1)))
+            if (VDMath.IsReachRandom(Mathf.Clamp((src.actorInfo.GetMagicalCrit() + Mathf.CeilToInt(src.actorInfo.GetSkillMagicalCrit(skillData))) * 1000 / 4000, 0, 1000)))
             {
                 critical = true;
                 sub = sub * 2f;
@@ -163,7 +162,7 @@ namespace Assets.Scripts.Scripts3D.Actor.FRI_Actor
                 _sub = Mathf.Pow(_attacker.actorInfo.GetAttackExt(EAttackExtType.ePhysicalAttack) * stateData.fPhysicalPercent + _attacker.actorInfo.GetStateAttackExt(stateData.BuffID,EAttackExtType.ePhysicalAttack,_skillLevel), 2) / (_target.actorInfo.GetDefenceExt(EAttackExtType.ePhysicalAttack) * 8 + (_attacker.actorInfo.GetAttackExt(EAttackExtType.ePhysicalAttack) * stateData.fPhysicalPercent + _attacker.actorInfo.GetStateAttackExt(stateData.BuffID, EAttackExtType.ePhysicalAttack,_skillLevel)));
             }
 
-            if (VDMath.IsReachRandom(Mathf.Clamp((_attacker.actorInfo.GetPhysicalCrit() + Mathf.CeilToInt(_attacker.actorInfo.GetStatePhysicalCrit(stateData.BuffID, _skillLevel))) / 4000, 0, 1)))
+            if (VDMath.IsReachRandom(Mathf.Clamp((_attacker.actorInfo.GetPhysicalCrit() + Mathf.CeilToInt(_attacker.actorInfo.GetStatePhysicalCrit(stateData.BuffID, _skillLevel))) * 1000 / 4000, 0, 1000)))
             {
                 _sub = _sub * 2f;
             }
@@ -177,7 +176,7 @@ namespace Assets.Scripts.Scripts3D.Actor.FRI_Actor
                            + (_attacker.actorInfo.GetAttackExt(EAttackExtType.eMagicalAttack) * stateData.fMagicPercent + _attacker.actorInfo.GetStateAttackExt(stateData.BuffID,EAttackExtType.eMagicalAttack,_skillLevel)));
             }
 
-            if (VDMath.IsReachRandom(Mathf.Clamp((_attacker.actorInfo.GetMagicalCrit() + Mathf.CeilToInt(_attacker.actorInfo.GetStateMagicalCrit(stateData.BuffID, _skillLevel))) / 4000, 0, 1)))
+            if (VDMath.IsReachRandom(Mathf.Clamp((_attacker.actorInfo.GetMagicalCrit() + Mathf.CeilToInt(_attacker.actorInfo.GetStateMagicalCrit(stateData.BuffID, _skillLevel))) * 1000 / 4000, 0, 1000)))
             {
                 _sub = _sub * 2f;
             }
