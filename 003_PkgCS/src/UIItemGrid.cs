@@ -197,9 +197,8 @@ public class UIItemGrid : UIGrid
         }
     }
     /// <summary>
-    /// Adds or reuses slots named after indexes startIndex onward, but sets each nIndex to its
-    /// offset from startIndex (0, 1, ...). slotTransforms must already exist from an earlier
-    /// RefreshSlots.
+    /// Adds or reuses slots named after indexes startIndex onward, each with that index as its
+    /// nIndex. slotTransforms must already exist from an earlier RefreshSlots.
     /// </summary>
     public void AppendSlot(int startIndex, int appendElementCount)
     {
@@ -225,7 +224,7 @@ public class UIItemGrid : UIGrid
                 if (bChangeChildName)
                     slot.gameObject.name = (startIndex + i + 1000).ToString();
                 //设置索引
-                slot.nIndex = i;
+                slot.nIndex = startIndex + i;
 
                 //如果超出，则设置
                 slot.gameObject.SetActive(true);
