@@ -107,11 +107,9 @@ public class WarDataMgr : ResDataSingleton<WarDataMgr>
     /// <returns></returns>
     public int GetResEmbassyConfigHelpCountNum()
     {
-        // This reads the embassy config for the city's current embassy level and returns its
-        // wLevel field.
         ushort wLevel = SingleObj<CityMgr>.Inst.GetBuildingLevel(BUILDING_TYPE_DEF.BUILDING_TYPE_EMBASSY);
         RESINFO.ResEmbassyConfig res = ResDataSingleton<WarDataMgr>.Instance().GetResEmbassyConfigByLevel(wLevel);
-        return res.wLevel;
+        return (int)res.dwHelpNum;
     }
 	
 	/// <summary>
