@@ -42,8 +42,6 @@ public class CalPrePlane : MonoBehaviour
         //网格绑定 mesh  
         GetComponent<MeshFilter>().mesh = mesh;
 
-        this.gameObject.AddComponent<MeshCollider>();
-
         mesh.vertices = Vertices;
         mesh.uv = UV;	          //uv映射坐标  
         mesh.triangles = Triangles;
@@ -51,6 +49,9 @@ public class CalPrePlane : MonoBehaviour
         // The points in vs replace the unit square while the UVs and triangles stay, so vs should
         // hold four corners in the same order.
         mesh.vertices = vs;
+
+        // The collider takes the filter's mesh when it is added, so it is added once the mesh has its shape.
+        this.gameObject.AddComponent<MeshCollider>();
 
         init = true;
     }
