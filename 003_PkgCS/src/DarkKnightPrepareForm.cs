@@ -377,13 +377,13 @@ public class DarkKnightPrepareForm : Form {
     }
 
     private void ShowSetActivityStartTimePanel() {
-        // OpenDays is comma-separated day numbers compared to DayOfWeek (Sunday = 0). The check
-        // uses UTC while the time window below uses local time.
+        // OpenDays is comma-separated day numbers compared to DayOfWeek (Sunday = 0), in local time
+        // like the time window below.
         string openDaysStr = ResDataSingleton<ActivityDataManager>.Instance().DarkKnightGlobalInfos[0].OpenDays;
         string installDaysStr = openDaysStr;
         string[] installDays = installDaysStr.Split(',');
 
-        DateTime now = DateTime.UtcNow;
+        DateTime now = DateTime.Now;
         bool show = false;
         foreach (string dayText in installDays) {
             int day = int.Parse(dayText);
